@@ -1,0 +1,13 @@
+namespace Nordemex.MPP.Common
+{
+	using System.Data.Common;
+	using Utilities;
+
+	/// <summary>
+	/// ODBC provider whose only change is its providerType tag.
+	/// </summary>
+	public class CompositeDataProvider : BaseODBCDataProvider
+	{
+		public CompositeDataProvider(string connectionString, Logger log) : base(connectionString, log) { providerType = DatabaseUtils.DataProviderType.CompositeODBC; }
+	}
+}

@@ -1,0 +1,104 @@
+using System;
+
+namespace Nordemex.MPP.UI
+{
+    /// <summary>
+    /// HiliteSquareStrings is not overridden here, so square-bracketed strings follow the base
+    /// class setting.
+    /// </summary>
+    public class MSSQLSyntaxLanguage : SQLSyntaxLanguage
+    {
+        public MSSQLSyntaxLanguage(Nordemex.MPP.Common.SyntaxHiliteSettings settings)
+            : base(settings)
+
+        { }
+
+        /// <summary>
+        /// The key, secure flag and settings go to the base class unchanged.
+        /// </summary>
+        public MSSQLSyntaxLanguage(string key, bool secure, Nordemex.MPP.Common.SyntaxHiliteSettings settings)
+            : base(key, secure, settings)
+        { }
+
+        /// <summary>
+        /// These return shared static arrays. Every instance sees the same lists.
+        /// </summary>
+        protected override string[] ReservedWords { get { return MSSQLReservedWords; } }
+        protected override string[] Functions { get { return MSSQLFunctions; } }
+        protected override string[] Operators { get { return MSSQLOperators; } }
+        protected override string[] OperatorsMore { get { return MSSQLOperatorsMore; } }
+        protected override string[] DataTypes { get { return MSSQLDataTypes; } }
+
+
+        #region MSSQL
+
+        /// <summary>
+        /// The verbatim string spans several lines. Splitting on CR and LF as well as space works
+        /// with either line ending. RemoveEmptyEntries drops the blanks left by the leading space,
+        /// trailing spaces and CR-LF pairs. A tab is not a separator, so a tab between two words
+        /// would join them into one entry.
+        /// </summary>
+        private static readonly string[] MSSQLReservedWords = @" ADD EXISTS PRECISION ALL EXIT PRIMARY ALTER EXTERNAL PRINT AND FETCH
+PROC ANY FILE PROCEDURE 
+AS FILLFACTOR PUBLIC ASC FOR RAISERROR AUTHORIZATION FOREIGN READ BACKUP FREETEXT READTEXT BEGIN 
+FREETEXTTABLE RECONFIGURE BETWEEN FROM REFERENCES BREAK FULL REPLICATION BROWSE FUNCTION RESTORE 
+BULK GOTO RESTRICT BY GRANT RETURN CASCADE GROUP REVERT CASE HAVING REVOKE CHECK HOLDLOCK RIGHT 
+CHECKPOINT IDENTITY ROLLBACK CLOSE IDENTITY_INSERT ROWCOUNT CLUSTERED IDENTITYCOL ROWGUIDCOL 
+COALESCE IF RULE COLLATE IN SAVE COLUMN INDEX SCHEMA COMMIT INNER SECURITYAUDIT COMPUTE INSERT 
+SELECT CONSTRAINT INTERSECT SESSION_USER CONTAINS INTO SET CONTAINSTABLE IS SETUSER CONTINUE JOIN 
+SHUTDOWN CONVERT KEY SOME CREATE KILL STATISTICS CROSS LEFT SYSTEM_USER CURRENT LIKE TABLE CURRENT_DATE 
+LINENO TABLESAMPLE CURRENT_TIME LOAD TEXTSIZE CURRENT_TIMESTAMP MERGE THEN CURRENT_USER NATIONAL TO 
+CURSOR NOCHECK TOP DATABASE NONCLUSTERED TRAN DBCC NOT TRANSACTION DEALLOCATE NULL TRIGGER DECLARE NULLIF 
+TRUNCATE DEFAULT OF TSEQUAL DELETE OFF UNION DENY OFFSETS UNIQUE DESC ON UNPIVOT DISK OPEN UPDATE DISTINCT 
+OPENDATASOURCE UPDATETEXT DISTRIBUTED OPENQUERY USE DOUBLE OPENROWSET USER DROP OPENXML VALUES DUMP OPTION 
+VARYING ELSE OR VIEW END ORDER WAITFOR ERRLVL OUTER WHEN ESCAPE OVER WHERE EXCEPT PERCENT WHILE EXEC PIVOT 
+WITH EXECUTE PLAN WRITETEXT AFTER FOR INSTEAD NOCOUNT".Split(" \r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+
+        private static readonly string[] MSSQLFunctions = @"CONTAINSTABLE OPENQUERY FREETEXTTABLE OPENROWSET OPENDATASOURCE OPENXML AVG MIN CHECKSUM_AGG SUM 
+COUNT STDEV COUNT_BIG STDEVP GROUPING VAR MAX VARP RANK NTILE DENSE_RANK ROW_NUMBER @@DATEFIRST @@OPTIONS 
+@@DBTS @@REMSERVER @@LANGID @@SERVERNAME @@LANGUAGE @@SERVICENAME @@LOCK_TIMEOUT @@SPID @@MAX_CONNECTIONS 
+@@TEXTSIZE @@MAX_PRECISION @@VERSION @@NESTLEVEL @@CURSOR_ROWS CURSOR_STATUS @@FETCH_STATUS SYSDATETIME 
+SYSDATETIMEOFFSET SYSUTCDATETIME CURRENT_TIMESTAMP GETDATE GETUTCDATE DATENAME DATEPART DAY MONTH YEAR 
+DATEDIFF DATEADD SWITCHOFFSET TODATETIMEOFFSET @@DATEFIRST DATEFIRST DATEFORMAT @@LANGUAGE LANGUAGE 
+sp_helplanguage ISDATE ABS DEGREES RAND ACOS EXP ROUND ASIN FLOOR SIGN ATAN LOG SIN ATN2 LOG10 SQRT CEILING 
+PI SQUARE COS POWER TAN COT RADIANS @@PROCID fn_listextendedproperty ASSEMBLYPROPERTY FULLTEXTCATALOGPROPERTY 
+COL_LENGTH FULLTEXTSERVICEPROPERTY COL_NAME INDEX_COL COLUMNPROPERTY INDEXKEY_PROPERTY DATABASEPROPERTY 
+INDEXPROPERTY DATABASEPROPERTYEX OBJECT_ID DB_ID OBJECT_NAME DB_NAME OBJECTPROPERTY FILE_ID OBJECTPROPERTYEX 
+FILE_IDEX SCHEMA_ID FILE_NAME SCHEMA_NAME FILEGROUP_ID SQL_VARIANT_PROPERTY FILEGROUP_NAME TYPE_ID 
+FILEGROUPPROPERTY TYPE_NAME FILEPROPERTY TYPEPROPERTY CURRENT_USER SETUSER fn_builtin_permissions SUSER_ID 
+Has_Perms_By_Name SUSER_SID IS_MEMBER SUSER_SNAME IS_SRVROLEMEMBER SYSTEM_USER PERMISSIONS SUSER_NAME SCHEMA_ID 
+USER_ID SCHEMA_NAME USER_NAME ASCII NCHAR SOUNDEX CHAR PATINDEX SPACE CHARINDEX QUOTENAME STR DIFFERENCE REPLACE 
+STUFF LEFT REPLICATE SUBSTRING LEN REVERSE UNICODE LOWER RIGHT UPPER LTRIM RTRIM APP_NAME CASE CAST CONVERT COALESCE 
+COLLATIONPROPERTY COLUMNS_UPDATED CURRENT_TIMESTAMP CURRENT_USER DATALENGTH @@ERROR ERROR_LINE ERROR_MESSAGE 
+ERROR_NUMBER ERROR_PROCEDURE ERROR_SEVERITY ERROR_STATE fn_helpcollations fn_servershareddrives fn_virtualfilestats 
+FORMATMESSAGE GETANSINULL HOST_ID HOST_NAME IDENT_CURRENT IDENT_INCR IDENT_SEED @@IDENTITY ISDATE ISNULL ISNUMERIC 
+NEWID NULLIF PARSENAME ORIGINAL_LOGIN @@ROWCOUNT ROWCOUNT_BIG SCOPE_IDENTITY SERVERPROPERTY SESSIONPROPERTY 
+SESSION_USER STATS_DATE dm_db_index_physical_stats SYSTEM_USER @@TRANCOUNT UPDATE USER_NAME XACT_STATE @@CONNECTIONS 
+@@PACK_RECEIVED @@CPU_BUSY @@PACK_SENT fn_virtualfilestats @@TIMETICKS @@IDLE @@TOTAL_ERRORS @@IO_BUSY @@TOTAL_READ 
+@@PACKET_ERRORS @@TOTAL_WRITE PATINDEX TEXTVALID TEXTPTR ".Split(" \r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+
+        /// <summary>
+        /// Each symbol is one entry. "&lt;&gt;", "::" and ":=" are matched whole rather than as
+        /// their single characters.
+        /// </summary>
+        private static readonly string[] MSSQLOperators = @"+ - * / ^ ** % ! || = <> != > >= < <= :: :=".Split(" \r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+
+        /// <summary>
+        /// "*" is listed here as well as in the symbol operator list.
+        /// </summary>
+        private static readonly string[] MSSQLOperatorsMore = @"* ADD ALL AND ANY BETWEEN CROSS EXISTS FULL IN INNER IS LEFT JOIN LIKE NOT OR OUTER REMOVE RIGHT SOME ALIAS TOP TIES".Split(" \r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+
+        /// <summary>
+        /// Some names here, such as CHAR, TABLE and CURSOR, also appear in the reserved word or
+        /// function lists.
+        /// </summary>
+        private static readonly string[] MSSQLDataTypes = @"BIGINT NUMERIC BIT SMALLINT DECIMAL SMALLMONEY INT TINYINT FLOAT REAL DATE DATETIMEOFFSET 
+DATETIME2 SMALLDATETIME DATETIME TIME NCHAR NVARCHAR NTEXT BINARY VARBINARY IMAGE CURSOR TIMESTAMP 
+HIERARCHYID UNIQUEIDENTIFIER SQL_VARIANT XML TABLE CHAR VARCHAR TEXT SYSNAME".Split(" \r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+
+
+
+
+        #endregion
+    }
+}
