@@ -1,4 +1,3 @@
-using Nordemex.MPP.ConvertTool;
 using System.Collections.Generic;
 using System.Linq;
 

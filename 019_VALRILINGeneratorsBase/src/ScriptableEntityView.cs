@@ -1,4 +1,3 @@
-using Nordemex.MPP.ConvertTool;
 
 namespace VALRILIN.Generators.Base
 {
