@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using System;

@@ -8,7 +8,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Drawing;
 using Microsoft.Win32;
-using Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Common
 {

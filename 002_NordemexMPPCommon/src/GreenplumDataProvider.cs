@@ -1,7 +1,7 @@
 namespace Nordemex.MPP.Common
 {
 	using System.Data.Common;
-	using Utilities;
+	using static Nordemex.MPP.Common.Utilities;
 
 	/// <summary>
 	/// Provides a Greenplum data provider driver

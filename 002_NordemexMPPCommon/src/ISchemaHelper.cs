@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Data;
 using System.Windows.Forms;
 using Nordemex.MPP.Common.Jobs;

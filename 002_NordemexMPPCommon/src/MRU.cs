@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Microsoft.Win32;
-using Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.Security.Cryptography;
 
 namespace Nordemex.MPP.Common

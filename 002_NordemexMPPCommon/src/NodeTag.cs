@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Common
 {

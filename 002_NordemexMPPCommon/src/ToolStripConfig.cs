@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.AccessControl;

@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 using System.IO;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using PartitionType = Nordemex.MPP.Common.SchemaEntities.PartitionType;
 
 namespace Nordemex.MPP.Data {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Text;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common;
 
 namespace Nordemex.MPP.Data

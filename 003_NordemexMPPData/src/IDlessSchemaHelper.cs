@@ -6,7 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.IO;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.Tags;
 
 namespace Nordemex.MPP.Data

@@ -10,8 +10,8 @@ using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Jobs;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Data
 {

@@ -5,11 +5,11 @@ using System.Data;
 using System.Text;
 using Nordemex.MPP.PostgreSQL;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Greenplum.Grooming;
 using Nordemex.MPP.Greenplum.UDXProperties;
 using Nordemex.MPP.UI.Charting.ctlTreeChart;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using LONG = System.Int64;
 
 namespace Nordemex.MPP.Greenplum

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Threading;
 using Npgsql;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.Jobs;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;

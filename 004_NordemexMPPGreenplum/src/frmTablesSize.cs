@@ -7,7 +7,7 @@ namespace Nordemex.MPP.Greenplum
 	using System.Text;
 	using System.Windows.Forms;
 	using Nordemex.MPP.Common;
-	using Nordemex.MPP.Common.SchemaEntities;
+	using static Nordemex.MPP.Common.SchemaEntities;
 	using Nordemex.MPP.UI;
 	using Nordemex.MPP.UI.Charting;
 	

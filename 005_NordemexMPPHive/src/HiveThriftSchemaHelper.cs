@@ -3,8 +3,8 @@ using System.Text;
 using System.Collections.Generic;
 using System.Linq;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 using System.Data;
 #if (!SKIP_THRIFT)
 using thrift012.org.apache.hadoop.hive.metastore.api;

@@ -8,7 +8,7 @@ using System.Threading;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
 using Nordemex.MPP.Common.Jobs;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.MySql

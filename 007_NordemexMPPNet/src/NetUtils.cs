@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Rebex.Net;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Net
 {

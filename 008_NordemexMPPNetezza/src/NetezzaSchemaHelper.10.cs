@@ -5,7 +5,7 @@ using System.Data;
 using System.Threading;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.Netezza

@@ -7,7 +7,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Netezza.Properties;
 using Nordemex.MPP.UI.Charting;
 using Nordemex.MPP.Data;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.UI.WinForms;

@@ -4,8 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Netezza
 {

@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Netezza
 {

@@ -6,9 +6,9 @@ using System.IO;
 using System.ComponentModel;
 using System.Data.Odbc;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.SchemaFilters;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.Netezza 

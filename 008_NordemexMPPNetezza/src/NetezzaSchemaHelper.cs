@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Collections.Generic;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Text;
 using System.ComponentModel.Design;
 using System.Windows.Forms;

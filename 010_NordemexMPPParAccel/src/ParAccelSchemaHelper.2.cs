@@ -7,8 +7,8 @@ namespace Nordemex.MPP.ParAccel
 	using System.Text.RegularExpressions;
 	using System.Linq;
 	using Nordemex.MPP.Common;
-	using Nordemex.MPP.Common.SchemaEntities;
-	using Nordemex.MPP.Common.Utilities;
+	using static Nordemex.MPP.Common.SchemaEntities;
+	using static Nordemex.MPP.Common.Utilities;
 	using Nordemex.MPP.PostgreSQL;
 
 	public partial class ParAccelSchemaHelper : PostgreSQLSchemaHelper

@@ -6,9 +6,9 @@ using System.Data;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.PostgreSQL;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.DataSourceObjects;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.ParAccel
 {

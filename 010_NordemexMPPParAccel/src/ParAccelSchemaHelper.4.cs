@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using Nordemex.MPP.PostgreSQL;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.ParserTools;
 
 namespace Nordemex.MPP.ParAccel

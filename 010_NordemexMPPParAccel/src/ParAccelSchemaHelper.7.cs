@@ -11,7 +11,7 @@ using Nordemex.MPP.AWS.Config;
 using Nordemex.MPP.AWS.S3;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Log = Nordemex.MPP.Common.Utilities.Log;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Net.Remote;

@@ -5,10 +5,10 @@ using System.Linq;
 using System.Threading;
 using System.Text;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.DatabaseUtils;
+using static Nordemex.MPP.Common.DatabaseUtils;
 using Nordemex.MPP.Common.Import;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.PostgreSQL;
 using padotnet;
 

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.DatabaseUtils;
+using static Nordemex.MPP.Common.DatabaseUtils;
 using Nordemex.MPP.ParAccel.QryPlan;
 using Nordemex.MPP.UI;
 

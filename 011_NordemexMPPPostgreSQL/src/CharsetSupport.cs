@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.PostgreSQL
 {

@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using Npgsql;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Common.Import;
 using Nordemex.MPP.Common.Jobs;
 using Nordemex.MPP.Data;

@@ -7,7 +7,7 @@ namespace Nordemex.MPP.PostgreSQL
     using System.Text;
 
     using Nordemex.MPP.Common;
-    using Nordemex.MPP.Common.SchemaEntities;
+    using static Nordemex.MPP.Common.SchemaEntities;
 
     /// <summary>
     /// The PostgreSQL schema helper.

@@ -5,8 +5,8 @@ using System.Linq;
 using System.Text;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 
 using Npgsql;

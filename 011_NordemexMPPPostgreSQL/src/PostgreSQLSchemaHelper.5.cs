@@ -3,7 +3,7 @@ namespace Nordemex.MPP.PostgreSQL
   using System;
   using System.Collections.Generic;
   using Nordemex.MPP.Common;
-  using Nordemex.MPP.Common.SchemaEntities;
+  using static Nordemex.MPP.Common.SchemaEntities;
   using System.Text;
   using System.Data;
 

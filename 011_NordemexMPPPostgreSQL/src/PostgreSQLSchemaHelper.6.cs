@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 
 #endregion

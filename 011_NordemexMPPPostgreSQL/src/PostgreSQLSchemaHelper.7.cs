@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Data;
 using Nordemex.MPP.Common.Data.SchemaQuery;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Text;
 using System.Threading;
 using Npgsql;

@@ -8,7 +8,7 @@ using System.IO;
 using System.ComponentModel;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.PostgreSQL
 {

@@ -2,11 +2,11 @@ using System;
 using System.Web;
 using Nordemex.MPP.Common;
 using System.Windows.Forms;
-using Nordemex.MPP.Common.DatabaseUtils;
+using static Nordemex.MPP.Common.DatabaseUtils;
 using Nordemex.MPP.Common.Extensibility;
 using System.Collections.Generic;
 using Nordemex.MPP.SocialMedia.Properties;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.Text;
 
 namespace Nordemex.MPP.SocialMedia.FB

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.Config;
 
 namespace Nordemex.MPP.SocialMedia.FB

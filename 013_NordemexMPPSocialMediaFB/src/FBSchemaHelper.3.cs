@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.SocialMedia.FB
 {
     public partial class FBSchemaHelper : ISchemaHelper, IDisposable

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using System.Data;
 using Nordemex.MPP.Common.ConnectionServices;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.SocialMedia.UI.Frm;
 using Nordemex.MPP.Common.Jobs;
 

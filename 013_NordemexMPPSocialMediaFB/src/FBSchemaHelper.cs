@@ -4,7 +4,7 @@ using System.Data.OleDb;
 using System.Data.Common;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.SocialMedia.FB
 {

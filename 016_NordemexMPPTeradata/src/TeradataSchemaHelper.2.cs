@@ -4,9 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.TypesConversion;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Teradata
 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Teradata
 {

@@ -7,7 +7,7 @@ namespace Nordemex.MPP.Teradata
     using System.Text;
     using System.Windows.Forms;
     using Nordemex.MPP.Common;
-    using Nordemex.MPP.Common.SchemaEntities;
+    using static Nordemex.MPP.Common.SchemaEntities;
     public partial class TeradataSchemaHelper : ISchemaHelper, IDisposable
     {
 

@@ -6,8 +6,8 @@ using System.Text;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Jobs;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 using System.Windows.Forms;
 using Nordemex.MPP.Common.Queries;

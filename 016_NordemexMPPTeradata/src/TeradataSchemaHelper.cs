@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Teradata
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Text;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
 
 namespace Nordemex.MPP.Teradata

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.IO;
 using System.Diagnostics;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.Drawing;
 using Nordemex.MPP.Common;
 using System.Globalization;

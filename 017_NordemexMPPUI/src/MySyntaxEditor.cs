@@ -1,7 +1,7 @@
 using System;
 using ActiproSoftware.SyntaxEditor;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Sql;
 
 namespace Nordemex.MPP.UI

@@ -6,7 +6,7 @@ using ActiproSoftware.Drawing;
 using ActiproSoftware.SyntaxEditor;
 using Nordemex.MPP.Common;
 using DataProviderType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.Drawing.Printing;
 using System.Drawing;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.UI
 {

@@ -11,7 +11,7 @@ using Microsoft.Win32;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Config;
 using Nordemex.MPP.Common.UI;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Net;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Netezza;
 
 namespace Nordemex.MPP.Workbench

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 using Microsoft.Win32;
 using System.IO;

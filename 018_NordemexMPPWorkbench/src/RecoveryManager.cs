@@ -10,7 +10,7 @@ using System.Text;
 using System.Security.Cryptography;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Netezza;
 

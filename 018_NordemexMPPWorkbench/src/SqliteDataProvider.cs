@@ -2,7 +2,7 @@ using System.Data;
 using System.Data.Common;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 
 namespace Nordemex.MPP.Workbench

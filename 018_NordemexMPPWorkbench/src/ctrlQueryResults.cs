@@ -1,6 +1,6 @@
 using System;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.UI;
 using System.Drawing;
 using System.Windows.Forms;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Utils = Nordemex.MPP.Common.Utilities;
 using Infragistics.Win.UltraWinTree;
 using ICSharpCode.SharpZipLib.Zip;

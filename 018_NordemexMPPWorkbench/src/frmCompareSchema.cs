@@ -8,7 +8,7 @@ using System.IO;
 using Infragistics.Win.UltraWinTree;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.Workbench

@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;
 

@@ -6,7 +6,7 @@ using Nordemex.MPP.Net;
 using Nordemex.MPP.HUGEdata;
 using System.Data;
 using System.Collections.Generic;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Workbench
 {

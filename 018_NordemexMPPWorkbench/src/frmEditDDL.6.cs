@@ -7,7 +7,7 @@ using System.Text;
 using System.Diagnostics.CodeAnalysis;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.Workbench

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.CrashRecoverySupport;
 using Nordemex.MPP.Common.Extensibility;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI.Support;
 using Infragistics.Win.UltraWinTree;

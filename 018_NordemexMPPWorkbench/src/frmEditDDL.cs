@@ -5,8 +5,8 @@ using System.IO;
 using System.Windows.Forms;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.DatabaseUtils;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.DatabaseUtils;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;
 using VALRILIN.Generators.Base;

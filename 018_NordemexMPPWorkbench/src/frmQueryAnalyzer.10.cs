@@ -18,7 +18,7 @@ namespace Nordemex.MPP.Workbench
     using Nordemex.MPP.Common;
     using Nordemex.MPP.Common.Licensing;
     using Nordemex.MPP.Common.Plans;
-    using Nordemex.MPP.Common.SqlUtils;
+    using static Nordemex.MPP.Common.SqlUtils;
     using Nordemex.MPP.Netezza;
     using Nordemex.MPP.UI;
     using Nordemex.MPP.UI.Controls.Actions;

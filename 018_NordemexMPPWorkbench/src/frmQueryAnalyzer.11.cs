@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using VALRILIN.Generators.Base;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Licensing;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using VALRILIN.Generators.DB2;
 using Nordemex.MPP.Data;
 using VALRILIN.Generators.MySql;

@@ -1,6 +1,6 @@
 #region Using directives
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Workbench.QryAnalyzer;
@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using System.Linq;
 using Nordemex.MPP.Common.Extensions;
 
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Dynamic;
 using Nordemex.MPP.Common.SchemaHelpers;
 

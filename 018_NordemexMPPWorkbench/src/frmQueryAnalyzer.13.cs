@@ -11,8 +11,8 @@ using System.Xml.Serialization;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Exceptions;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.SqlUtils;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SqlUtils;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.Sql;
 using Nordemex.MPP.Sql.SqlTokenKindEntities;

@@ -17,7 +17,7 @@ using Infragistics.Win.UltraWinEditors;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Data;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Workbench.Common;
 using Nordemex.MPP.Workbench.Common.ActiveDir;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Workbench.QryAnalyzer;

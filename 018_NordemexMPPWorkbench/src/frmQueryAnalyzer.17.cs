@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Extensibility;
 using Nordemex.MPP.Common.Import;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Netezza.Monitoring;
 using ParameterInfo = Nordemex.MPP.Common.SqlUtils.ParameterInfo;
 

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Config;
 using Nordemex.MPP.Common.Extensibility;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.UI.Find;
 using Nordemex.MPP.Workbench.QryAnalyzer;

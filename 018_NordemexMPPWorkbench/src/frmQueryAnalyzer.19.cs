@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Extensibility;
 using Nordemex.MPP.Common.ResultSetTypes;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.SqlWriters;
 using Nordemex.MPP.Common.SqlWriters.Implementation;
 using Nordemex.MPP.Common.SqlWriters.Metadata;

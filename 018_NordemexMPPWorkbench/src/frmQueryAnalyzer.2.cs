@@ -13,7 +13,7 @@ using System.Threading;
 using System.Xml.Serialization;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Export;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using ParameterInfo = Nordemex.MPP.Common.SqlUtils.ParameterInfo;
 using Nordemex.MPP.UI;
 using Infragistics.Win.UltraWinTree;                                                   

@@ -8,7 +8,7 @@ using Nordemex.MPP.Common.Exporters;
 using Nordemex.MPP.Common.DataExchange;
 using Nordemex.MPP.Common.ConnectionInfo;
 using Nordemex.MPP.Common.Execution;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Data.Formatters;
 using Nordemex.MPP.Data.Formatters.Cells;

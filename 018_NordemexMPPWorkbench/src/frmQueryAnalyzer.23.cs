@@ -14,7 +14,7 @@ using System.Data.OleDb;
 
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Sql;
 

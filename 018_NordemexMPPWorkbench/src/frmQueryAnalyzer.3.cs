@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Nordemex.MPP.Sql;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using ParameterInfo = Nordemex.MPP.Common.SqlUtils.ParameterInfo;
 using Nordemex.MPP.Workbench.Settings;
 using Nordemex.MPP.Workbench.Plugins;

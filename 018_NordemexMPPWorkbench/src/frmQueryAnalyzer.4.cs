@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Workbench {
 public partial class frmQueryAnalyzer : Form {
 		private void PopulateInheritedBy(TreeNode parentNode, List<DBObjectInfo> inheritedBy)

@@ -9,7 +9,7 @@ using System.Deployment.Application;
 using System.ServiceModel;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.Sql;

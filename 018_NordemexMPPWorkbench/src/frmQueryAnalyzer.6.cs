@@ -5,7 +5,7 @@ using System.Text;
 using System.Data;
 using System.Drawing;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Workbench;
 using System.Linq;
 

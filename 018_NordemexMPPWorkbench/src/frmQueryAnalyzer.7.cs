@@ -7,7 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Workbench.BackEnd;
 using Nordemex.MPP.Workbench.BackEnd.DataSets;

@@ -7,7 +7,7 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Sql;
 using Nordemex.MPP.Workbench.Properties;
 using Infragistics.Win;

@@ -16,7 +16,7 @@ using System.Xml.Serialization;
 using Infragistics.Win.UltraWinTree;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SqlUtils;
+using static Nordemex.MPP.Common.SqlUtils;
 using Nordemex.MPP.Common.MetaObjects;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.UI.ResultsDb;

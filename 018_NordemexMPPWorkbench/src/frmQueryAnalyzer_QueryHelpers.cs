@@ -5,9 +5,9 @@ using System.IO;
 using System.Data;
 using System.Threading;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.FileArchiver;
-using Nordemex.MPP.Common.SqlUtils;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.FileArchiver;
+using static Nordemex.MPP.Common.SqlUtils;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.DatabaseUtils;
+using static Nordemex.MPP.Common.DatabaseUtils;
 using Nordemex.MPP.Sql;
 using Nordemex.MPP.UI;
 

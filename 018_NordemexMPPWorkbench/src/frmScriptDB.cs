@@ -9,7 +9,7 @@ using System.IO;
 using Nordemex.MPP.Sql;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Licensing;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.Extensibility;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Common.SqlServerUtils;

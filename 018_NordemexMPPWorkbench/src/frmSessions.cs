@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
 
 namespace Nordemex.MPP.Workbench

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.TypesConversion;
 
 using VALRILIN.Generators.Base;

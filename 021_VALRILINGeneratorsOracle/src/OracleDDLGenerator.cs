@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.DataStorage;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 using VALRILIN.Generators.Base;
 

@@ -5,7 +5,7 @@ using Nordemex.MPP.Common;
 using System.Data;
 using VALRILIN.Generators.Base;
 using Nordemex.MPP.Common.TypesConversion;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using MySql.Data.MySqlClient;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;

@@ -10,7 +10,7 @@ using Nordemex.MPP.Common;
 using Nordemex.MPP.Netezza;
 using Nordemex.MPP.Netezza.SchemaHelpers;
 using System.Windows.Forms;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Composite
 {

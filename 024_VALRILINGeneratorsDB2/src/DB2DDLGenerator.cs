@@ -4,9 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using VALRILIN.Generators.Base;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.TypesConversion;
 using IBM.Data.DB2;
 

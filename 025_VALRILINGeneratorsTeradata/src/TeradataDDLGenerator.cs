@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.TypesConversion;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 using Teradata.Client.Provider;
 

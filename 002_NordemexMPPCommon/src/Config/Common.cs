@@ -9,7 +9,7 @@ using Microsoft.Win32;
 using System.Reflection;
 using System.Data;
 using System.Security.AccessControl;
-using Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.IO.Compression;
 using System.Web.Services;
 using System.Windows.Forms.Design;
@@ -17,7 +17,7 @@ using System.Data.SqlClient;
 using Npgsql;
 using MySql.Data.MySqlClient;
 using System.Security.Permissions;
-using SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Common.Config
 {

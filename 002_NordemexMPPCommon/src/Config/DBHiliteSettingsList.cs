@@ -5,8 +5,8 @@ using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Security.AccessControl;
 using Microsoft.Win32;
-using SchemaEntities;
-using Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Common.Config
 {

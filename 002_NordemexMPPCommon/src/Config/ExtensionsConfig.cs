@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.IO.Compression;
 using System.Web.Services;
 using System.Windows.Forms.Design;
@@ -13,7 +13,7 @@ using System.Data.SqlClient;
 using Npgsql;
 using MySql.Data.MySqlClient;
 using System.Security.Permissions;
-using SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Linq;
 
 namespace Nordemex.MPP.Common.Config

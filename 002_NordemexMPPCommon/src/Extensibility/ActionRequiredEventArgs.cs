@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nordemex.MPP.Common.Config;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 #endregion Namespaces
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nordemex.MPP.Common.Providers;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.Config;
 using Nordemex.MPP.Common.Database;
 

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using Nordemex.MPP.Common.Config;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Common.Extensibility
 {

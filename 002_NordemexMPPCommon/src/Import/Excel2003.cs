@@ -6,7 +6,7 @@ using System.Data.OleDb;
 using System.Data;
 using System.Collections;
 using Excel;
-using SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Common.Import
 {

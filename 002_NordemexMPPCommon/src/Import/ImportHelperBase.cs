@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Text;
 
 namespace Nordemex.MPP.Common.Import

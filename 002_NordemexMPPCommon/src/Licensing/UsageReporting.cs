@@ -5,7 +5,7 @@ using System.Threading;
 using LogicNP.CryptoLicensing;
 using Microsoft.Win32;
 using Nordemex.MPP.Common.Config;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Common.Database;
 
 namespace Nordemex.MPP.Common.Licensing

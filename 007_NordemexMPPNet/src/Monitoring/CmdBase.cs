@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Net.Monitoring
 {

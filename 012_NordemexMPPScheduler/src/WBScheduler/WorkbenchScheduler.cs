@@ -5,7 +5,7 @@ using System.Threading;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Jobs;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Scheduler.Data;
 using Nordemex.MPP.UI;
 

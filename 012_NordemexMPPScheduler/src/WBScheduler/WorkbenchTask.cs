@@ -5,7 +5,7 @@ using System.Text;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Jobs;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Scheduler.Data;
 
 namespace Nordemex.MPP.Scheduler.WBScheduler

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.DBUtilities;
 using Nordemex.MPP.Common.DDLCommands;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.SQLAnalysis;
 using TVBase.QueryBuilders.SqlServer;
 using System.Linq;

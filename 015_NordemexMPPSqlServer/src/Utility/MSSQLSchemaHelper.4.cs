@@ -8,7 +8,7 @@ using System.Text;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.IO;
 using Nordemex.MPP.Common.OLAP;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.SqlServer.Utility

@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
 
 namespace Nordemex.MPP.SqlServer.Utility

@@ -5,8 +5,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.SqlServer.Utility
 {

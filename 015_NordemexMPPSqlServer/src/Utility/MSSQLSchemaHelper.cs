@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Text;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 
 

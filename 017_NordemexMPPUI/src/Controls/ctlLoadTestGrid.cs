@@ -6,7 +6,7 @@ using System.Linq;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Performance;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.UI.Controls
 {

@@ -2,9 +2,9 @@ using System;
 using System.Globalization;
 using System.Text;
 using System.Collections.Generic;
-using Nordemex.MPP.Common.DatabaseUtils;
+using static Nordemex.MPP.Common.DatabaseUtils;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Workbench.Analyzers
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
 
 namespace Nordemex.MPP.Workbench.Analyzers

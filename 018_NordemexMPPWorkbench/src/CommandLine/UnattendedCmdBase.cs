@@ -5,7 +5,7 @@ using System.Text;
 using System.Collections.Generic;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Workbench.CommandLine
 {

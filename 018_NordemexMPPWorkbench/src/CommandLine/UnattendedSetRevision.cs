@@ -1,7 +1,7 @@
 using System;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Workbench.CommandLine
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Workbench.CommandLine
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Common.UI;
 
 namespace Nordemex.MPP.Workbench.CommandLine

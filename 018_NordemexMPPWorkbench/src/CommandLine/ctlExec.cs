@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SqlUtils;
+using static Nordemex.MPP.Common.SqlUtils;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.UI.Controls;
 using Nordemex.MPP.Workbench.ForeignSystemsSupport;

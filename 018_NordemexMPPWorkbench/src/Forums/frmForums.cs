@@ -14,7 +14,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.BZip2;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Workbench.Properties;
 using Nordemex.MPP.Workbench.ForumsService;
 using Nordemex.MPP.Data;

@@ -11,7 +11,7 @@ using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
 
 using Nordemex.MPP.UI;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Data;
 using Nordemex.MPP.Common.Jobs;
 using System.IO;

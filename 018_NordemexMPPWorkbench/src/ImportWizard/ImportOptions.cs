@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.FixedWidthFile;
+using static Nordemex.MPP.Common.FixedWidthFile;
 using Nordemex.MPP.Common.Import;
 using Nordemex.MPP.Data;
 

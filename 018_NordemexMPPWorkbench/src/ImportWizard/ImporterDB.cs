@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Threading;
 using VALRILIN.Generators.Base;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Common.Jobs;
 using Nordemex.MPP.UI;

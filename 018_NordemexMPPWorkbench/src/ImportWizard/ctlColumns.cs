@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using System.Collections.Generic;
 using System.Linq;
 

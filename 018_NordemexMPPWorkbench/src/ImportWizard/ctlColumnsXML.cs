@@ -5,8 +5,8 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 	using System.Drawing;
 	using System.Windows.Forms;
 
-	using Nordemex.MPP.Common.Import.XML;
-	using Nordemex.MPP.Common.XMLUtils;
+	using static Nordemex.MPP.Common.Import.XML;
+	using static Nordemex.MPP.Common.XMLUtils;
 
 	/// <summary>
 	/// Shows the nodes and attributes of an XML source as a checkable tree.

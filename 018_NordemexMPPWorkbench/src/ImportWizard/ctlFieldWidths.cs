@@ -7,7 +7,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 	using System.Windows.Forms;
 
 	using Nordemex.MPP.Common;
-	using Nordemex.MPP.Common.FixedWidthFile;
+	using static Nordemex.MPP.Common.FixedWidthFile;
 
 	public class ctlFieldWidths : UserControl, IImportWizardControl
 	{

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.Workbench.ImportWizard

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nordemex.MPP.Data;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.DataProviders.Destinations;
 using Nordemex.MPP.UI;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
-using Nordemex.MPP.Common.SchemaEntities;
+using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI.Import;
 
 namespace Nordemex.MPP.Workbench.ImportWizard

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.DatabaseUtils;
+using static Nordemex.MPP.Common.DatabaseUtils;
 using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.Workbench
