@@ -41,7 +41,7 @@ namespace VALRILIN.Generators.SQLServer
             }
         }
 
-        public override DatabaseUtils.DataProviderType SourceDataProviderType { get { return DatabaseUtils.DataProviderType.SqlServer; } }
+        public override DatabaseUtils.DataProviderType SourceDataProviderType { get { return DatabaseUtils.DataProviderType.SqlServerNative; } }
 
         protected override void OnTargetDBChanged()
         {
@@ -96,11 +96,11 @@ namespace VALRILIN.Generators.SQLServer
         /// <returns>An IDDLGeneratorWizardPage control to set the options, or null</returns>
         public override IDDLGeneratorWizardPage GetOptionsControl(IConversionWizard parent, GeneratorWizardStage stage)
         {
-            // Options are offered only at the rewrite stage; the other stages show no options
+            // Options are offered only at the rewrite stage (before generating); the other stages show no options
             // page.
             switch(stage)
             {
-                case GeneratorWizardStage.Rewrite:
+                case GeneratorWizardStage.BeforeGenerating:
                     return new ctlGeneratorOptions(this);
                 default:
                     return null;
@@ -146,7 +146,7 @@ select o.object_id,
                             var desctiption = DatabaseUtils.GetString(rdr, 3, string.Empty);
                             var type = DatabaseUtils.GetString(rdr, 4, string.Empty);
 
-                            var objType = TargetObjectType.None;
+                            var objType = TargetObjectType.Unknown;
                             switch (type.Trim().ToUpper())
                             {
                                 case "U":
@@ -157,7 +157,7 @@ select o.object_id,
                                     break;
                             }
                             ObjectListEntityList lst = null;
-                            if (objType != TargetObjectType.None)
+                            if (objType != TargetObjectType.Unknown)
                             {
                                 // Lists are created on demand, so a kind with no objects has no
                                 // key in the result, not an empty list.

@@ -8,7 +8,6 @@ using System.Data.OracleClient;
 using System.Text.RegularExpressions;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.DataStorage;
 using static Nordemex.MPP.Common.SchemaEntities;
 
 using VALRILIN.Generators.Base;
@@ -131,7 +130,7 @@ select ALL_OBJECTS.OBJECT_ID,     -- 0
             case "VIEW": tot = TargetObjectType.View; break;
             case "SEQUENCE": tot = TargetObjectType.Sequence; break;
             case "SYNONYM": tot = TargetObjectType.Synonym; break;
-            case "MATERIALIZED VIEW": tot = TargetObjectType.MatView; break;
+            case "MATERIALIZED VIEW": tot = TargetObjectType.MaterializedView; break;
             // Any other object type maps to Unknown and is not listed.
             default: 
               break;
@@ -923,8 +922,8 @@ SELECT O.OBJECT_ID,
 
     public override IDDLGeneratorWizardPage GetOptionsControl(IConversionWizard parent, GeneratorWizardStage stage)
     {
-      // Only the object selection stage has an options page. Other stages get null.
-      if (stage == GeneratorWizardStage.ObjectSelection)
+      // Only the object selection stage (before the object list is read) has an options page. Other stages get null.
+      if (stage == GeneratorWizardStage.BeforeRetrievingObjectList)
         return new ctlGeneratorOptions(parent, this);
 
       return null;

@@ -26,7 +26,7 @@ namespace VALRILIN.Generators.MySql
         #region IDDLGenerator Members
 
         public override string Title { get { return "MySql"; } }
-        public override DatabaseUtils.DataProviderType SourceDataProviderType { get { return DatabaseUtils.DataProviderType.MySql; } }
+        public override DatabaseUtils.DataProviderType SourceDataProviderType { get { return DatabaseUtils.DataProviderType.MySqlNative; } }
 
         protected override void OnConnectionStringChanged()
         {
@@ -109,8 +109,8 @@ SELECT TABLE_NAME, TABLE_COMMENT, TABLE_TYPE
                         string comment = DatabaseUtils.GetString(reader, 1, string.Empty);
                         string tType = DatabaseUtils.GetString(reader, 2, string.Empty);
 
-                        TargetObjectType tot = TargetObjectType.Error;
-                        // Only BASE TABLE and VIEW are kept. Any other TABLE_TYPE stays Error and
+                        TargetObjectType tot = TargetObjectType.Unknown;
+                        // Only BASE TABLE and VIEW are kept. Any other TABLE_TYPE stays Unknown and
                         // is skipped.
                         switch (tType.Trim().ToUpper())
                         {
@@ -124,7 +124,7 @@ SELECT TABLE_NAME, TABLE_COMMENT, TABLE_TYPE
 
                         //skip System & Temp. tables
                         ObjectListEntityList list = null;
-                        if (tot != TargetObjectType.Error)
+                        if (tot != TargetObjectType.Unknown)
                         {
                             if (!ret.ContainsKey(tot))
                             {
@@ -217,7 +217,7 @@ select TABLE_NAME,    -- 0
                                     Cycle = false,
                                     DataTypeName = type,
                                     TargetDataTypeName = typeConvertor.GetNativeType(type, ref precision, ref scale, ref intPrecesion,
-                                                                                     false, DatabaseUtils.DataProviderType.MySql, InvalidDataTypeSubstitution)
+                                                                                     false, DatabaseUtils.DataProviderType.MySqlNative, InvalidDataTypeSubstitution)
                                 });
                             }
                         }
@@ -327,7 +327,7 @@ SELECT c.TABLE_NAME, -- 0
                             short sh_sPrecision = (short)sPrecision;
 
                             string targetDT = typeConvertor.GetNativeType(tp, ref intPrecision, ref sh_precision, ref sh_sPrecision, newCol.IsAutoincrement,
-                                                DatabaseUtils.DataProviderType.MySql, InvalidDataTypeSubstitution);
+                                                DatabaseUtils.DataProviderType.MySqlNative, InvalidDataTypeSubstitution);
                             // Removes any unsigned or zerofill words still in tp before the
                             // support check and type lookup. For example, "int unsigned" becomes
                             // "int".
@@ -350,7 +350,7 @@ SELECT c.TABLE_NAME, -- 0
                                 intPrecision = typeConvertor.MaxVarcharLength;
                             }
 
-                            bool isSupported = typeConvertor.IsSupportedDataType(ntp, intPrecision, sh_precision, sh_sPrecision, DatabaseUtils.DataProviderType.MySql);
+                            bool isSupported = typeConvertor.IsSupportedDataType(ntp, intPrecision, sh_precision, sh_sPrecision, DatabaseUtils.DataProviderType.MySqlNative);
 
                             if (isSupported)
                             {

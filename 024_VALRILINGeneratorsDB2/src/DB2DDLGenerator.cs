@@ -112,7 +112,7 @@ SELECT t.TABLEID,				-- 0
                         string nativeType = DatabaseUtils.GetString(reader, 4, String.Empty).Trim().ToUpper();
                         string description = DatabaseUtils.GetString(reader, 7, String.Empty);
 
-                        TargetObjectType type = TargetObjectType.Undefined;
+                        TargetObjectType type = TargetObjectType.Unknown;
                         switch (nativeType)
                         {
                             case "T":
@@ -130,7 +130,7 @@ SELECT t.TABLEID,				-- 0
                         }
 
                         ObjectListEntityList entities = null;
-                        if (type != TargetObjectType.Undefined)
+                        if (type != TargetObjectType.Unknown)
                         {
                             if (!res.ContainsKey(type))
                             {
@@ -227,7 +227,7 @@ SELECT s.SEQID,				-- 0
                                                           MaxValue = StringUtils.StrToLong(Math.Round(maxValue).ToString(), 1),
                                                           Cycle = cycle,
                                                           DataTypeName = dataTypeName,
-                                                          TargetDataTypeName = typeConvertor.GetNativeType(dataTypeName, ref dummyPrecision, ref precision, ref dummyScale, true, DatabaseUtils.DataProviderType.ODBC)
+                                                          TargetDataTypeName = typeConvertor.GetNativeType(dataTypeName, ref dummyPrecision, ref precision, ref dummyScale, true, DatabaseUtils.DataProviderType.DB2Native, InvalidDataTypeSubstitution)
                                                       };
                         
                         sequences.Add(entity);
@@ -327,7 +327,7 @@ SELECT t.TABLEID,				-- 0
                             // The converter may rewrite length, precision and scale through its
                             // ref arguments, so the length checked below is the converted one, not
                             // the raw catalog value.
-                            string targetType = typeConvertor.GetNativeType(nativeType, ref length, ref precision, ref scale, column.IsAutoincrement, DatabaseUtils.DataProviderType.ODBC);
+                            string targetType = typeConvertor.GetNativeType(nativeType, ref length, ref precision, ref scale, column.IsAutoincrement, DatabaseUtils.DataProviderType.DB2Native, InvalidDataTypeSubstitution);
 
                             // Only variable character types are clamped; an over-long length is
                             // reported once on the table and then cut to the target maximum before
@@ -349,11 +349,11 @@ SELECT t.TABLEID,				-- 0
                                 length = typeConvertor.MaxVarcharLength;
                             }
 
-                            bool supported = typeConvertor.IsSupportedDataType(nativeType, length, precision, scale);
+                            bool supported = typeConvertor.IsSupportedDataType(nativeType, length, precision, scale, DatabaseUtils.DataProviderType.DB2Native);
 
                             if (supported)
                             {
-                                DataTypesHelper.DataTypeInfo info = DataTypesHelper.GetDataType(targetType);
+                                DataTypesHelper.DataTypeInfo info = DataTypesHelper.GetDataType(targetType, targetProviderType);
 
                                 if (info != null)
                                 {
@@ -361,14 +361,14 @@ SELECT t.TABLEID,				-- 0
                                     {
                                         // Character types are formatted from the clamped length
                                         // and ignore precision and scale.
-                                        targetType = DataTypesHelper.FormatDataType(info.Index, length, -1);
+                                        targetType = DataTypesHelper.FormatDataType(info.Index, length, -1, false, targetProviderType);
                                     }
                                     else
                                     {
                                         // Non-character types are formatted from the precision
                                         // parsed out of the type name and the scale read from the
                                         // catalog.
-                                        targetType = DataTypesHelper.FormatDataType(info.Index, precision, scale);
+                                        targetType = DataTypesHelper.FormatDataType(info.Index, precision, scale, false, targetProviderType);
                                     }
                                 }
                                 else

@@ -37,7 +37,7 @@ namespace VALRILIN.Generators.Teradata
     {
       get
       {
-        return DatabaseUtils.DataProviderType.Teradata;
+        return DatabaseUtils.DataProviderType.TeradataNative;
       }
     }
 
@@ -235,7 +235,7 @@ SELECT i.TableID,			-- 0
                 int precision = -1;
                 short scale = -1;
                 short charType = -1;
-                string tgType = typeConvertor.GetNativeType(dataType, ref precision, ref scale, ref charType, true, DatabaseUtils.DataProviderType.Teradata, InvalidDataTypeSubstitution);
+                string tgType = typeConvertor.GetNativeType(dataType, ref precision, ref scale, ref charType, true, DatabaseUtils.DataProviderType.TeradataNative, InvalidDataTypeSubstitution);
 
                 ScriptableEntitySequence seq = new ScriptableEntitySequence();
                 seq.ID = sequenceId++;
@@ -376,7 +376,7 @@ SELECT f.TableId,				-- 0
 
                 // The length, precision and scale are passed by ref and may be rewritten by the
                 // converter, and later steps use the rewritten values.
-                string columnType = typeConvertor.GetNativeType(dataType, ref maxLength, ref precision, ref scale, column.IsAutoincrement, DatabaseUtils.DataProviderType.Teradata, InvalidDataTypeSubstitution);
+                string columnType = typeConvertor.GetNativeType(dataType, ref maxLength, ref precision, ref scale, column.IsAutoincrement, DatabaseUtils.DataProviderType.TeradataNative, InvalidDataTypeSubstitution);
 
                 if (isVarchar)
                 {
@@ -394,7 +394,7 @@ SELECT f.TableId,				-- 0
                 }
 
                 bool isSupported =
-                  typeConvertor.IsSupportedDataType(dataType, maxLength, precision, scale, DatabaseUtils.DataProviderType.Teradata);
+                  typeConvertor.IsSupportedDataType(dataType, maxLength, precision, scale, DatabaseUtils.DataProviderType.TeradataNative);
 
                 if (isSupported)
                 {
