@@ -178,7 +178,7 @@ namespace Nordemex.MPP.Common
                     bool check = true;
                     //skip network paths
                     if (this.checkFileExists && char.IsLetter(value, 0))
-                        check = Utilities.FileUtils.FileExists(value);
+                        check = FileUtils.FileExists(value);
 
                     if (check)
                         this.files.Add(value);

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Common.Config;
-using Nordemex.MPP.Common.Providers;
 
 namespace Nordemex.MPP.Common
 {

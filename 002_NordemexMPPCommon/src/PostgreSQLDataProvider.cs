@@ -31,23 +31,23 @@ namespace Nordemex.MPP.Common
 
 		private void Connection_InfoMessage(object sender, NpgsqlNoticeEventArgs e)
 		{
-			// Errors is built when Notice is set, yet Message reads e.Notice.Message in the same
+			// Errors is built when Notice is set, yet Message reads e.Notice.MessageText in the same
 			// initializer either way.
 			DbInfoMessageEventArgs newArgs = new DbInfoMessageEventArgs()
 			{
 				Errors = e.Notice != null ? new List<string>() : null,
-				Message = e.Notice.Message
+				Message = e.Notice.MessageText
 			};
 
             if (newArgs.Errors != null)
             {
                 // The notice text is copied into Errors, so listeners see it both as Message and
                 // as the only error entry.
-                newArgs.Errors.Add(e.Notice.Message);
+                newArgs.Errors.Add(e.Notice.MessageText);
             }
  
 			OnDbInfoMessage(newArgs);
-            Utilities.Log.trace(e.Notice.Message);
+            Utilities.Log.trace(e.Notice.MessageText);
 		}
 
 		protected override DbDataAdapter CreateDataAdapter(IDbCommand command)

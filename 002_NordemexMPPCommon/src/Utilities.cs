@@ -205,7 +205,7 @@ namespace Nordemex.MPP.Common
 					{
 						var providerType = cache.MetaData.KnownProviderType;
 						// Unknown keeps the generic helper.
-						if (providerType != DatabaseUtils.DataProviderType.Unknown)
+						if (providerType != DatabaseUtils.DataProviderType.None)
 						{
 							type = providerType;
 						}

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Nordemex.MPP.Common.Providers;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.Config;
-using Nordemex.MPP.Common.Database;
 
 namespace Nordemex.MPP.Common.Extensibility
 {

@@ -130,7 +130,7 @@ namespace Nordemex.MPP.Common.Import
 						this.maxRowLength = line.Length;
 					}
 					// rowCount is incremented first, so at most RowsToEvaluate + 1 lines are read.
-					if (this.rowCount > this.RowsToEvaluate)
+					if (this.rowCount > RowsToEvaluate)
 					{
 						this.rowNumberExceedsLimit = true;
 						break;

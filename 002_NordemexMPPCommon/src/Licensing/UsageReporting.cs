@@ -6,7 +6,6 @@ using LogicNP.CryptoLicensing;
 using Microsoft.Win32;
 using Nordemex.MPP.Common.Config;
 using static Nordemex.MPP.Common.Utilities;
-using Nordemex.MPP.Common.Database;
 
 namespace Nordemex.MPP.Common.Licensing
 {

@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Media;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace Nordemex.MPP.Common
+{
+	/// <summary>
+	/// Window, console and registry helpers the program uses where WinForms has no call of its own.
+	/// They are written with managed calls, so they work wherever WinForms runs.
+	/// </summary>
+	public static class Win32
+	{
+		/// <summary>Moves the control with the child handle into the control with the parent handle (IntPtr.Zero detaches it).</summary>
+		public static IntPtr SetParent(IntPtr child, IntPtr newParent)
+		{
+			Control childControl = Control.FromHandle(child);
+			if (childControl == null) return IntPtr.Zero;
+			Control oldParent = childControl.Parent;
+			childControl.Parent = newParent == IntPtr.Zero ? null : Control.FromHandle(newParent);
+			return oldParent == null ? IntPtr.Zero : oldParent.Handle;
+		}
+
+		/// <summary>Asks for attention to a window that is not active (a beep where no task bar can flash); returns whether it was active.</summary>
+		public static bool FlashWindow(Form form, uint flags, uint count, uint timeout)
+		{
+			if (form == null || form.ContainsFocus) return form != null;
+			SystemSounds.Beep.Play();
+			return false;
+		}
+
+		public static bool MessageBeep(MessageBoxIcon icon)
+		{
+			switch (icon)
+			{
+				case MessageBoxIcon.Error: SystemSounds.Hand.Play(); break;
+				case MessageBoxIcon.Warning: SystemSounds.Exclamation.Play(); break;
+				case MessageBoxIcon.Question: SystemSounds.Question.Play(); break;
+				case MessageBoxIcon.Information: SystemSounds.Asterisk.Play(); break;
+				default: SystemSounds.Beep.Play(); break;
+			}
+			return true;
+		}
+
+		/// <summary>The innermost focused control of a container, following ActiveControl.</summary>
+		public static Control GetFocusedControl(ContainerControl container)
+		{
+			Control control = container;
+			while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
+			{
+				control = ((ContainerControl)control).ActiveControl;
+			}
+			return control == container ? null : control;
+		}
+
+		public static void DeleteRegistryKey(RegistryKey key, string name, bool recursive)
+		{
+			if (recursive) key.DeleteSubKeyTree(name, false);
+			else key.DeleteSubKey(name, false);
+		}
+
+		/// <summary>Points the console's output and error at the writers; returns whether any was set.</summary>
+		public static bool InitConsoleHandles(TextWriter stdOut, TextWriter stdErr)
+		{
+			if (stdOut != null) Console.SetOut(stdOut);
+			if (stdErr != null) Console.SetError(stdErr);
+			return stdOut != null || stdErr != null;
+		}
+
+		/// <summary>Gives the console its standard streams back.</summary>
+		public static void ReleaseConsoleHandles(bool redirectedOnly)
+		{
+			Console.Out.Flush();
+			Console.Error.Flush();
+			Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+			Console.SetError(new StreamWriter(Console.OpenStandardError()) { AutoFlush = true });
+		}
+
+		/// <summary>A process started without a console writes to the standard streams it was given.</summary>
+		public static bool AllocConsole()
+		{
+			Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+			return true;
+		}
+	}
+}
