@@ -306,5 +306,10 @@ namespace Nordemex.MPP.Common
         /// This is the last member, so kinds appended after it leave existing values unchanged.
         /// </summary>
         SliceInfo,
+
+        // Other names callers use for the kinds above
+        Empty = None,
+        StoredProcedure = SP,
+        SystemStoredProcedure = SystemSP,
 	}
 }

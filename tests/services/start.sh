@@ -1,0 +1,29 @@
+#!/usr/bin/env bash
+# Starts what the tests need on this machine, each on loopback, idempotently:
+# Xvfb :99, PostgreSQL (role/db nmtest), MariaDB (user/db nmtest), OpenSSH on 127.0.0.1:2222 (user nmssh).
+set -u
+export DEBIAN_FRONTEND=noninteractive
+
+# X server for WinForms
+if ! pgrep -x Xvfb >/dev/null; then
+  (Xvfb :99 -screen 0 1280x1024x24 >/tmp/xvfb.log 2>&1 &)
+fi
+
+# PostgreSQL
+pg_ctlcluster 15 main start 2>/dev/null || service postgresql start >/dev/null 2>&1 || true
+for i in $(seq 1 30); do pg_isready -h 127.0.0.1 -q && break; sleep 1; done
+su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | grep -q 1 ||
+  su postgres -c "psql -qc \"create role nmtest login superuser password 'nmtest'\""
+su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nmtest'\"" | grep -q 1 ||
+  su postgres -c "createdb -O nmtest nmtest"
+
+# MariaDB
+if ! mysqladmin ping >/dev/null 2>&1; then
+  (service mariadb start || service mysql start) >/dev/null 2>&1 || (mysqld_safe --bind-address=127.0.0.1 >/dev/null 2>&1 &)
+  for i in $(seq 1 30); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
+fi
+mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtest'@'127.0.0.1' IDENTIFIED BY 'nmtest'; CREATE USER IF NOT EXISTS 'nmtest'@'localhost' IDENTIFIED BY 'nmtest'; GRANT ALL ON *.* TO 'nmtest'@'127.0.0.1' WITH GRANT OPTION; GRANT ALL ON *.* TO 'nmtest'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
+
+# OpenSSH
+if [ -f "$(dirname "$0")/../ssh/start-sshd.sh" ]; then bash "$(dirname "$0")/../ssh/start-sshd.sh"; fi
+exit 0
