@@ -108,7 +108,9 @@ namespace Thrift.Transport
 
     public int Port { get { return ((IPEndPoint)server.LocalEndpoint).Port; } }
 
-    public void Listen() { server.Start(); }
+    bool listening;
+
+    public void Listen() { if (!listening) { server.Start(); listening = true; } }
     public TSocket Accept() { return new TSocket(server.AcceptTcpClient()); }
     public void Close() { server.Stop(); }
   }
@@ -151,8 +153,7 @@ namespace Thrift.Server
       using (TProtocol prot = new TBinaryProtocol(client))
       {
         try { while (!stop && processor.Process(prot, prot)) { } }
-        catch (TTransportException) { }
-        catch (IOException) { }
+        catch (Exception) { } // the peer went away, or a handler failed with an undeclared exception: drop this connection
       }
     }
 
