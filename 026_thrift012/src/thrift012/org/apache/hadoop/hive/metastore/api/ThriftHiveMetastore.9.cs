@@ -10,136 +10,6 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
   public partial class ThriftHiveMetastore
   {
     [Serializable]
-    public partial class create_database_args : TBase
-    {
-      private Database _database;
-
-      public Database Database { get { return _database; } set { __isset.database = true; this._database = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool database;
-      }
-
-      public create_database_args() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 1:
-              if (field.Type == TType.Struct) { Database = new Database(); Database.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("create_database_args");
-        oprot.WriteStructBegin(struc);
-        if (Database != null && __isset.database) {
-          oprot.WriteFieldBegin(new TField("database", TType.Struct, 1));
-          Database.Write(oprot);
-          oprot.WriteFieldEnd();
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
-    public partial class create_database_result : TBase
-    {
-      private AlreadyExistsException _o1;
-      private InvalidObjectException _o2;
-      private MetaException _o3;
-
-      public AlreadyExistsException O1 { get { return _o1; } set { __isset.o1 = true; this._o1 = value; } }
-      public InvalidObjectException O2 { get { return _o2; } set { __isset.o2 = true; this._o2 = value; } }
-      public MetaException O3 { get { return _o3; } set { __isset.o3 = true; this._o3 = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool o1;
-        public bool o2;
-        public bool o3;
-      }
-
-      public create_database_result() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 1:
-              if (field.Type == TType.Struct) { O1 = new AlreadyExistsException(); O1.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 2:
-              if (field.Type == TType.Struct) { O2 = new InvalidObjectException(); O2.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 3:
-              if (field.Type == TType.Struct) { O3 = new MetaException(); O3.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("create_database_result");
-        oprot.WriteStructBegin(struc);
-        if (this.__isset.o1) {
-          if (O1 != null) {
-            oprot.WriteFieldBegin(new TField("o1", TType.Struct, 1));
-            O1.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        } else if (this.__isset.o2) {
-          if (O2 != null) {
-            oprot.WriteFieldBegin(new TField("o2", TType.Struct, 2));
-            O2.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        } else if (this.__isset.o3) {
-          if (O3 != null) {
-            oprot.WriteFieldBegin(new TField("o3", TType.Struct, 3));
-            O3.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
     public partial class drop_database_args : TBase
     {
       private string _name;
@@ -4783,167 +4653,6 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
     }
 
     [Serializable]
-    public partial class drop_partition_by_name_args : TBase
-    {
-      private string _db_name;
-      private string _tbl_name;
-      private string _part_name;
-      private bool _deleteData;
-
-      public string Db_name { get { return _db_name; } set { __isset.db_name = true; this._db_name = value; } }
-      public string Tbl_name { get { return _tbl_name; } set { __isset.tbl_name = true; this._tbl_name = value; } }
-      public string Part_name { get { return _part_name; } set { __isset.part_name = true; this._part_name = value; } }
-      public bool DeleteData { get { return _deleteData; } set { __isset.deleteData = true; this._deleteData = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool db_name;
-        public bool tbl_name;
-        public bool part_name;
-        public bool deleteData;
-      }
-
-      public drop_partition_by_name_args() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 1:
-              if (field.Type == TType.String) { Db_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 2:
-              if (field.Type == TType.String) { Tbl_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 3:
-              if (field.Type == TType.String) { Part_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 4:
-              if (field.Type == TType.Bool) { DeleteData = iprot.ReadBool(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("drop_partition_by_name_args");
-        oprot.WriteStructBegin(struc);
-        if (Db_name != null && __isset.db_name) {
-          oprot.WriteFieldBegin(new TField("db_name", TType.String, 1));
-          oprot.WriteString(Db_name);
-          oprot.WriteFieldEnd();
-        }
-        if (Tbl_name != null && __isset.tbl_name) {
-          oprot.WriteFieldBegin(new TField("tbl_name", TType.String, 2));
-          oprot.WriteString(Tbl_name);
-          oprot.WriteFieldEnd();
-        }
-        if (Part_name != null && __isset.part_name) {
-          oprot.WriteFieldBegin(new TField("part_name", TType.String, 3));
-          oprot.WriteString(Part_name);
-          oprot.WriteFieldEnd();
-        }
-        if (__isset.deleteData) {
-          oprot.WriteFieldBegin(new TField("deleteData", TType.Bool, 4));
-          oprot.WriteBool(DeleteData);
-          oprot.WriteFieldEnd();
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
-    public partial class drop_partition_by_name_result : TBase
-    {
-      private bool _success;
-      private NoSuchObjectException _o1;
-      private MetaException _o2;
-
-      public bool Success { get { return _success; } set { __isset.success = true; this._success = value; } }
-      public NoSuchObjectException O1 { get { return _o1; } set { __isset.o1 = true; this._o1 = value; } }
-      public MetaException O2 { get { return _o2; } set { __isset.o2 = true; this._o2 = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool success;
-        public bool o1;
-        public bool o2;
-      }
-
-      public drop_partition_by_name_result() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 0:
-              if (field.Type == TType.Bool) { Success = iprot.ReadBool(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 1:
-              if (field.Type == TType.Struct) { O1 = new NoSuchObjectException(); O1.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 2:
-              if (field.Type == TType.Struct) { O2 = new MetaException(); O2.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("drop_partition_by_name_result");
-        oprot.WriteStructBegin(struc);
-        if (this.__isset.success) {
-          oprot.WriteFieldBegin(new TField("success", TType.Bool, 0));
-          oprot.WriteBool(Success);
-          oprot.WriteFieldEnd();
-        } else if (this.__isset.o1) {
-          if (O1 != null) {
-            oprot.WriteFieldBegin(new TField("o1", TType.Struct, 1));
-            O1.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        } else if (this.__isset.o2) {
-          if (O2 != null) {
-            oprot.WriteFieldBegin(new TField("o2", TType.Struct, 2));
-            O2.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
     public partial class drop_partition_by_name_with_environment_context_args : TBase
     {
       private string _db_name;
@@ -5116,177 +4825,6 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
     }
 
     [Serializable]
-    public partial class get_partition_args : TBase
-    {
-      private string _db_name;
-      private string _tbl_name;
-      private List<string> _part_vals;
-
-      public string Db_name { get { return _db_name; } set { __isset.db_name = true; this._db_name = value; } }
-      public string Tbl_name { get { return _tbl_name; } set { __isset.tbl_name = true; this._tbl_name = value; } }
-      public List<string> Part_vals { get { return _part_vals; } set { __isset.part_vals = true; this._part_vals = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool db_name;
-        public bool tbl_name;
-        public bool part_vals;
-      }
-
-      public get_partition_args() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 1:
-              if (field.Type == TType.String) { Db_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 2:
-              if (field.Type == TType.String) { Tbl_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 3:
-              if (field.Type == TType.List) {
-                {
-                  Part_vals = new List<string>();
-                  TList _list85 = iprot.ReadListBegin();
-                  for (int _i85 = 0; _i85 < _list85.Count; ++_i85)
-                  {
-                    string _elem85;
-                    _elem85 = iprot.ReadString();
-                    Part_vals.Add(_elem85);
-                  }
-                  iprot.ReadListEnd();
-                }
-              } else { 
-                TProtocolUtil.Skip(iprot, field.Type);
-              }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("get_partition_args");
-        oprot.WriteStructBegin(struc);
-        if (Db_name != null && __isset.db_name) {
-          oprot.WriteFieldBegin(new TField("db_name", TType.String, 1));
-          oprot.WriteString(Db_name);
-          oprot.WriteFieldEnd();
-        }
-        if (Tbl_name != null && __isset.tbl_name) {
-          oprot.WriteFieldBegin(new TField("tbl_name", TType.String, 2));
-          oprot.WriteString(Tbl_name);
-          oprot.WriteFieldEnd();
-        }
-        if (Part_vals != null && __isset.part_vals) {
-          oprot.WriteFieldBegin(new TField("part_vals", TType.List, 3));
-          oprot.WriteListBegin(new TList(TType.String, Part_vals.Count));
-          foreach (string _iter86 in Part_vals)
-          {
-            oprot.WriteString(_iter86);
-          }
-          oprot.WriteListEnd();
-          oprot.WriteFieldEnd();
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
-    public partial class get_partition_result : TBase
-    {
-      private Partition _success;
-      private MetaException _o1;
-      private NoSuchObjectException _o2;
-
-      public Partition Success { get { return _success; } set { __isset.success = true; this._success = value; } }
-      public MetaException O1 { get { return _o1; } set { __isset.o1 = true; this._o1 = value; } }
-      public NoSuchObjectException O2 { get { return _o2; } set { __isset.o2 = true; this._o2 = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool success;
-        public bool o1;
-        public bool o2;
-      }
-
-      public get_partition_result() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 0:
-              if (field.Type == TType.Struct) { Success = new Partition(); Success.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 1:
-              if (field.Type == TType.Struct) { O1 = new MetaException(); O1.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 2:
-              if (field.Type == TType.Struct) { O2 = new NoSuchObjectException(); O2.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("get_partition_result");
-        oprot.WriteStructBegin(struc);
-        if (this.__isset.success) {
-          if (Success != null) {
-            oprot.WriteFieldBegin(new TField("success", TType.Struct, 0));
-            Success.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        } else if (this.__isset.o1) {
-          if (O1 != null) {
-            oprot.WriteFieldBegin(new TField("o1", TType.Struct, 1));
-            O1.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        } else if (this.__isset.o2) {
-          if (O2 != null) {
-            oprot.WriteFieldBegin(new TField("o2", TType.Struct, 2));
-            O2.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
     public partial class exchange_partition_args : TBase
     {
       private Dictionary<string, string> _partitionSpecs;
@@ -5328,14 +4866,14 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.Map) {
                 {
                   PartitionSpecs = new Dictionary<string, string>();
-                  TMap _map87 = iprot.ReadMapBegin();
-                  for (int _i87 = 0; _i87 < _map87.Count; ++_i87)
+                  TMap _map85 = iprot.ReadMapBegin();
+                  for (int _i85 = 0; _i85 < _map85.Count; ++_i85)
                   {
-                    string _key87;
-                    string _val87;
-                    _key87 = iprot.ReadString();
-                    _val87 = iprot.ReadString();
-                    PartitionSpecs[_key87] = _val87;
+                    string _key85;
+                    string _val85;
+                    _key85 = iprot.ReadString();
+                    _val85 = iprot.ReadString();
+                    PartitionSpecs[_key85] = _val85;
                   }
                   iprot.ReadMapEnd();
                 }
@@ -5370,10 +4908,10 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (PartitionSpecs != null && __isset.partitionSpecs) {
           oprot.WriteFieldBegin(new TField("partitionSpecs", TType.Map, 1));
           oprot.WriteMapBegin(new TMap(TType.String, TType.String, PartitionSpecs.Count));
-          foreach (string _iter88 in PartitionSpecs.Keys)
+          foreach (string _iter86 in PartitionSpecs.Keys)
           {
-            oprot.WriteString(_iter88);
-            oprot.WriteString(PartitionSpecs[_iter88]);
+            oprot.WriteString(_iter86);
+            oprot.WriteString(PartitionSpecs[_iter86]);
           }
           oprot.WriteMapEnd();
           oprot.WriteFieldEnd();
@@ -5497,218 +5035,6 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (O4 != null) {
             oprot.WriteFieldBegin(new TField("o4", TType.Struct, 4));
             O4.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
-    public partial class get_partition_with_auth_args : TBase
-    {
-      private string _db_name;
-      private string _tbl_name;
-      private List<string> _part_vals;
-      private string _user_name;
-      private List<string> _group_names;
-
-      public string Db_name { get { return _db_name; } set { __isset.db_name = true; this._db_name = value; } }
-      public string Tbl_name { get { return _tbl_name; } set { __isset.tbl_name = true; this._tbl_name = value; } }
-      public List<string> Part_vals { get { return _part_vals; } set { __isset.part_vals = true; this._part_vals = value; } }
-      public string User_name { get { return _user_name; } set { __isset.user_name = true; this._user_name = value; } }
-      public List<string> Group_names { get { return _group_names; } set { __isset.group_names = true; this._group_names = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool db_name;
-        public bool tbl_name;
-        public bool part_vals;
-        public bool user_name;
-        public bool group_names;
-      }
-
-      public get_partition_with_auth_args() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 1:
-              if (field.Type == TType.String) { Db_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 2:
-              if (field.Type == TType.String) { Tbl_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 3:
-              if (field.Type == TType.List) {
-                {
-                  Part_vals = new List<string>();
-                  TList _list89 = iprot.ReadListBegin();
-                  for (int _i89 = 0; _i89 < _list89.Count; ++_i89)
-                  {
-                    string _elem89;
-                    _elem89 = iprot.ReadString();
-                    Part_vals.Add(_elem89);
-                  }
-                  iprot.ReadListEnd();
-                }
-              } else { 
-                TProtocolUtil.Skip(iprot, field.Type);
-              }
-              break;
-            case 4:
-              if (field.Type == TType.String) { User_name = iprot.ReadString(); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 5:
-              if (field.Type == TType.List) {
-                {
-                  Group_names = new List<string>();
-                  TList _list90 = iprot.ReadListBegin();
-                  for (int _i90 = 0; _i90 < _list90.Count; ++_i90)
-                  {
-                    string _elem90;
-                    _elem90 = iprot.ReadString();
-                    Group_names.Add(_elem90);
-                  }
-                  iprot.ReadListEnd();
-                }
-              } else { 
-                TProtocolUtil.Skip(iprot, field.Type);
-              }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("get_partition_with_auth_args");
-        oprot.WriteStructBegin(struc);
-        if (Db_name != null && __isset.db_name) {
-          oprot.WriteFieldBegin(new TField("db_name", TType.String, 1));
-          oprot.WriteString(Db_name);
-          oprot.WriteFieldEnd();
-        }
-        if (Tbl_name != null && __isset.tbl_name) {
-          oprot.WriteFieldBegin(new TField("tbl_name", TType.String, 2));
-          oprot.WriteString(Tbl_name);
-          oprot.WriteFieldEnd();
-        }
-        if (Part_vals != null && __isset.part_vals) {
-          oprot.WriteFieldBegin(new TField("part_vals", TType.List, 3));
-          oprot.WriteListBegin(new TList(TType.String, Part_vals.Count));
-          foreach (string _iter91 in Part_vals)
-          {
-            oprot.WriteString(_iter91);
-          }
-          oprot.WriteListEnd();
-          oprot.WriteFieldEnd();
-        }
-        if (User_name != null && __isset.user_name) {
-          oprot.WriteFieldBegin(new TField("user_name", TType.String, 4));
-          oprot.WriteString(User_name);
-          oprot.WriteFieldEnd();
-        }
-        if (Group_names != null && __isset.group_names) {
-          oprot.WriteFieldBegin(new TField("group_names", TType.List, 5));
-          oprot.WriteListBegin(new TList(TType.String, Group_names.Count));
-          foreach (string _iter92 in Group_names)
-          {
-            oprot.WriteString(_iter92);
-          }
-          oprot.WriteListEnd();
-          oprot.WriteFieldEnd();
-        }
-        oprot.WriteFieldStop();
-        oprot.WriteStructEnd();
-      }
-
-    }
-
-    [Serializable]
-    public partial class get_partition_with_auth_result : TBase
-    {
-      private Partition _success;
-      private MetaException _o1;
-      private NoSuchObjectException _o2;
-
-      public Partition Success { get { return _success; } set { __isset.success = true; this._success = value; } }
-      public MetaException O1 { get { return _o1; } set { __isset.o1 = true; this._o1 = value; } }
-      public NoSuchObjectException O2 { get { return _o2; } set { __isset.o2 = true; this._o2 = value; } }
-
-      public Isset __isset;
-      [Serializable]
-      public struct Isset {
-        public bool success;
-        public bool o1;
-        public bool o2;
-      }
-
-      public get_partition_with_auth_result() { }
-
-      public void Read (TProtocol iprot)
-      {
-        iprot.ReadStructBegin();
-        while (true)
-        {
-          TField field = iprot.ReadFieldBegin();
-          if (field.Type == TType.Stop) {
-            break;
-          }
-          switch (field.ID)
-          {
-            case 0:
-              if (field.Type == TType.Struct) { Success = new Partition(); Success.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 1:
-              if (field.Type == TType.Struct) { O1 = new MetaException(); O1.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            case 2:
-              if (field.Type == TType.Struct) { O2 = new NoSuchObjectException(); O2.Read(iprot); } else { TProtocolUtil.Skip(iprot, field.Type); }
-              break;
-            default: 
-              TProtocolUtil.Skip(iprot, field.Type);
-              break;
-          }
-          iprot.ReadFieldEnd();
-        }
-        iprot.ReadStructEnd();
-      }
-
-      public void Write(TProtocol oprot) {
-        TStruct struc = new TStruct("get_partition_with_auth_result");
-        oprot.WriteStructBegin(struc);
-        if (this.__isset.success) {
-          if (Success != null) {
-            oprot.WriteFieldBegin(new TField("success", TType.Struct, 0));
-            Success.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        } else if (this.__isset.o1) {
-          if (O1 != null) {
-            oprot.WriteFieldBegin(new TField("o1", TType.Struct, 1));
-            O1.Write(oprot);
-            oprot.WriteFieldEnd();
-          }
-        } else if (this.__isset.o2) {
-          if (O2 != null) {
-            oprot.WriteFieldBegin(new TField("o2", TType.Struct, 2));
-            O2.Write(oprot);
             oprot.WriteFieldEnd();
           }
         }
@@ -5980,13 +5306,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Partition>();
-                  TList _list93 = iprot.ReadListBegin();
-                  for (int _i93 = 0; _i93 < _list93.Count; ++_i93)
+                  TList _list87 = iprot.ReadListBegin();
+                  for (int _i87 = 0; _i87 < _list87.Count; ++_i87)
                   {
-                    Partition _elem93;
-                    _elem93 = new Partition();
-                    _elem93.Read(iprot);
-                    Success.Add(_elem93);
+                    Partition _elem87;
+                    _elem87 = new Partition();
+                    _elem87.Read(iprot);
+                    Success.Add(_elem87);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6016,9 +5342,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Partition _iter94 in Success)
+            foreach (Partition _iter88 in Success)
             {
-              _iter94.Write(oprot);
+              _iter88.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -6096,12 +5422,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Group_names = new List<string>();
-                  TList _list95 = iprot.ReadListBegin();
-                  for (int _i95 = 0; _i95 < _list95.Count; ++_i95)
+                  TList _list89 = iprot.ReadListBegin();
+                  for (int _i89 = 0; _i89 < _list89.Count; ++_i89)
                   {
-                    string _elem95;
-                    _elem95 = iprot.ReadString();
-                    Group_names.Add(_elem95);
+                    string _elem89;
+                    _elem89 = iprot.ReadString();
+                    Group_names.Add(_elem89);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6144,9 +5470,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Group_names != null && __isset.group_names) {
           oprot.WriteFieldBegin(new TField("group_names", TType.List, 5));
           oprot.WriteListBegin(new TList(TType.String, Group_names.Count));
-          foreach (string _iter96 in Group_names)
+          foreach (string _iter90 in Group_names)
           {
-            oprot.WriteString(_iter96);
+            oprot.WriteString(_iter90);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -6193,13 +5519,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Partition>();
-                  TList _list97 = iprot.ReadListBegin();
-                  for (int _i97 = 0; _i97 < _list97.Count; ++_i97)
+                  TList _list91 = iprot.ReadListBegin();
+                  for (int _i91 = 0; _i91 < _list91.Count; ++_i91)
                   {
-                    Partition _elem97;
-                    _elem97 = new Partition();
-                    _elem97.Read(iprot);
-                    Success.Add(_elem97);
+                    Partition _elem91;
+                    _elem91 = new Partition();
+                    _elem91.Read(iprot);
+                    Success.Add(_elem91);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6229,9 +5555,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Partition _iter98 in Success)
+            foreach (Partition _iter92 in Success)
             {
-              _iter98.Write(oprot);
+              _iter92.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -6362,12 +5688,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<string>();
-                  TList _list99 = iprot.ReadListBegin();
-                  for (int _i99 = 0; _i99 < _list99.Count; ++_i99)
+                  TList _list93 = iprot.ReadListBegin();
+                  for (int _i93 = 0; _i93 < _list93.Count; ++_i93)
                   {
-                    string _elem99;
-                    _elem99 = iprot.ReadString();
-                    Success.Add(_elem99);
+                    string _elem93;
+                    _elem93 = iprot.ReadString();
+                    Success.Add(_elem93);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6394,9 +5720,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.String, Success.Count));
-            foreach (string _iter100 in Success)
+            foreach (string _iter94 in Success)
             {
-              oprot.WriteString(_iter100);
+              oprot.WriteString(_iter94);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -6459,12 +5785,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Part_vals = new List<string>();
-                  TList _list101 = iprot.ReadListBegin();
-                  for (int _i101 = 0; _i101 < _list101.Count; ++_i101)
+                  TList _list95 = iprot.ReadListBegin();
+                  for (int _i95 = 0; _i95 < _list95.Count; ++_i95)
                   {
-                    string _elem101;
-                    _elem101 = iprot.ReadString();
-                    Part_vals.Add(_elem101);
+                    string _elem95;
+                    _elem95 = iprot.ReadString();
+                    Part_vals.Add(_elem95);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6500,9 +5826,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Part_vals != null && __isset.part_vals) {
           oprot.WriteFieldBegin(new TField("part_vals", TType.List, 3));
           oprot.WriteListBegin(new TList(TType.String, Part_vals.Count));
-          foreach (string _iter102 in Part_vals)
+          foreach (string _iter96 in Part_vals)
           {
-            oprot.WriteString(_iter102);
+            oprot.WriteString(_iter96);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -6554,13 +5880,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Partition>();
-                  TList _list103 = iprot.ReadListBegin();
-                  for (int _i103 = 0; _i103 < _list103.Count; ++_i103)
+                  TList _list97 = iprot.ReadListBegin();
+                  for (int _i97 = 0; _i97 < _list97.Count; ++_i97)
                   {
-                    Partition _elem103;
-                    _elem103 = new Partition();
-                    _elem103.Read(iprot);
-                    Success.Add(_elem103);
+                    Partition _elem97;
+                    _elem97 = new Partition();
+                    _elem97.Read(iprot);
+                    Success.Add(_elem97);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6590,9 +5916,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Partition _iter104 in Success)
+            foreach (Partition _iter98 in Success)
             {
-              _iter104.Write(oprot);
+              _iter98.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -6667,12 +5993,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Part_vals = new List<string>();
-                  TList _list105 = iprot.ReadListBegin();
-                  for (int _i105 = 0; _i105 < _list105.Count; ++_i105)
+                  TList _list99 = iprot.ReadListBegin();
+                  for (int _i99 = 0; _i99 < _list99.Count; ++_i99)
                   {
-                    string _elem105;
-                    _elem105 = iprot.ReadString();
-                    Part_vals.Add(_elem105);
+                    string _elem99;
+                    _elem99 = iprot.ReadString();
+                    Part_vals.Add(_elem99);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6690,12 +6016,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Group_names = new List<string>();
-                  TList _list106 = iprot.ReadListBegin();
-                  for (int _i106 = 0; _i106 < _list106.Count; ++_i106)
+                  TList _list100 = iprot.ReadListBegin();
+                  for (int _i100 = 0; _i100 < _list100.Count; ++_i100)
                   {
-                    string _elem106;
-                    _elem106 = iprot.ReadString();
-                    Group_names.Add(_elem106);
+                    string _elem100;
+                    _elem100 = iprot.ReadString();
+                    Group_names.Add(_elem100);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6728,9 +6054,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Part_vals != null && __isset.part_vals) {
           oprot.WriteFieldBegin(new TField("part_vals", TType.List, 3));
           oprot.WriteListBegin(new TList(TType.String, Part_vals.Count));
-          foreach (string _iter107 in Part_vals)
+          foreach (string _iter101 in Part_vals)
           {
-            oprot.WriteString(_iter107);
+            oprot.WriteString(_iter101);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -6748,9 +6074,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Group_names != null && __isset.group_names) {
           oprot.WriteFieldBegin(new TField("group_names", TType.List, 6));
           oprot.WriteListBegin(new TList(TType.String, Group_names.Count));
-          foreach (string _iter108 in Group_names)
+          foreach (string _iter102 in Group_names)
           {
-            oprot.WriteString(_iter108);
+            oprot.WriteString(_iter102);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -6797,13 +6123,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Partition>();
-                  TList _list109 = iprot.ReadListBegin();
-                  for (int _i109 = 0; _i109 < _list109.Count; ++_i109)
+                  TList _list103 = iprot.ReadListBegin();
+                  for (int _i103 = 0; _i103 < _list103.Count; ++_i103)
                   {
-                    Partition _elem109;
-                    _elem109 = new Partition();
-                    _elem109.Read(iprot);
-                    Success.Add(_elem109);
+                    Partition _elem103;
+                    _elem103 = new Partition();
+                    _elem103.Read(iprot);
+                    Success.Add(_elem103);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6833,9 +6159,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Partition _iter110 in Success)
+            foreach (Partition _iter104 in Success)
             {
-              _iter110.Write(oprot);
+              _iter104.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -6904,12 +6230,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Part_vals = new List<string>();
-                  TList _list111 = iprot.ReadListBegin();
-                  for (int _i111 = 0; _i111 < _list111.Count; ++_i111)
+                  TList _list105 = iprot.ReadListBegin();
+                  for (int _i105 = 0; _i105 < _list105.Count; ++_i105)
                   {
-                    string _elem111;
-                    _elem111 = iprot.ReadString();
-                    Part_vals.Add(_elem111);
+                    string _elem105;
+                    _elem105 = iprot.ReadString();
+                    Part_vals.Add(_elem105);
                   }
                   iprot.ReadListEnd();
                 }
@@ -6945,9 +6271,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Part_vals != null && __isset.part_vals) {
           oprot.WriteFieldBegin(new TField("part_vals", TType.List, 3));
           oprot.WriteListBegin(new TList(TType.String, Part_vals.Count));
-          foreach (string _iter112 in Part_vals)
+          foreach (string _iter106 in Part_vals)
           {
-            oprot.WriteString(_iter112);
+            oprot.WriteString(_iter106);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -6999,12 +6325,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<string>();
-                  TList _list113 = iprot.ReadListBegin();
-                  for (int _i113 = 0; _i113 < _list113.Count; ++_i113)
+                  TList _list107 = iprot.ReadListBegin();
+                  for (int _i107 = 0; _i107 < _list107.Count; ++_i107)
                   {
-                    string _elem113;
-                    _elem113 = iprot.ReadString();
-                    Success.Add(_elem113);
+                    string _elem107;
+                    _elem107 = iprot.ReadString();
+                    Success.Add(_elem107);
                   }
                   iprot.ReadListEnd();
                 }
@@ -7034,9 +6360,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.String, Success.Count));
-            foreach (string _iter114 in Success)
+            foreach (string _iter108 in Success)
             {
-              oprot.WriteString(_iter114);
+              oprot.WriteString(_iter108);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -7181,13 +6507,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Partition>();
-                  TList _list115 = iprot.ReadListBegin();
-                  for (int _i115 = 0; _i115 < _list115.Count; ++_i115)
+                  TList _list109 = iprot.ReadListBegin();
+                  for (int _i109 = 0; _i109 < _list109.Count; ++_i109)
                   {
-                    Partition _elem115;
-                    _elem115 = new Partition();
-                    _elem115.Read(iprot);
-                    Success.Add(_elem115);
+                    Partition _elem109;
+                    _elem109 = new Partition();
+                    _elem109.Read(iprot);
+                    Success.Add(_elem109);
                   }
                   iprot.ReadListEnd();
                 }
@@ -7217,9 +6543,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Partition _iter116 in Success)
+            foreach (Partition _iter110 in Success)
             {
-              _iter116.Write(oprot);
+              _iter110.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -7285,12 +6611,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Names = new List<string>();
-                  TList _list117 = iprot.ReadListBegin();
-                  for (int _i117 = 0; _i117 < _list117.Count; ++_i117)
+                  TList _list111 = iprot.ReadListBegin();
+                  for (int _i111 = 0; _i111 < _list111.Count; ++_i111)
                   {
-                    string _elem117;
-                    _elem117 = iprot.ReadString();
-                    Names.Add(_elem117);
+                    string _elem111;
+                    _elem111 = iprot.ReadString();
+                    Names.Add(_elem111);
                   }
                   iprot.ReadListEnd();
                 }
@@ -7323,9 +6649,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Names != null && __isset.names) {
           oprot.WriteFieldBegin(new TField("names", TType.List, 3));
           oprot.WriteListBegin(new TList(TType.String, Names.Count));
-          foreach (string _iter118 in Names)
+          foreach (string _iter112 in Names)
           {
-            oprot.WriteString(_iter118);
+            oprot.WriteString(_iter112);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -7372,13 +6698,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Partition>();
-                  TList _list119 = iprot.ReadListBegin();
-                  for (int _i119 = 0; _i119 < _list119.Count; ++_i119)
+                  TList _list113 = iprot.ReadListBegin();
+                  for (int _i113 = 0; _i113 < _list113.Count; ++_i113)
                   {
-                    Partition _elem119;
-                    _elem119 = new Partition();
-                    _elem119.Read(iprot);
-                    Success.Add(_elem119);
+                    Partition _elem113;
+                    _elem113 = new Partition();
+                    _elem113.Read(iprot);
+                    Success.Add(_elem113);
                   }
                   iprot.ReadListEnd();
                 }
@@ -7408,9 +6734,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Partition _iter120 in Success)
+            foreach (Partition _iter114 in Success)
             {
-              _iter120.Write(oprot);
+              _iter114.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -7616,13 +6942,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   New_parts = new List<Partition>();
-                  TList _list121 = iprot.ReadListBegin();
-                  for (int _i121 = 0; _i121 < _list121.Count; ++_i121)
+                  TList _list115 = iprot.ReadListBegin();
+                  for (int _i115 = 0; _i115 < _list115.Count; ++_i115)
                   {
-                    Partition _elem121;
-                    _elem121 = new Partition();
-                    _elem121.Read(iprot);
-                    New_parts.Add(_elem121);
+                    Partition _elem115;
+                    _elem115 = new Partition();
+                    _elem115.Read(iprot);
+                    New_parts.Add(_elem115);
                   }
                   iprot.ReadListEnd();
                 }
@@ -7655,9 +6981,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (New_parts != null && __isset.new_parts) {
           oprot.WriteFieldBegin(new TField("new_parts", TType.List, 3));
           oprot.WriteListBegin(new TList(TType.Struct, New_parts.Count));
-          foreach (Partition _iter122 in New_parts)
+          foreach (Partition _iter116 in New_parts)
           {
-            _iter122.Write(oprot);
+            _iter116.Write(oprot);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -7930,12 +7256,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Part_vals = new List<string>();
-                  TList _list123 = iprot.ReadListBegin();
-                  for (int _i123 = 0; _i123 < _list123.Count; ++_i123)
+                  TList _list117 = iprot.ReadListBegin();
+                  for (int _i117 = 0; _i117 < _list117.Count; ++_i117)
                   {
-                    string _elem123;
-                    _elem123 = iprot.ReadString();
-                    Part_vals.Add(_elem123);
+                    string _elem117;
+                    _elem117 = iprot.ReadString();
+                    Part_vals.Add(_elem117);
                   }
                   iprot.ReadListEnd();
                 }
@@ -7971,9 +7297,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Part_vals != null && __isset.part_vals) {
           oprot.WriteFieldBegin(new TField("part_vals", TType.List, 3));
           oprot.WriteListBegin(new TList(TType.String, Part_vals.Count));
-          foreach (string _iter124 in Part_vals)
+          foreach (string _iter118 in Part_vals)
           {
-            oprot.WriteString(_iter124);
+            oprot.WriteString(_iter118);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -8088,12 +7414,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Part_vals = new List<string>();
-                  TList _list125 = iprot.ReadListBegin();
-                  for (int _i125 = 0; _i125 < _list125.Count; ++_i125)
+                  TList _list119 = iprot.ReadListBegin();
+                  for (int _i119 = 0; _i119 < _list119.Count; ++_i119)
                   {
-                    string _elem125;
-                    _elem125 = iprot.ReadString();
-                    Part_vals.Add(_elem125);
+                    string _elem119;
+                    _elem119 = iprot.ReadString();
+                    Part_vals.Add(_elem119);
                   }
                   iprot.ReadListEnd();
                 }
@@ -8119,9 +7445,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Part_vals != null && __isset.part_vals) {
           oprot.WriteFieldBegin(new TField("part_vals", TType.List, 1));
           oprot.WriteListBegin(new TList(TType.String, Part_vals.Count));
-          foreach (string _iter126 in Part_vals)
+          foreach (string _iter120 in Part_vals)
           {
-            oprot.WriteString(_iter126);
+            oprot.WriteString(_iter120);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -8415,12 +7741,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<string>();
-                  TList _list127 = iprot.ReadListBegin();
-                  for (int _i127 = 0; _i127 < _list127.Count; ++_i127)
+                  TList _list121 = iprot.ReadListBegin();
+                  for (int _i121 = 0; _i121 < _list121.Count; ++_i121)
                   {
-                    string _elem127;
-                    _elem127 = iprot.ReadString();
-                    Success.Add(_elem127);
+                    string _elem121;
+                    _elem121 = iprot.ReadString();
+                    Success.Add(_elem121);
                   }
                   iprot.ReadListEnd();
                 }
@@ -8447,9 +7773,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.String, Success.Count));
-            foreach (string _iter128 in Success)
+            foreach (string _iter122 in Success)
             {
-              oprot.WriteString(_iter128);
+              oprot.WriteString(_iter122);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -8552,14 +7878,14 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.Map) {
                 {
                   Success = new Dictionary<string, string>();
-                  TMap _map129 = iprot.ReadMapBegin();
-                  for (int _i129 = 0; _i129 < _map129.Count; ++_i129)
+                  TMap _map123 = iprot.ReadMapBegin();
+                  for (int _i123 = 0; _i123 < _map123.Count; ++_i123)
                   {
-                    string _key129;
-                    string _val129;
-                    _key129 = iprot.ReadString();
-                    _val129 = iprot.ReadString();
-                    Success[_key129] = _val129;
+                    string _key123;
+                    string _val123;
+                    _key123 = iprot.ReadString();
+                    _val123 = iprot.ReadString();
+                    Success[_key123] = _val123;
                   }
                   iprot.ReadMapEnd();
                 }
@@ -8586,10 +7912,10 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.Map, 0));
             oprot.WriteMapBegin(new TMap(TType.String, TType.String, Success.Count));
-            foreach (string _iter130 in Success.Keys)
+            foreach (string _iter124 in Success.Keys)
             {
-              oprot.WriteString(_iter130);
-              oprot.WriteString(Success[_iter130]);
+              oprot.WriteString(_iter124);
+              oprot.WriteString(Success[_iter124]);
             }
             oprot.WriteMapEnd();
             oprot.WriteFieldEnd();
@@ -8652,14 +7978,14 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.Map) {
                 {
                   Part_vals = new Dictionary<string, string>();
-                  TMap _map131 = iprot.ReadMapBegin();
-                  for (int _i131 = 0; _i131 < _map131.Count; ++_i131)
+                  TMap _map125 = iprot.ReadMapBegin();
+                  for (int _i125 = 0; _i125 < _map125.Count; ++_i125)
                   {
-                    string _key131;
-                    string _val131;
-                    _key131 = iprot.ReadString();
-                    _val131 = iprot.ReadString();
-                    Part_vals[_key131] = _val131;
+                    string _key125;
+                    string _val125;
+                    _key125 = iprot.ReadString();
+                    _val125 = iprot.ReadString();
+                    Part_vals[_key125] = _val125;
                   }
                   iprot.ReadMapEnd();
                 }
@@ -8695,10 +8021,10 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Part_vals != null && __isset.part_vals) {
           oprot.WriteFieldBegin(new TField("part_vals", TType.Map, 3));
           oprot.WriteMapBegin(new TMap(TType.String, TType.String, Part_vals.Count));
-          foreach (string _iter132 in Part_vals.Keys)
+          foreach (string _iter126 in Part_vals.Keys)
           {
-            oprot.WriteString(_iter132);
-            oprot.WriteString(Part_vals[_iter132]);
+            oprot.WriteString(_iter126);
+            oprot.WriteString(Part_vals[_iter126]);
           }
           oprot.WriteMapEnd();
           oprot.WriteFieldEnd();
@@ -8873,14 +8199,14 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.Map) {
                 {
                   Part_vals = new Dictionary<string, string>();
-                  TMap _map133 = iprot.ReadMapBegin();
-                  for (int _i133 = 0; _i133 < _map133.Count; ++_i133)
+                  TMap _map127 = iprot.ReadMapBegin();
+                  for (int _i127 = 0; _i127 < _map127.Count; ++_i127)
                   {
-                    string _key133;
-                    string _val133;
-                    _key133 = iprot.ReadString();
-                    _val133 = iprot.ReadString();
-                    Part_vals[_key133] = _val133;
+                    string _key127;
+                    string _val127;
+                    _key127 = iprot.ReadString();
+                    _val127 = iprot.ReadString();
+                    Part_vals[_key127] = _val127;
                   }
                   iprot.ReadMapEnd();
                 }
@@ -8916,10 +8242,10 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Part_vals != null && __isset.part_vals) {
           oprot.WriteFieldBegin(new TField("part_vals", TType.Map, 3));
           oprot.WriteMapBegin(new TMap(TType.String, TType.String, Part_vals.Count));
-          foreach (string _iter134 in Part_vals.Keys)
+          foreach (string _iter128 in Part_vals.Keys)
           {
-            oprot.WriteString(_iter134);
-            oprot.WriteString(Part_vals[_iter134]);
+            oprot.WriteString(_iter128);
+            oprot.WriteString(Part_vals[_iter128]);
           }
           oprot.WriteMapEnd();
           oprot.WriteFieldEnd();
@@ -9786,13 +9112,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Index>();
-                  TList _list135 = iprot.ReadListBegin();
-                  for (int _i135 = 0; _i135 < _list135.Count; ++_i135)
+                  TList _list129 = iprot.ReadListBegin();
+                  for (int _i129 = 0; _i129 < _list129.Count; ++_i129)
                   {
-                    Index _elem135;
-                    _elem135 = new Index();
-                    _elem135.Read(iprot);
-                    Success.Add(_elem135);
+                    Index _elem129;
+                    _elem129 = new Index();
+                    _elem129.Read(iprot);
+                    Success.Add(_elem129);
                   }
                   iprot.ReadListEnd();
                 }
@@ -9822,9 +9148,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Index _iter136 in Success)
+            foreach (Index _iter130 in Success)
             {
-              _iter136.Write(oprot);
+              _iter130.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -9955,12 +9281,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<string>();
-                  TList _list137 = iprot.ReadListBegin();
-                  for (int _i137 = 0; _i137 < _list137.Count; ++_i137)
+                  TList _list131 = iprot.ReadListBegin();
+                  for (int _i131 = 0; _i131 < _list131.Count; ++_i131)
                   {
-                    string _elem137;
-                    _elem137 = iprot.ReadString();
-                    Success.Add(_elem137);
+                    string _elem131;
+                    _elem131 = iprot.ReadString();
+                    Success.Add(_elem131);
                   }
                   iprot.ReadListEnd();
                 }
@@ -9987,9 +9313,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.String, Success.Count));
-            foreach (string _iter138 in Success)
+            foreach (string _iter132 in Success)
             {
-              oprot.WriteString(_iter138);
+              oprot.WriteString(_iter132);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -11127,12 +10453,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Group_names = new List<string>();
-                  TList _list139 = iprot.ReadListBegin();
-                  for (int _i139 = 0; _i139 < _list139.Count; ++_i139)
+                  TList _list133 = iprot.ReadListBegin();
+                  for (int _i133 = 0; _i133 < _list133.Count; ++_i133)
                   {
-                    string _elem139;
-                    _elem139 = iprot.ReadString();
-                    Group_names.Add(_elem139);
+                    string _elem133;
+                    _elem133 = iprot.ReadString();
+                    Group_names.Add(_elem133);
                   }
                   iprot.ReadListEnd();
                 }
@@ -11165,9 +10491,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
         if (Group_names != null && __isset.group_names) {
           oprot.WriteFieldBegin(new TField("group_names", TType.List, 3));
           oprot.WriteListBegin(new TList(TType.String, Group_names.Count));
-          foreach (string _iter140 in Group_names)
+          foreach (string _iter134 in Group_names)
           {
-            oprot.WriteString(_iter140);
+            oprot.WriteString(_iter134);
           }
           oprot.WriteListEnd();
           oprot.WriteFieldEnd();
@@ -11351,13 +10677,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<HiveObjectPrivilege>();
-                  TList _list141 = iprot.ReadListBegin();
-                  for (int _i141 = 0; _i141 < _list141.Count; ++_i141)
+                  TList _list135 = iprot.ReadListBegin();
+                  for (int _i135 = 0; _i135 < _list135.Count; ++_i135)
                   {
-                    HiveObjectPrivilege _elem141;
-                    _elem141 = new HiveObjectPrivilege();
-                    _elem141.Read(iprot);
-                    Success.Add(_elem141);
+                    HiveObjectPrivilege _elem135;
+                    _elem135 = new HiveObjectPrivilege();
+                    _elem135.Read(iprot);
+                    Success.Add(_elem135);
                   }
                   iprot.ReadListEnd();
                 }
@@ -11384,9 +10710,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (HiveObjectPrivilege _iter142 in Success)
+            foreach (HiveObjectPrivilege _iter136 in Success)
             {
-              _iter142.Write(oprot);
+              _iter136.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
@@ -11668,12 +10994,12 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Group_names = new List<string>();
-                  TList _list143 = iprot.ReadListBegin();
-                  for (int _i143 = 0; _i143 < _list143.Count; ++_i143)
+                  TList _list137 = iprot.ReadListBegin();
+                  for (int _i137 = 0; _i137 < _list137.Count; ++_i137)
                   {
-                    string _elem143;
-                    _elem143 = iprot.ReadString();
-                    Group_names.Add(_elem143);
+                    string _elem137;
+                    _elem137 = iprot.ReadString();
+                    Group_names.Add(_elem137);
                   }
                   iprot.ReadListEnd();
                 }
@@ -11722,13 +11048,13 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
               if (field.Type == TType.List) {
                 {
                   Success = new List<Role>();
-                  TList _list145 = iprot.ReadListBegin();
-                  for (int _i145 = 0; _i145 < _list145.Count; ++_i145)
+                  TList _list139 = iprot.ReadListBegin();
+                  for (int _i139 = 0; _i139 < _list139.Count; ++_i139)
                   {
-                    Role _elem145;
-                    _elem145 = new Role();
-                    _elem145.Read(iprot);
-                    Success.Add(_elem145);
+                    Role _elem139;
+                    _elem139 = new Role();
+                    _elem139.Read(iprot);
+                    Success.Add(_elem139);
                   }
                   iprot.ReadListEnd();
                 }
@@ -11755,9 +11081,9 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
           if (Success != null) {
             oprot.WriteFieldBegin(new TField("success", TType.List, 0));
             oprot.WriteListBegin(new TList(TType.Struct, Success.Count));
-            foreach (Role _iter146 in Success)
+            foreach (Role _iter140 in Success)
             {
-              _iter146.Write(oprot);
+              _iter140.Write(oprot);
             }
             oprot.WriteListEnd();
             oprot.WriteFieldEnd();
