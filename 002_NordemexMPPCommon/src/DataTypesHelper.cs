@@ -936,7 +936,7 @@ namespace Nordemex.MPP.Common
 		/// Strips a first "(...)" group before comparing, so "INT(11)" counts. Any name containing
 		/// INTEGER counts, such as "UNSIGNED INTEGER".
 		/// </summary>
-		public static bool IsIntegralType(string typeName)
+		public static bool IsIntegralType(this string typeName)
 		{
 			string upper = typeName.ToUpper();
 			if (upper.IndexOf('(') > 0)

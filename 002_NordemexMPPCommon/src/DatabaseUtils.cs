@@ -700,7 +700,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, int fieldIndex, int defaultValue) {
+		public static int GetInt(IDataReader reader, int fieldIndex, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -764,7 +764,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, int fieldIndex, long defaultValue) {
+		public static long GetLong(IDataReader reader, int fieldIndex, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
