@@ -33,7 +33,8 @@ namespace Nordemex.MPP.Tests.Generators
                 cn.Open();
                 foreach (string sql in new[] {
                     "DROP VIEW IF EXISTS v_orders", "DROP TABLE IF EXISTS orders", "DROP TABLE IF EXISTS customers",
-                    "CREATE TABLE customers (id INT AUTO_INCREMENT PRIMARY KEY, email VARCHAR(100) NOT NULL, created DATETIME, CONSTRAINT uq_email UNIQUE (email)) ENGINE=InnoDB",
+                    "CREATE TABLE customers (id INT AUTO_INCREMENT PRIMARY KEY, email VARCHAR(100) NOT NULL, code CHAR(8), created DATETIME, " +
+                        "CONSTRAINT uq_email UNIQUE (email), CONSTRAINT uq_code UNIQUE (code)) ENGINE=InnoDB",
                     "CREATE TABLE orders (id INT PRIMARY KEY, customer_id INT NOT NULL, amount DECIMAL(10,2), note TEXT, " +
                         "CONSTRAINT fk_cust FOREIGN KEY (customer_id) REFERENCES customers(id) ON DELETE CASCADE) ENGINE=InnoDB",
                     "CREATE VIEW v_orders AS SELECT o.id, c.email, o.amount FROM orders o JOIN customers c ON c.id = o.customer_id" })
@@ -43,12 +44,13 @@ namespace Nordemex.MPP.Tests.Generators
             var nz = Convert(TargetDBType.Netezza);
             var customers = (ScriptableEntityTable)nz[TargetObjectType.Table].Single(t => t.Name == "customers");
             var orders = (ScriptableEntityTable)nz[TargetObjectType.Table].Single(t => t.Name == "orders");
-            Assert.Equal(new[] { "id", "email", "created" }, customers.Columns.Select(c => c.Name));
+            Assert.Equal(new[] { "id", "email", "code", "created" }, customers.Columns.Select(c => c.Name));
             Assert.Equal("PK_customers", customers.PkName);
             Assert.True(customers.FindColumn("id").IsAutoincrement);
             Assert.False(customers.FindColumn("email").Nullable);
             Assert.Equal("VARCHAR(100)", customers.FindColumn("email").TargetType, StringComparer.OrdinalIgnoreCase);
-            Assert.Equal("email", customers.UKs.Single().Columns.Single().Name);
+            // Each unique key keeps only its own columns.
+            Assert.Equal(new[] { "code", "email" }, customers.UKs.Select(u => u.Columns.Single().Name).OrderBy(n => n));
 
             var fk = orders.FKs.Single();
             Assert.Same(customers, fk.PkTable);
