@@ -129,7 +129,7 @@ namespace Nordemex.MPP.Workbench {
             // entities were loaded. The notes it adds are appended after the table's script.
             if (((this.foreignEntities != null) && (e.ObjectKind == NodeKind.Table)) && (e.Stage == ScriptGenerationStage.Post)) {
                 ScriptableEntityList tables = null;
-                if (this.foreignEntities.TryGetValue(TargetObjectType.Tables, out tables) && (tables != null)) {
+                if (this.foreignEntities.TryGetValue(TargetObjectType.Table, out tables) && (tables != null)) {
                     ScriptableEntityTable target = (ScriptableEntityTable) tables.FindById(e.ObjectID);
                     if (target != null) {
                         // flag records whether the comment block has been opened. Whichever
