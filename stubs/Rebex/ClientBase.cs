@@ -1,6 +1,6 @@
 // Stand-in for the paid Rebex SSH/SFTP library: the members Nordemex.MPP.Net calls, handed on to SSH.NET.
 // Connect only checks the server is reachable (SSH.NET opens the SSH session and authenticates in one
-// step, done by Login). A server name may carry its port as "host:port".
+// step, done by Login; a failed login leaves the session not connected). A server name may carry its port as "host:port".
 using System;
 using System.Net.Sockets;
 using System.Text;
@@ -47,7 +47,7 @@ namespace Rebex
             {
                 throw Net.SftpException.From(ex is AggregateException ? ex.InnerException : ex);
             }
-            Session = new Net.SshSession(this);
+            Session = new Net.SshSession(this) { Connected = true };
         }
 
         public void Login(string userName, string password)
@@ -62,10 +62,11 @@ namespace Rebex
             try
             {
                 Open(info);
-                Session.Connected = true;
             }
             catch (Exception ex)
             {
+                // SSH.NET drops the connection when login fails.
+                Session.Connected = false;
                 throw Net.SftpException.From(ex);
             }
         }
