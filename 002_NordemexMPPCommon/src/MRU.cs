@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Microsoft.Win32;
-using Utilities;
+using static Nordemex.MPP.Common.Utilities;
 using System.Security.Cryptography;
 
 namespace Nordemex.MPP.Common
@@ -178,7 +178,7 @@ namespace Nordemex.MPP.Common
                     bool check = true;
                     //skip network paths
                     if (this.checkFileExists && char.IsLetter(value, 0))
-                        check = Utilities.FileUtils.FileExists(value);
+                        check = FileUtils.FileExists(value);
 
                     if (check)
                         this.files.Add(value);
