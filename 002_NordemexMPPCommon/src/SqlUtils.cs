@@ -13,7 +13,7 @@ namespace Nordemex.MPP.Common
     /// <summary>
     /// Static text helpers for SQL scripts. No method keeps state between calls.
     /// </summary>
-    public class SqlUtils
+    public static class SqlUtils
     {
         public static readonly char[] LineEndChars = Environment.NewLine.ToCharArray();
         /// <summary>
@@ -478,7 +478,7 @@ namespace Nordemex.MPP.Common
             return identifier;
         }
 
-        public static string UnQuoteIdentifier(string identifier)
+        public static string UnQuoteIdentifier(this string identifier)
         {
             return UnQuoteIdentifier(identifier, false);
         }

@@ -51,11 +51,16 @@ namespace Nordemex.MPP.Common
         /// </summary>
         /// <param name="obj">Object</param>
         /// <returns>true if obj is null or DBNull; false otherwise</returns>
-        public static bool IsNull(object obj)
+        public static bool IsNull(this object obj)
         {
             // DBNull.Value is compared first, so values read from a DataRow count as null along
             // with plain null references.
             return (obj == DBNull.Value) || (obj == null);
+        }
+
+        public static bool IsNotNull(this object obj)
+        {
+            return !IsNull(obj);
         }
 
         /// <summary>

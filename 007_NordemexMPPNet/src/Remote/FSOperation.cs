@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Nordemex.MPP.Workbench.DragAndDrop;
+using static Nordemex.MPP.Workbench.DragAndDrop;
 
 namespace Nordemex.MPP.Net.Remote
 {

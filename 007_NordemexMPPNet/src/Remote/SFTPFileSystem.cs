@@ -218,9 +218,9 @@ namespace Nordemex.MPP.Net.Remote
                 IsSymlink = item.IsSymlink,
                 Modified = item.Modified,
                 Name = item.Name,
-                Permissions = item.Permissions,
+                Permissions = (FSEntry.FSPermissions)item.Permissions,
                 Size = item.Size,
-                Type = item.Type,
+                Type = (FSEntry.FSItemType)item.Type,
                 User = item.User,
                 IsUnix = true,
             };
