@@ -206,7 +206,7 @@ namespace Nordemex.MPP.Common
 			return false;
 		}
 
-		public virtual IDataReader ExecuteReader(string commandText, CommandType commandType, params IDataParameter[] commandParams)
+		public virtual IDataReader ExecuteReader(string commandText, CommandType commandType = CommandType.Text, params IDataParameter[] commandParams)
 		{
 			WriteLog(Logger.Action.Enter, "DataProvider.ExecuteReader(commandText: `{0}', commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
 			IDataReader result = null;

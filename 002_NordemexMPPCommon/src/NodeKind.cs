@@ -311,5 +311,8 @@ namespace Nordemex.MPP.Common
         Empty = None,
         StoredProcedure = SP,
         SystemStoredProcedure = SystemSP,
+        Xxxx = None,
+        Procedure = SP,
+        SqlScalarFunction = ScalarFunction,
 	}
 }

@@ -1267,7 +1267,10 @@ namespace Nordemex.MPP.Common
 			Out,
 			Return,
 			ReturnColumn,
-			Self
+			Self,
+			Input = In,
+			InputOutput = InOut,
+			Output = Out,
 		}
 
 		public class ProcedureArgInfo

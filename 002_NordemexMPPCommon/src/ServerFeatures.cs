@@ -298,6 +298,13 @@ namespace Nordemex.MPP.Common
         /// <summary>
         /// Indicates the server supports triggers on views.
         /// </summary>
-        ViewTrigger = 0x800000000000000UL
+        ViewTrigger = 0x800000000000000UL,
+        Tables = Table,
+        Views = View,
+        Procedures = SP,
+        Indexes = Index,
+        NoCatalogs = SchemaIsDB,
+        Catalogs = 0x100000000UL,
+        OwnerPerDatabase = 0x200000000UL,
 	}
 }

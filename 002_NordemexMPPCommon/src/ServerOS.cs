@@ -21,7 +21,8 @@ namespace Nordemex.MPP.Common
 		/// <summary>
 		/// Indicates the server supports Windows NT Shell/DOS-type commands
 		/// </summary>
-		Windows		= 0x2
+		Windows		= 0x2,
+		Linux = Unix,
 	}
 
 }

@@ -156,7 +156,9 @@ namespace Nordemex.MPP.Common
         /// <summary>
         /// Generate Insert Statements
         /// </summary>
-        GenerateInserts    = 0x20000000UL
+        GenerateInserts    = 0x20000000UL,
+        AlterDialog = 0x40000000UL,
+        CreateDDL = 0x80000000UL,
 	}
 
 }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Tags;
 
 namespace Nordemex.MPP.Data
 {

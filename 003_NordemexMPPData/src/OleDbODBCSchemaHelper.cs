@@ -547,6 +547,11 @@ namespace Nordemex.MPP.Data
 			return new List<DBObjectInfo>();
 		}
 
+		public override List<DBObjectInfo> GetSystemViews(Int64 databaseID, String ownerMask, String nameMask, Boolean getColumnCounts, VersionInfo version)
+		{
+			return new List<DBObjectInfo>();
+		}
+
 		/// <summary>
 		/// Retrieves the Column Metadata for the provided table
 		/// </summary>
