@@ -62,7 +62,7 @@ namespace Nordemex.MPP.Data {
                 }
                 else {
                     switch (rule.Type) {
-                        case Nordemex.MPP.Common.SchemaEntities.PartitionType.RANGE:
+                        case Nordemex.MPP.Common.SchemaEntities.PartitionType.Range:
                             // The rows come from partition.Ranges, not from the rule passed in;
                             // the rule only picks the branch.
                             List<Nordemex.MPP.Common.SchemaEntities.PartitionRange> ranges = partition.Ranges;
@@ -82,7 +82,7 @@ namespace Nordemex.MPP.Data {
                             }
                             break;
 
-                        case Nordemex.MPP.Common.SchemaEntities.PartitionType.LIST:
+                        case Nordemex.MPP.Common.SchemaEntities.PartitionType.List:
                             // List rules leave every range field empty and carry the values in the
                             // last column.
                             List<Nordemex.MPP.Common.SchemaEntities.PartitionList> lists = partition.ListValues;
