@@ -140,8 +140,7 @@ namespace Nordemex.MPP.Data {
         }
 
         /// <summary>Schema type of one typed table (XmlSchemaProvider of the table classes).</summary>
-        internal static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs, string tableTypeName) {
-            DBSchemaDataSet ds = new DBSchemaDataSet();
+        internal static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs, DataSet ds, string tableTypeName) {
             XmlSchemaComplexType type = new XmlSchemaComplexType();
             XmlSchemaSequence sequence = new XmlSchemaSequence();
             sequence.Items.Add(new XmlSchemaAny { Namespace = "http://www.w3.org/2001/XMLSchema", MinOccurs = 0, MaxOccurs = decimal.MaxValue, ProcessContents = XmlSchemaContentProcessing.Lax });
@@ -153,8 +152,13 @@ namespace Nordemex.MPP.Data {
             return type;
         }
 
-        private static void AddSchema(XmlSchemaSet xs, DBSchemaDataSet ds) {
-            XmlSchema dsSchema = ds.GetSchemaSerializable();
+        private static void AddSchema(XmlSchemaSet xs, DataSet ds) {
+            XmlSchema dsSchema;
+            using (System.IO.MemoryStream stream = new System.IO.MemoryStream()) {
+                ds.WriteXmlSchema(stream);
+                stream.Position = 0;
+                dsSchema = XmlSchema.Read(stream, null);
+            }
             if (xs != null && !xs.Contains(dsSchema.TargetNamespace)) {
                 xs.Add(dsSchema);
             }
@@ -387,7 +391,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "DatabasesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "DatabasesDataTable");
             }
         }
 
@@ -540,7 +544,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "TablesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "TablesDataTable");
             }
         }
 
@@ -690,7 +694,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "TableColumnsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "TableColumnsDataTable");
             }
         }
 
@@ -837,7 +841,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "FKsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "FKsDataTable");
             }
         }
 
@@ -957,7 +961,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "FKMoreDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "FKMoreDataTable");
             }
         }
 
@@ -1089,7 +1093,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "UniqueConstraintsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "UniqueConstraintsDataTable");
             }
         }
 
@@ -1206,7 +1210,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "UniqueConstraintColumnsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "UniqueConstraintColumnsDataTable");
             }
         }
 
@@ -1344,7 +1348,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "IndexesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "IndexesDataTable");
             }
         }
 
@@ -1467,7 +1471,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "IndexColumnsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "IndexColumnsDataTable");
             }
         }
 
@@ -1587,7 +1591,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ChecksDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ChecksDataTable");
             }
         }
 
@@ -1731,7 +1735,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "TriggersDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "TriggersDataTable");
             }
         }
 
@@ -1855,7 +1859,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "TablePartitionsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "TablePartitionsDataTable");
             }
         }
 
@@ -1999,7 +2003,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "PartitionRulesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "PartitionRulesDataTable");
             }
         }
 
@@ -2239,7 +2243,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ExtTablesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ExtTablesDataTable");
             }
         }
 
@@ -2365,7 +2369,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ExtTableColumnsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ExtTableColumnsDataTable");
             }
         }
 
@@ -2491,7 +2495,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ViewsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ViewsDataTable");
             }
         }
 
@@ -2626,7 +2630,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ViewTriggersDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ViewTriggersDataTable");
             }
         }
 
@@ -2752,7 +2756,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ViewIndexesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ViewIndexesDataTable");
             }
         }
 
@@ -2875,7 +2879,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ViewIndexColumnsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ViewIndexColumnsDataTable");
             }
         }
 
@@ -3028,7 +3032,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "SequencesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "SequencesDataTable");
             }
         }
 
@@ -3151,7 +3155,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "DictionariesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "DictionariesDataTable");
             }
         }
 
@@ -3277,7 +3281,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "MaterializedViewsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "MaterializedViewsDataTable");
             }
         }
 
@@ -3418,7 +3422,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "SPsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "SPsDataTable");
             }
         }
 
@@ -3556,7 +3560,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ScalarFunctionsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ScalarFunctionsDataTable");
             }
         }
 
@@ -3691,7 +3695,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "TableFunctionsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "TableFunctionsDataTable");
             }
         }
 
@@ -3850,7 +3854,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "FunctionsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "FunctionsDataTable");
             }
         }
 
@@ -4009,7 +4013,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "WindowFunctionsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "WindowFunctionsDataTable");
             }
         }
 
@@ -4204,7 +4208,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "AggregatesDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "AggregatesDataTable");
             }
         }
 
@@ -4316,7 +4320,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "GroupsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "GroupsDataTable");
             }
         }
 
@@ -4428,7 +4432,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "UsersDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "UsersDataTable");
             }
         }
 
@@ -4537,7 +4541,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "GroupUsersDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "GroupUsersDataTable");
             }
         }
 
@@ -4669,7 +4673,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "SynonymsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "SynonymsDataTable");
             }
         }
 
@@ -4779,7 +4783,7 @@ namespace Nordemex.MPP.Data {
             }
 
             public static XmlSchemaComplexType GetTypedTableSchema(XmlSchemaSet xs) {
-                return DBSchemaDataSet.GetTypedTableSchema(xs, "ObjectsDataTable");
+                return DBSchemaDataSet.GetTypedTableSchema(xs, new DBSchemaDataSet(), "ObjectsDataTable");
             }
         }
 
