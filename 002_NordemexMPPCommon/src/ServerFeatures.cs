@@ -306,5 +306,20 @@ namespace Nordemex.MPP.Common
         NoCatalogs = SchemaIsDB,
         Catalogs = 0x100000000UL,
         OwnerPerDatabase = 0x200000000UL,
+        // Names MySqlSchemaHelper uses: the same things under their 002 names, or new ones
+        PrimaryKeys = PK,
+        ForeignKeys = FK,
+        UniqueKeys = UK,
+        TableChecks = CheckConstraint,
+        Triggers = Trigger,
+        SystemViews = SystemView,
+        ProcedureText = SP,
+        Databases = SchemaIsDB,
+        DatabaseDot = SchemaIsDB,
+        SchemaDot = Schema,
+        MultipleSchemas = Schema,
+        CaseSensitiveName = 0x8000000000000UL,
+        MultipleVersions = 0x20000000000000UL,
+        StringConstantQuotes = 0x40000000000000UL,
 	}
 }

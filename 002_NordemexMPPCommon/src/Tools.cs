@@ -159,6 +159,8 @@ namespace Nordemex.MPP.Common
         GenerateInserts    = 0x20000000UL,
         AlterDialog = 0x40000000UL,
         CreateDDL = 0x80000000UL,
+        // The stream import of MySqlSchemaHelper
+        Import = StreamImport,
 	}
 
 }

@@ -13,7 +13,7 @@ using Nordemex.MPP.Data;
 
 namespace Nordemex.MPP.MySql
 {
-	public class MySqlSchemaHelper : INFOSCHEMASchemaHelper
+	public partial class MySqlSchemaHelper : INFOSCHEMASchemaHelper
 	{
 		#region Overrides (ISchemaHelper)
 
@@ -317,7 +317,7 @@ namespace Nordemex.MPP.MySql
 					// The reader is asked for with the given field delimiter and null marker and
 					// with CRLF as the row terminator. SourceReader is disposed in the finally
 					// block even when an insert fails.
-					var args = new DataImportStreamRequiredEventArgs(fieldDelimiter, nullValue, "\r\n");
+					var args = new DataImportStreamRequiredEventArgs(fieldDelimiter, nullValue, "\r\n", '\0', false, false, true, null, null);
 					onStreamRequired(this, args);
 					try
 					{
