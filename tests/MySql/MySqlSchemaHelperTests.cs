@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using MySql.Data.MySqlClient;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.Common.Import;
+using Nordemex.MPP.MySql;
+using Xunit;
+using static Nordemex.MPP.Common.SchemaEntities;
+
+namespace Nordemex.MPP.Tests.MySql
+{
+    /// <summary>
+    /// MySqlSchemaHelper as the program makes it (Utilities.CreateSchemaHelper on a connection string),
+    /// against MariaDB. Each test works in its own database, made and dropped here.
+    /// </summary>
+    public class MySqlSchemaHelperTests
+    {
+        // The program's start makes its configuration (query timeout) and registers the helpers.
+        class TestConfig : BaseConfig { }
+
+        static MySqlSchemaHelperTests()
+        {
+            if (BaseConfig.Cfg == null)
+                new TestConfig();
+            Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.MySqlNative, typeof(MySqlSchemaHelper));
+        }
+
+        static MySqlConnectionStringBuilder Server
+        {
+            get { return new MySqlConnectionStringBuilder(Environment.GetEnvironmentVariable("MYSQL_TEST_CS") ?? "Server=127.0.0.1;Port=3306;Uid=nmtest;Pwd=nmtest;Database=nmtest"); }
+        }
+
+        // The "Address" key is what DatabaseUtils.GetDataProviderType reads as MySqlNative.
+        static string HelperCS(string db)
+        {
+            var b = Server;
+            return string.Format("Address={0};Port={1};Uid={2};Pwd={3};Database={4}", b.Server, b.Port, b.UserID, b.Password, db);
+        }
+
+        static void Run(string db, params string[] sqls)
+        {
+            using (var cn = new MySqlConnection(Server.ConnectionString))
+            {
+                cn.Open();
+                foreach (string sql in new[] { "DROP DATABASE IF EXISTS " + db, "CREATE DATABASE " + db, "USE " + db }.Concat(sqls))
+                    new MySqlCommand(sql, cn).ExecuteNonQuery();
+            }
+        }
+
+        static void Drop(string db)
+        {
+            using (var cn = new MySqlConnection(Server.ConnectionString))
+            {
+                cn.Open();
+                new MySqlCommand("DROP DATABASE IF EXISTS " + db, cn).ExecuteNonQuery();
+            }
+        }
+
+        static DBObjectInfo Find(ISchemaHelper helper, string cs, DatabaseInfo db, NodeKind folder, NodeKind kind, string name)
+        {
+            return ObjectCacheManager.GetObjectCache(cs).GetDBObjects(db.ID, folder, kind, cs, false, helper.ServerVersion).Single(o => o.Name == name);
+        }
+
+        [Fact]
+        public void MySqlHelper_BrowsesTablesKeysIndexViewAndFunction()
+        {
+            const string dbName = "nm_my_browse";
+            Run(dbName,
+                "CREATE TABLE customers (id INT PRIMARY KEY, email VARCHAR(100) NOT NULL, CONSTRAINT uq_email UNIQUE (email))",
+                "CREATE TABLE orders (id INT PRIMARY KEY, customer_id INT NOT NULL, amount DECIMAL(10,2), INDEX ix_amount (amount), " +
+                    "CONSTRAINT fk_cust FOREIGN KEY (customer_id) REFERENCES customers(id) ON DELETE CASCADE)",
+                "CREATE VIEW v_orders AS SELECT o.id, c.email FROM orders o JOIN customers c ON c.id = o.customer_id",
+                "CREATE FUNCTION f_twice(x INT) RETURNS INT DETERMINISTIC RETURN x * 2");
+            string cs = HelperCS(dbName);
+            try
+            {
+                using (ISchemaHelper helper = Utilities.CreateSchemaHelper(cs))
+                {
+                    Assert.IsType<MySqlSchemaHelper>(helper);
+                    Assert.Contains("MariaDB", helper.ServerVersion.FullInfo);
+                    var sizes = new Dictionary<long, decimal>();
+                    DatabaseInfo db = helper.GetDatabases(dbName, true, ref sizes).Single();
+                    Assert.Equal(2, db.EntityCounts[NodeKind.Table, 0]);
+                    Assert.True(sizes[db.ID] > 0);
+
+                    VersionInfo ver = helper.ServerVersion;
+                    DBObjectInfo orders = Find(helper, cs, db, NodeKind.Tables, NodeKind.Table, "orders");
+                    DBObjectInfo customers = Find(helper, cs, db, NodeKind.Tables, NodeKind.Table, "customers");
+                    DBObjectInfo view = Find(helper, cs, db, NodeKind.Views, NodeKind.View, "v_orders");
+
+                    long id = orders.ID;
+                    Assert.Equal(new[] { "id", "customer_id", "amount" }, helper.GetColumnsSingleTable(ref id, string.Empty, "orders", ver, NodeKind.Table).Select(c => c.Name));
+                    Assert.Equal("id", helper.GetPrimaryKeyColumnsSingleTable(orders.ID, db.ID, "orders", ver).Single().ColumnName);
+                    Assert.Equal("email", helper.GetUniqueKeyColumnsSingleTable(customers.ID, db.ID, ver).Single().Columns.Single().ColumnName);
+                    Assert.Equal("ix_amount", helper.GetIndexesSingleTable(orders.ID, db.ID, ver).Single().Name);
+                    FKInfo fk = helper.GetForeignKeysSingleTable(orders.ID, db.ID, ver).Single();
+                    Assert.Equal("customers", fk.PkTable);
+                    Assert.Equal("CASCADE", fk.OnDelete);
+
+                    bool big;
+                    Assert.Contains("`orders`", helper.GetViewDefinition(view.ID, db.ID, out big).Definition);
+
+                    var none = new List<ProcedureInfo>();
+                    ProcedureInfo f = helper.GetScalarFunctions(true, ref none).Single();
+                    Assert.Equal("f_twice", f.Name);
+                    Assert.Contains("x * 2", f.Body);
+                    Assert.Contains("CREATE FUNCTION f_twice(x INT)\r\nRETURNS int", helper.GetScalarFunctionDDL(f, true, false, false, true, false));
+                }
+            }
+            finally
+            {
+                Drop(dbName);
+            }
+        }
+
+        [Fact]
+        public void MySqlHelper_TableAndViewDDLRecreateTheObjects()
+        {
+            const string dbName = "nm_my_ddl";
+            Run(dbName,
+                "CREATE TABLE t1 (id INT NOT NULL, name VARCHAR(40) NOT NULL DEFAULT 'x', PRIMARY KEY (id), CONSTRAINT uq_name UNIQUE (name))",
+                "CREATE VIEW v1 AS SELECT id, name FROM t1 WHERE id > 1");
+            string cs = HelperCS(dbName);
+            try
+            {
+                using (ISchemaHelper helper = Utilities.CreateSchemaHelper(cs))
+                {
+                    VersionInfo ver = helper.ServerVersion;
+                    DatabaseInfo db = helper.GetDatabases(dbName).Single();
+                    DBObjectInfo t1 = Find(helper, cs, db, NodeKind.Tables, NodeKind.Table, "t1");
+                    DBObjectInfo v1 = Find(helper, cs, db, NodeKind.Views, NodeKind.View, "v1");
+                    long id = t1.ID;
+                    string tableDDL = helper.GetTableDDL(t1, helper.GetColumnsSingleTable(ref id, string.Empty, "t1", ver, NodeKind.Table),
+                        helper.GetPrimaryKeyColumnsSingleTable(t1.ID, db.ID, "t1", ver), null, helper.GetUniqueKeyColumnsSingleTable(t1.ID, db.ID, ver),
+                        null, null, null, true, false, false, true, false);
+                    bool big;
+                    string viewDDL = helper.GetViewDDL(v1, helper.GetViewDefinition(v1.ID, db.ID, out big), null, null, true, false, false, true, false);
+                    Assert.StartsWith("CREATE TABLE nm_my_ddl.t1", tableDDL);
+                    Assert.StartsWith("CREATE OR REPLACE VIEW nm_my_ddl.v1 AS", viewDDL);
+
+                    helper.DataProvider.ExecuteNonQuery("DROP VIEW v1; DROP TABLE t1;", CommandType.Text);
+                    helper.DataProvider.ExecuteNonQuery(tableDDL + viewDDL, CommandType.Text);
+                    helper.DataProvider.ExecuteNonQuery("INSERT INTO t1 (id) VALUES (1), (2);", CommandType.Text);
+                    Assert.Equal("x", helper.DataProvider.ExecuteScalar("SELECT name FROM v1", CommandType.Text));
+                    var keys = helper.DataProvider.ExecuteScalar("SELECT group_concat(CONSTRAINT_TYPE ORDER BY CONSTRAINT_TYPE) FROM information_schema.TABLE_CONSTRAINTS " +
+                        "WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 't1'", CommandType.Text);
+                    Assert.Equal("PRIMARY KEY,UNIQUE", keys);
+                }
+            }
+            finally
+            {
+                Drop(dbName);
+            }
+        }
+
+        [Fact]
+        public void MySqlHelper_ListsSessionsAndKillsOne()
+        {
+            const string dbName = "nm_my_sess";
+            Run(dbName);
+            string cs = HelperCS(dbName);
+            try
+            {
+                using (var victim = new MySqlConnection(Server.ConnectionString + ";Database=" + dbName))
+                using (ISchemaHelper helper = Utilities.CreateSchemaHelper(cs))
+                {
+                    victim.Open();
+                    string idCol, dbCol, userCol, hostCol, statusCol, sqlCol, planCol;
+                    DataTable sessions = helper.GetSessions(dbName, Server.UserID, string.Empty, "Sleep", out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol).Tables[0];
+                    long mine = helper.GetSessionID(helper.DataProvider);
+                    long[] ids = sessions.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r[idCol])).ToArray();
+                    Assert.Contains((long)victim.ServerThread, ids);
+                    Assert.DoesNotContain(mine, ids);   // the helper's own session is running the query, not sleeping
+
+                    helper.KillSession(victim.ServerThread, false);
+                    sessions = helper.GetSessions(dbName, string.Empty, string.Empty, string.Empty, out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol).Tables[0];
+                    Assert.DoesNotContain((long)victim.ServerThread, sessions.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r[idCol])));
+                    Assert.ThrowsAny<Exception>(() => new MySqlCommand("SELECT 1", victim).ExecuteScalar());
+                }
+            }
+            finally
+            {
+                Drop(dbName);
+            }
+        }
+
+        [Fact]
+        public void MySqlHelper_ImportsCsvStreamIntoNewTable()
+        {
+            const string dbName = "nm_my_imp";
+            Run(dbName);
+            string cs = HelperCS(dbName);
+            try
+            {
+                using (ISchemaHelper helper = Utilities.CreateSchemaHelper(cs))
+                {
+                    var columns = new List<ColumnInfo> {
+                        new ColumnInfo("id", "INT", true, string.Empty, string.Empty, -1, 1, -1, false, -1, -1),
+                        new ColumnInfo("name", "VARCHAR(20)", false, string.Empty, string.Empty, -1, -1, -1, false, -1, -1),
+                        new ColumnInfo("price", "DECIMAL(10,2)", false, string.Empty, string.Empty, -1, -1, -1, false, -1, -1) };
+                    var pk = new List<PKColumnInfo> { new PKColumnInfo(0, 1, "pk_items", "id", string.Empty, string.Empty, 0, false, false) };
+                    var schema = new DataTable();
+                    schema.Columns.Add("id", typeof(long));
+                    schema.Columns.Add("name", typeof(string));
+                    schema.Columns.Add("price", typeof(decimal));
+                    var csv = new MemoryStream(Encoding.UTF8.GetBytes("1,apple,1.50\r\n2,O'Brien's pear,\r\n3,plum,2.25\r\n"));
+                    var rows = new CSVEnumerable(null, schema, 1, 1, int.MaxValue, ',', csv, -1, string.Empty);
+
+                    helper.ImportStream("items", new DBObjectInfo(0, string.Empty, dbName, "items", string.Empty), true, false, false, columns, null, pk, null, null, null, null, null, ',', string.Empty,
+                        (sender, e) => e.SourceReader = new ImportDataReader(rows.GetEnumerator(), columns, DatabaseUtils.DataProviderType.MySqlNative),
+                        Path.GetTempPath(), null);
+
+                    var ds = new DataSet();
+                    helper.DataProvider.FillDataset("SELECT id, name, price FROM items ORDER BY id", CommandType.Text, ds, -1);
+                    DataRow[] got = ds.Tables[0].Rows.Cast<DataRow>().ToArray();
+                    Assert.Equal(new[] { "1|apple|1.50", "2|O'Brien's pear|", "3|plum|2.25" },
+                        got.Select(r => string.Join("|", r.ItemArray.Select(v => Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture)))));
+                    Assert.Equal("PRIMARY KEY", helper.DataProvider.ExecuteScalar("SELECT CONSTRAINT_TYPE FROM information_schema.TABLE_CONSTRAINTS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 'items'", CommandType.Text));
+                }
+            }
+            finally
+            {
+                Drop(dbName);
+            }
+        }
+    }
+}
