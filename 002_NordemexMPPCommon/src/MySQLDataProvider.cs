@@ -45,7 +45,8 @@ namespace Nordemex.MPP.Common
 
 		protected override IDbConnection CreateConnection()
 		{
-			MySqlConnection conn = new MySqlConnection(connectionString);
+			// MySql.Data 8 takes no "address"/"addr" key, which the connection strings here use for the server.
+			MySqlConnection conn = new MySqlConnection(System.Text.RegularExpressions.Regex.Replace(connectionString, @"(^|;)\s*addr(ess)?\s*=", "$1server=", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
 			conn.InfoMessage += new MySqlInfoMessageEventHandler(Connection_InfoMessage);
 			return conn;
 		}

@@ -1,0 +1,28 @@
+using System;
+using Nordemex.MPP.Common;
+
+namespace Nordemex.MPP.Tests
+{
+    /// <summary>The program's Config in small: a BaseConfig subclass that reads the registry when built.</summary>
+    public class TestConfig : BaseConfig { }
+
+    /// <summary>Shared test settings: server connection strings and the start-up values the program sets before its config.</summary>
+    public static class TestSettings
+    {
+        public static readonly string PgCs = Environment.GetEnvironmentVariable("PG_TEST_CS")
+            ?? "Host=127.0.0.1;Port=5432;Username=nmtest;Password=nmtest;Database=nmtest";
+        public static readonly string MySqlCs = Environment.GetEnvironmentVariable("MYSQL_TEST_CS")
+            ?? "Address=127.0.0.1;Port=3306;User Id=nmtest;Password=nmtest;Database=nmtest";
+
+        static TestSettings()
+        {
+            // As the program's start-up does: target and registry root first, then the config (BaseConfig.Cfg).
+            BaseConfig.TargetApp = TargetApplication.ANWB;
+            BaseConfig.AppSubkeyName = "NMTests";
+            if (BaseConfig.Cfg == null) new TestConfig();
+        }
+
+        /// <summary>Runs the static set-up once; call before code that reads BaseConfig.</summary>
+        public static void Init() { }
+    }
+}
