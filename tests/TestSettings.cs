@@ -19,6 +19,7 @@ namespace Nordemex.MPP.Tests
             // As the program's start-up does: target and registry root first, then the config (BaseConfig.Cfg).
             BaseConfig.TargetApp = TargetApplication.ANWB;
             BaseConfig.AppSubkeyName = "NMTests";
+            LicenseContainer.DefaultEvaluationLicense = "EVAL-CODE";
             if (BaseConfig.Cfg == null) new TestConfig();
         }
 
