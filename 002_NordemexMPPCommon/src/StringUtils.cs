@@ -1025,7 +1025,7 @@ namespace Nordemex.MPP.Common
         /// </summary>
         /// <param name="sb">StringBuilder containing string in which to trim white-space</param>
         /// <returns>Trimmed StringBuilder</returns>
-        public static StringBuilder TrimEnd(System.Text.StringBuilder sb)
+        public static StringBuilder TrimEnd(this System.Text.StringBuilder sb)
         {
             // Only CR, LF, tab and space are removed, and the same builder is changed in place and
             // returned.

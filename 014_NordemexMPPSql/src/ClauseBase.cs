@@ -111,7 +111,7 @@ namespace Nordemex.MPP.Sql
             return SplitDelimitedClause(elements, delimiters, ",", startElement);
         }
 
-        protected static List<string> SplitSpaceDelimitedClause(List<ElementBase> elements, List<string> delimiters, int startElement)
+        protected static List<string> SplitSpaceDelimitedClause(List<ElementBase> elements, List<string> delimiters = null, int startElement = 0)
         {
             return SplitDelimitedClause(elements, delimiters, " \t\n\r", startElement);
         }
@@ -120,8 +120,9 @@ namespace Nordemex.MPP.Sql
         /// Splits elements, starting at index startElement, into strings. It breaks at any char of
         /// delimiterChars outside round and square brackets, and before any phrase in delimiters.
         /// Literals are copied whole and never split. Empty input gives an empty list, never null.
+        /// startElement is 1 by default, skipping the clause keyword (WHERE) that leads Elements.
         /// </summary>
-        protected static List<string> SplitDelimitedClause(List<ElementBase> elements, List<string> delimiters, string delimiterChars, int startElement)
+        protected static List<string> SplitDelimitedClause(List<ElementBase> elements, List<string> delimiters, string delimiterChars, int startElement = 1)
         {
             List<string> list = new List<string>();
 

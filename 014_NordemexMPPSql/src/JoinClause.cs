@@ -56,7 +56,7 @@ namespace Nordemex.MPP.Sql
         public JoinClause(string content)
             : base(null, content)
         {
-            Type = SqlUtils.JoinType.Unknown;
+            Type = SqlUtils.JoinType.None;
             Natural = false;
             Alias = string.Empty;
             TableName = string.Empty;
@@ -65,7 +65,7 @@ namespace Nordemex.MPP.Sql
             SubSelect = null;
 
             // A part with no leading join words, such as the first table after FROM, keeps Type
-            // Unknown.
+            // None.
             Parse();
         }
 
@@ -256,7 +256,7 @@ namespace Nordemex.MPP.Sql
                         // Only "JOIN" reaches here. Reading stops after it, so a table whose name
                         // is a join word isn't consumed.
                         default:
-                            if (Type == SqlUtils.JoinType.Unknown)
+                            if (Type == SqlUtils.JoinType.None)
                             {
                                 Type = SqlUtils.JoinType.Inner;
                             }

@@ -360,9 +360,9 @@ namespace Nordemex.MPP.Sql
                         break;
                     }
 
-                    if (found.Kind == SqlUtils.SqlTokenKind.Comments || !ignoreLiterals)
+                    if (found.Kind == SqlUtils.SqlTokenKind.Comment || !ignoreLiterals)
                     {
-                        elements.Add(new ElementBase(found.Kind == SqlUtils.SqlTokenKind.Comments ? ElementBase.ElementKind.Comment : ElementBase.ElementKind.Literal, sql.Substring(found.StartIndex, found.Length), found.StartIndex, found.EndIndex));
+                        elements.Add(new ElementBase(found.Kind == SqlUtils.SqlTokenKind.Comment ? ElementBase.ElementKind.Comment : ElementBase.ElementKind.Literal, sql.Substring(found.StartIndex, found.Length), found.StartIndex, found.EndIndex));
 
                     }
                     // Set to one before the token end because the loop's i++ follows.

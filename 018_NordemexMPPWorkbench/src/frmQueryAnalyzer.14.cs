@@ -752,7 +752,7 @@ namespace Nordemex.MPP.Workbench
                     int endPos = -1;
                     // Parses the whole remaining text as one statement; endPos receives the
                     // position where parsing stopped.
-                    StatementBase script = StatementBase.Parse(definition, 0, definition.Length, ref endPos);
+                    StatementBase script = StatementBase.Parse(definition, 0, definition.Length, out endPos);
                     if (script != null)
                     {
                         if (script.Kind == SqlUtils.SqlStatementKind.Select)

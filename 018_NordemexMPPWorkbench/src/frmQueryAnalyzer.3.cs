@@ -430,7 +430,7 @@ namespace Nordemex.MPP.Workbench
                                 string last_token = string.Empty;
                                 // If parsing fails, token_end stays at 0 and the selection is left
                                 // unchanged.
-                                try { StatementBase.Parse(txt, 0, txt.Length, ref token_end, ref last_token); }
+                                try { StatementBase.Parse(txt, 0, txt.Length, out token_end, out last_token); }
                                 catch { }
                                 if (token_end > 0 && last_token != null)
                                 {
