@@ -102,8 +102,6 @@ namespace Infragistics.Win.UltraWinGrid
             if (boundList != null)
                 boundList.ListChanged += BoundList_ListChanged;
             PropertyDescriptorCollection props = list == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(list);
-            if (DisplayLayout.Bands.Count == 0)
-                DisplayLayout.Bands.items.Add(new UltraGridBand(this));
             UltraGridBand band = DisplayLayout.Bands[0];
             if (newSource || !props.Cast<PropertyDescriptor>().Select(p => p.Name).SequenceEqual(band.Columns.Select(c => c.Key)))
                 BuildColumns(band, props, list);
@@ -159,23 +157,20 @@ namespace Infragistics.Win.UltraWinGrid
                 if (!(e.RowFilteredOut && hide))
                     shown.Add(row);
             }
-            if (DisplayLayout.Bands.Count > 0)
+            IOrderedEnumerable<UltraGridRow> sorted = null;
+            foreach (UltraGridColumn c in DisplayLayout.Bands[0].SortedColumns.items)
             {
-                IOrderedEnumerable<UltraGridRow> sorted = null;
-                foreach (UltraGridColumn c in DisplayLayout.Bands[0].SortedColumns.items)
-                {
-                    UltraGridColumn col = c;
-                    Func<UltraGridRow, object> key = r => r.Cells[col].Value;
-                    bool desc = col.SortIndicator == SortIndicator.Descending;
-                    sorted = sorted == null ? (desc ? shown.OrderByDescending(key, ValueComparer.Instance) : shown.OrderBy(key, ValueComparer.Instance))
-                        : (desc ? sorted.ThenByDescending(key, ValueComparer.Instance) : sorted.ThenBy(key, ValueComparer.Instance));
-                }
-                if (sorted != null)
-                {
-                    List<UltraGridRow> order = sorted.ToList();
-                    shown.Clear();
-                    shown.AddRange(order);
-                }
+                UltraGridColumn col = c;
+                Func<UltraGridRow, object> key = r => r.Cells[col].Value;
+                bool desc = col.SortIndicator == SortIndicator.Descending;
+                sorted = sorted == null ? (desc ? shown.OrderByDescending(key, ValueComparer.Instance) : shown.OrderBy(key, ValueComparer.Instance))
+                    : (desc ? sorted.ThenByDescending(key, ValueComparer.Instance) : sorted.ThenBy(key, ValueComparer.Instance));
+            }
+            if (sorted != null)
+            {
+                List<UltraGridRow> order = sorted.ToList();
+                shown.Clear();
+                shown.AddRange(order);
             }
             for (int i = 0; i < shown.Count; i++)
                 shown[i].viewIndex = i;

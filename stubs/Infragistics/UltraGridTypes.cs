@@ -107,6 +107,7 @@ namespace Infragistics.Win.UltraWinGrid
             this.grid = grid;
             Override = new UltraGridOverride { grid = grid };
             Bands = new BandsCollection();
+            Bands.items.Add(new UltraGridBand(grid));
             UIElement = new UIElement(null) { hitTest = grid.ElementAt };
         }
 
@@ -128,10 +129,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void PerformAutoResizeColumns(bool sizeHiddenColumns, PerformAutoSizeType autoSizeType, bool includeHeader)
         {
-            if (Bands.Count > 0)
-                foreach (UltraGridColumn c in Bands[0].Columns)
-                    if (sizeHiddenColumns || !c.Hidden)
-                        c.PerformAutoResize(autoSizeType, includeHeader);
+            foreach (UltraGridColumn c in Bands[0].Columns)
+                if (sizeHiddenColumns || !c.Hidden)
+                    c.PerformAutoResize(autoSizeType, includeHeader);
         }
     }
 
