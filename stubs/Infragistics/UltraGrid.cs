@@ -110,7 +110,7 @@ namespace Infragistics.Win.UltraWinGrid
                 for (int i = 0; i < list.Count; i++)
                     allRows.Add(new UltraGridRow(this, i, list[i]));
             foreach (UltraGridRow row in allRows)
-                InitializeRow?.Invoke(this, new InitializeRowEventArgs(row, false));
+                InitializeRow?.Invoke(this, new InitializeRowEventArgs(row));
             ApplySettings();
             RefreshView();
         }
@@ -184,7 +184,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal void Sort(UltraGridColumn column, bool descending, bool add)
         {
             UltraGridBand band = DisplayLayout.Bands[0];
-            var e = new BeforeSortChangeEventArgs(band);
+            var e = new BeforeSortChangeEventArgs();
             BeforeSortChange?.Invoke(this, e);
             if (e.Cancel)
                 return;
@@ -445,7 +445,7 @@ namespace Infragistics.Win.UltraWinGrid
 
             protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
             {
-                var args = new CellDataErrorEventArgs(e.Exception);
+                var args = new CellDataErrorEventArgs();
                 grid.CellDataError?.Invoke(grid, args);
                 e.ThrowException = false;
                 e.Cancel = true;

@@ -299,7 +299,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>Position of the row's item in the bound list.</summary>
         public int Index { get; private set; }
-        public object ListObject { get; private set; }
+        internal object ListObject { get; private set; }
         public CellsCollection Cells { get; private set; }
         internal bool FilteredOut { get; set; }
 
@@ -328,7 +328,7 @@ namespace Infragistics.Win.UltraWinGrid
         public int Count { get { return Columns.Count; } }
         public UltraGridCell this[int index] { get { return row.GetCell(index); } }
         public UltraGridCell this[string key] { get { return row.GetCell(Columns[key].Index); } }
-        public UltraGridCell this[UltraGridColumn column] { get { return row.GetCell(column.Index); } }
+        internal UltraGridCell this[UltraGridColumn column] { get { return row.GetCell(column.Index); } }
         public IEnumerator<UltraGridCell> GetEnumerator()
         {
             for (int i = 0; i < Count; i++)
@@ -361,15 +361,12 @@ namespace Infragistics.Win.UltraWinGrid
         object IConditionContextProvider.Context { get { return this; } }
     }
 
-    public class RowsCollection : IEnumerable<UltraGridRow>
+    public class RowsCollection
     {
         readonly UltraGrid grid;
         internal RowsCollection(UltraGrid grid) { this.grid = grid; }
         public int Count { get { return grid.allRows.Count; } }
-        public UltraGridRow this[int index] { get { return grid.allRows[index]; } }
         public UltraGridRow[] All { get { return grid.allRows.ToArray(); } }
-        public IEnumerator<UltraGridRow> GetEnumerator() { return grid.allRows.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
     public class Selected
@@ -442,8 +439,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class CellDataErrorEventArgs : EventArgs
     {
-        internal CellDataErrorEventArgs(Exception error) { Error = error; RaiseErrorEvent = true; }
-        public Exception Error { get; private set; }
+        internal CellDataErrorEventArgs() { RaiseErrorEvent = true; }
         public bool RaiseErrorEvent { get; set; }
     }
 
@@ -465,15 +461,12 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class BeforeSortChangeEventArgs : CancelEventArgs
     {
-        internal BeforeSortChangeEventArgs(UltraGridBand band) { Band = band; }
-        public UltraGridBand Band { get; private set; }
     }
 
     public class InitializeRowEventArgs : EventArgs
     {
-        internal InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { Row = row; ReInitialize = reInitialize; }
+        internal InitializeRowEventArgs(UltraGridRow row) { Row = row; }
         public UltraGridRow Row { get; private set; }
-        public bool ReInitialize { get; private set; }
     }
 
     public class FilterRowEventArgs : EventArgs

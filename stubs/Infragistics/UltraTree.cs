@@ -188,7 +188,7 @@ namespace Infragistics.Win.UltraWinTree
                 tn.Nodes.Add(new TreeNode());   // expansion indicator until the children are read
         }
 
-        public UltraTreeNode Parent { get; private set; }
+        internal UltraTreeNode Parent { get; private set; }
         public object ListObject { get; private set; }
         public TreeNodesCollection Nodes { get; private set; }
         public NodeCellsCollection Cells { get; private set; }

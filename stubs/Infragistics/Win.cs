@@ -67,9 +67,9 @@ namespace Infragistics.Win
 
     public class ImageRegion
     {
-        public Image Image { get; private set; }
-        public Color TransparentColor { get; private set; }
-        public Size Size { get; private set; }
+        internal Image Image { get; private set; }
+        internal Color TransparentColor { get; private set; }
+        internal Size Size { get; private set; }
 
         public ImageRegion(Image image, Color transparentColor, Size size)
         {
