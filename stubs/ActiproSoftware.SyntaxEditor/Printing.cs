@@ -65,13 +65,16 @@ namespace ActiproSoftware.SyntaxEditor
                 int lineEnd = text.IndexOf('\n', printOffset);
                 if (lineEnd < 0) lineEnd = text.Length;
                 int end = lineEnd;
-                if (PrintSettings.WordWrap != WordWrapType.None)
+                if (PrintSettings.WordWrap != WordWrapType.None && Measure(g, text, printOffset, end, format) > area.Width)
                 {
-                    while (end > printOffset + 1 && Measure(g, text, printOffset, end, format) > area.Width)
+                    int lo = printOffset + 1, hi = lineEnd;
+                    while (lo < hi)
                     {
-                        int blank = text.LastIndexOf(' ', end - 1, end - printOffset - 1);
-                        end = (blank > printOffset && Measure(g, text, printOffset, blank + 1, format) <= area.Width) ? blank + 1 : end - 1;
+                        int mid = (lo + hi + 1) / 2;
+                        if (Measure(g, text, printOffset, mid, format) <= area.Width) lo = mid; else hi = mid - 1;
                     }
+                    int blank = text.LastIndexOf(' ', lo - 1, lo - printOffset);
+                    end = (blank > printOffset) ? blank + 1 : lo;
                 }
                 PrintRun(g, text, printOffset, end, area.Left, y, format);
                 y += height;
