@@ -294,9 +294,14 @@ namespace ActiproSoftware.SyntaxEditor
         private void OnBoxKeyPress(KeyPressEventArgs e)
         {
             char c = e.KeyChar;
-            if (document.ReadOnly || (c < ' ' && c != '\r' && c != '\t') || c == 127 || (c == '\t' && !box.AcceptsTab))
+            if (document.ReadOnly || (c < ' ' && c != '\r') || c == 127)
                 return;
             e.Handled = true;
+            Type(c);
+        }
+
+        private void Type(char c)
+        {
             TextRange r = SelectedView.Selection.TextRange;
             string text = c.ToString();
             if (c == '\r')
@@ -325,6 +330,10 @@ namespace ActiproSoftware.SyntaxEditor
                 return true;
             switch (e.KeyData)
             {
+                case Keys.Tab:
+                    if (!box.AcceptsTab || document.ReadOnly) return false;
+                    Type('\t');
+                    return true;
                 case Keys.Control | Keys.Z: document.UndoRedo.Undo(); return true;
                 case Keys.Control | Keys.Y: document.UndoRedo.Redo(); return true;
                 case Keys.Control | Keys.V:
@@ -372,7 +381,7 @@ namespace ActiproSoftware.SyntaxEditor
             int firstLine = FirstVisibleLine(), first = document.GetLineStart(firstLine);
             int last = document.GetLineEnd(document.GetLineIndex(Math.Min(document.Length,
                 box.GetCharIndexFromPosition(new Point(box.ClientSize.Width - 1, box.ClientSize.Height - 1)))));
-            if (document.Length < 20000) { first = 0; last = document.Length; }
+            if (document.Length < 3000) { first = 0; last = document.Length; }
             if (!force && !dirty && first == coloredFirst && last == coloredLast) return;
             dirty = false;
             coloredFirst = first;
