@@ -24,6 +24,12 @@ if ! mysqladmin ping >/dev/null 2>&1; then
 fi
 mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtest'@'127.0.0.1' IDENTIFIED BY 'nmtest'; CREATE USER IF NOT EXISTS 'nmtest'@'localhost' IDENTIFIED BY 'nmtest'; GRANT ALL ON *.* TO 'nmtest'@'127.0.0.1' WITH GRANT OPTION; GRANT ALL ON *.* TO 'nmtest'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
 
+# unixODBC driver for the generic ODBC browser tests (003): MariaDB through odbc-mariadb
+if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
+  printf '[MariaDB Unicode]\nDriver=%s\n' "$(dpkg -L odbc-mariadb 2>/dev/null | grep 'libmaodbc.so$' | head -1)" > /tmp/maodbc.ini
+  odbcinst -i -d -f /tmp/maodbc.ini >/dev/null
+fi
+
 # OpenSSH
 if [ -f "$(dirname "$0")/../ssh/start-sshd.sh" ]; then bash "$(dirname "$0")/../ssh/start-sshd.sh"; fi
 exit 0
