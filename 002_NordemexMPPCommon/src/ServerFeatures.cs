@@ -315,7 +315,7 @@ namespace Nordemex.MPP.Common
         SystemViews = SystemView,
         ProcedureText = SP,
         Databases = SchemaIsDB,
-        DatabaseDot = SchemaIsDB,
+        DatabaseDot = OwnerPerDatabase,
         SchemaDot = Schema,
         MultipleSchemas = Schema,
         CaseSensitiveName = 0x8000000000000UL,

@@ -165,7 +165,9 @@ namespace Nordemex.MPP.MySql
 				sb.AppendFormat("ALTER TABLE {0}"
 					, table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)
 					).AppendLine();
-				sb.AppendFormat("ADD CONSTRAINT {0}"
+				// MySQL names every primary key PRIMARY, a reserved word that cannot stand as the
+				// constraint name, so that name is left out.
+				sb.AppendFormat(string.Compare(pKeys[0].PkName, "PRIMARY", true) == 0 ? "ADD" : "ADD CONSTRAINT {0}"
 					, SqlUtils.GetQuotedIdentifier(pKeys[0].PkName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)
 					).AppendLine();
 				sb.Append("PRIMARY KEY (");
@@ -500,7 +502,7 @@ namespace Nordemex.MPP.MySql
 					string sqlMode = DatabaseUtils.GetString(reader, 7, string.Empty);
 					string comment = DatabaseUtils.GetString(reader, 8, string.Empty);
 					string param_list = DatabaseUtils.GetStringFromBytes(reader, 10, string.Empty, Encoding.UTF8);
-					string returns = DatabaseUtils.GetString(reader, 11, string.Empty).Trim();
+					string returns = DatabaseUtils.GetStringFromBytes(reader, 11, string.Empty, Encoding.UTF8).Trim();
 
 					List<string> args = SqlUtils.SplitSPArguments(param_list);
 					int numparams = args == null ? 0 : args.Count;

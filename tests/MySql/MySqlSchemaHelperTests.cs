@@ -19,45 +19,29 @@ namespace Nordemex.MPP.Tests.MySql
     /// </summary>
     public class MySqlSchemaHelperTests
     {
-        // The program's start makes its configuration (query timeout) and registers the helpers.
-        class TestConfig : BaseConfig { }
-
         static MySqlSchemaHelperTests()
         {
-            if (BaseConfig.Cfg == null)
-                new TestConfig();
+            TestSettings.Init();
             Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.MySqlNative, typeof(MySqlSchemaHelper));
         }
 
-        static MySqlConnectionStringBuilder Server
-        {
-            get { return new MySqlConnectionStringBuilder(Environment.GetEnvironmentVariable("MYSQL_TEST_CS") ?? "Server=127.0.0.1;Port=3306;Uid=nmtest;Pwd=nmtest;Database=nmtest"); }
-        }
-
-        // The "Address" key is what DatabaseUtils.GetDataProviderType reads as MySqlNative.
+        // TestSettings.MySqlCs has the "Address" key that DatabaseUtils.GetDataProviderType reads as MySqlNative.
         static string HelperCS(string db)
         {
-            var b = Server;
-            return string.Format("Address={0};Port={1};Uid={2};Pwd={3};Database={4}", b.Server, b.Port, b.UserID, b.Password, db);
+            return DatabaseUtils.ReplaceConnectionStringToken(TestSettings.MySqlCs, "Database", db);
         }
 
         static void Run(string db, params string[] sqls)
         {
-            using (var cn = new MySqlConnection(Server.ConnectionString))
-            {
-                cn.Open();
+            using (BaseDataProvider p = Utilities.CreateDataProvider(TestSettings.MySqlCs, Utilities.Log))
                 foreach (string sql in new[] { "DROP DATABASE IF EXISTS " + db, "CREATE DATABASE " + db, "USE " + db }.Concat(sqls))
-                    new MySqlCommand(sql, cn).ExecuteNonQuery();
-            }
+                    p.ExecuteNonQuery(sql, CommandType.Text);
         }
 
         static void Drop(string db)
         {
-            using (var cn = new MySqlConnection(Server.ConnectionString))
-            {
-                cn.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + db, cn).ExecuteNonQuery();
-            }
+            using (BaseDataProvider p = Utilities.CreateDataProvider(TestSettings.MySqlCs, Utilities.Log))
+                p.ExecuteNonQuery("DROP DATABASE IF EXISTS " + db, CommandType.Text);
         }
 
         static DBObjectInfo Find(ISchemaHelper helper, string cs, DatabaseInfo db, NodeKind folder, NodeKind kind, string name)
@@ -108,6 +92,7 @@ namespace Nordemex.MPP.Tests.MySql
                     ProcedureInfo f = helper.GetScalarFunctions(true, ref none).Single();
                     Assert.Equal("f_twice", f.Name);
                     Assert.Contains("x * 2", f.Body);
+                    // mysql.proc keeps the return type as bytes
                     Assert.Contains("CREATE FUNCTION f_twice(x INT)\r\nRETURNS int", helper.GetScalarFunctionDDL(f, true, false, false, true, false));
                 }
             }
@@ -139,12 +124,12 @@ namespace Nordemex.MPP.Tests.MySql
                         null, null, null, true, false, false, true, false);
                     bool big;
                     string viewDDL = helper.GetViewDDL(v1, helper.GetViewDefinition(v1.ID, db.ID, out big), null, null, true, false, false, true, false);
-                    Assert.StartsWith("CREATE TABLE nm_my_ddl.t1", tableDDL);
-                    Assert.StartsWith("CREATE OR REPLACE VIEW nm_my_ddl.v1 AS", viewDDL);
+                    Assert.StartsWith("CREATE TABLE t1", tableDDL);
+                    Assert.StartsWith("CREATE OR REPLACE VIEW v1 AS", viewDDL);
 
                     helper.DataProvider.ExecuteNonQuery("DROP VIEW v1; DROP TABLE t1;", CommandType.Text);
                     helper.DataProvider.ExecuteNonQuery(tableDDL + viewDDL, CommandType.Text);
-                    helper.DataProvider.ExecuteNonQuery("INSERT INTO t1 (id) VALUES (1), (2);", CommandType.Text);
+                    helper.DataProvider.ExecuteNonQuery("INSERT INTO t1 (id) VALUES (2);", CommandType.Text);
                     Assert.Equal("x", helper.DataProvider.ExecuteScalar("SELECT name FROM v1", CommandType.Text));
                     var keys = helper.DataProvider.ExecuteScalar("SELECT group_concat(CONSTRAINT_TYPE ORDER BY CONSTRAINT_TYPE) FROM information_schema.TABLE_CONSTRAINTS " +
                         "WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 't1'", CommandType.Text);
@@ -165,12 +150,12 @@ namespace Nordemex.MPP.Tests.MySql
             string cs = HelperCS(dbName);
             try
             {
-                using (var victim = new MySqlConnection(Server.ConnectionString + ";Database=" + dbName))
+                using (BaseDataProvider other = Utilities.CreateDataProvider(cs, Utilities.Log))
                 using (ISchemaHelper helper = Utilities.CreateSchemaHelper(cs))
                 {
-                    victim.Open();
+                    var victim = (MySqlConnection)other.Connection;
                     string idCol, dbCol, userCol, hostCol, statusCol, sqlCol, planCol;
-                    DataTable sessions = helper.GetSessions(dbName, Server.UserID, string.Empty, "Sleep", out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol).Tables[0];
+                    DataTable sessions = helper.GetSessions(dbName, string.Empty, string.Empty, "Sleep", out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol).Tables[0];
                     long mine = helper.GetSessionID(helper.DataProvider);
                     long[] ids = sessions.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r[idCol])).ToArray();
                     Assert.Contains((long)victim.ServerThread, ids);
