@@ -212,5 +212,32 @@ namespace Nordemex.MPP.Tests.MySql
                 Drop(dbName);
             }
         }
+
+        [Fact]
+        public void MySqlHelper_AlterScriptDropsAddsAndModifiesColumnsByName()
+        {
+            const string dbName = "nm_my_alter";
+            Run(dbName, "CREATE TABLE t (id INT NOT NULL, name VARCHAR(20), old INT)");
+            try
+            {
+                using (ISchemaHelper helper = Utilities.CreateSchemaHelper(HelperCS(dbName)))
+                {
+                    Func<string, string, bool, ColumnInfo> col = (n, t, nn) => new ColumnInfo(n, t, nn, string.Empty, string.Empty, -1, -1, -1, false, -1, -1);
+                    var sb = new StringBuilder();
+                    helper.GetAlterTableScript(sb, new DBObjectInfo(1, string.Empty, string.Empty, "t", string.Empty),
+                        new List<ColumnInfo> { col("id", "INT", true), col("name", "VARCHAR(50)", true), col("added", "DATE", false) },
+                        new DBObjectInfo(2, string.Empty, string.Empty, "t", string.Empty),
+                        new List<ColumnInfo> { col("id", "INT", true), col("name", "VARCHAR(20)", false), col("old", "INT", false) }, false, false, false, true, false);
+                    Assert.Equal("ALTER TABLE t\r\n\tDROP COLUMN old,\r\n\tMODIFY COLUMN name VARCHAR(50) NOT NULL,\r\n\tADD COLUMN added DATE;", sb.ToString().Trim());
+                    helper.DataProvider.ExecuteNonQuery(sb.ToString(), CommandType.Text);
+                    Assert.Equal("id,name,added", helper.DataProvider.ExecuteScalar("SELECT group_concat(COLUMN_NAME ORDER BY ORDINAL_POSITION) FROM information_schema.COLUMNS " +
+                        "WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 't'", CommandType.Text));
+                }
+            }
+            finally
+            {
+                Drop(dbName);
+            }
+        }
     }
 }
