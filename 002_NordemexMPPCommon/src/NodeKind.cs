@@ -314,5 +314,8 @@ namespace Nordemex.MPP.Common
         Xxxx = None,
         Procedure = SP,
         SqlScalarFunction = ScalarFunction,
+        Database_Table = Table,
+        Database_ExternalTable = ExternalTable,
+        Database_View = View,
 	}
 }

@@ -306,5 +306,14 @@ namespace Nordemex.MPP.Common
         NoCatalogs = SchemaIsDB,
         Catalogs = 0x100000000UL,
         OwnerPerDatabase = 0x200000000UL,
+        CaseInsensitiveServer = 0x1000000000000000UL,
+        NoOwnership = 0x2000000000000000UL,
+        NoExecutionPlan = 0x4000000000000000UL,
+        CommentReference = 0x8000000000000000UL,
+        TransientTables = 0x20000000000000UL,
+        SupportsViews = View,
+        ExternalTables = ExternalTable,
+        MultiDatabase = Catalogs,
+        Partitioning = TablePartitions,
 	}
 }

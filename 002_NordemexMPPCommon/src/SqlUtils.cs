@@ -59,8 +59,11 @@ namespace Nordemex.MPP.Common
             Drop = 16,
             Rename = 32,
             AllDML = Select | Insert | Update | Delete,
-            AllDDL = Drop | Rename
+            AllDDL = Drop | Rename,
+            Create = 64
         }
+
+        public const long DML_Kind_Select = (long)SqlStatementKind.Select, DML_Kind_Insert = (long)SqlStatementKind.Insert, DML_Kind_Create = (long)SqlStatementKind.Create;
 
         /// <summary>
         /// GetQuotedIdentifier always quotes an identifier that contains any of these characters.
@@ -1800,7 +1803,7 @@ namespace Nordemex.MPP.Common
 
         #region Conversion
 
-        public static string DoubleStringQuotes(string s)
+        public static string DoubleStringQuotes(this string s)
         {
             if (!string.IsNullOrEmpty(s))
             {

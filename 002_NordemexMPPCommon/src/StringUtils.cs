@@ -1286,5 +1286,11 @@ namespace Nordemex.MPP.Common
             return s.Substring(trimStr.Length, s.Length - trimStr.Length);
         }
 
+        /// <summary>Whether s matches a file-style mask ('*' any run of characters, '?' one character).</summary>
+        public static bool FitsFileMask(this string s, string mask, bool ignoreCase)
+        {
+            string pattern = "^" + System.Text.RegularExpressions.Regex.Escape(mask).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
+            return System.Text.RegularExpressions.Regex.IsMatch(s ?? string.Empty, pattern, ignoreCase ? System.Text.RegularExpressions.RegexOptions.IgnoreCase : System.Text.RegularExpressions.RegexOptions.None);
+        }
     }
 }
