@@ -437,9 +437,10 @@ namespace Nordemex.MPP.Common {
 					} else if (driver.IndexOf("netezza", StringComparison.OrdinalIgnoreCase) > -1
 						|| driver.IndexOf("puredata", StringComparison.OrdinalIgnoreCase) > -1) {
 					    providerType = DataProviderType.NetezzaODBC;
+				    } else if (string.Compare(driver, "{hive}", true) == 0) {
+				            providerType = DataProviderType.HiveNative; // the native form ConnectionInfo writes
 				    } else if (driver.IndexOf(" hive ", StringComparison.OrdinalIgnoreCase) > -1
-				               || driver.EndsWith(" hive}", StringComparison.OrdinalIgnoreCase)
-				               || string.Compare(driver, "{hive}", true) == 0) {
+				               || driver.EndsWith(" hive}", StringComparison.OrdinalIgnoreCase)) {
 				            providerType = DataProviderType.HiveODBC;
 					} else {
 						providerType = DataProviderType.GenericODBC;

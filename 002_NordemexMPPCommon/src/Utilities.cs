@@ -170,6 +170,7 @@ namespace Nordemex.MPP.Common
 				case DatabaseUtils.DataProviderType.Redshift:
 				case DatabaseUtils.DataProviderType.ParAccelNative:
 				case DatabaseUtils.DataProviderType.HiveODBC:
+				case DatabaseUtils.DataProviderType.HiveNative:
 					schemaHelperType = stdSchemaHelpers[providerType];
 					constructor = schemaHelperType.GetConstructor(new Type[0]);
 					schemaHelper = (ISchemaHelper)constructor.Invoke(new object[0]);

@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
-# Xvfb :99, PostgreSQL (role/db nmtest), MariaDB (user/db nmtest), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Xvfb :99, PostgreSQL (role/db nmtest), MariaDB (user/db nmtest, also as ODBC drivers "Hive", "Apache Hive"), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -23,6 +23,14 @@ if ! mysqladmin ping >/dev/null 2>&1; then
   for i in $(seq 1 30); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
 fi
 mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtest'@'127.0.0.1' IDENTIFIED BY 'nmtest'; CREATE USER IF NOT EXISTS 'nmtest'@'localhost' IDENTIFIED BY 'nmtest'; GRANT ALL ON *.* TO 'nmtest'@'127.0.0.1' WITH GRANT OPTION; GRANT ALL ON *.* TO 'nmtest'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
+
+# Hive over ODBC: the driver names Hive connection strings use, "Driver={Hive}" (native form) and "Driver={Apache Hive}"
+# (ODBC form), served by MariaDB's ODBC driver
+for d in "Hive" "Apache Hive"; do
+  odbcinst -q -d -n "$d" >/dev/null 2>&1 && continue
+  printf '[%s]\nDescription=Hive stand-in: MariaDB Connector/ODBC\nDriver=/usr/lib/x86_64-linux-gnu/odbc/libmaodbc.so\n' "$d" >/tmp/nm-hive-odbc.ini
+  odbcinst -i -d -f /tmp/nm-hive-odbc.ini >/dev/null
+done
 
 # OpenSSH
 if [ -f "$(dirname "$0")/../ssh/start-sshd.sh" ]; then bash "$(dirname "$0")/../ssh/start-sshd.sh"; fi
