@@ -32,6 +32,12 @@ for d in "Hive" "Apache Hive"; do
   odbcinst -i -d -f /tmp/nm-hive-odbc.ini >/dev/null
 done
 
+# unixODBC driver for the generic ODBC browser tests (003): MariaDB through odbc-mariadb
+if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
+  printf '[MariaDB Unicode]\nDriver=%s\n' "$(dpkg -L odbc-mariadb 2>/dev/null | grep 'libmaodbc.so$' | head -1)" > /tmp/maodbc.ini
+  odbcinst -i -d -f /tmp/maodbc.ini >/dev/null
+fi
+
 # OpenSSH
 if [ -f "$(dirname "$0")/../ssh/start-sshd.sh" ]; then bash "$(dirname "$0")/../ssh/start-sshd.sh"; fi
 exit 0
