@@ -206,7 +206,7 @@ namespace Nordemex.MPP.Common
 			return false;
 		}
 
-		public virtual IDataReader ExecuteReader(string commandText, CommandType commandType, params IDataParameter[] commandParams)
+		public virtual IDataReader ExecuteReader(string commandText, CommandType commandType = CommandType.Text, params IDataParameter[] commandParams)
 		{
 			WriteLog(Logger.Action.Enter, "DataProvider.ExecuteReader(commandText: `{0}', commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
 			IDataReader result = null;
@@ -273,7 +273,7 @@ namespace Nordemex.MPP.Common
 			return result;
 		}
 
-		public virtual int ExecuteNonQuery(string commandText, CommandType commandType, params IDataParameter[] commandParams)
+		public virtual int ExecuteNonQuery(string commandText, CommandType commandType = CommandType.Text, params IDataParameter[] commandParams)
 		{
 			WriteLog(Logger.Action.Enter, "DataProvider.ExecuteNonQuery(commandText: {0}, commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
 			int result = -1;
@@ -623,7 +623,7 @@ namespace Nordemex.MPP.Common
 			}
 		}
 
-		public virtual IDbCommand CreateCommand(string commandText, CommandType commandType, params IDataParameter[] commandParams)
+		public virtual IDbCommand CreateCommand(string commandText, CommandType commandType = CommandType.Text, params IDataParameter[] commandParams)
 		{
 			IDbCommand cmd = Connection.CreateCommand();
 			// A value of -1 leaves the provider's own default timeout in place.

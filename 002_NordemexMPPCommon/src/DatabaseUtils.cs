@@ -634,7 +634,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(IDataReader reader, int fieldIndex, string defaultValue) {
+		public static string GetString(this IDataReader reader, int fieldIndex, string defaultValue = null) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -650,7 +650,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static List<string> GetStringArray(IDataReader reader, int fieldIndex, List<string> defaultValue) {
+		public static List<string> GetStringArray(this IDataReader reader, int fieldIndex, List<string> defaultValue = null) {
 			// DBNull is passed as the fallback, so a missing field lands on the null check and
 			// returns defaultValue. A value of another array type also gives defaultValue.
 			object result = GetValueFromReader(reader, fieldIndex, DBNull.Value);
@@ -660,7 +660,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static List<short> GetShortArray(IDataReader reader, int fieldIndex, List<short> defaultValue) {
+		public static List<short> GetShortArray(this IDataReader reader, int fieldIndex, List<short> defaultValue = null) {
 			object result = GetValueFromReader(reader, fieldIndex, DBNull.Value);
 			if (result != DBNull.Value && result != null && result is short[]) {
 				return new List<short>(result as short[]);
@@ -676,7 +676,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static short GetShort(IDataReader reader, int fieldIndex, short defaultValue) {
+		public static short GetShort(this IDataReader reader, int fieldIndex, short defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToShort(result.ToString(), defaultValue);
@@ -700,7 +700,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, int fieldIndex, int defaultValue) {
+		public static int GetInt(this IDataReader reader, int fieldIndex, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -764,7 +764,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, int fieldIndex, long defaultValue) {
+		public static long GetLong(this IDataReader reader, int fieldIndex, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -814,7 +814,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static List<long> GetLongArray(IDataReader reader, int fieldIndex, List<long> defaultValue) {
+		public static List<long> GetLongArray(this IDataReader reader, int fieldIndex, List<long> defaultValue = null) {
 			object result = GetValueFromReader(reader, fieldIndex, DBNull.Value);
 			if (result != DBNull.Value && result != null && result is long[]) {
 				return new List<long>(result as long[]);
@@ -874,7 +874,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static bool GetBool(IDataReader reader, int fieldIndex, bool defaultValue) {
+		public static bool GetBool(this IDataReader reader, int fieldIndex, bool defaultValue = false) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				if (result.GetType() == typeof(bool)) {

@@ -613,7 +613,7 @@ namespace Nordemex.MPP.Common
 			{
 			}
 
-			public ColumnInfo(string name, string type, bool isNotNull, string defaultValue, string description, int distribOnIndex, int attNumber, int organizeOnIndex, bool autoIncrement, long autoIncrementSeed, long autoIncrementStep)
+			public ColumnInfo(string name, string type, bool isNotNull, string defaultValue, string description, int distribOnIndex, int attNumber, int organizeOnIndex = -1, bool autoIncrement = false, long autoIncrementSeed = -1, long autoIncrementStep = -1)
 			{
 				Name = name;
 				Type = type;
@@ -836,7 +836,7 @@ namespace Nordemex.MPP.Common
 				set;
 			}
 
-			public PKColumnInfo(long parentID, int sequence, string pkName, string columnName, string deferrable, string deferred, long constraintID, bool isDescending, bool isIncluded)
+			public PKColumnInfo(long parentID, int sequence, string pkName, string columnName, string deferrable, string deferred, long constraintID, bool isDescending = false, bool isIncluded = false)
 			{
 				ParentID = parentID;
 				Sequence = sequence;

@@ -19,6 +19,10 @@ namespace Nordemex.MPP.Common
 		/// <summary>
 		/// The script gneration process is after the object's own statement.
 		/// </summary>
-		AfterObject
+		AfterObject,
+
+		// Other names callers use for the two stages
+		Begin = BeforeObject, Creation = BeforeObject, BeforeScriptGeneration = BeforeObject,
+		End = AfterObject, Completion = AfterObject, RightAfterScriptGeneration = AfterObject
 	}
 }

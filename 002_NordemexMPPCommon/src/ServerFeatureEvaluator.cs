@@ -5,7 +5,7 @@ namespace Nordemex.MPP.Common
 	/// </summary>
 	public static class ServerFeatureEvaluator
 	{
-		public static bool Supports(ServerFeatures features, ServerFeatures feature)
+		public static bool Supports(this ServerFeatures features, ServerFeatures feature)
 		{
 			return feature != ServerFeatures.None && (features & feature) == feature;
 		}

@@ -298,6 +298,13 @@ namespace Nordemex.MPP.Common
         /// <summary>
         /// Indicates the server supports triggers on views.
         /// </summary>
-        ViewTrigger = 0x800000000000000UL
+        ViewTrigger = 0x800000000000000UL,
+
+		TableColumnsStatistics = 0x100000000UL,
+		TypesWithoutInternalLength = 0x200000000UL,
+		// Other names callers use: the role limits are the resource-queue settings
+		ExternalTables = ExternalTable, TableExternal = ExternalTable, SupportsTableSpaceDesignate = TableSpace,
+		SupportsPartitioning = TablePartitions, ExplicitTableDistribution = DistributeOn, SchemaOwner = Schema, Domains = DataTypes,
+		RoleActiveStatement = ResourceQueue, RoleCost = ResourceQueue, RoleOvercommit = ResourceQueue, RoleIgnoreCost = ResourceQueue, RolePriority = ResourceQueue
 	}
 }

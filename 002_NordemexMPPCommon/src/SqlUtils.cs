@@ -13,7 +13,7 @@ namespace Nordemex.MPP.Common
     /// <summary>
     /// Static text helpers for SQL scripts. No method keeps state between calls.
     /// </summary>
-    public class SqlUtils
+    public static class SqlUtils
     {
         public static readonly char[] LineEndChars = Environment.NewLine.ToCharArray();
         /// <summary>
@@ -478,7 +478,7 @@ namespace Nordemex.MPP.Common
             return identifier;
         }
 
-        public static string UnQuoteIdentifier(string identifier)
+        public static string UnQuoteIdentifier(this string identifier)
         {
             return UnQuoteIdentifier(identifier, false);
         }
@@ -1722,7 +1722,7 @@ namespace Nordemex.MPP.Common
         /// square brackets. For example, "f(a,b), 'x,y', c" gives three parts. A trailing comma
         /// adds no empty last part.
         /// </summary>
-        public static List<string> SplitExpressions(string expressions)
+        public static List<string> SplitExpressions(this string expressions)
         {
             List<string> sl = new List<string>();
             int idx = 0;

@@ -156,7 +156,13 @@ namespace Nordemex.MPP.Common
         /// <summary>
         /// Generate Insert Statements
         /// </summary>
-        GenerateInserts    = 0x20000000UL
+        GenerateInserts    = 0x20000000UL,
+
+		AggregateExpressions = 0x40000000UL,
+		WindowFunctionExpressions = 0x80000000UL,
+		DataTransfer = 0x100000000UL,
+		// Other names callers use
+		TableDistribution = ShowDistribution
 	}
 
 }

@@ -108,6 +108,11 @@ namespace Nordemex.MPP.Common
 		CanCreateUser = 0x40000L,
 
 		//Security Level (Netezza Support Only)
-		SecurityLevel = 0x80000L
+		SecurityLevel = 0x80000L,
+
+		Login = 0x100000L,
+		Audit = 0x200000L,
+		// Other names callers use
+		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable
 	}
 }

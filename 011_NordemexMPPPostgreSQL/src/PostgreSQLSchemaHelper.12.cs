@@ -29,7 +29,7 @@ namespace Nordemex.MPP.PostgreSQL
 		/// that goes with the node kind at the same index.
 		/// </summary>
 		public static readonly string[] AllDBEntityTypes = new[] { "r", "v", "S", "r" };
-		public static readonly NodeKind[] AllDBEntityNodeKinds = new[] { NodeKind.DBTable, NodeKind.DBView, NodeKind.Sequence, NodeKind.ExtTable };
+		public static readonly NodeKind[] AllDBEntityNodeKinds = new[] { NodeKind.Table, NodeKind.View, NodeKind.Sequence, NodeKind.ExternalTable };
 
 		#region routines
 
@@ -457,12 +457,12 @@ select a.pid as ""Session ID"",
 		{
 			bool result = false;
 			newPassword = string.Empty;
-			if (p != null)
+			if (NewPasswordNeeded != null)
 			{
 				NewPasswordNeededEventArgs e = new NewPasswordNeededEventArgs(ConnectionString);
 				try
 				{
-					p(this, e);
+					NewPasswordNeeded(this, e);
 					result = !e.Cancel;
 					if (result)
 						newPassword = e.NewPassword;
@@ -474,10 +474,10 @@ select a.pid as ""Session ID"",
 
 		protected void OnScriptCreated(NodeKind objectKind, long objectID, ScriptGenerationStage stage, StringBuilder sb)
 		{
-			if (o != null)
+			if (ScriptCreated != null)
 			{
 				EntityScriptCreatedEventArgs e = new EntityScriptCreatedEventArgs(objectKind, objectID, stage, sb);
-				o(this, e);
+				ScriptCreated(this, e);
 			}
 		}
 		
@@ -626,13 +626,6 @@ WITH
 			Truncate = 1 << 5
 		}
 
-		protected class AuthMember
-		{
-			public long roleID;
-			public long memberID;
-			public long grantor;
-			public bool withAdminOption;
-		}
 		#endregion
 	}
 }

@@ -62,13 +62,13 @@ namespace Nordemex.MPP.PostgreSQL
                                 nodeKind = NodeKind.ExternalTables;
                                 break;
                             case "af":
-                                nodeKind = NodeKind.AggregateFunctions;
+                                nodeKind = NodeKind.Aggregates;
                                 break;
                             case "ff":
-                                nodeKind = NodeKind.CommonFunctions;
+                                nodeKind = NodeKind.UDFs;
                                 break;
                             case "wf":
-                                nodeKind = NodeKind.WindowsFunctions;
+                                nodeKind = NodeKind.WindowFunctions;
                                 break;
                             case "oper":
                                 nodeKind = NodeKind.Operators;

@@ -131,12 +131,12 @@ select a.attrelid, -- 0
                                 columnType = elemType + "[]";
                             }
                         }
-                        var dataType = DataTypesHelper.GetDataType(columnType, DatabaseUtils.DataProviderType.PostgreSql);
+                        var dataType = DataTypesHelper.GetDataType(columnType, DatabaseUtils.DataProviderType.PostgreSQLNative);
                         // Quoted type names such as "my type" are tried a second time without
                         // quotes before the type is reported as unrecognized.
                         if (dataType == null && SqlUtils.UnQuoteIdentifier(columnType) != columnType)
                         {
-                            dataType = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(columnType), DatabaseUtils.DataProviderType.PostgreSql);
+                            dataType = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(columnType), DatabaseUtils.DataProviderType.PostgreSQLNative);
                         }
 
                         if (dataType != null)
@@ -145,7 +145,7 @@ select a.attrelid, -- 0
                             // precision, then numeric precision. Scale is sent as -1 unless the
                             // size is numeric; for example, numeric(10,2) gives 10 and 2, and
                             // varchar(30) gives 30 and -1.
-                            columnType = DataTypesHelper.FormatDataType(dataType.Index, charMaxLength > 0 ? charMaxLength : datetimePrecision > 0 ? datetimePrecision : intPrecision, charMaxLength > 0 || datetimePrecision > 0 ? -1 : intScale, false, DatabaseUtils.DataProviderType.PostgreSql);
+                            columnType = DataTypesHelper.FormatDataType(dataType.Index, charMaxLength > 0 ? charMaxLength : datetimePrecision > 0 ? datetimePrecision : intPrecision, charMaxLength > 0 || datetimePrecision > 0 ? -1 : intScale, false, DatabaseUtils.DataProviderType.PostgreSQLNative);
                         }
                         else
                         {
@@ -216,7 +216,7 @@ select a.attrelid, -- 0
             //
             // if no results were found and we have some more info about the object, look again
             //
-            if (result == null && !String.IsNullOrEmpty(objectOwner) && !String.IsNullOrEmpty(objectName) && parentObjType != NodeKind.Unknown)
+            if (result == null && !String.IsNullOrEmpty(objectOwner) && !String.IsNullOrEmpty(objectName) && parentObjType != NodeKind.None)
             {
                 // The retry runs only when schema, name and kind are all known. It is accepted
                 // only for a single match whose schema and name compare equal, case-sensitively,

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Data;
-using Nordemex.MPP.Common.Data.SchemaQuery;
 using static Nordemex.MPP.Common.SchemaEntities;
 using System.Text;
 using System.Threading;
@@ -445,7 +443,7 @@ namespace Nordemex.MPP.PostgreSQL {
         public virtual string GetUDFDDL(UDFInfo udf, bool scriptOwner, bool useQuotedIdentifiers, bool scriptComments, bool isLowerCaseSystem, bool isCaseSensitiveSystem)
         {
             var sb = new StringBuilder();
-            OnScriptCreated(NodeKind.FolderUDF, udf.ID, ScriptGenerationStage.Creation, sb);
+            OnScriptCreated(NodeKind.UDFs, udf.ID, ScriptGenerationStage.Creation, sb);
             string body = udf.Body;
             if (body.StartsWith("\n"))
                 body = body.Substring(1, body.Length - 1);
@@ -491,7 +489,7 @@ namespace Nordemex.MPP.PostgreSQL {
                     SqlUtils.DoubleStringQuotes(udf.Description),
                     udf.Arguments)
                     .AppendLine();
-            OnScriptCreated(NodeKind.FolderUDF, udf.ID, ScriptGenerationStage.Completion, sb);
+            OnScriptCreated(NodeKind.UDFs, udf.ID, ScriptGenerationStage.Completion, sb);
 
             return sb.AppendLine().ToString();
         }
@@ -508,7 +506,7 @@ namespace Nordemex.MPP.PostgreSQL {
         public virtual string GetUDADDL(AggregateInfo uda, bool scriptOwner, bool useQuotedIdentifiers, bool scriptComments, bool isLowerCaseSystem, bool isCaseSensitiveSystem)
         {
             var sb = new StringBuilder();
-            OnScriptCreated(NodeKind.FolderUDA, uda.ID, ScriptGenerationStage.Creation, sb);
+            OnScriptCreated(NodeKind.Aggregates, uda.ID, ScriptGenerationStage.Creation, sb);
             var options = new List<string>();
             if (!string.IsNullOrEmpty(uda.SFunc))
                 options.Add(string.Format("SFUNC = {0}", SqlUtils.GetQuotedIdentifier(uda.SFunc, false, isLowerCaseSystem, isCaseSensitiveSystem)));
@@ -539,7 +537,7 @@ namespace Nordemex.MPP.PostgreSQL {
                     SqlUtils.DoubleStringQuotes(uda.Description),
                     uda.Arguments)
                     .AppendLine();
-            OnScriptCreated(NodeKind.FolderUDA, uda.ID, ScriptGenerationStage.Creation, sb);
+            OnScriptCreated(NodeKind.Aggregates, uda.ID, ScriptGenerationStage.Creation, sb);
 
             return sb.AppendLine().ToString();
         }

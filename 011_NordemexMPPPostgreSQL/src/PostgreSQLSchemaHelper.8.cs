@@ -408,7 +408,7 @@ namespace Nordemex.MPP.PostgreSQL
         {
             StringBuilder sbDatabase = new StringBuilder();
 
-            OnScriptCreated(NodeKind.Database, db.ID, Common.ScriptGenerationStage.Begin, sbDatabase);
+            OnScriptCreated(NodeKind.DB, db.ID, Common.ScriptGenerationStage.Begin, sbDatabase);
 
             // Database names are never qualified with an owner.
             sbDatabase.AppendFormat("CREATE DATABASE {0}", db.FormatName(false, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
@@ -451,7 +451,7 @@ namespace Nordemex.MPP.PostgreSQL
                                                      SqlUtils.DoubleStringQuotes(db.Description)).AppendLine();
             }
 
-            OnScriptCreated(NodeKind.Database, db.ID, Common.ScriptGenerationStage.End, sbDatabase);
+            OnScriptCreated(NodeKind.DB, db.ID, Common.ScriptGenerationStage.End, sbDatabase);
 
             return sbDatabase.AppendLine().ToString();
             

@@ -121,11 +121,11 @@ namespace Nordemex.MPP.PostgreSQL
 			{
 				// Matching ignores case and uses the position in AllDBEntityTypes to pick the node
 				// kind, so both arrays have to stay in the same order and length. A name that is
-				// not found gives NodeKind.NoType.
+				// not found gives NodeKind.None.
 				if (string.Compare(dbEntityName, AllDBEntityTypes[i], true) == 0) return AllDBEntityNodeKinds[i];
 			}
 
-			return NodeKind.NoType;
+			return NodeKind.None;
 		}
 
 		/// <summary>
@@ -265,7 +265,7 @@ namespace Nordemex.MPP.PostgreSQL
 					// A provider created from the connection string may be of another type; on a
 					// PostgreSQL server it is replaced by a PostgreSQLDataProvider so the catalog
 					// queries here run through it. The replacement gets the same timeout.
-					if (IsPostgreSQL && provider.ProviderType != DatabaseUtils.DataProviderType.PostgreSQL)
+					if (IsPostgreSQL && provider.ProviderType != DatabaseUtils.DataProviderType.PostgreSQLNative)
 					{
 						Utilities.SafeDispose(provider, true); 
 						provider = new PostgreSQLDataProvider(ConnectionString, Utilities.Log);
@@ -476,8 +476,8 @@ namespace Nordemex.MPP.PostgreSQL
                 case "r": return PartitionType.Range;
             }
 
-            // Codes other than h, l and r, after lower-casing, give PartitionType.None.
-            return PartitionType.None;
+            // Codes other than h, l and r, after lower-casing, give PartitionType.Unknown.
+            return PartitionType.Unknown;
         }
 		#endregion Supporting And Utility Methods
 
