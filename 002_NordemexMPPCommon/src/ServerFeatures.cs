@@ -299,9 +299,15 @@ namespace Nordemex.MPP.Common
         /// Indicates the server supports triggers on views.
         /// </summary>
         ViewTrigger = 0x800000000000000UL,
-
-		TableColumnsStatistics = 0x100000000UL,
-		TypesWithoutInternalLength = 0x200000000UL,
+        Tables = Table,
+        Views = View,
+        Procedures = SP,
+        Indexes = Index,
+        NoCatalogs = SchemaIsDB,
+        Catalogs = 0x100000000UL,
+        OwnerPerDatabase = 0x200000000UL,
+		TableColumnsStatistics = 0x400000000UL,
+		TypesWithoutInternalLength = 0x800000000UL,
 		// Other names callers use: the role limits are the resource-queue settings
 		ExternalTables = ExternalTable, TableExternal = ExternalTable, SupportsTableSpaceDesignate = TableSpace,
 		SupportsPartitioning = TablePartitions, ExplicitTableDistribution = DistributeOn, SchemaOwner = Schema, Domains = DataTypes,
