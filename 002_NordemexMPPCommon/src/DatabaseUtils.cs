@@ -634,7 +634,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(this IDataReader reader, int fieldIndex, string defaultValue = null) {
+		public static string GetString(this IDataReader reader, int fieldIndex, string defaultValue = "") {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();

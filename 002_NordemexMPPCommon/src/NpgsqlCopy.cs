@@ -1,5 +1,6 @@
 // Stand-in: the NpgsqlCopyIn/NpgsqlCopyOut classes of Npgsql 2.x, which later Npgsql versions dropped,
-// written over Npgsql 4.1's raw COPY stream. CopyStream carries the COPY data bytes unchanged both ways.
+// written over Npgsql 4.1's text COPY (BeginTextImport/BeginTextExport). CopyStream is the raw stream under
+// their writer/reader, so it carries the COPY data bytes unchanged both ways.
 using System.IO;
 
 namespace Npgsql
@@ -8,6 +9,7 @@ namespace Npgsql
 	{
 		protected readonly NpgsqlCommand command;
 		protected readonly NpgsqlConnection connection;
+		protected System.IDisposable copy;
 		protected NpgsqlRawCopyStream stream;
 
 		protected NpgsqlCopyBase(NpgsqlCommand command, NpgsqlConnection connection)
@@ -23,27 +25,41 @@ namespace Npgsql
 		{
 			if (connection.State != System.Data.ConnectionState.Open)
 				connection.Open();
-			stream = connection.BeginRawBinaryCopy(command.CommandText);
+			if (this is NpgsqlCopyOut)
+			{
+				var reader = connection.BeginTextExport(command.CommandText);
+				copy = reader;
+				stream = (NpgsqlRawCopyStream)((StreamReader)reader).BaseStream;
+			}
+			else
+			{
+				var writer = connection.BeginTextImport(command.CommandText);
+				copy = writer;
+				stream = (NpgsqlRawCopyStream)((StreamWriter)writer).BaseStream;
+			}
 		}
 
 		/// <summary>Finishes the COPY: the server then reports any error in the sent data.</summary>
 		public void End()
 		{
-			NpgsqlRawCopyStream s = stream;
+			System.IDisposable c = copy;
+			copy = null;
 			stream = null;
-			if (s != null)
-				s.Dispose();
+			if (c != null)
+				c.Dispose();
 		}
 
 		/// <summary>Aborts the COPY; nothing sent so far is kept.</summary>
 		public void Cancel(string message)
 		{
+			System.IDisposable c = copy;
 			NpgsqlRawCopyStream s = stream;
+			copy = null;
 			stream = null;
-			if (s != null)
+			if (c != null)
 			{
 				try { s.Cancel(); }
-				finally { s.Dispose(); }
+				finally { c.Dispose(); }
 			}
 		}
 	}

@@ -233,9 +233,9 @@ select t.oid as TriggerID,       -- 0
                     long tableID = DatabaseUtils.GetLong(reader, 1, -1L);
                     string name = reader.GetString(2);
                     short type = DatabaseUtils.GetShort(reader, 3, -1);
-                    // Read straight as bool with no null default, so this depends on how the
-                    // provider converts tgenabled.
-                    bool isEnabled = reader.GetBoolean(4);
+                    // tgenabled is boolean before 8.3 and "char" since (O, R, A enabled; D disabled).
+                    object enabled = reader.GetValue(4);
+                    bool isEnabled = enabled is bool ? (bool)enabled : !"D".Equals(enabled.ToString());
                     var functionName = DatabaseUtils.GetString(reader, 5, string.Empty);
                     var description = DatabaseUtils.GetString(reader, 6, string.Empty);
                     string body = includeBody ? DatabaseUtils.GetString(reader, 7, string.Empty) : string.Empty;

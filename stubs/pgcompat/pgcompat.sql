@@ -24,3 +24,7 @@ CREATE OR REPLACE FUNCTION pgcompat.waiting(pg_catalog.pg_stat_activity) RETURNS
 -- pg_authid.rolcatupdate (gone in 9.5): only superusers could update the catalogs
 CREATE OR REPLACE FUNCTION pgcompat.rolcatupdate(pg_catalog.pg_authid) RETURNS boolean
   LANGUAGE sql STABLE AS $$ SELECT $1.rolsuper $$;
+
+-- Type "char" (pg_class.relkind, ...) is in the string category before PostgreSQL 15, so a UNION of it
+-- with text resolves to text
+UPDATE pg_catalog.pg_type SET typcategory = 'S' WHERE oid = '"char"'::pg_catalog.regtype AND typcategory <> 'S';

@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.Common.Import;
+using Nordemex.MPP.PostgreSQL;
+using Npgsql;
+using Xunit;
+using static Nordemex.MPP.Common.SchemaEntities;
+
+namespace Nordemex.MPP.Tests.PostgreSQL
+{
+	/// <summary>
+	/// Needs the PostgreSQL of tests/services/start.sh (PG_TEST_CS, a superuser; stubs/pgcompat loaded).
+	/// Each test works in its own schema and drops it.
+	/// </summary>
+	public class PostgreSQLSchemaHelperTests
+	{
+		static string CS
+		{
+			get { return Environment.GetEnvironmentVariable("PG_TEST_CS") ?? "Server=127.0.0.1;Port=5432;Database=nmtest;User Id=nmtest;Password=nmtest"; }
+		}
+
+		// The program's start makes its configuration (query timeout) before any helper.
+		class TestConfig : BaseConfig { }
+
+		// The helper as the program creates it: registered for its provider type, made from a connection string.
+		static ISchemaHelper Helper(string cs = null)
+		{
+			if (BaseConfig.Cfg == null)
+				new TestConfig();
+			Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.PostgreSQLNative, typeof(PostgreSQLSchemaHelper));
+			return Utilities.CreateSchemaHelper(cs ?? CS, DatabaseUtils.DataProviderType.PostgreSQLNative);
+		}
+
+		static void Exec(params string[] sqls)
+		{
+			using (var cn = new NpgsqlConnection(CS))
+			{
+				cn.Open();
+				foreach (var sql in sqls)
+					using (var cmd = new NpgsqlCommand(sql, cn))
+						cmd.ExecuteNonQuery();
+			}
+		}
+
+		static void WithSchema(string schema, string[] setup, Action<ISchemaHelper, VersionInfo> test, string cs = null)
+		{
+			Exec(new[] { "DROP SCHEMA IF EXISTS " + schema + " CASCADE", "CREATE SCHEMA " + schema }.Concat(setup).ToArray());
+			try
+			{
+				using (var h = Helper(cs))
+				{
+					Assert.IsType<PostgreSQLSchemaHelper>(h);
+					test(h, h.ServerVersion);
+				}
+			}
+			finally { Exec("DROP SCHEMA IF EXISTS " + schema + " CASCADE"); }
+		}
+
+		static readonly string[] DeptEmp = {
+			"CREATE TABLE {0}.dept (id int PRIMARY KEY, name varchar(40) NOT NULL)",
+			"CREATE TABLE {0}.emp (id int PRIMARY KEY, dept_id int REFERENCES {0}.dept(id), name text, salary numeric(10,2) DEFAULT 0 CHECK (salary >= 0))",
+			"CREATE INDEX emp_name_ix ON {0}.emp (name)",
+			"CREATE VIEW {0}.emp_v AS SELECT e.name, d.name AS dept FROM {0}.emp e JOIN {0}.dept d ON d.id = e.dept_id",
+			"CREATE FUNCTION {0}.twice(x int) RETURNS int LANGUAGE sql AS 'select 2 * x'" };
+
+		static string[] Setup(string schema, params string[] sqls)
+		{
+			return sqls.Select(s => string.Format(s, schema)).ToArray();
+		}
+
+		static DBObjectInfo Table(ISchemaHelper h, VersionInfo v, string schema, string name)
+		{
+			return h.GetTables(-1, schema, name, v).Single();
+		}
+
+		[Fact]
+		public void Browse_ListsTablesKeysIndexViewAndFunction()
+		{
+			WithSchema("nmt_pg_browse", Setup("nmt_pg_browse", DeptEmp), (h, v) =>
+			{
+				Assert.True(v.IsPostgreSQL);
+				Assert.True(v.Major >= 9);
+				Assert.Contains(h.GetDatabases("nmtest", true), d => d.Name == "nmtest");
+				Assert.Contains(h.GetSchemas(-1), s => s.Name == "nmt_pg_browse");
+				Assert.Equal(new[] { "dept", "emp" }, h.GetTables(-1, "nmt_pg_browse", null, v).Select(t => t.Name).ToArray());
+				var emp = Table(h, v, "nmt_pg_browse", "emp");
+				Assert.Equal(new[] { "id", "dept_id", "name", "salary" }, h.GetColumns(emp.ID, v)[emp.ID].Select(c => c.Name).ToArray());
+				Assert.Equal("id", h.GetPrimaryKeyColumns(emp.ID, -1, v)[emp.ID].Single().ColumnName);
+				Assert.Contains(h.GetIndexes(emp.ID, -1, v)[emp.ID], i => i.Name == "emp_name_ix");
+				Assert.Single(h.GetForeignKeys(emp.ID, -1, v)[emp.ID]);
+				Assert.Contains("salary", h.GetCheckConstraints(emp.ID, -1, v)[emp.ID].Single().Definition);
+				Assert.Equal("emp_v", h.GetViews(-1, "nmt_pg_browse", null, v).Single().Name);
+				Assert.Contains(h.GetUDFsDefinitions(false, v), f => f.Name == "twice" && f.Schema == "nmt_pg_browse");
+			});
+		}
+
+		[Fact]
+		public void Ddl_OfTableAndView()
+		{
+			WithSchema("nmt_pg_ddl", Setup("nmt_pg_ddl", DeptEmp), (h, v) =>
+			{
+				var emp = Table(h, v, "nmt_pg_ddl", "emp");
+				string ddl = h.GetTableDDL(emp, h.GetColumns(emp.ID, v)[emp.ID], h.GetPrimaryKeyColumns(emp.ID, -1, v)[emp.ID],
+					h.GetForeignKeys(emp.ID, -1, v)[emp.ID], null, h.GetIndexes(emp.ID, -1, v)[emp.ID],
+					h.GetCheckConstraints(emp.ID, -1, v)[emp.ID], null, true, false, true, true, false);
+				Assert.Contains("CREATE TABLE nmt_pg_ddl.emp", ddl);
+				Assert.Contains("salary NUMERIC(10, 2) DEFAULT 0", ddl);
+				Assert.Contains("PRIMARY KEY", ddl);
+				Assert.Contains("REFERENCES nmt_pg_ddl.dept", ddl);
+				Assert.Contains("emp_name_ix", ddl);
+				// The script recreates the table elsewhere.
+				Exec("CREATE SCHEMA nmt_pg_ddl2", "CREATE TABLE nmt_pg_ddl2.dept (id int PRIMARY KEY)");
+				try { Exec(ddl.Replace("nmt_pg_ddl.", "nmt_pg_ddl2.")); }
+				finally { Exec("DROP SCHEMA nmt_pg_ddl2 CASCADE"); }
+
+				var view = h.GetViews(-1, "nmt_pg_ddl", null, v).Single();
+				Dictionary<long, ViewInfo> big = null;
+				var vi = h.GetViewDefinitions(view.ID, -1, ref big)[view.ID];
+				string vddl = h.GetViewDDL(view, vi, null, null, true, false, true, true, false);
+				Assert.Contains("CREATE", vddl);
+				Assert.Contains("VIEW nmt_pg_ddl.emp_v", vddl);
+				Assert.Contains("JOIN nmt_pg_ddl.dept", vddl);
+			});
+		}
+
+		[Fact]
+		public void Sessions_ListedAndOneKilled()
+		{
+			WithSchema("nmt_pg_sess", new string[0], (h, v) =>
+			{
+				using (var other = new NpgsqlConnection(CS))
+				{
+					other.Open();
+					int pid = other.ProcessID;
+					string idCol, dbCol, userCol, hostCol, statusCol, sqlCol, planCol;
+					var ds = h.GetSessions("nmtest", "nmtest", null, null, out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol);
+					Assert.Contains(ds.Tables[0].Rows.Cast<DataRow>(), r => Convert.ToInt64(r[idCol]) == pid);
+					Assert.NotEqual(pid, h.GetSessionID(h.DataProvider));
+					h.KillSession(pid, false);
+					for (int i = 0; i < 50 && SessionExists(h, pid); i++)
+						Thread.Sleep(100);
+					Assert.False(SessionExists(h, pid));
+					Assert.ThrowsAny<Exception>(() => new NpgsqlCommand("select 1", other).ExecuteScalar());
+				}
+			});
+		}
+
+		static bool SessionExists(ISchemaHelper h, long pid)
+		{
+			string idCol, dbCol, userCol, hostCol, statusCol, sqlCol, planCol;
+			var ds = h.GetSessions(null, null, null, null, out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol);
+			return ds.Tables[0].Rows.Cast<DataRow>().Any(r => Convert.ToInt64(r[idCol]) == pid);
+		}
+
+		[Fact]
+		public void ImportStream_LoadsCsvIntoNewTable()
+		{
+			WithSchema("nmt_pg_imp", new string[0], (h, v) =>
+			{
+				var table = new DBObjectInfo(-1, "nmt_pg_imp", "nmt_pg_imp", "people", string.Empty);
+				var columns = new List<ColumnInfo> {
+					new ColumnInfo("id", "integer", true, null, null, -1, 1),
+					new ColumnInfo("name", "varchar(50)", false, null, null, -1, 2),
+					new ColumnInfo("city", "text", false, null, null, -1, 3) };
+				var csv = new MemoryStream(Encoding.UTF8.GetBytes("1,Ann,Oslo\n2,\"Smith, Bob\",\n3,Zoë,\"Bergen\"\n"));
+				h.ImportStream("people.csv", table, true, false, false, columns, null, new List<PKColumnInfo>(), null, null, null, null, null,
+					',', string.Empty, (sender, e) =>
+					{
+						Assert.True(e.RequiresEnumerator);
+						using (var reader = new CSVStreamReader(csv, Encoding.UTF8, false))
+						{
+							string line;
+							for (long n = 1; (line = reader.ReadLine()) != null; n++)
+								e.RowAvailableDelegate(this, new ImportHelperBase.EnumerateCSVEventArgs(line, null, n));
+						}
+					}, Path.GetTempPath(), null);
+				var rows = new List<string>();
+				using (var cn = new NpgsqlConnection(CS))
+				{
+					cn.Open();
+					using (var r = new NpgsqlCommand("select id || '|' || name || '|' || coalesce(city, '<null>') from nmt_pg_imp.people order by id", cn).ExecuteReader())
+						while (r.Read())
+							rows.Add(r.GetString(0));
+				}
+				Assert.Equal(new[] { "1|Ann|Oslo", "2|Smith, Bob|<null>", "3|Zoë|Bergen" }, rows);
+			});
+		}
+
+		[Fact]
+		public void ImportStream_BadRowRollsBackCreatedTable()
+		{
+			WithSchema("nmt_pg_imp2", new string[0], (h, v) =>
+			{
+				var table = new DBObjectInfo(-1, "nmt_pg_imp2", "nmt_pg_imp2", "nums", string.Empty);
+				var columns = new List<ColumnInfo> { new ColumnInfo("n", "integer", true, null, null, -1, 1) };
+				Assert.ThrowsAny<Exception>(() => h.ImportStream("nums.csv", table, true, false, false, columns, null, null, null, null, null, null, null,
+					',', string.Empty, (sender, e) =>
+					{
+						foreach (var line in new[] { "1", "x" })
+							e.RowAvailableDelegate(this, new ImportHelperBase.EnumerateCSVEventArgs(line, null, 1));
+					}, Path.GetTempPath(), null));
+				Assert.Empty(h.GetTables(-1, "nmt_pg_imp2", null, v));
+			});
+		}
+	}
+}
