@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
+using Nordemex.MPP.Data;
 using Nordemex.MPP.PostgreSQL;
 using Npgsql;
 using Xunit;
@@ -207,6 +208,45 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 					}, Path.GetTempPath(), null));
 				Assert.Empty(h.GetTables(-1, "nmt_pg_imp2", null, v));
 			});
+		}
+
+		// One side of a schema compare, filled as the compare window fills it.
+		static DBSchemaDataSet Snapshot(ISchemaHelper h, VersionInfo v, string schema)
+		{
+			var tables = h.GetTables(-1, schema, null, v);
+			var ids = tables.Select(t => t.ID).ToList();
+			var ds = DBSchemaDataSet.CreateInstance(h.DataProvider.ProviderType);
+			ds.AssignFromDataEntities(h.GetDatabases("nmtest").Single(), tables, null, null, null, null, null, null, null, null, null, null, null, null,
+				h.GetColumns(ids[0], v), h.GetPrimaryKeyColumns(ids[0], -1, v), h.GetForeignKeys(ids[0], -1, v), null, null, null,
+				h.GetUniqueKeyColumns(ids[0], -1, v), h.GetIndexes(ids[0], -1, v), h.GetCheckConstraints(ids[0], -1, v), h.GetTriggers(ids[0], -1, true, v),
+				null, null, null, null, null, null, h.IsLowerCaseServer(), h.IsCaseSensitiveServer(), new List<string>());
+			return ds;
+		}
+
+		[Fact]
+		public void CommentOnTable_AndAlterScriptFromTwoSchemaCopies()
+		{
+			Exec("DROP SCHEMA IF EXISTS nmt_pg_cmp_b CASCADE", "CREATE SCHEMA nmt_pg_cmp_b",
+				"CREATE TABLE nmt_pg_cmp_b.items (id int PRIMARY KEY, name varchar(20))");
+			try
+			{
+				// COMMENT ON names the table alone, so it is found through the search path.
+				WithSchema("nmt_pg_cmp_a", new[] { "CREATE TABLE nmt_pg_cmp_a.items (id int PRIMARY KEY, name varchar(40) NOT NULL, price numeric(8,2))" }, (h, v) =>
+				{
+					h.CommentOnObject("nmt_pg_cmp_a.items", CommentableObjects.Table, "Sold items");
+					var items = Table(h, v, "nmt_pg_cmp_a", "items");
+					Assert.Equal("Sold items", items.Description);
+
+					DBSchemaDataSet a = Snapshot(h, v, "nmt_pg_cmp_a"), b = Snapshot(h, v, "nmt_pg_cmp_b");
+					var diff = new DiffContainer(a, b);
+					diff.AddDiff(a._Tables[0], b._Tables[0]);
+					string script = h.CreateAlterScript(diff, true, true, false, false, true, false);
+					File.WriteAllText("/tmp/alter.txt", script);
+					Exec(script);
+					Assert.Equal(new[] { "id", "name", "price" }, h.GetColumns(Table(h, v, "nmt_pg_cmp_b", "items").ID, v).Values.Single().Select(c => c.Name).ToArray());
+				}, CS + ";Search Path=nmt_pg_cmp_a,public,pgcompat");
+			}
+			finally { Exec("DROP SCHEMA IF EXISTS nmt_pg_cmp_b CASCADE"); }
 		}
 	}
 }
