@@ -111,9 +111,9 @@ namespace Nordemex.MPP.PostgreSQL
 
                 // The swap happens only after the copy succeeds. The current table is first moved
                 // aside under the old temporary name, which frees its name for the rebuilt table
-                // in the next statement.
-                sb.AppendFormat("ALTER TABLE {0} RENAME TO {1};", srcTable.FormatName(showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), tmpOldTable.FormatName(showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine().AppendLine();
-                sb.AppendFormat("ALTER TABLE {0} RENAME TO {1};", tmpTable.FormatName(showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), srcTable.FormatName(showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine().AppendLine();
+                // in the next statement. RENAME TO takes the new name without a schema.
+                sb.AppendFormat("ALTER TABLE {0} RENAME TO {1};", srcTable.FormatName(showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), tmpOldTable.FormatName(false, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine().AppendLine();
+                sb.AppendFormat("ALTER TABLE {0} RENAME TO {1};", tmpTable.FormatName(showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), srcTable.FormatName(false, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine().AppendLine();
                 // The old table is dropped only after the rebuilt table has taken its name. Until
                 // then, the copied rows and the original rows both exist.
                 sb.AppendFormat("DROP TABLE {0};", tmpOldTable.FormatName(showSchema, false, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine().AppendLine();

@@ -542,11 +542,11 @@ namespace Nordemex.MPP.PostgreSQL
             
             // The swap order matters. The original is first moved aside, so its name is free
             // before the copy takes it over in the next statement.
-            sbScript.AppendFormat("ALTER TABLE {0} RENAME TO {1};", tableInfo.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer), table_move.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer)).AppendLine().AppendLine();
+            sbScript.AppendFormat("ALTER TABLE {0} RENAME TO {1};", tableInfo.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer), table_move.FormatName(false, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer)).AppendLine().AppendLine();
                 
             // After this rename the copy answers to the original name, and every later statement
             // in the script targets that name.
-            sbScript.AppendFormat("ALTER TABLE {0} RENAME TO {1};", table_copy.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer), tableInfo.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer)).AppendLine().AppendLine();
+            sbScript.AppendFormat("ALTER TABLE {0} RENAME TO {1};", table_copy.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer), tableInfo.FormatName(false, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer)).AppendLine().AppendLine();
             // A freshly created table belongs to whoever runs the script, so ownership is handed
             // back to the original owner.
             sbScript.AppendFormat("ALTER TABLE {0} OWNER TO {1};", tableInfo.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer), tableInfo.GetOwner(UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer)).AppendLine().AppendLine();

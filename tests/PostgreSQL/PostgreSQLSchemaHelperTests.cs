@@ -226,27 +226,30 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 		[Fact]
 		public void CommentOnTable_AndAlterScriptFromTwoSchemaCopies()
 		{
-			Exec("DROP SCHEMA IF EXISTS nmt_pg_cmp_b CASCADE", "CREATE SCHEMA nmt_pg_cmp_b",
-				"CREATE TABLE nmt_pg_cmp_b.items (id int PRIMARY KEY, name varchar(20))");
-			try
+			// COMMENT ON names the table alone, so it is found through the search path.
+			WithSchema("nmt_pg_cmp", new[] { "CREATE TABLE nmt_pg_cmp.items (id int PRIMARY KEY, name varchar(40) NOT NULL, price numeric(8,2))",
+				"INSERT INTO nmt_pg_cmp.items VALUES (1, 'pen', 2.5)" }, (h, v) =>
 			{
-				// COMMENT ON names the table alone, so it is found through the search path.
-				WithSchema("nmt_pg_cmp_a", new[] { "CREATE TABLE nmt_pg_cmp_a.items (id int PRIMARY KEY, name varchar(40) NOT NULL, price numeric(8,2))" }, (h, v) =>
-				{
-					h.CommentOnObject("nmt_pg_cmp_a.items", CommentableObjects.Table, "Sold items");
-					var items = Table(h, v, "nmt_pg_cmp_a", "items");
-					Assert.Equal("Sold items", items.Description);
+				h.CommentOnObject("nmt_pg_cmp.items", CommentableObjects.Table, "Sold items");
+				Assert.Equal("Sold items", Table(h, v, "nmt_pg_cmp", "items").Description);
 
-					DBSchemaDataSet a = Snapshot(h, v, "nmt_pg_cmp_a"), b = Snapshot(h, v, "nmt_pg_cmp_b");
-					var diff = new DiffContainer(a, b);
-					diff.AddDiff(a._Tables[0], b._Tables[0]);
-					string script = h.CreateAlterScript(diff, true, true, false, false, true, false);
-					File.WriteAllText("/tmp/alter.txt", script);
-					Exec(script);
-					Assert.Equal(new[] { "id", "name", "price" }, h.GetColumns(Table(h, v, "nmt_pg_cmp_b", "items").ID, v).Values.Single().Select(c => c.Name).ToArray());
-				}, CS + ";Search Path=nmt_pg_cmp_a,public,pgcompat");
-			}
-			finally { Exec("DROP SCHEMA IF EXISTS nmt_pg_cmp_b CASCADE"); }
+				// The copy before and the copy after a change; the script turns the second back into the first.
+				DBSchemaDataSet before = Snapshot(h, v, "nmt_pg_cmp");
+				Exec("ALTER TABLE nmt_pg_cmp.items DROP COLUMN price", "ALTER TABLE nmt_pg_cmp.items ALTER COLUMN name TYPE varchar(20)");
+				DBSchemaDataSet after = Snapshot(h, v, "nmt_pg_cmp");
+				var diff = new DiffContainer(before, after);
+				diff.AddDiff(before._Tables[0], after._Tables[0]);
+				string script = h.CreateAlterScript(diff, true, true, false, false, true, false);
+				Exec(script);
+				var items = Table(h, v, "nmt_pg_cmp", "items");
+				Assert.Equal(new[] { "id|INTEGER", "name|CHARACTER VARYING(40)", "price|NUMERIC(8, 2)" },
+					h.GetColumns(items.ID, v)[items.ID].Select(c => c.Name + "|" + c.Type).ToArray());
+				using (var cn = new NpgsqlConnection(CS))
+				{
+					cn.Open();
+					Assert.Equal("pen", new NpgsqlCommand("select name from nmt_pg_cmp.items where id = 1", cn).ExecuteScalar());
+				}
+			}, CS + ";Search Path=nmt_pg_cmp,public,pgcompat");
 		}
 	}
 }
