@@ -29,7 +29,7 @@ namespace Nordemex.MPP.PostgreSQL
 		/// that goes with the node kind at the same index.
 		/// </summary>
 		public static readonly string[] AllDBEntityTypes = new[] { "r", "v", "S", "r" };
-		public static readonly NodeKind[] AllDBEntityNodeKinds = new[] { NodeKind.Tables, NodeKind.Views, NodeKind.Sequences, NodeKind.ExternalTables };
+		public static readonly NodeKind[] AllDBEntityNodeKinds = new[] { NodeKind.Tables, NodeKind.Views, NodeKind.Sequence, NodeKind.ExternalTables };
 
 		#region routines
 

@@ -397,6 +397,15 @@ select d.objid as ""Sequence ID"",
             // Builds one statement that reads every sequence relation at once. Two sequences give
             // "select 11::bigint,* from s.a union all select 12::bigint,* from s.b", so each row
             // carries its oid in column 0.
+            // Since PostgreSQL 10 a sequence relation holds only last_value, log_cnt and is_called;
+            // the settings come from pg_sequences under the old column names instead.
+            if (version != null && version.Major >= 10 && infos.Count > 0)
+                sb.Append(@"select c.oid::bigint, s.sequencename as sequence_name, coalesce(s.last_value, s.start_value) as last_value,
+       s.min_value, s.max_value, s.increment_by, s.cache_size as cache_value, s.cycle as is_cycled
+  from pg_catalog.pg_sequences s
+  join pg_catalog.pg_namespace n on n.nspname = s.schemaname
+  join pg_catalog.pg_class c on c.relnamespace = n.oid and c.relname = s.sequencename");
+            else
             foreach (SequenceInfo info in infos)
             {
                 if (sb.Length > 0)

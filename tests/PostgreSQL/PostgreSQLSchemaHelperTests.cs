@@ -68,7 +68,8 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 			"CREATE TABLE {0}.emp (id int PRIMARY KEY, dept_id int REFERENCES {0}.dept(id), name text, salary numeric(10,2) DEFAULT 0 CHECK (salary >= 0))",
 			"CREATE INDEX emp_name_ix ON {0}.emp (name)",
 			"CREATE VIEW {0}.emp_v AS SELECT e.name, d.name AS dept FROM {0}.emp e JOIN {0}.dept d ON d.id = e.dept_id",
-			"CREATE FUNCTION {0}.twice(x int) RETURNS int LANGUAGE sql AS 'select 2 * x'" };
+			"CREATE FUNCTION {0}.twice(x int) RETURNS int LANGUAGE sql AS 'select 2 * x'",
+			"CREATE SEQUENCE {0}.emp_seq INCREMENT 5 MINVALUE 10 CACHE 3" };
 
 		static string[] Setup(string schema, params string[] sqls)
 		{
@@ -119,6 +120,10 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				Exec("CREATE SCHEMA nmt_pg_ddl2", "CREATE TABLE nmt_pg_ddl2.dept (id int PRIMARY KEY)");
 				try { Exec(ddl.Replace("nmt_pg_ddl.", "nmt_pg_ddl2.")); }
 				finally { Exec("DROP SCHEMA nmt_pg_ddl2 CASCADE"); }
+
+				var seqs = h.GetSequences(-1, v).Where(q => q.Schema == "nmt_pg_ddl").ToList();
+				Assert.True(h.GetSequenceDetails(seqs, v));
+				Assert.Contains("INCREMENT BY 5", h.GetSequenceDDL(seqs.Single(), true, false, false, true, false).ToUpper());
 
 				var view = h.GetViews(-1, "nmt_pg_ddl", null, v).Single();
 				Dictionary<long, ViewInfo> big = null;

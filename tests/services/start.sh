@@ -16,10 +16,12 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | 
   su postgres -c "psql -qc \"create role nmtest login superuser password 'nmtest'\""
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nmtest'\"" | grep -q 1 ||
   su postgres -c "createdb -O nmtest nmtest"
-# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat), found through nmtest's search_path
-cat "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" - <<'SQL' | su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d nmtest" >/dev/null
-ALTER ROLE nmtest SET search_path = "$user", public, pgcompat;
-SQL
+# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat) in every database it may browse,
+# found through nmtest's search_path
+for db in $(su postgres -c "psql -qtAc \"select datname from pg_database where datallowconn\""); do
+  su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d $db" < "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" >/dev/null
+done
+su postgres -c "psql -qc 'ALTER ROLE nmtest SET search_path = \"\$user\", public, pgcompat'"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
