@@ -21,21 +21,14 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 	/// </summary>
 	public class PostgreSQLSchemaHelperTests
 	{
-		static string CS
-		{
-			get { return Environment.GetEnvironmentVariable("PG_TEST_CS") ?? "Server=127.0.0.1;Port=5432;Database=nmtest;User Id=nmtest;Password=nmtest"; }
-		}
+		static string CS { get { return TestSettings.PgCs; } }
 
-		// The program's start makes its configuration (query timeout) before any helper.
-		class TestConfig : BaseConfig { }
-
-		// The helper as the program creates it: registered for its provider type, made from a connection string.
+		// The helper as the program creates it: registered for its provider type at start-up, made from a connection string.
 		static ISchemaHelper Helper(string cs = null)
 		{
-			if (BaseConfig.Cfg == null)
-				new TestConfig();
+			TestSettings.Init();
 			Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.PostgreSQLNative, typeof(PostgreSQLSchemaHelper));
-			return Utilities.CreateSchemaHelper(cs ?? CS, DatabaseUtils.DataProviderType.PostgreSQLNative);
+			return Utilities.CreateSchemaHelper(cs ?? CS);
 		}
 
 		static void Exec(params string[] sqls)
