@@ -635,7 +635,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(IDataReader reader, int fieldIndex, string defaultValue) {
+		public static string GetString(this IDataReader reader, int fieldIndex, string defaultValue = "") {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -651,7 +651,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static List<string> GetStringArray(IDataReader reader, int fieldIndex, List<string> defaultValue) {
+		public static List<string> GetStringArray(this IDataReader reader, int fieldIndex, List<string> defaultValue = null) {
 			// DBNull is passed as the fallback, so a missing field lands on the null check and
 			// returns defaultValue. A value of another array type also gives defaultValue.
 			object result = GetValueFromReader(reader, fieldIndex, DBNull.Value);
@@ -661,7 +661,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static List<short> GetShortArray(IDataReader reader, int fieldIndex, List<short> defaultValue) {
+		public static List<short> GetShortArray(this IDataReader reader, int fieldIndex, List<short> defaultValue = null) {
 			object result = GetValueFromReader(reader, fieldIndex, DBNull.Value);
 			if (result != DBNull.Value && result != null && result is short[]) {
 				return new List<short>(result as short[]);
@@ -677,7 +677,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static short GetShort(IDataReader reader, int fieldIndex, short defaultValue) {
+		public static short GetShort(this IDataReader reader, int fieldIndex, short defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToShort(result.ToString(), defaultValue);
@@ -701,7 +701,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, int fieldIndex, int defaultValue = -1) {
+		public static int GetInt(this IDataReader reader, int fieldIndex, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -765,7 +765,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, int fieldIndex, long defaultValue = -1) {
+		public static long GetLong(this IDataReader reader, int fieldIndex, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -815,7 +815,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static List<long> GetLongArray(IDataReader reader, int fieldIndex, List<long> defaultValue) {
+		public static List<long> GetLongArray(this IDataReader reader, int fieldIndex, List<long> defaultValue = null) {
 			object result = GetValueFromReader(reader, fieldIndex, DBNull.Value);
 			if (result != DBNull.Value && result != null && result is long[]) {
 				return new List<long>(result as long[]);
@@ -875,7 +875,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static bool GetBool(IDataReader reader, int fieldIndex, bool defaultValue) {
+		public static bool GetBool(this IDataReader reader, int fieldIndex, bool defaultValue = false) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				if (result.GetType() == typeof(bool)) {

@@ -1725,7 +1725,7 @@ namespace Nordemex.MPP.Common
         /// square brackets. For example, "f(a,b), 'x,y', c" gives three parts. A trailing comma
         /// adds no empty last part.
         /// </summary>
-        public static List<string> SplitExpressions(string expressions)
+        public static List<string> SplitExpressions(this string expressions)
         {
             List<string> sl = new List<string>();
             int idx = 0;

@@ -159,6 +159,11 @@ namespace Nordemex.MPP.Common
         GenerateInserts    = 0x20000000UL,
         AlterDialog = 0x40000000UL,
         CreateDDL = 0x80000000UL,
+		AggregateExpressions = 0x100000000UL,
+		WindowFunctionExpressions = 0x200000000UL,
+		DataTransfer = 0x400000000UL,
+		// Other names callers use
+		TableDistribution = ShowDistribution
 	}
 
 }

@@ -62,13 +62,13 @@ namespace Nordemex.MPP.PostgreSQL
                                 nodeKind = NodeKind.ExternalTables;
                                 break;
                             case "af":
-                                nodeKind = NodeKind.AggregateFunctions;
+                                nodeKind = NodeKind.Aggregates;
                                 break;
                             case "ff":
-                                nodeKind = NodeKind.CommonFunctions;
+                                nodeKind = NodeKind.UDFs;
                                 break;
                             case "wf":
-                                nodeKind = NodeKind.WindowsFunctions;
+                                nodeKind = NodeKind.WindowFunctions;
                                 break;
                             case "oper":
                                 nodeKind = NodeKind.Operators;
@@ -284,7 +284,7 @@ select c.relname,      -- 0
        ts.spcname,     -- 5
        uo.rolname as ObjectOwner, -- 6
        c.relnatts,     -- 7
-       c.relacl        -- 8
+       c.relacl::text  -- 8 (as text: Npgsql 4 reads results in binary, which aclitem lacks)
   from pg_catalog.pg_class c
   join pg_catalog.pg_namespace u on u.oid = c.relnamespace
   join pg_catalog.pg_roles uo on uo.oid = c.relowner

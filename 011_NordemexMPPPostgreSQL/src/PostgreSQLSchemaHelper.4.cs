@@ -233,9 +233,9 @@ select t.oid as TriggerID,       -- 0
                     long tableID = DatabaseUtils.GetLong(reader, 1, -1L);
                     string name = reader.GetString(2);
                     short type = DatabaseUtils.GetShort(reader, 3, -1);
-                    // Read straight as bool with no null default, so this depends on how the
-                    // provider converts tgenabled.
-                    bool isEnabled = reader.GetBoolean(4);
+                    // tgenabled is boolean before 8.3 and "char" since (O, R, A enabled; D disabled).
+                    object enabled = reader.GetValue(4);
+                    bool isEnabled = enabled is bool ? (bool)enabled : !"D".Equals(enabled.ToString());
                     var functionName = DatabaseUtils.GetString(reader, 5, string.Empty);
                     var description = DatabaseUtils.GetString(reader, 6, string.Empty);
                     string body = includeBody ? DatabaseUtils.GetString(reader, 7, string.Empty) : string.Empty;
@@ -397,6 +397,15 @@ select d.objid as ""Sequence ID"",
             // Builds one statement that reads every sequence relation at once. Two sequences give
             // "select 11::bigint,* from s.a union all select 12::bigint,* from s.b", so each row
             // carries its oid in column 0.
+            // Since PostgreSQL 10 a sequence relation holds only last_value, log_cnt and is_called;
+            // the settings come from pg_sequences under the old column names instead.
+            if (version != null && version.Major >= 10 && infos.Count > 0)
+                sb.Append(@"select c.oid::bigint, s.sequencename as sequence_name, coalesce(s.last_value, s.start_value) as last_value,
+       s.min_value, s.max_value, s.increment_by, s.cache_size as cache_value, s.cycle as is_cycled
+  from pg_catalog.pg_sequences s
+  join pg_catalog.pg_namespace n on n.nspname = s.schemaname
+  join pg_catalog.pg_class c on c.relnamespace = n.oid and c.relname = s.sequencename");
+            else
             foreach (SequenceInfo info in infos)
             {
                 if (sb.Length > 0)

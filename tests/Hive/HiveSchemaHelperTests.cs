@@ -19,6 +19,7 @@ namespace Nordemex.MPP.Tests.Hive
     {
         static HiveSchemaHelperTests()
         {
+            TestSettings.Init();
             OdbcMetaData.OdbcMetaDataResource.Install();
             // As the program's start registers them.
             Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.HiveODBC, typeof(HiveODBCSchemaHelper));
