@@ -306,6 +306,20 @@ namespace Nordemex.MPP.Common
         NoCatalogs = SchemaIsDB,
         Catalogs = 0x100000000UL,
         OwnerPerDatabase = 0x200000000UL,
+		TableColumnsStatistics = 0x400000000UL,
+		TypesWithoutInternalLength = 0x800000000UL,
+		// Other names callers use: the role limits are the resource-queue settings
+		ExternalTables = ExternalTable, TableExternal = ExternalTable, SupportsTableSpaceDesignate = TableSpace,
+		SupportsPartitioning = TablePartitions, ExplicitTableDistribution = DistributeOn, SchemaOwner = Schema, Domains = DataTypes,
+		RoleActiveStatement = ResourceQueue, RoleCost = ResourceQueue, RoleOvercommit = ResourceQueue, RoleIgnoreCost = ResourceQueue, RolePriority = ResourceQueue,
+        CaseInsensitiveServer = 0x1000000000000000UL,
+        NoOwnership = 0x2000000000000000UL,
+        NoExecutionPlan = 0x4000000000000000UL,
+        CommentReference = 0x8000000000000000UL,
+        TransientTables = 0x20000000000000UL,
+        SupportsViews = View,
+        MultiDatabase = Catalogs,
+        Partitioning = TablePartitions,
         // Names MySqlSchemaHelper uses: the same things under their 002 names, or new ones
         PrimaryKeys = PK,
         ForeignKeys = FK,
@@ -319,7 +333,7 @@ namespace Nordemex.MPP.Common
         SchemaDot = Schema,
         MultipleSchemas = Schema,
         CaseSensitiveName = 0x8000000000000UL,
-        MultipleVersions = 0x20000000000000UL,
+        MultipleVersions = 0x80000000000000UL,
         StringConstantQuotes = 0x40000000000000UL,
 	}
 }

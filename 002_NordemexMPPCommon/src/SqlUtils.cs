@@ -59,8 +59,11 @@ namespace Nordemex.MPP.Common
             Drop = 16,
             Rename = 32,
             AllDML = Select | Insert | Update | Delete,
-            AllDDL = Drop | Rename
+            AllDDL = Drop | Rename,
+            Create = 64
         }
+
+        public const long DML_Kind_Select = (long)SqlStatementKind.Select, DML_Kind_Insert = (long)SqlStatementKind.Insert, DML_Kind_Create = (long)SqlStatementKind.Create;
 
         /// <summary>
         /// GetQuotedIdentifier always quotes an identifier that contains any of these characters.
@@ -1722,7 +1725,7 @@ namespace Nordemex.MPP.Common
         /// square brackets. For example, "f(a,b), 'x,y', c" gives three parts. A trailing comma
         /// adds no empty last part.
         /// </summary>
-        public static List<string> SplitExpressions(string expressions)
+        public static List<string> SplitExpressions(this string expressions)
         {
             List<string> sl = new List<string>();
             int idx = 0;
@@ -1800,7 +1803,7 @@ namespace Nordemex.MPP.Common
 
         #region Conversion
 
-        public static string DoubleStringQuotes(string s)
+        public static string DoubleStringQuotes(this string s)
         {
             if (!string.IsNullOrEmpty(s))
             {
