@@ -59,9 +59,7 @@ namespace Nordemex.MPP.Common
                 // those checks run before IsPostgres. The first match wins.
                 if (IsNetezza)
                 {
-                    // Both branches return the OleDb value, so an ODBC Netezza connection is also
-                    // reported as NetezzaOleDb.
-                    return IsOleDb ? DatabaseUtils.DataProviderType.NetezzaOleDb : DatabaseUtils.DataProviderType.NetezzaOleDb;
+                    return IsOleDb ? DatabaseUtils.DataProviderType.NetezzaOleDb : DatabaseUtils.DataProviderType.NetezzaODBC;
                 }
                 else if (IsGreenplum)
                 {
