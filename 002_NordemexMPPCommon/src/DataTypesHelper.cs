@@ -1100,7 +1100,7 @@ namespace Nordemex.MPP.Common
 			return (type == typeof(int) || type == typeof(byte) || type == typeof(sbyte) || type == typeof(short) || type == typeof(ushort) || type == typeof(uint) || type == typeof(long) || type == typeof(ulong) ? true : false);
 		}
 
-		public static bool SysIsNumericType(Type type)
+		public static bool SysIsNumericType(this Type type)
 		{
 			return (type == typeof(int) || type == typeof(byte) || type == typeof(sbyte) || type == typeof(short) || type == typeof(ushort) || type == typeof(uint) || type == typeof(long) || type == typeof(ulong) || type == typeof(double) || type == typeof(float) || type == typeof(decimal) ? true : false);
 		}

@@ -526,7 +526,7 @@ namespace Nordemex.MPP.UI
 				ISAddToDict(ISGetTables(db, schema), dict, ImageTable);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.ExtTables))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.ExternalTable))
 			{
 				ISAddToDict(ISGetExtTables(db, schema), dict, ImageTable);
 			}
@@ -536,47 +536,47 @@ namespace Nordemex.MPP.UI
 				ISAddToDict(ISGetViews(db, schema), dict, ImageView);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.MatViews))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.MaterializedView))
 			{
 				ISAddToDict(ISGetMatViews(db, schema), dict, ImageView);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.Sequences))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.Sequence))
 			{
 				ISAddToDict(ISGetSequences(db, schema), dict, ImageView);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SPs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SP))
 			{
 				ISAddToDict(ISGetSPs(db, schema), dict, ImageFunction);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.Funcs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.ScalarFunction))
 			{
 				ISAddToDict(ISGetScalarFunctions(db, schema), dict, ImageFunction);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.TableFuncs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.TableFunction))
 			{
 				ISAddToDict(ISGetTableFunctions(db, schema), dict, ImageFunction);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.UDFs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.UDF))
 			{
 				ISAddToDict(ISGetUDFs(db, schema), dict, ImageFunction);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.Aggregates))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.UDA))
 			{
 				ISAddToDict(ISGetAggregates(db, schema), dict, ImageFunction);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.WindowFuncs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.WindowFunctions))
 			{
 				ISAddToDict(ISGetWindowFunctions(db, schema), dict, ImageFunction);
 			}
 			
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.Synonyms))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.Synonym))
 			{
 				ISAddToDict(ISGetSynonyms(db, schema), dict, ImageView);
 			}
@@ -585,43 +585,43 @@ namespace Nordemex.MPP.UI
 			// suppressed.
 			ServerFeatures feat = schemaHelper == null ? 0 : schemaHelper.GetDBSystemObjectTypes(db);
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemTables)
-					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemTables))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemTable)
+					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemTable))
 			{
 				ISAddToDict(ISGetSystemTables(db, schema), dict, ImageView);
 			}
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemViews)
-					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemViews))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemView)
+					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemView))
 			{
 				ISAddToDict(ISGetSystemViews(db, schema), dict, ImageView);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemSPs) 
-					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemSPs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemSP) 
+					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemSP))
 			{
 				ISAddToDict(ISGetSystemSPs(db, schema), dict, ImageFunction);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemFuncs)
-					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemFuncs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemScalarFunction)
+					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemScalarFunction))
 			{
 				ISAddToDict(ISGetSystemScalarFunctions(db, schema), dict, ImageFunction);
 			}
 
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemTableFuncs)
-					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemTableFuncs))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.SystemTableFunction)
+					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.SystemTableFunction))
 			{
 				ISAddToDict(ISGetSystemTableFunctions(db, schema), dict, ImageFunction);
 			}
 
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.ManagementTables) 
-					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.ManagementTables))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.ManagementTable) 
+					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.ManagementTable))
 			{
 				ISAddToDict(ISGetManagementTables(db, schema), dict, ImageView);
 			}
-			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.ManagementViews)
-					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.ManagementViews))
+			if (ServerFeatureEvaluator.Supports(Features, ServerFeatures.ManagementView)
+					&& ServerFeatureEvaluator.Supports(feat, ServerFeatures.ManagementView))
 			{
 				ISAddToDict(ISGetManagementViews(db, schema), dict, ImageView);
 			}
@@ -907,7 +907,7 @@ namespace Nordemex.MPP.UI
 				DatabaseInfo di = ISGetDatabase(db);
 				string cs = GetConnectionString(db);
 
-				ret = Cache.GetSchemas(di.ID, NodeKind.UserSchemaFolder, cs, true);
+				ret = Cache.GetSchemas(di.ID, NodeKind.Schema, cs, true);
 			}
 			return ret;
 		}
@@ -1033,7 +1033,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetTables
 		private List<DBObjectInfo> ISGetTables(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.TablesFolder, NodeKind.Table);
+			return ISGetDBObjects(db, schema, NodeKind.Tables, NodeKind.Table);
 		}
 
 		private DBObjectInfo ISGetTable(string db, string schema, string name)
@@ -1053,7 +1053,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetSystemTables
 		private List<DBObjectInfo> ISGetSystemTables(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.SysTableFolder, NodeKind.SysTable);
+			return ISGetDBObjects(db, schema, NodeKind.SystemTables, NodeKind.SystemTable);
 		}
 
 		private DBObjectInfo ISGetSystemTable(string db, string schema, string name)
@@ -1073,7 +1073,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetManagementTables
 		private List<DBObjectInfo> ISGetManagementTables(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.MgmtTableFolder, NodeKind.MgmtTable);
+			return ISGetDBObjects(db, schema, NodeKind.ManagementTables, NodeKind.ManagementTable);
 		}
 
 		private DBObjectInfo ISGetManagementTable(string db, string schema, string name)
@@ -1093,7 +1093,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetExtTables
 		private List<DBObjectInfo> ISGetExtTables(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.ExtTableFolder, NodeKind.EXtTable);
+			return ISGetDBObjects(db, schema, NodeKind.ExternalTables, NodeKind.ExternalTable);
 		}
 
 		private DBObjectInfo ISGetExtTable(string db, string schema, string name)
@@ -1113,7 +1113,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetTables
 		private List<DBObjectInfo> ISGetViews(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.ViewsFolder, NodeKind.View);
+			return ISGetDBObjects(db, schema, NodeKind.Views, NodeKind.View);
 		}
 
 		private DBObjectInfo ISGetView(string db, string schema, string name)
@@ -1132,7 +1132,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetSystemViews
 		private List<DBObjectInfo> ISGetSystemViews(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.SysViewFolder, NodeKind.SysView);
+			return ISGetDBObjects(db, schema, NodeKind.SystemViews, NodeKind.SystemView);
 		}
 
 		private DBObjectInfo ISGetSystemView(string db, string schema, string name)
@@ -1150,7 +1150,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetManagementViews
 		private List<DBObjectInfo> ISGetManagementViews(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.MgmtViewFolder, NodeKind.MgmtView);
+			return ISGetDBObjects(db, schema, NodeKind.ManagementViews, NodeKind.ManagementView);
 		}
 
 		private DBObjectInfo ISGetManagementView(string db, string schema, string name)
@@ -1169,7 +1169,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetMatViews
 		private List<DBObjectInfo> ISGetMatViews(string db, string schema)
 		{
-			return ISGetDBObjects(db, schema, NodeKind.MatViewsFolder, NodeKind.MatView);
+			return ISGetDBObjects(db, schema, NodeKind.MaterializedViews, NodeKind.MaterializedView);
 		}
 
 		private DBObjectInfo ISGetMatView(string db, string schema, string name)
@@ -1198,7 +1198,7 @@ namespace Nordemex.MPP.UI
 			{
 				DatabaseInfo di = ISGetDatabase(db);
 				string cs = GetConnectionString(db);
-				ret = Cache.GetSequences(di.ID, NodeKind.SequencesFolder, cs, true, version);
+				ret = Cache.GetSequences(di.ID, NodeKind.Sequences, cs, true, version);
 				if (!string.IsNullOrEmpty(schema) && ret != null)
 				{
 					SchemaInfo si = ISGetSchema(db, schema);
@@ -1269,7 +1269,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetSPs
 		private List<ProcedureInfo> ISGetSPs(string db, string schema)
 		{
-			return ISGetSPObjects(db, schema, NodeKind.SPsFolder);
+			return ISGetSPObjects(db, schema, NodeKind.SPs);
 		}
 
 		private ProcedureInfo ISGetSP(string db, string schema, string name)
@@ -1288,7 +1288,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetSystemSPs
 		private List<ProcedureInfo> ISGetSystemSPs(string db, string schema)
 		{
-			return ISGetSPObjects(db, schema, NodeKind.SysSPsFolder);
+			return ISGetSPObjects(db, schema, NodeKind.SystemSPs);
 		}
 
 		private ProcedureInfo ISGetSystemSP(string db, string schema, string name)
@@ -1307,7 +1307,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetScalarFunctions
 		private List<ProcedureInfo> ISGetScalarFunctions(string db, string schema)
 		{
-			return ISGetSPObjects(db, schema, NodeKind.ScalarFunctionFolder);
+			return ISGetSPObjects(db, schema, NodeKind.ScalarFunction);
 		}
 
 		private ProcedureInfo ISGetScalarFunction(string db, string schema, string name)
@@ -1326,7 +1326,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetSystemScalarFunctions
 		private List<ProcedureInfo> ISGetSystemScalarFunctions(string db, string schema)
 		{
-			return ISGetSPObjects(db, schema, NodeKind.SysScalarFunctionFolder);
+			return ISGetSPObjects(db, schema, NodeKind.SystemScalarFunctions);
 		}
 
 		private ProcedureInfo ISGetSystemScalarFunction(string db, string schema, string name)
@@ -1345,7 +1345,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetTableFunctions
 		private List<ProcedureInfo> ISGetTableFunctions(string db, string schema)
 		{
-			return ISGetSPObjects(db, schema, NodeKind.TableFunctionFolder);
+			return ISGetSPObjects(db, schema, NodeKind.TableFunctions);
 		}
 
 		private ProcedureInfo ISGetTableFunction(string db, string schema, string name)
@@ -1363,7 +1363,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetSystemTableFunctions
 		private List<ProcedureInfo> ISGetSystemTableFunctions(string db, string schema)
 		{
-			return ISGetSPObjects(db, schema, NodeKind.SysTableFunctionFolder);
+			return ISGetSPObjects(db, schema, NodeKind.SystemTableFunctions);
 		}
 
 		private ProcedureInfo ISGetSystemTableFunction(string db, string schema, string name)
@@ -1421,7 +1421,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetUDFs
 		private List<UDFInfo> ISGetUDFs(string db, string schema)
 		{
-			return ISGetUDFObjects(db, schema, NodeKind.UDFsFolder);
+			return ISGetUDFObjects(db, schema, NodeKind.UDFs);
 		}
 
 		private UDFInfo ISGetUDF(string db, string schema, string name)
@@ -1440,7 +1440,7 @@ namespace Nordemex.MPP.UI
 		#region ISGetWindowFunctions
 		private List<UDFInfo> ISGetWindowFunctions(string db, string schema)
 		{
-			return ISGetUDFObjects(db, schema, NodeKind.WindowFunctionFolder);
+			return ISGetUDFObjects(db, schema, NodeKind.WindowFunctions);
 		}
 
 		private UDFInfo ISGetWindowFunction(string db, string schema, string name)
@@ -1474,7 +1474,7 @@ namespace Nordemex.MPP.UI
 			{
 				DatabaseInfo di = ISGetDatabase(db);
 				string cs = GetConnectionString(db);
-				Dictionary<long, AggregateInfo> dict = Cache.GetAggregateObjects(di.ID, NodeKind.AggregatesFolder, cs, true, version);
+				Dictionary<long, AggregateInfo> dict = Cache.GetAggregateObjects(di.ID, NodeKind.Aggregates, cs, true, version);
 				if (dict != null)
 				{
 					// As with procedures, an unknown schema yields null.
@@ -1520,7 +1520,7 @@ namespace Nordemex.MPP.UI
 			{
 				DatabaseInfo di = ISGetDatabase(db);
 				string cs = GetConnectionString(db);
-				ret = Cache.GetSynonyms(di.ID, NodeKind.SynonymsFolder, cs, true, version);
+				ret = Cache.GetSynonyms(di.ID, NodeKind.Synonyms, cs, true, version);
 				// Synonyms follow the table rule: an unknown schema returns the unfiltered list.
 				if (ret != null && !string.IsNullOrEmpty(schema))
 				{

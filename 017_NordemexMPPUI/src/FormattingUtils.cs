@@ -11,27 +11,27 @@ namespace Nordemex.MPP.UI
 			// setting, and any other setting inserts nothing.
 			switch (BaseConfig.Cfg.QATreeInsertColumnFormat)
 			{
-				case BaseConfig.ColumnInsertFormat.NewlineCommaFormat:
+				case BaseConfig.ColumnInsertFormat.NewCommaColumn:
 					{
 						return string.Format("{0}, {1}", System.Environment.NewLine, columnName);
 
 					}
-				case BaseConfig.ColumnInsertFormat.CommaFormat:
+				case BaseConfig.ColumnInsertFormat.CommaColumn:
 					{
 						return string.Format(", {0}", columnName);
 
 					}
-				case BaseConfig.ColumnInsertFormat.SpaceFormat:
+				case BaseConfig.ColumnInsertFormat.Column:
 					{
 						return columnName;
 
 					}
-				case BaseConfig.ColumnInsertFormat.CommaSpaceFormat:
+				case BaseConfig.ColumnInsertFormat.ColumnComma:
 					{
 						return string.Format("{0}, ", columnName);
 
 					}
-				case BaseConfig.ColumnInsertFormat.CommaNewlineFormat:
+				case BaseConfig.ColumnInsertFormat.ColumnCommaNew:
 					{
 						return string.Format("{0},{1}", columnName, System.Environment.NewLine);
 
@@ -56,15 +56,15 @@ namespace Nordemex.MPP.UI
 
 			switch (format)
 			{
-				case BaseConfig.EntityInsertFormat.EntityName:
+				case BaseConfig.EntityInsertFormat.Name:
 					{
 						return SqlUtils.GetQualifiedName(string.Empty, name, forceQuote, isLowerCaseServer, isCaseSensitiveServer);
 					}
-				case BaseConfig.EntityInsertFormat.SchemaEntityName:
+				case BaseConfig.EntityInsertFormat.SchemaAndName:
 					{
 						return SqlUtils.GetQualifiedName(owner, name, forceQuote, isLowerCaseServer, isCaseSensitiveServer);
 					}
-				case BaseConfig.EntityInsertFormat.DatabaseSchemaEntityName:
+				case BaseConfig.EntityInsertFormat.DbSchemaAndName:
 					{
 						//if owner is the DB - then this does not apply
 						if (!schemaIsDB)
@@ -73,7 +73,7 @@ namespace Nordemex.MPP.UI
 						}
 						return SqlUtils.GetQualifiedName(db, name, forceQuote, isLowerCaseServer, isCaseSensitiveServer);
 					}
-				case (BaseConfig.EntityInsertFormat.DatabaseEntityName):
+				case (BaseConfig.EntityInsertFormat.DbAndName):
 					{
 						//if owner is the DB - then this does not apply
 						if (!schemaIsDB)

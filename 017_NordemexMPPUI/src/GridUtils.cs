@@ -15,7 +15,6 @@ using System.Globalization;
 using Nordemex.MPP.Common.Licensing;
 using Nordemex.MPP.UI.Properties;
 using Nordemex.MPP.Office;
-using Nordemex.MPP.Common.Extensions;
 
 namespace Nordemex.MPP.UI
 {

@@ -407,6 +407,26 @@ namespace Nordemex.MPP.UI
             }
         }
 
+        /// <summary>
+        /// A numeric column header gets the numeric-column menu (data bars, charts) unless the
+        /// ColumnMenuOpening handler cancels it; other cells keep the grid's own menu.
+        /// </summary>
+        protected override void OnCellContextMenuStripNeeded(DataGridViewCellContextMenuStripNeededEventArgs e)
+        {
+            base.OnCellContextMenuStripNeeded(e);
+            DataTable dt = this.DataSource as DataTable;
+            int i = e.ColumnIndex - (this.HasRowNumbers ? 1 : 0);
+            if (e.RowIndex == -1 && dt != null && i > -1 && i < dt.Columns.Count && dt.Columns[i].DataType.SysIsNumericType())
+            {
+                this.contextMenuHitTest = new GridUtils.GridHitTestInfo(this, true, false, i, dt.Columns[i]);
+                var args = new GridUtils.MyGridColumnMenuOpeningEventArgs(this.contextMenuHitTest);
+                if (this.ColumnMenuOpening != null)
+                    this.ColumnMenuOpening(this, args);
+                if (!args.Cancel)
+                    e.ContextMenuStrip = this.pmnuNumericColumn;
+            }
+        }
+
         internal void DefaultContextMenuOpening(object sender, CancelEventArgs e)
         {
             e.Cancel = !this.Enabled;
@@ -509,12 +529,14 @@ namespace Nordemex.MPP.UI
             this.pmnuGridColumnPareto});
             this.pmnuNumericColumn.Name = "pmnuNumericColumn";
             this.pmnuNumericColumn.Size = new System.Drawing.Size(227, 76);
+            this.pmnuNumericColumn.Opening += new System.ComponentModel.CancelEventHandler(this.pmnuNumericColumn_Opening);
             // 
             // pmnuGridColumnDataBars
             // 
             this.pmnuGridColumnDataBars.Name = "pmnuGridColumnDataBars";
             this.pmnuGridColumnDataBars.Size = new System.Drawing.Size(226, 22);
             this.pmnuGridColumnDataBars.Text = "Data Bars";
+            this.pmnuGridColumnDataBars.Click += new System.EventHandler(this.pmnuGridColumnDataBars_Click);
             // 
             // toolStripSeparator26
             // 
@@ -526,12 +548,14 @@ namespace Nordemex.MPP.UI
             this.pmnuGridColumnFreqDistrib.Name = "pmnuGridColumnFreqDistrib";
             this.pmnuGridColumnFreqDistrib.Size = new System.Drawing.Size(226, 22);
             this.pmnuGridColumnFreqDistrib.Text = "Show Frequency Distribution";
+            this.pmnuGridColumnFreqDistrib.Click += new System.EventHandler(this.pmnuGridColumnFreqDistrib_Click);
             // 
             // pmnuGridColumnPareto
             // 
             this.pmnuGridColumnPareto.Name = "pmnuGridColumnPareto";
             this.pmnuGridColumnPareto.Size = new System.Drawing.Size(226, 22);
             this.pmnuGridColumnPareto.Text = "Show Pareto Chart";
+            this.pmnuGridColumnPareto.Click += new System.EventHandler(this.pmnuGridColumnPareto_Click);
             this.pmnuNumericColumn.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
             this.ResumeLayout(false);

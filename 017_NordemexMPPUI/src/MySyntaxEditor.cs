@@ -109,7 +109,7 @@ namespace Nordemex.MPP.UI
                     case "ParamList":
                         // We need a member list here
                         if (Document.Language.IntelliPromptMemberListSupported && BaseConfig.Cfg != null &&
-                            BaseConfig.Cfg.AutoComplete == BaseConfig.AutoCompleteMode.Slow)
+                            BaseConfig.Cfg.AutoComplete == BaseConfig.AutoCompleteMode.Auto)
                         {
                             Document.Language.ShowIntelliPromptMemberList(this);
                         }

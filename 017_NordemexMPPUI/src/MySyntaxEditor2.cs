@@ -1,14 +1,4 @@
 using System;
-using Nordemex.Sql;
-using Nordemex.Sql.Objects;
-using ActiproSoftware.Text.CodeCompletion;
-using ActiproSoftware.Text.CodeCompletion.Implementation;
-using ActiproSoftware.Text.Implementation;
-using ActiproSoftware.Text.Parsing;
-using ActiproSoftware.Text.Languages.SQL;
-using ActiproSoftware.Text.Languages.SQL.Implementation;
-using ActiproSoftware.Text.Languages.SQL.IntelliPrompt.Implementation;
-using ActiproSoftware.WinUICore;
 
 namespace Nordemex.MPP.UI
 {

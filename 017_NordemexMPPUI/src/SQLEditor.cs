@@ -187,52 +187,52 @@ namespace Nordemex.MPP.UI
                 // null and the editor gets no language.
                 switch (providerType)
                 {
-                    case DataProviderType.MSSQLNative:
+                    case DataProviderType.SqlServerNative:
                         lang = (enableSyntaxHilite) ? new MSSQLSyntaxLanguage("MSSQL", false, null) : null;
                         break;
 
-                    case DataProviderType.Greenplum:
-                    case DataProviderType.AgiPgOleDb:
-                    case DataProviderType.AgiPgSqlDirect:
+                    case DataProviderType.GreenplumNative:
+                    case DataProviderType.GreenplumOleDb:
+                    case DataProviderType.GreenplumODBC:
                         lang = (enableSyntaxHilite) ? new GreenplumSQLSyntaxLanguage("Greenplum", false, null) :
                                        null;
                         break;
 
 
-                    case DataProviderType.AgiTDataDirect:
+                    case DataProviderType.TeradataNative:
                         lang = (enableSyntaxHilite) ? new TeradataSQLSyntaxLanguage("Teradata", false, null) :
                                        null;
                         break;
 
-                    case DataProviderType.AgiHUGEDirect:
-                    case DataProviderType.AgiHUGEDirectJdbc:
+                    case DataProviderType.HUGEdataUsingMySql:
+                    case DataProviderType.HUGEdataUsingMSSQL:
                         lang = (enableSyntaxHilite) ? new HUGEdataSQLSyntaxLanguage("HUGEdata", false, null) :
                                        null;
                         break;
 
-                    case DataProviderType.MySql:
+                    case DataProviderType.MySqlNative:
                         lang = (enableSyntaxHilite) ? new MySqlSQLSyntaxLanguage("MySql", false, null) :
                                        null;
                         break;
 
-                    case DataProviderType.Firebird:
+                    case DataProviderType.Facebook:
                         lang = (enableSyntaxHilite) ? new FBSQLSyntaxLanguage("FB", false, null) :
                                        null;
                         break;
 
-                    case DataProviderType.Composite:
+                    case DataProviderType.CompositeODBC:
                         lang = (enableSyntaxHilite) ? new CompositeSQLSyntaxLanguage("Composite", false, null) : null;
                         break;
 
-                    case DataProviderType.Greenplum_Cosmos:
-                    case DataProviderType.AgiParaccelSqlDirect:
-                    case DataProviderType.AgiParAccelOleDb:
+                    case DataProviderType.Redshift:
+                    case DataProviderType.ParAccelNative:
+                    case DataProviderType.ParAccelODBC:
                         lang = (enableSyntaxHilite) ? new ParAccelSQLSyntaxLanguage("ParAccel", false, null) :
                                        null;
                         break;
 
-                    case DataProviderType.Hadoop:
-                    case DataProviderType.Hive:
+                    case DataProviderType.HiveODBC:
+                    case DataProviderType.HiveNative:
                         lang = (enableSyntaxHilite) ? new HiveQLSyntaxLanguage("HiveQL", false, null) :
                                        null;
                         break;
@@ -344,45 +344,45 @@ namespace Nordemex.MPP.UI
                 {
                     switch (providerType)
                     {
-                        case DataProviderType.MSSQLNative:
+                        case DataProviderType.SqlServerNative:
                             (c as SyntaxEditor).Document.Language = new MSSQLSyntaxLanguage("MSSQL", false, null);
                             break;
 
-                        case DataProviderType.Greenplum:
-                        case DataProviderType.AgiPgOleDb:
-                        case DataProviderType.AgiPgSqlDirect:
+                        case DataProviderType.GreenplumNative:
+                        case DataProviderType.GreenplumOleDb:
+                        case DataProviderType.GreenplumODBC:
                             (c as SyntaxEditor).Document.Language = new GreenplumSQLSyntaxLanguage("Greenplum", false, null);
                             break;
 
-                        case DataProviderType.Composite:
+                        case DataProviderType.CompositeODBC:
                             (c as SyntaxEditor).Document.Language = new CompositeSQLSyntaxLanguage("Composite", false, null);
                             break;
 
-                        case DataProviderType.AgiTDataDirect:
+                        case DataProviderType.TeradataNative:
                             (c as SyntaxEditor).Document.Language = new TeradataSQLSyntaxLanguage("Teradata", false, null);
                             break;
 
-                        case DataProviderType.AgiHUGEDirect:
-                        case DataProviderType.AgiHUGEDirectJdbc:
+                        case DataProviderType.HUGEdataUsingMySql:
+                        case DataProviderType.HUGEdataUsingMSSQL:
                             (c as SyntaxEditor).Document.Language = new HUGEdataSQLSyntaxLanguage("HUGEdata", false, null);
                             break;
 
-                        case DataProviderType.MySql:
+                        case DataProviderType.MySqlNative:
                             (c as SyntaxEditor).Document.Language = new MySqlSQLSyntaxLanguage("MySql", false, null);
                             break;
 
-                        case DataProviderType.Firebird:
+                        case DataProviderType.Facebook:
                             (c as SyntaxEditor).Document.Language = new FBSQLSyntaxLanguage("FB", false, null);
                             break;
 
-                        case DataProviderType.Greenplum_Cosmos:
-                        case DataProviderType.AgiParaccelSqlDirect:
-                        case DataProviderType.AgiParAccelOleDb:
+                        case DataProviderType.Redshift:
+                        case DataProviderType.ParAccelNative:
+                        case DataProviderType.ParAccelODBC:
                             (c as SyntaxEditor).Document.Language = new ParAccelSQLSyntaxLanguage("ParAccel", false, null);
                             break;
 
-                        case DataProviderType.Hadoop:
-                        case DataProviderType.Hive:
+                        case DataProviderType.HiveODBC:
+                        case DataProviderType.HiveNative:
                           (c as SyntaxEditor).Document.Language = new HiveQLSyntaxLanguage("HiveQL", false, null);
                             break;
 
@@ -1255,7 +1255,7 @@ namespace Nordemex.MPP.UI
                 SyntaxLanguage lang = null;
                 // Undefined and non-ParAccel providers leave lang null, so the explain view has no
                 // highlighting language.
-                if (providerType != DataProviderType.Undefined)
+                if (providerType != DataProviderType.None)
                     if (DatabaseUtils.IsParAccel(providerType))
                         lang = new ParAccelPlanSyntaxLanguage(null);
 
@@ -1804,7 +1804,7 @@ namespace Nordemex.MPP.UI
             if (c != null)
             {
                 if (!IsRichTextBox(c))
-                    (c as SyntaxEditor).ScrollBarType = (enabled) ? ScrollBarType.Both : ScrollBarType.None;
+                    (c as SyntaxEditor).ScrollBarType = (enabled) ? ActiproSoftware.SyntaxEditor.ScrollBarType.Both : ActiproSoftware.SyntaxEditor.ScrollBarType.None;
                 else
                     (c as RichTextBox).ScrollBars = (enabled) ? RichTextBoxScrollBars.Both : RichTextBoxScrollBars.None;
             }

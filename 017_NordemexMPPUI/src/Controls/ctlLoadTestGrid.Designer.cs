@@ -33,7 +33,7 @@ namespace Nordemex.MPP.UI.Controls
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.gvMain = new Nordemex.MPP.UI.Controls.MyGrid();
+            this.gvMain = new Nordemex.MPP.UI.MyGrid();
             this.colSessionCount = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colSucceeded = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colFailed = new System.Windows.Forms.DataGridViewTextBoxColumn();
