@@ -1510,7 +1510,7 @@ namespace Nordemex.MPP.UI
             }
         }
 
-        public static void OpenInExcel(Control c, Form owner, EventHandler onFinished)
+        public static void OpenInExcel(Control c, Form owner, EventHandler onFinished = null)
         {
             if (IsGrid(c))
             {

@@ -165,8 +165,8 @@ namespace Nordemex.MPP.UI
 
         public static Control CreateSQLEditControl(string name, EventHandler selectionChangedEventHanlder,
                                             EventHandler enterEventHanlder, EventHandler textChangedEventHanlder,
-                                            bool wordWrap, bool enableSyntaxHilite, EventHandler leaveEventHanlder,
-                                            Nordemex.MPP.Common.DatabaseUtils.DataProviderType providerType)
+                                            bool wordWrap = false, bool enableSyntaxHilite = true, EventHandler leaveEventHanlder = null,
+                                            Nordemex.MPP.Common.DatabaseUtils.DataProviderType providerType = DataProviderType.None)
         {
             return CreateSQLEditControl(name, selectionChangedEventHanlder, enterEventHanlder, textChangedEventHanlder, wordWrap, enableSyntaxHilite, leaveEventHanlder, providerType, null);
         }

@@ -185,7 +185,7 @@ namespace Nordemex.MPP.UI
             }
         }
 
-        public static void AddJob(IJob job, Dictionary<string, object> jobParameters)
+        public static void AddJob(IJob job, Dictionary<string, object> jobParameters = null)
         {
             ShowMonitor();
             // ShowMonitor runs first so the form exists and has a window handle, which Invoke
