@@ -6,6 +6,7 @@ using static Nordemex.MPP.Common.DatabaseUtils;
 using Nordemex.MPP.Common.Extensibility;
 using System.Collections.Generic;
 using Nordemex.MPP.SocialMedia.Properties;
+using Nordemex.MPP.SocialMedia.UI.Frm;
 using static Nordemex.MPP.Common.Utilities;
 using System.Text;
 

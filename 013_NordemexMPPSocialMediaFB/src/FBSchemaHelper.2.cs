@@ -36,7 +36,7 @@ namespace Nordemex.MPP.SocialMedia.FB
                         {
                             // The provider type is registered before any catalogue data is added,
                             // so it is already in place when the catalogue becomes visible.
-                            Utilities.RegisterDataProvider(DatabaseUtils.DataProviderType.FACEBOOK, typeof(FBDataProvider));
+                            Utilities.RegisterDataProvider(DatabaseUtils.DataProviderType.Facebook, typeof(FBDataProvider));
                             // The plug-in instance is created only to read its title and type
                             // details, and the using block disposes of it straight afterwards.
                             using (FBQAPlugin qaPlugin = new FBQAPlugin())

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using System.Data;
-using Nordemex.MPP.Common.ConnectionServices;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.SocialMedia.UI.Frm;
 using Nordemex.MPP.Common.Jobs;
@@ -234,10 +233,10 @@ namespace Nordemex.MPP.SocialMedia.FB
 		{
 			// Raised only when a handler is attached. sb is passed on so handlers can change the
 			// generated script.
-			if (this.f != null)
+			if (this.ScriptCreated != null)
 			{
 				EntityScriptCreatedEventArgs e = new EntityScriptCreatedEventArgs(objectKind, objectID, stage, sb);
-				this.f(this, e);
+				this.ScriptCreated(this, e);
 			}
 		}
 		/// <summary>

@@ -1,0 +1,42 @@
+namespace Nordemex.MPP.SocialMedia.Properties
+{
+    /// <summary>
+    ///   A strongly-typed resource class for Resources.resx (compiled by resgen, see Directory.Build.targets).
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal Resources()
+        {
+        }
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Nordemex.MPP.SocialMedia.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static global::System.Drawing.Bitmap FB
+        {
+            get { return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("FB", resourceCulture))); }
+        }
+    }
+}
