@@ -306,5 +306,11 @@ namespace Nordemex.MPP.Common
         NoCatalogs = SchemaIsDB,
         Catalogs = 0x100000000UL,
         OwnerPerDatabase = 0x200000000UL,
+		TableColumnsStatistics = 0x400000000UL,
+		TypesWithoutInternalLength = 0x800000000UL,
+		// Other names callers use: the role limits are the resource-queue settings
+		ExternalTables = ExternalTable, TableExternal = ExternalTable, SupportsTableSpaceDesignate = TableSpace,
+		SupportsPartitioning = TablePartitions, ExplicitTableDistribution = DistributeOn, SchemaOwner = Schema, Domains = DataTypes,
+		RoleActiveStatement = ResourceQueue, RoleCost = ResourceQueue, RoleOvercommit = ResourceQueue, RoleIgnoreCost = ResourceQueue, RolePriority = ResourceQueue
 	}
 }
