@@ -7,8 +7,10 @@ namespace Nordemex.MPP.Common
     /// <summary>
     /// A collection encapsulating the three levels of dictionaries in sloth for tracking counts of db objects.
     /// </summary>
-    public class DBEntityCounts
+    public class DBEntityCounts : System.Collections.IEnumerable
     {
+        // Enumerates the node kinds counted; lets a collection initializer call Add(kind, schemaID, count).
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return counts.Keys.GetEnumerator(); }
 
         #region " Public Interface "
 

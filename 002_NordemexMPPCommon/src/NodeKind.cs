@@ -314,5 +314,6 @@ namespace Nordemex.MPP.Common
         Xxxx = None,
         Procedure = SP,
         SqlScalarFunction = ScalarFunction,
+        Function = ScalarFunction,
 	}
 }

@@ -311,6 +311,9 @@ namespace Nordemex.MPP.Common
 		// Other names callers use: the role limits are the resource-queue settings
 		ExternalTables = ExternalTable, TableExternal = ExternalTable, SupportsTableSpaceDesignate = TableSpace,
 		SupportsPartitioning = TablePartitions, ExplicitTableDistribution = DistributeOn, SchemaOwner = Schema, Domains = DataTypes,
-		RoleActiveStatement = ResourceQueue, RoleCost = ResourceQueue, RoleOvercommit = ResourceQueue, RoleIgnoreCost = ResourceQueue, RolePriority = ResourceQueue
+		RoleActiveStatement = ResourceQueue, RoleCost = ResourceQueue, RoleOvercommit = ResourceQueue, RoleIgnoreCost = ResourceQueue, RolePriority = ResourceQueue,
+        CurrentDatabaseCommand = 0x80000000000000UL,
+        Columns = Table,
+        ColumnDomains = DataTypes,
 	}
 }

@@ -44,7 +44,7 @@ namespace Nordemex.MPP.SocialMedia.FB
 
 		public override IDataReader ExecuteReader(string commandText, CommandType commandType, params IDataParameter[] commandParams)
 		{
-			WriteLog(Logger.Action.Start, "FBDataProvider.ExecuteReader(commandText: `{0}', commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
+			WriteLog(Logger.Action.Enter, "FBDataProvider.ExecuteReader(commandText: `{0}', commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
 
 			IDataReader retval = null;
 
@@ -72,14 +72,14 @@ namespace Nordemex.MPP.SocialMedia.FB
 			}
 			finally
 			{
-				WriteLog(Logger.Action.End, "FBDataProvider.ExecuteReader() = {0}", retval);
+				WriteLog(Logger.Action.Leave, "FBDataProvider.ExecuteReader() = {0}", retval);
 			}
 			return retval;
 		}
 
 		public override object ExecuteScalar(string commandText, CommandType commandType, params IDataParameter[] commandParams)
 		{
-			WriteLog(Logger.Action.Start, "FBDataProvider.ExecuteScalar(commandText: {0}, commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
+			WriteLog(Logger.Action.Enter, "FBDataProvider.ExecuteScalar(commandText: {0}, commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
 
 			object retval = DBNull.Value;
 
@@ -113,7 +113,7 @@ namespace Nordemex.MPP.SocialMedia.FB
 			}
 			finally
 			{
-				WriteLog(Logger.Action.End, "FBDataProvider.ExecuteScalar() = {0}", retval);
+				WriteLog(Logger.Action.Leave, "FBDataProvider.ExecuteScalar() = {0}", retval);
 			}
 
 			return retval;
@@ -121,7 +121,7 @@ namespace Nordemex.MPP.SocialMedia.FB
 
 		public override int ExecuteNonQuery(string commandText, CommandType commandType, params IDataParameter[] commandParams)
 		{
-			WriteLog(Logger.Action.Start, "FBDataProvider.ExecuteNonQuery(commandText: {0}, commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
+			WriteLog(Logger.Action.Enter, "FBDataProvider.ExecuteNonQuery(commandText: {0}, commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
 
 			var retval = -1;
 			try
@@ -146,7 +146,7 @@ namespace Nordemex.MPP.SocialMedia.FB
 			}
 			finally
 			{
-				WriteLog(Logger.Action.End, "FBDataProvider.ExecuteNonQuery() = {0}", retval);
+				WriteLog(Logger.Action.Leave, "FBDataProvider.ExecuteNonQuery() = {0}", retval);
 			}
 
 			return retval;
@@ -164,7 +164,7 @@ namespace Nordemex.MPP.SocialMedia.FB
 		/// </summary>
 		public override int FillDatasetEx(string commandText, CommandType commandType, System.Data.DataSet dataSet, int rowLimit, params IDataParameter[] commandParams)
 		{
-			WriteLog(Logger.Action.Start, "FBDataProvider.FillDatasetEx(commandText: {0}, commandType: {1}, rowLimit: {3}, commandParams: {2})", commandText, commandType, commandParams, rowLimit);
+			WriteLog(Logger.Action.Enter, "FBDataProvider.FillDatasetEx(commandText: {0}, commandType: {1}, rowLimit: {3}, commandParams: {2})", commandText, commandType, commandParams, rowLimit);
 
 			var retval = -1;
 			dataSet.CaseSensitive = true;
@@ -256,7 +256,7 @@ namespace Nordemex.MPP.SocialMedia.FB
 			}
 			finally
 			{
-				WriteLog(Logger.Action.End, "FBDataProvider.FillDatasetEx() = {0}", retval);
+				WriteLog(Logger.Action.Leave, "FBDataProvider.FillDatasetEx() = {0}", retval);
 			}
 
 			return retval;
@@ -274,9 +274,11 @@ namespace Nordemex.MPP.SocialMedia.FB
 
 			var fqlQuery = HttpUtility.UrlEncode(commandText);
 
-			var uriString = string.Format("https://graph.facebook.com/fql?q={0}&access_token={1}",
+			// The service's base URL is the appSettings value FacebookGraphURL when one is set.
+			var uriString = string.Format("{2}/fql?q={0}&access_token={1}",
 			                              fqlQuery,
-			                              accessToken);
+			                              accessToken,
+			                              BaseConfig.Cfg.GetConfigString("FacebookGraphURL", "https://graph.facebook.com", false));
 			var uri = new Uri(uriString);
 
 			var req = (HttpWebRequest) WebRequest.Create(uri);
@@ -295,7 +297,8 @@ namespace Nordemex.MPP.SocialMedia.FB
 
 			// The cookie string uses "=" between name and value and ";" between pairs. Each cookie
 			// is scoped to the query URI.
-			var cookieDictionary = StringUtils.StringToDictionary(cookieString, "=", ";");
+			// No cookies (a token entered by hand) give null from StringToDictionary.
+			var cookieDictionary = StringUtils.StringToDictionary(cookieString, "=", ";") ?? new Dictionary<string, string>();
 			foreach (var key in cookieDictionary.Keys)
 			{
 				var cookie = new Cookie(key, cookieDictionary[key]);
