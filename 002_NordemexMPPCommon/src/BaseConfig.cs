@@ -338,6 +338,8 @@ namespace Nordemex.MPP.Common
 		public string FileDiffExe { get; set; }
 		public string FileDiffArgs { get; set; }
 		public string PlugInsMenuTitle { get; set; }
+		/// <summary>Base URL of the Facebook Graph service the FQL provider queries (registry value FacebookGraphURL).</summary>
+		public string FacebookGraphURL { get; set; }
 		#endregion
 		#region Common config (QA-specific - constant defaults)
 
@@ -986,6 +988,7 @@ namespace Nordemex.MPP.Common
 						else if (TabSize > 8)
 							TabSize = 8;
 						ShowDebugMenus = (int)SafeGetRegistryValue(key, "ShowDebugMenus", 0) == 1;
+						FacebookGraphURL = (string)SafeGetRegistryValue(key, "FacebookGraphURL", "https://graph.facebook.com");
 
 						SendUsageReportsConfirmed = true;
 						SendUsageReportsEnabled = true;

@@ -274,11 +274,11 @@ namespace Nordemex.MPP.SocialMedia.FB
 
 			var fqlQuery = HttpUtility.UrlEncode(commandText);
 
-			// The service's base URL is the appSettings value FacebookGraphURL when one is set.
+			// The service's base URL is a setting (BaseConfig.FacebookGraphURL).
 			var uriString = string.Format("{2}/fql?q={0}&access_token={1}",
 			                              fqlQuery,
 			                              accessToken,
-			                              BaseConfig.Cfg.GetConfigString("FacebookGraphURL", "https://graph.facebook.com", false));
+			                              BaseConfig.Cfg.FacebookGraphURL);
 			var uri = new Uri(uriString);
 
 			var req = (HttpWebRequest) WebRequest.Create(uri);
