@@ -575,12 +575,12 @@ SELECT f.TableId,			-- 0
 
             if (!string.IsNullOrEmpty(type))
             {
-                DataTypesHelper.DataTypeInfo dtInfo = DataTypesHelper.GetDataType(type, DatabaseUtils.DataProviderType.TdNet);
+                DataTypesHelper.DataTypeInfo dtInfo = DataTypesHelper.GetDataType(type, DatabaseUtils.DataProviderType.TeradataNative);
                 // When the type is not found, the lookup is retried on the unquoted name. This
                 // only happens when unquoting actually changes the string.
                 if (dtInfo == null && SqlUtils.UnQuoteIdentifier(type) != type)
                 {
-                    dtInfo = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(type), DatabaseUtils.DataProviderType.TdNet);
+                    dtInfo = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(type), DatabaseUtils.DataProviderType.TeradataNative);
                 }
                 if (dtInfo != null)
                 {
@@ -588,11 +588,11 @@ SELECT f.TableId,			-- 0
                     // -1. All other types use precision and scale instead.
                     if (varcharLike || dtInfo.Name == "BLOB" || dtInfo.Name == "BYTE" || dtInfo.Name == "VARBYTE" || dtInfo.Name == "GRAPHIC" || dtInfo.Name == "VARGRAPHIC")
                     {
-                        type = DataTypesHelper.FormatDataType(dtInfo.Index, length, -1, false, DatabaseUtils.DataProviderType.TdNet);
+                        type = DataTypesHelper.FormatDataType(dtInfo.Index, length, -1, false, DatabaseUtils.DataProviderType.TeradataNative);
                     }
                     else
                     {
-                        type = DataTypesHelper.FormatDataType(dtInfo.Index, precision, scale, false, DatabaseUtils.DataProviderType.TdNet);
+                        type = DataTypesHelper.FormatDataType(dtInfo.Index, precision, scale, false, DatabaseUtils.DataProviderType.TeradataNative);
                     }
                 }
 
