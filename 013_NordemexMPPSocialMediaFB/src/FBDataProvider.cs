@@ -289,7 +289,7 @@ namespace Nordemex.MPP.SocialMedia.FB
 
 			if (CommandTimeout > 0)
 			{
-				req.Timeout = CommandTimeout;
+				req.Timeout = CommandTimeout * 1000; // CommandTimeout is in seconds, Timeout in milliseconds
 			}
 
 			// facebook API requires cookies for access
