@@ -10,22 +10,14 @@ using Microsoft.Win32;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Config;
-using Nordemex.MPP.Common.UI;
 using static Nordemex.MPP.Common.Utilities;
 
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Net;
-using Nordemex.MPP.ServerAdmin.Infastructure;
-using Nordemex.MPP.ServerAdmin.UI.ServerExplorer;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.Workbench.Amazon;
 using Nordemex.MPP.Workbench.Monitoring;
-using Nordemex.MPP.Workbench.PlanVisualizer.UI;
-using Nordemex.MPP.Workbench.UI;
-using Nordemex.MPP.Workbench.Adapters;
 using Nordemex.MPP.Workbench.QryHistory;
 
-using Nordemex.MPP.Netezza;
 
 namespace Nordemex.MPP.Workbench
 {

@@ -253,7 +253,7 @@ namespace Nordemex.MPP.Workbench
                     // so the tag should be built on the UI thread.
                     ownerHwnd = owner.Handle;
                 }
-                ProviderType = DatabaseUtils.DataProviderType.Unknown;
+                ProviderType = DatabaseUtils.DataProviderType.None;
             }
 
             /// <summary>

@@ -565,7 +565,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			return encoded;
 		}
 
-		protected void AddArgument(StringBuilder sb, string argName, string argValue, bool ignoreEmpty)
+		protected void AddArgument(StringBuilder sb, string argName, string argValue, bool ignoreEmpty = false)
 		{
 			if (!(ignoreEmpty && string.IsNullOrEmpty(argValue)))
 			{

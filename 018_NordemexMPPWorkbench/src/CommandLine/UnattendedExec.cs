@@ -142,7 +142,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 				arguments.AppendFormat(" {2}{0} {1}", "action", ActionArgument, ArgumentPrefix);
 
 				AddArgument(arguments, ArgConnectionString, connectionString);
-				if (dbType != DatabaseUtils.DataProviderType.Nothing)
+				if (dbType != DatabaseUtils.DataProviderType.None)
 					AddArgument(arguments, ArgExecDBType, dbType.ToString(), true);
 				AddArgument(arguments, ArgSql, sql, true);
 				AddArgument(arguments, ArgSqlFile, sqlFile, true);
@@ -173,7 +173,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 				if (trace != null)
 				{
 					AddArgument(arguments, ArgExecLogConnectionString, trace.ConnectionString, true);
-					if (trace.DBType != DatabaseUtils.DataProviderType.Nothing)
+					if (trace.DBType != DatabaseUtils.DataProviderType.None)
 						AddArgument(arguments, ArgExecLogDBType, trace.DBType.ToString(), true);
 					// Each log script is written either as inline text or as a file name, never
 					// both. The file name wins, so a script that was read from a file is saved as
@@ -329,14 +329,14 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			if (string.IsNullOrEmpty(dbTypeRaw))
 			{
 				dbType = DatabaseUtils.GetDataProviderType(connectionString);
-				if (dbType == DatabaseUtils.DataProviderType.Nothing)
+				if (dbType == DatabaseUtils.DataProviderType.None)
 					throw new Exception("Database type is not specified and could not be inferred from the connection string automatically.");
 			}
 			else
 			{
 				List<DatabaseUtils.DataProviderType> dbTypes = new List<DatabaseUtils.DataProviderType>(Enum.GetValues(typeof(DatabaseUtils.DataProviderType)).Cast<DatabaseUtils.DataProviderType>());
 				dbType = dbTypes.FirstOrDefault(t => string.Compare(t.ToString(), dbTypeRaw, true) == 0);
-				if (dbType == DatabaseUtils.DataProviderType.Nothing)
+				if (dbType == DatabaseUtils.DataProviderType.None)
 					throw new Exception("Invalid or unknown database type is specified.");
 			}
 
@@ -369,14 +369,14 @@ namespace Nordemex.MPP.Workbench.CommandLine
 				if (string.IsNullOrEmpty(logDBTypeRaw))
 				{
 					trace.DBType = DatabaseUtils.GetDataProviderType(trace.ConnectionString);
-					if (trace.DBType == DatabaseUtils.DataProviderType.Nothing)
+					if (trace.DBType == DatabaseUtils.DataProviderType.None)
 						throw new Exception("Execution log database type is not specified and could not be inferred from the connection string automatically.");
 				}
 				else
 				{
 					List<DatabaseUtils.DataProviderType> dbTypes = new List<DatabaseUtils.DataProviderType>(Enum.GetValues(typeof(DatabaseUtils.DataProviderType)).Cast<DatabaseUtils.DataProviderType>());
 					trace.DBType = dbTypes.FirstOrDefault(t => string.Compare(t.ToString(), logDBTypeRaw, true) == 0);
-					if (trace.DBType == DatabaseUtils.DataProviderType.Nothing)
+					if (trace.DBType == DatabaseUtils.DataProviderType.None)
 						throw new Exception("Invalid or unknown log database type is specified.");
 				}
 
@@ -587,7 +587,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 							{
 								string extras = string.Join(";" + Environment.NewLine, trace.PrologScript, trace.EpilogScript, trace.StatementPrologScript, trace.StatementEpilogScript);
 								List<ParameterInfo> extraParameters = null;
-								SqlUtils.PrepareStatement(extras, ref extraParameters);
+								SqlUtils.PrepareStatement(extras, out extraParameters);
 								// This overwrites the flag set from the main script, so after this
 								// step it reflects only the log scripts.
 								isWBParameterDefined = extraParameters != null && (null != extraParameters.FirstOrDefault(p => Common.SqlUtils.IsWBParameter(p.Name)));
@@ -1052,7 +1052,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 		{
 			base.SaveToXml(document, root);
 			XMLUtils.AddNode(document, root, ArgConnectionString, connectionString, false);
-			if (dbType != DatabaseUtils.DataProviderType.Nothing)
+			if (dbType != DatabaseUtils.DataProviderType.None)
 				XMLUtils.AddNode(document, root, ArgExecDBType, dbType.ToString(), true);
 			if (string.IsNullOrEmpty(sqlFile))
 				XMLUtils.AddNode(document, root, ArgSql, sql, true);
@@ -1087,7 +1087,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			{
 				XmlNode ln = XMLUtils.AddNode(document, root, "trace", string.Empty, false);
 				XMLUtils.AddNode(document, ln, ArgExecLogConnectionString, trace.ConnectionString, true);
-				if (trace.DBType != DatabaseUtils.DataProviderType.Nothing)
+				if (trace.DBType != DatabaseUtils.DataProviderType.None)
 					XMLUtils.AddNode(document, ln, ArgExecLogDBType, trace.DBType.ToString(), true);
 				if (string.IsNullOrEmpty(trace.PrologFileName))
 					XMLUtils.AddNode(document, ln, ArgExecLogScriptBefore, trace.PrologScript, true);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Resources;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.UI.Forms;
 
 namespace Nordemex.MPP.Workbench.CommandLine
 {

@@ -3,7 +3,6 @@ using System.Text;
 
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.Utilities;
-using Nordemex.MPP.Common.UI;
 
 namespace Nordemex.MPP.Workbench.CommandLine
 {

@@ -1,6 +1,5 @@
 using System;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.UI.Data;
 
 namespace Nordemex.MPP.Workbench.QryHistory
 {
