@@ -163,7 +163,10 @@ namespace Nordemex.MPP.Common
 		WindowFunctionExpressions = 0x200000000UL,
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
-		TableDistribution = ShowDistribution
+		TableDistribution = ShowDistribution,
+		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
+		Workbench = None,
+		SchemaDesigner = EditSchema
 	}
 
 }

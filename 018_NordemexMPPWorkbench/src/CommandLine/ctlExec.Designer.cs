@@ -480,7 +480,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
       this.ctlTrace.ConnectionString = "";
-      this.ctlTrace.DBType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.Undefined;
+      this.ctlTrace.DBType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.None;
       this.ctlTrace.Enabled = false;
       this.ctlTrace.EpilogFileName = "";
       this.ctlTrace.EpilogScript = "";

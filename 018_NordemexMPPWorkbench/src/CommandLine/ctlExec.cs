@@ -28,7 +28,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 
       public override string ToString()
       {
-        if (DBType != DatabaseUtils.DataProviderType.Undefined)
+        if (DBType != DatabaseUtils.DataProviderType.None)
           return DatabaseUtils.GetHumanReadableDataProviderType(DBType);
         return " Unknown ";
       }
@@ -73,20 +73,15 @@ namespace Nordemex.MPP.Workbench.CommandLine
       var dbTypes = from t in Enum.GetValues(typeof(DatabaseUtils.DataProviderType)).OfType<DatabaseUtils.DataProviderType>()
                     orderby t.ToString()
                     select t;
-      cbxDBType.Items.Add(new DBTypeItem { DBType = DatabaseUtils.DataProviderType.Undefined });
+      cbxDBType.Items.Add(new DBTypeItem { DBType = DatabaseUtils.DataProviderType.None });
       foreach (var i in dbTypes)
       {
         switch (i)
         {
-          case DatabaseUtils.DataProviderType.Undefined:
-          case DatabaseUtils.DataProviderType.HighByOLEDB:
-          case DatabaseUtils.DataProviderType.HighByODBC:
-          case DatabaseUtils.DataProviderType.Greenplum:
-          case DatabaseUtils.DataProviderType.Composite:
+          case DatabaseUtils.DataProviderType.None:
             break;
           default:
-            // This type and those listed above are never offered in the list.
-            if (i != DatabaseUtils.DataProviderType.Mammoth)
+            // None is offered once, first, above.
               cbxDBType.Items.Add(new DBTypeItem { DBType = i });
             break;
         }
@@ -203,7 +198,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
         Utilities.SafeDispose(edtSQL, false);
 
       DatabaseUtils.DataProviderType dbType = DBType;
-      if (dbType == DatabaseUtils.DataProviderType.Undefined)
+      if (dbType == DatabaseUtils.DataProviderType.None)
         dbType = DatabaseUtils.GetDefaultDataProviderType();
 
       edtSQL = SQLEditor.CreateSQLEditControl("edtSQL", null, null, null, false, true, null, dbType);
@@ -332,7 +327,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     /// </summary>
     private void edtConnectionString_Leave(object sender, EventArgs e)
     {
-      if (ConnectionString.Length > 0 && this.DBType == DatabaseUtils.DataProviderType.Undefined)
+      if (ConnectionString.Length > 0 && this.DBType == DatabaseUtils.DataProviderType.None)
       {
         this.btnDetectDBType.PerformClick();
       }
@@ -341,7 +336,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     private void btnDetectDBType_Click(object sender, EventArgs e)
     {
       DatabaseUtils.DataProviderType newType = GuessDBType();
-      if (newType != DatabaseUtils.DataProviderType.Undefined)
+      if (newType != DatabaseUtils.DataProviderType.None)
       {
         this.DBType = newType;
       }
@@ -361,10 +356,10 @@ namespace Nordemex.MPP.Workbench.CommandLine
       try
       {
         // If detection fails, its message is shown and no connection is attempted.
-        if (DBType == DatabaseUtils.DataProviderType.Undefined)
+        if (DBType == DatabaseUtils.DataProviderType.None)
           this.btnDetectDBType.PerformClick();
 
-        if (DBType != DatabaseUtils.DataProviderType.Undefined)
+        if (DBType != DatabaseUtils.DataProviderType.None)
         {
           using (var dataProvider = Utilities.CreateDataProvider(this.ConnectionString, Utilities.Log, this.DBType))
           {
@@ -397,7 +392,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     /// </summary>
     private void cbxDBType_SelectedIndexChanged(object sender, EventArgs e)
     {
-      if (!ignoreChanges && DBType != DatabaseUtils.DataProviderType.Undefined)
+      if (!ignoreChanges && DBType != DatabaseUtils.DataProviderType.None)
       {
         if (lastDBType != DBType)
         {
@@ -420,7 +415,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
       }
       catch
       {
-        return DatabaseUtils.DataProviderType.Undefined;
+        return DatabaseUtils.DataProviderType.None;
       }
     }
 

@@ -1,0 +1,30 @@
+using Nordemex.MPP.Common;
+using static Nordemex.MPP.Common.DatabaseUtils;
+
+namespace Nordemex.MPP.Workbench
+{
+    /// <summary>
+    /// Registers each engine's schema helper (and any data provider Common does not build itself)
+    /// for its DataProviderType; Utilities.CreateSchemaHelper finds them here. One line per engine:
+    /// an engine joins with its line once its part builds.
+    /// </summary>
+    public static class Engines
+    {
+        public static void Register()
+        {
+            Utilities.RegisterSchemaHelper(DataProviderType.PostgreSQLNative, typeof(PostgreSQL.PostgreSQLSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GenericODBC, typeof(Data.OleDbODBCSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GenericOleDb, typeof(Data.OleDbODBCSchemaHelper));
+            // Still to come, as their parts build:
+            //   NetezzaOleDb, NetezzaODBC        -> Netezza.NetezzaSchemaHelper (008)
+            //   GreenplumNative/ODBC/OleDb       -> Greenplum.GreenplumSchemaHelper (004)
+            //   ParAccelNative/ODBC, Redshift    -> ParAccel.ParAccelSchemaHelper (010)
+            //   MySqlNative, HUGEdataUsingMySql  -> MySql.MySqlSchemaHelper (006)
+            //   SqlServerNative, HUGEdataUsingMSSQL -> SqlServer.Utility.MSSQLSchemaHelper (015)
+            //   TeradataNative                   -> Teradata.TeradataSchemaHelper (016)
+            //   CompositeODBC                    -> Composite.CompositeSchemaHelper (023)
+            //   HiveODBC                         -> Hive.HiveODBCSchemaHelper (005)
+            //   Facebook                         -> SocialMedia.FB.FBSchemaHelper, and RegisterDataProvider(Facebook, typeof(SocialMedia.FB.FBDataProvider)) (013)
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Configuration;
+using System.Windows.Forms;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.Common.Licensing;
+using Nordemex.MPP.Workbench.CommandLine;
+using static Nordemex.MPP.Common.Utilities;
+
+namespace Nordemex.MPP.Workbench
+{
+    /// <summary>
+    /// The program's start. One program serves every engine: the target application and its
+    /// registry subkey come from the program's .config file (appSettings TargetApp, AppSubkeyName).
+    /// </summary>
+    public static partial class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            // Both are read by everything that touches the configuration or the registry, so they are
+            // set before Config.Cfg (and ConnectionsConfig) is first read.
+            BaseConfig.TargetApp = (TargetApplication)Enum.Parse(typeof(TargetApplication), Setting("TargetApp", "ANWB"), true);
+            BaseConfig.AppSubkeyName = Setting("AppSubkeyName", "NZ");
+            // The licence container reads these once, on first use; no key is made here.
+            LicenseContainer.DefaultValidationKey = Setting("LicenseValidationKey", string.Empty);
+            LicenseContainer.DefaultEvaluationLicense = Setting("EvaluationLicense", string.Empty);
+            LicenseContainer.DefaultServiceName = Setting("LicenseServiceName", string.Empty);
+
+            Engines.Register();
+
+            if (UnattendedExecution.IsUnattendedRun(args))
+            {
+                using (var run = new UnattendedExecution())
+                    return run.Execute(args);
+            }
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            UsageReporting.Initialize();
+            Application.ThreadException += (sender, e) =>
+            {
+                Log.error(e.Exception);
+                RecordFatalException(e.Exception);
+                MessageBox.Show(Config.Cfg.MainForm, e.Exception.Message, BaseConfig.FullAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            };
+
+            frmMain main = new frmMain(args);
+            Config.Cfg.MainForm = main;
+            StartRecovery(main);
+            Application.Run(main);
+
+            Config.Cfg.Save();
+            Config.Cfg.CloseHistory();
+            FinishRecovery();
+            return 0;
+        }
+
+        private static string Setting(string name, string defaultValue)
+        {
+            string value = ConfigurationManager.AppSettings[name];
+            return value ?? defaultValue;
+        }
+
+        // Crash recovery (Program.Recovery.cs, out of the build until RecoveryManager's windows build).
+        static partial void StartRecovery(frmMain main);
+        static partial void RecordFatalException(Exception ex);
+        static partial void FinishRecovery();
+    }
+}

@@ -1,0 +1,36 @@
+using System.IO;
+using Nordemex.MPP.Common.Import;
+using Nordemex.MPP.Workbench.ImportWizard;
+
+namespace Nordemex.MPP.Workbench
+{
+    // frmMain's import jobs (out of the build until ImportWizard's Importer and host forms build).
+    public partial class frmMain
+    {
+        partial void ImportFiles(string connectionString, ref bool started)
+        {
+            ImporterMulti.ImportFiles(connectionString);
+            started = true;
+        }
+
+        partial void TransferTables(string connectionString, ref bool started)
+        {
+            ImporterDB.Import(connectionString);
+            started = true;
+        }
+
+        partial void RecodeFile(ref bool started)
+        {
+            FileRecoder.RecodeFile();
+            started = true;
+        }
+
+        partial void ConvertFile(string fileName, ref bool started)
+        {
+            string ext = Path.GetExtension(fileName).ToLower();
+            Convertor.ConvertFile(fileName, ext == ".zip" ? ImportHelperBase.FileKind.Archive
+                : ext == ".xls" || ext == ".xlsx" ? ImportHelperBase.FileKind.Excel : ImportHelperBase.FileKind.CSV);
+            started = true;
+        }
+    }
+}

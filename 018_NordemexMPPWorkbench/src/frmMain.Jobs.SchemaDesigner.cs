@@ -1,0 +1,13 @@
+namespace Nordemex.MPP.Workbench
+{
+    // frmMain's schema designer job: .nhs files in the DDL editor (out of the build until frmEditDDL builds).
+    public partial class frmMain
+    {
+        partial void OpenSchemaFile(string fileName, ref bool started)
+        {
+            var frm = new frmEditDDL(fileName) { MdiParent = this };
+            frm.Show();
+            started = true;
+        }
+    }
+}
