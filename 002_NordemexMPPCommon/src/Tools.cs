@@ -164,6 +164,8 @@ namespace Nordemex.MPP.Common
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
 		TableDistribution = ShowDistribution,
+        // The stream import of MySqlSchemaHelper
+        Import = StreamImport,
 		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
 		Workbench = None,
 		SchemaDesigner = EditSchema
