@@ -13,13 +13,13 @@ namespace Nordemex.MPP.Workbench
         public static void Register()
         {
             Utilities.RegisterSchemaHelper(DataProviderType.PostgreSQLNative, typeof(PostgreSQL.PostgreSQLSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.MySqlNative, typeof(MySql.MySqlSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericODBC, typeof(Data.OleDbODBCSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericOleDb, typeof(Data.OleDbODBCSchemaHelper));
             // Still to come, as their parts build:
             //   NetezzaOleDb, NetezzaODBC        -> Netezza.NetezzaSchemaHelper (008)
             //   GreenplumNative/ODBC/OleDb       -> Greenplum.GreenplumSchemaHelper (004)
             //   ParAccelNative/ODBC, Redshift    -> ParAccel.ParAccelSchemaHelper (010)
-            //   MySqlNative, HUGEdataUsingMySql  -> MySql.MySqlSchemaHelper (006)
             //   SqlServerNative, HUGEdataUsingMSSQL -> SqlServer.Utility.MSSQLSchemaHelper (015)
             //   TeradataNative                   -> Teradata.TeradataSchemaHelper (016)
             //   CompositeODBC                    -> Composite.CompositeSchemaHelper (023)

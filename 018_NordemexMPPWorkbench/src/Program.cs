@@ -27,6 +27,7 @@ namespace Nordemex.MPP.Workbench
             LicenseContainer.DefaultServiceName = Setting("LicenseServiceName", string.Empty);
 
             Engines.Register();
+            Config cfg = Config.Cfg;
 
             if (UnattendedExecution.IsUnattendedRun(args))
             {
@@ -45,12 +46,12 @@ namespace Nordemex.MPP.Workbench
             };
 
             frmMain main = new frmMain(args);
-            Config.Cfg.MainForm = main;
+            cfg.MainForm = main;
             StartRecovery(main);
             Application.Run(main);
 
-            Config.Cfg.Save();
-            Config.Cfg.CloseHistory();
+            cfg.Save();
+            cfg.CloseHistory();
             FinishRecovery();
             return 0;
         }
