@@ -14,6 +14,9 @@ namespace Nordemex.MPP.Workbench
         {
             Utilities.RegisterSchemaHelper(DataProviderType.PostgreSQLNative, typeof(PostgreSQL.PostgreSQLSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.MySqlNative, typeof(MySql.MySqlSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.HiveODBC, typeof(Hive.HiveODBCSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.HiveNative, typeof(Hive.HiveThriftSchemaHelper));
+            Utilities.RegisterDataProvider(DataProviderType.HiveNative, typeof(BaseODBCDataProvider));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericODBC, typeof(Data.OleDbODBCSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericOleDb, typeof(Data.OleDbODBCSchemaHelper));
             // Still to come, as their parts build:
@@ -23,7 +26,7 @@ namespace Nordemex.MPP.Workbench
             //   SqlServerNative, HUGEdataUsingMSSQL -> SqlServer.Utility.MSSQLSchemaHelper (015)
             //   TeradataNative                   -> Teradata.TeradataSchemaHelper (016)
             //   CompositeODBC                    -> Composite.CompositeSchemaHelper (023)
-            //   HiveODBC                         -> Hive.HiveODBCSchemaHelper (005)
+            //   HUGEdataUsingMySql               -> (no helper class in the tree yet)
             //   Facebook                         -> SocialMedia.FB.FBSchemaHelper, and RegisterDataProvider(Facebook, typeof(SocialMedia.FB.FBDataProvider)) (013)
         }
     }

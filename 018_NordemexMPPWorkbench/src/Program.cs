@@ -26,6 +26,8 @@ namespace Nordemex.MPP.Workbench
             LicenseContainer.DefaultEvaluationLicense = Setting("EvaluationLicense", string.Empty);
             LicenseContainer.DefaultServiceName = Setting("LicenseServiceName", string.Empty);
 
+            // ODBC's schema description, where the runtime lacks its own (stubs/OdbcMetaData).
+            OdbcMetaData.OdbcMetaDataResource.Install();
             Engines.Register();
             Config cfg = Config.Cfg;
 

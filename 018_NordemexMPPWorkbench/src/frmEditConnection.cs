@@ -137,12 +137,7 @@ namespace Nordemex.MPP.Workbench
         public DatabaseUtils.DataProviderType Engine
         {
             get { return cbxEngine.SelectedItem == null ? DatabaseUtils.DataProviderType.None : ((EngineItem)cbxEngine.SelectedItem).Type; }
-            set
-            {
-                ushort port = Port;
-                cbxEngine.SelectedItem = cbxEngine.Items.Cast<EngineItem>().FirstOrDefault(i => i.Type == value);
-                Port = port;
-            }
+            set { cbxEngine.SelectedItem = cbxEngine.Items.Cast<EngineItem>().FirstOrDefault(i => i.Type == value); }
         }
 
         /// <summary>The connection string of the chosen engine, built from the fields.</summary>

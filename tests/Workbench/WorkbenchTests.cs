@@ -1,0 +1,132 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.Workbench;
+using Xunit;
+
+namespace Nordemex.MPP.Tests.Workbench
+{
+    /// <summary>The program's start (Program, frmMain, frmEditConnection, the engines), run under Xvfb.</summary>
+    [Collection("Registry")]
+    public class WorkbenchTests
+    {
+        static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Nordemex.MPP.Workbench.exe");
+
+        static WorkbenchTests()
+        {
+            TestSettings.Init();
+            OdbcMetaData.OdbcMetaDataResource.Install();
+            Engines.Register();
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
+        }
+
+        static Process Run(string dir, params string[] args)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            { UseShellExecute = false, WorkingDirectory = dir };
+            return Process.Start(psi);
+        }
+
+        [Fact]
+        public void ProgramStartsAndKeepsItsMainWindowOpen()
+        {
+            using (Process p = Run(Path.GetTempPath()))
+            {
+                bool exited = p.WaitForExit(8000);
+                if (!exited) p.Kill();
+                Assert.False(exited, "the program ended by itself (exit code " + (exited ? p.ExitCode : 0) + ")");
+            }
+        }
+
+        [Fact]
+        public void UnattendedExecWritesResultsAndFailsOnBadConnection()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nmwb" + Guid.NewGuid().ToString("N"))).FullName;
+            string cs = "server=127.0.0.1;port=5432;User ID=nmtest;Password={0};Database=nmtest";
+            using (Process p = Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "nmtest"),
+                "--sql", "select 1 as a, 'x' as b", "--stdout", "out.txt"))
+            {
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+            Assert.Equal(new[] { "a|b", "1|x" }, File.ReadAllLines(Path.Combine(dir, "out.txt")).Where(l => l.Length > 0));
+            using (Process p = Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "wrong"), "--sql", "select 1", "--stdout", "bad.txt"))
+            {
+                p.WaitForExit();
+                Assert.NotEqual(0, p.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void ConnectionDialogBuildsEachEnginesStringAndSavesIt()
+        {
+            using (var frm = new frmEditConnection(Tools.Workbench))
+            {
+                frm.Server = "dbhost"; frm.User = "scott"; frm.Password = "tiger"; frm.Database = "sales";
+                foreach (var engine in frmEditConnection.Engines)
+                {
+                    frm.Engine = engine;
+                    var info = new ConnectionInfo(frm.ConnectionString);
+                    Assert.True(info.Host.StartsWith("dbhost") && info.User == "scott", engine + ": " + frm.ConnectionString);
+                }
+                frm.Engine = DatabaseUtils.DataProviderType.MySqlNative;
+                Assert.Equal(DatabaseUtils.DataProviderType.MySqlNative, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
+                frm.Engine = DatabaseUtils.DataProviderType.PostgreSQLNative;
+                Assert.Equal(5432, frm.Port);
+                Assert.Equal(DatabaseUtils.DataProviderType.PostgreSQLNative, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
+
+                frm.ConnectionName = "wbtest" + Guid.NewGuid().ToString("N");
+                frm.SaveConnection();
+                ConnectionInfo saved = ConnectionsConfig.Cfg.Connections.Single(c => c.Name == frm.ConnectionName);
+                Assert.Equal("tiger", saved.Password);
+                Assert.Same(saved, ConnectionsConfig.Cfg.LastUsedConnection);
+            }
+        }
+
+        [Theory]
+        [InlineData(DatabaseUtils.DataProviderType.PostgreSQLNative, 5432)]
+        [InlineData(DatabaseUtils.DataProviderType.MySqlNative, 3306)]
+        public void GetNewConnectionStringReturnsAWorkingConnection(DatabaseUtils.DataProviderType engine, int port)
+        {
+            // The dialog is filled in and confirmed from a timer while it runs modally.
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var frm = Application.OpenForms.OfType<frmEditConnection>().FirstOrDefault();
+                if (frm == null) return;
+                timer.Stop();
+                frm.Engine = engine; frm.Server = "127.0.0.1"; frm.Port = (ushort)port;
+                frm.User = frm.Password = frm.Database = "nmtest";
+                ((Button)frm.AcceptButton).PerformClick();
+            };
+            timer.Start();
+            ConnectionInfo info;
+            string cs = frmMain.GetNewConnectionString(Tools.Workbench, out info);
+            Assert.Equal(engine, info.ProviderType);
+            using (BaseDataProvider provider = Utilities.CreateDataProvider(cs, Utilities.Log, engine))
+            using (var cmd = provider.Connection.CreateCommand())
+            {
+                cmd.CommandText = "select 41 + 1";
+                Assert.Equal(42L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Theory]
+        [InlineData("server=127.0.0.1;port=5432;User ID=nmtest;Password=nmtest;Database=nmtest", "PostgreSQLSchemaHelper")]
+        [InlineData("address=127.0.0.1;uid=nmtest;password=nmtest;Initial Catalog=nmtest", "MySqlSchemaHelper")]
+        [InlineData("Driver={Apache Hive};server=127.0.0.1;port=3306;uid=nmtest;pwd=nmtest;database=nmtest", "HiveODBCSchemaHelper")]
+        [InlineData("Driver={MariaDB Unicode};server=localhost;port=3306;uid=nmtest;pwd=nmtest;database=nmtest", null)]
+        public void RegisteredEnginesHelperIsCreatedFromItsConnectionString(string cs, string helper)
+        {
+            using (ISchemaHelper h = Utilities.CreateSchemaHelper(cs))
+            {
+                Assert.NotNull(h);
+                if (helper != null) Assert.Equal(helper, h.GetType().Name);
+                Assert.Equal(cs, h.ConnectionString);
+            }
+        }
+    }
+}
