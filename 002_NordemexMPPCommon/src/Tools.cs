@@ -166,6 +166,9 @@ namespace Nordemex.MPP.Common
 		TableDistribution = ShowDistribution,
         // The stream import of MySqlSchemaHelper
         Import = StreamImport,
+		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
+		Workbench = None,
+		SchemaDesigner = EditSchema
 	}
 
 }
