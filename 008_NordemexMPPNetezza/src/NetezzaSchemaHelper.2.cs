@@ -7,7 +7,6 @@ using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.UI.WinForms;
 
 namespace Nordemex.MPP.Netezza
 {

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Data.Odbc;
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.SchemaFilters;
 using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 

@@ -2,13 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using Nordemex.MPP.Interfaces;
-using Nordemex.MPP.Enums;
 using Nordemex.MPP.Netezza;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Threading;
-using Nordemex.MPP.DialogForms;
 using Nordemex.MPP.Common;
 
 namespace Nordemex.MPP.Workbench
