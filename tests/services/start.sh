@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
-# Xvfb :99, PostgreSQL (role/db nmtest), MariaDB (user/db nmtest), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Xvfb :99, PostgreSQL (role/db nmtest), MariaDB (user/db nmtest, also as ODBC drivers "Hive", "Apache Hive"), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -16,10 +16,12 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | 
   su postgres -c "psql -qc \"create role nmtest login superuser password 'nmtest'\""
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nmtest'\"" | grep -q 1 ||
   su postgres -c "createdb -O nmtest nmtest"
-# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat), found through nmtest's search_path
-cat "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" - <<'SQL' | su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d nmtest" >/dev/null
-ALTER ROLE nmtest SET search_path = "$user", public, pgcompat;
-SQL
+# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat) in every database it may browse,
+# found through nmtest's search_path
+for db in $(su postgres -c "psql -qtAc \"select datname from pg_database where datallowconn\""); do
+  su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d $db" < "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" >/dev/null
+done
+su postgres -c "psql -qc 'ALTER ROLE nmtest SET search_path = \"\$user\", public, pgcompat'"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
@@ -27,6 +29,14 @@ if ! mysqladmin ping >/dev/null 2>&1; then
   for i in $(seq 1 30); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
 fi
 mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtest'@'127.0.0.1' IDENTIFIED BY 'nmtest'; CREATE USER IF NOT EXISTS 'nmtest'@'localhost' IDENTIFIED BY 'nmtest'; GRANT ALL ON *.* TO 'nmtest'@'127.0.0.1' WITH GRANT OPTION; GRANT ALL ON *.* TO 'nmtest'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
+
+# Hive over ODBC: the driver names Hive connection strings use, "Driver={Hive}" (native form) and "Driver={Apache Hive}"
+# (ODBC form), served by MariaDB's ODBC driver
+for d in "Hive" "Apache Hive"; do
+  odbcinst -q -d -n "$d" >/dev/null 2>&1 && continue
+  printf '[%s]\nDescription=Hive stand-in: MariaDB Connector/ODBC\nDriver=/usr/lib/x86_64-linux-gnu/odbc/libmaodbc.so\n' "$d" >/tmp/nm-hive-odbc.ini
+  odbcinst -i -d -f /tmp/nm-hive-odbc.ini >/dev/null
+done
 
 # unixODBC driver for the generic ODBC browser tests (003): MariaDB through odbc-mariadb
 if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
