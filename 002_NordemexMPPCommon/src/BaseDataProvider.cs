@@ -245,7 +245,7 @@ namespace Nordemex.MPP.Common
 			return result;
 		}
 
-		public virtual object ExecuteScalar(string commandText, CommandType commandType, params IDataParameter[] commandParams)
+		public virtual object ExecuteScalar(string commandText, CommandType commandType = CommandType.Text, params IDataParameter[] commandParams)
 		{
 			WriteLog(Logger.Action.Enter, "DataProvider.ExecuteScalar(commandText: {0}, commandType: {1}, commandParams: {2})", commandText, commandType, commandParams);
 			object result = DBNull.Value;
@@ -304,7 +304,7 @@ namespace Nordemex.MPP.Common
 		/// <summary>
 		/// Errors are logged and -1 is returned in place of throwing them.
 		/// </summary>
-		public virtual int ExecuteNonQuerySilent(string commandText, CommandType commandType, params IDataParameter[] commandParams)
+		public virtual int ExecuteNonQuerySilent(string commandText, CommandType commandType = CommandType.Text, params IDataParameter[] commandParams)
 		{
 			try
 			{
@@ -317,7 +317,7 @@ namespace Nordemex.MPP.Common
 			}
 		}
 
-		public virtual int FillDataset(string commandText, CommandType commandType, DataSet dataSet, int rowLimit, params IDataParameter[] commandParams)
+		public virtual int FillDataset(string commandText, CommandType commandType, DataSet dataSet, int rowLimit = -1, params IDataParameter[] commandParams)
 		{
 			WriteLog(Logger.Action.Enter, "DataProvider.FillDataset(commandText: {0}, commandType: {1}, rowLimit: {3}, commandParams: {2})", commandText, commandType, commandParams, rowLimit);
 			int result = -1;

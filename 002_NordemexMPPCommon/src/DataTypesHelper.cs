@@ -1278,5 +1278,44 @@ namespace Nordemex.MPP.Common
 				this.CanBeAnyLength = canBeAnyLength;
 			}
 		}
+
+		/// <summary>Netezza data type IDs of the default (Netezza) type list, by the UDX API's names.</summary>
+		public enum FieldType
+		{
+			None = 0,
+			NzByteInt = 1, // BIGINT (int64)
+			Boolean = 2,
+			BpChar = 3,
+			ByteInt = 4,
+			Char = 5,
+			Date = 6,
+			Decimal = 7,
+			Double = 8,
+			Float = 9,
+			Int32 = 10,
+			DayInterval = 11,
+			DayToHourInterval = 12,
+			DayToMinuteInterval = 13,
+			DayToSecondInterval = 14,
+			HourInterval = 15,
+			HourToMinuteInterval = 16,
+			HourToSecondInterval = 17,
+			MinuteInterval = 18,
+			MinuteToSecondInterval = 19,
+			MonthInterval = 20,
+			SecondInterval = 21,
+			YearInterval = 22,
+			YearToMonthInterval = 23,
+			NChar = 24,
+			Numeric = 25,
+			NVarChar = 26,
+			Real = 27,
+			Int16 = 28,
+			Time = 29,
+			Timestamp = 30,
+			Timetz = 31,
+			VarChar = VarcharDataTypeID,
+			Varbinary = 34,
+		}
 	}
 }

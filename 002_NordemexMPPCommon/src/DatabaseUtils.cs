@@ -67,6 +67,20 @@ namespace Nordemex.MPP.Common {
 			UDRF,
 			UDRA,
 			UDWF,
+			Function = UDF,
+			Scalar = UDF,
+			Udf = UDF,
+			Aggregate = UDA,
+			Uda = UDA,
+			Table = UDTF,
+			TableFunction = UDTF,
+			Udtf = UDTF,
+			Row = UDRF,
+			Udrf = UDRF,
+			RowAggregate = UDRA,
+			Udra = UDRA,
+			Window = UDWF,
+			WindowedRowFunction = UDWF,
 		}
 
 		#region Split Connection String

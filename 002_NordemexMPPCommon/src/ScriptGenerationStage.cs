@@ -23,6 +23,10 @@ namespace Nordemex.MPP.Common
 
 		// Other names callers use for the two stages
 		Begin = BeforeObject, Creation = BeforeObject, BeforeScriptGeneration = BeforeObject,
-		End = AfterObject, Completion = AfterObject, RightAfterScriptGeneration = AfterObject
+		End = AfterObject, Completion = AfterObject, RightAfterScriptGeneration = AfterObject,
+		Header = BeforeObject,
+		Footer = AfterObject,
+		StageStart = BeforeObject,
+		StageFinish = AfterObject,
 	}
 }

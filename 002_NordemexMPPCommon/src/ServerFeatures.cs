@@ -320,5 +320,16 @@ namespace Nordemex.MPP.Common
         SupportsViews = View,
         MultiDatabase = Catalogs,
         Partitioning = TablePartitions,
+        UseCommand = Catalogs,
+        SystemEntities = SystemTable,
+        SystemLabels = SystemView,
+        SchemaEntities = Schema,
+        SchemasClarification = RequiresSchemaName,
+        ControlledGroupPrivileges = Security,
+        MasterEntity = SystemTable,
+        DefinitionSchema = SystemView,
+        AddCommand = 0x8000000000000UL,
+        RestrictCommand = 0x40000000000000UL,
+        DbRestrictions = 0x80000000000000UL,
 	}
 }

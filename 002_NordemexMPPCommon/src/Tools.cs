@@ -163,7 +163,11 @@ namespace Nordemex.MPP.Common
 		WindowFunctionExpressions = 0x200000000UL,
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
-		TableDistribution = ShowDistribution
+		TableDistribution = ShowDistribution,
+		Plan = QueryPlan,
+		Netezza = 0x800000000UL,
+		Lister = 0x1000000000UL,
+		Statistics = 0x2000000000UL,
 	}
 
 }

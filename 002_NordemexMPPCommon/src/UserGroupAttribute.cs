@@ -113,6 +113,14 @@ namespace Nordemex.MPP.Common
 		Login = 0x100000L,
 		Audit = 0x200000L,
 		// Other names callers use
-		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable
+		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable,
+		CreateGroup = CanCreateRole,
+		AccountExpires = ValidUntil,
+		CreateDatabase = CanCreateDB,
+		CreateExternalTable = CanCreateExtTable,
+		ObjectSecurity = SecurityLevel,
+		GRoom = 0x400000L,
+		LoadFrom = 0x800000L,
+		UnloadExternalTable = 0x1000000L,
 	}
 }

@@ -643,7 +643,7 @@ namespace Nordemex.MPP.Common
 		/// <summary>
 		/// Swallows exceptions from Dispose so that cleanup paths do not throw.
 		/// </summary>
-		public static void SafeDispose(this IDisposable o, bool logError)
+		public static void SafeDispose(this IDisposable o, bool logError = true)
 		{
 			if (o != null)
 			{

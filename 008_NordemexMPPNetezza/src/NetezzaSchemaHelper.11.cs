@@ -497,7 +497,7 @@ select {2}, count(1), 0, count(distinct {2}), min({2}), max({2}), avg({2})
             List<ColumnInfo> cols = new List<ColumnInfo>();
             using (ISchemaHelper helper = Utilities.CreateSchemaHelper(provider.ConnectionString))
             {
-                cols = helper.GetColumnsSingleTable(ref objectID, string.Empty, string.Empty, version);
+                cols = helper.GetColumnsSingleTable(ref objectID, string.Empty, string.Empty, version, NodeKind.Table);
             }
             return cols;
         }

@@ -41,7 +41,7 @@ namespace Nordemex.MPP.Netezza
                     }
 
                     var dataType = DataTypesHelper.FormatDataType(argRow.DataTypeID, precision, scale, true,
-                        DatabaseUtils.DataProviderType.SqlClient);
+                        DatabaseUtils.DataProviderType.NetezzaODBC);
                     // argsCount counts down the remaining arguments so a separator is written
                     // after every argument but the last. For three arguments this gives "A, B, C".
                     builder.AppendFormat("{0}{1}", dataType, argsCount > 1 ? ", " : string.Empty);
@@ -74,7 +74,7 @@ namespace Nordemex.MPP.Netezza
             var returnType = DataTypesHelper.FormatDataType(definition.ReturnDataTypeID, 
                                                             precision, scale, true,
                                                             returnRefTableName, 
-                                                            DatabaseUtils.DataProviderType.SqlClient);
+                                                            DatabaseUtils.DataProviderType.NetezzaODBC);
 
             builder.AppendFormat("RETURNS {0}", returnType).AppendLine();
             

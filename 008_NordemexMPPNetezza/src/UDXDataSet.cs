@@ -57,7 +57,7 @@ namespace Nordemex.MPP.Netezza
                 DataColumn id = Columns.Add("ID", typeof(int));
                 id.AutoIncrement = true; id.AutoIncrementSeed = 1; id.AllowDBNull = false;
                 PrimaryKey = new[] { id };
-                foreach (string c in new[] { "Name", "ClassName", "Language", "Comment", "Dependencies", "MemoryUsage" })
+                foreach (string c in new[] { "Name", "ClassName", "Language", "Comment", "Dependencies", "MemoryUsage", "SourceCode", "TestSQL" })
                     Columns.Add(c, typeof(string));
                 foreach (string c in new[] { "UDXType", "Version", "AggregateType", "LogMask", "LastCall", "ReturnDataTypeID", "ReturnPrecision", "ReturnScale" })
                     Columns.Add(c, typeof(int));
@@ -71,6 +71,7 @@ namespace Nordemex.MPP.Netezza
             }
 
             public DataColumn IDColumn { get { return Columns["ID"]; } }
+            public int Count { get { return Rows.Count; } }
             public DefinitionRow this[int index] { get { return (DefinitionRow)Rows[index]; } }
             public DefinitionRow NewDefinitionRow() { return (DefinitionRow)NewRow(); }
             public void AddDefinitionRow(DefinitionRow row) { Rows.Add(row); }
@@ -88,7 +89,7 @@ namespace Nordemex.MPP.Netezza
                 DefinitionRow row = this[index];
                 if (row.ReturnsDataRow || row.FunctionType == DatabaseUtils.UDXType.Library || row.IsNull("ReturnDataTypeID"))
                     return false;
-                DataTypesHelper.DataTypeInfo info = DataTypesHelper.GetDataType(row.ReturnDataTypeID, DatabaseUtils.DataProviderType.Bde);
+                DataTypesHelper.DataTypeInfo info = DataTypesHelper.GetDataType(row.ReturnDataTypeID, DatabaseUtils.DataProviderType.NetezzaODBC);
                 return info != null && info.HasPrecision && (row.IsReturnPrecisionNull() || row.ReturnPrecision == 0);
             }
         }
@@ -184,6 +185,7 @@ namespace Nordemex.MPP.Netezza
             }
 
             public VariablesRow this[int index] { get { return (VariablesRow)Rows[index]; } }
+            public int Count { get { return Rows.Count; } }
             public VariablesRow AddRow(int parentID, int sequence, string name, int dataTypeID, int precision, int scale, string comment)
             {
                 return (VariablesRow)Rows.Add(parentID, sequence, name, dataTypeID, precision, scale, comment);

@@ -69,7 +69,7 @@ namespace Nordemex.MPP.Netezza
             public UDXDataTypeInfo(int dataTypeID, int precision, int scale)
             {
                 //get by ID
-                Info = DataTypesHelper.GetDataType(dataTypeID, DatabaseUtils.DataProviderType.Bde);
+                Info = DataTypesHelper.GetDataType(dataTypeID, DatabaseUtils.DataProviderType.NetezzaODBC);
                 Precision = precision;
                 Scale = scale;
             }
@@ -1268,7 +1268,7 @@ extern ""C"" int {0}()
                 sb.Append(DataTypesHelper.FormatDataType((int)row["DataTypeID"],
                     Convert.IsDBNull(row["Precision"]) ? 0 : (int)row["Precision"],
                     Convert.IsDBNull(row["Scale"]) ? 0 : (int)row["Scale"],
-                    true, DatabaseUtils.DataProviderType.Bde));
+                    true, DatabaseUtils.DataProviderType.NetezzaODBC));
             }
 
             return sb.ToString();
@@ -1417,7 +1417,7 @@ extern ""C"" int {0}()
                     DataTypesHelper.FormatDataType(definition.ReturnDataTypeID,
                     definition.IsReturnPrecisionNull() ? 0 : definition.ReturnPrecision,
                     definition.IsReturnScaleNull() ? 0 : definition.ReturnScale,
-                    true, DatabaseUtils.DataProviderType.Bde));
+                    true, DatabaseUtils.DataProviderType.NetezzaODBC));
             }
 
             int udxVersion = definition.IsVersionNull() ? 1 : definition.Version;

@@ -63,7 +63,7 @@ namespace Nordemex.MPP.Netezza.UDXProperties
             }
             else
             {
-                ColumnsDataSet cds = ColumnsDataSet.CreateWithDataTypes(false, false, DatabaseUtils.DataProviderType.ODBC);
+                ColumnsDataSet cds = ColumnsDataSet.CreateWithDataTypes(false, false, DatabaseUtils.DataProviderType.NetezzaODBC);
                 foreach (ColumnsDataSet.DataTypesRow row in cds.DataTypes)
                 {
                     ComboItem item = new ComboItem(row);
@@ -246,7 +246,7 @@ namespace Nordemex.MPP.Netezza.UDXProperties
         /// <returns>The generated column dataset</returns>
         private ColumnsDataSet GenerateColumnsDataset()
         {
-            ColumnsDataSet cds = ColumnsDataSet.CreateWithDataTypes(false, false, DatabaseUtils.DataProviderType.ODBC);
+            ColumnsDataSet cds = ColumnsDataSet.CreateWithDataTypes(false, false, DatabaseUtils.DataProviderType.NetezzaODBC);
             int sequence = 1;
 
             // Filter
