@@ -1271,6 +1271,7 @@ namespace Nordemex.MPP.Common
 			Input = In,
 			InputOutput = InOut,
 			Output = Out,
+			Undefined = None,
 		}
 
 		public class ProcedureArgInfo

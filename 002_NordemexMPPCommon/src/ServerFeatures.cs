@@ -328,8 +328,10 @@ namespace Nordemex.MPP.Common
         ControlledGroupPrivileges = Security,
         MasterEntity = SystemTable,
         DefinitionSchema = SystemView,
-        AddCommand = 0x8000000000000UL,
-        RestrictCommand = 0x40000000000000UL,
-        DbRestrictions = 0x80000000000000UL,
+        DbRestrictions = 0x8000000000000UL,
+        AddCommand = DbRestrictions,
+        RestrictCommand = DbRestrictions,
+        EntityOwners = 0x40000000000000UL,
+        Composite = 0x80000000000000UL,
 	}
 }

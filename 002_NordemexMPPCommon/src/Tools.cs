@@ -168,6 +168,7 @@ namespace Nordemex.MPP.Common
 		Netezza = 0x800000000UL,
 		Lister = 0x1000000000UL,
 		Statistics = 0x2000000000UL,
+		QueryTool = 0x4000000000UL,
 	}
 
 }

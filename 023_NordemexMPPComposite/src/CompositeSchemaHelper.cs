@@ -5,10 +5,8 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Text;
 using Ai = Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.Utilities.Export.Settings.SchemaData;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Netezza;
-using Nordemex.MPP.Netezza.SchemaHelpers;
 using System.Windows.Forms;
 using static Nordemex.MPP.Common.Utilities;
 
