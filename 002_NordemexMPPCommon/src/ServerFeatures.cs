@@ -339,5 +339,18 @@ namespace Nordemex.MPP.Common
         CurrentDatabaseCommand = Catalogs,
         Columns = Table,
         ColumnDomains = DataTypes,
+        UseCommand = Catalogs,
+        SystemEntities = SystemTable,
+        SystemLabels = SystemView,
+        SchemaEntities = Schema,
+        SchemasClarification = RequiresSchemaName,
+        ControlledGroupPrivileges = Security,
+        MasterEntity = SystemTable,
+        DefinitionSchema = SystemView,
+        DbRestrictions = 0x8000000000000UL,
+        AddCommand = DbRestrictions,
+        RestrictCommand = DbRestrictions,
+        EntityOwners = 0x40000000000000UL,
+        Composite = 0x80000000000000UL,
 	}
 }

@@ -168,7 +168,12 @@ namespace Nordemex.MPP.Common
         Import = StreamImport,
 		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
 		Workbench = None,
-		SchemaDesigner = EditSchema
+		SchemaDesigner = EditSchema,
+		Plan = QueryPlan,
+		Netezza = 0x800000000UL,
+		Lister = 0x1000000000UL,
+		Statistics = 0x2000000000UL,
+		QueryTool = 0x4000000000UL,
 	}
 
 }
