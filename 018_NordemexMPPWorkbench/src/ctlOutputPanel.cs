@@ -8,11 +8,8 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Netezza;
 using Nordemex.MPP.Netezza.Monitoring;
-using Nordemex.MPP.Netezza.OutputControls;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.WinDevelopmentUtilities.Components;
-using Nordemex.MPP.Workbench.Config;
-using Nordemex.MPP.Workbench.OutputControls;
+using static Nordemex.MPP.Workbench.Config;
 
 namespace Nordemex.MPP.Workbench
 {

@@ -14,15 +14,11 @@ namespace Nordemex.MPP.Workbench
     using System.IO;
     using System.Linq;
 
-    using Nordemex.MPP.AnalyticsEngines;
     using Nordemex.MPP.Common;
     using Nordemex.MPP.Common.Licensing;
-    using Nordemex.MPP.Common.Plans;
     using static Nordemex.MPP.Common.SqlUtils;
     using Nordemex.MPP.Netezza;
     using Nordemex.MPP.UI;
-    using Nordemex.MPP.UI.Controls.Actions;
-    using Nordemex.MPP.Workbench.Common.Actions;
     using Nordemex.MPP.Workbench.Properties;
     using Nordemex.MPP.Workbench.QryHistory;
 

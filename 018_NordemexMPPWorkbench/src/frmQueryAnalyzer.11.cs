@@ -16,11 +16,9 @@ using VALRILIN.Generators.MySql;
 using VALRILIN.Generators.Oracle;
 using VALRILIN.Generators.Teradata;
 using Infragistics.Win.UltraWinTree;
-using AWBTags;
 using Nordemex.MPP.Netezza;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.UI.Charting;
-using Nordemex.MPP.Workbench.Analyzers;
 using Nordemex.MPP.Workbench.Monitoring;
 
 namespace Nordemex.MPP.Workbench

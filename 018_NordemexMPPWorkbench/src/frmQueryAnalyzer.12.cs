@@ -12,11 +12,9 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Linq;
-using Nordemex.MPP.Common.Extensions;
 
 using static Nordemex.MPP.Common.SchemaEntities;
 using System.Dynamic;
-using Nordemex.MPP.Common.SchemaHelpers;
 
 #endregion
 

@@ -10,12 +10,10 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Exceptions;
 using static Nordemex.MPP.Common.SchemaEntities;
 using static Nordemex.MPP.Common.SqlUtils;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.Sql;
-using Nordemex.MPP.Sql.SqlTokenKindEntities;
 using Nordemex.MPP.UI;
 
 using ICSharpCode.SharpZipLib.Zip;

@@ -18,22 +18,12 @@ using Nordemex.MPP.Common;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Data;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Workbench.Common;
-using Nordemex.MPP.Workbench.Common.ActiveDir;
 
-using Nordemex.MPP.Data.Teradata;
-using Nordemex.MPP.Data.MySql;
-using Nordemex.MPP.Net.Repository;
-using Nordemex.Common;
-using Nordemex.MPP.Workbench.OptionsForm;
 using Nordemex.MPP.Sql;
-using Nordemex.MPP.Workbench.ReportSystem;
 
-using QueryAnalyzerHelpers;
 
 using Nordemex.MPP.UI.Charting;
 
-using Nordemex.MPP.Workbench.Exceptions;
 
 
 #endregion

@@ -10,10 +10,8 @@ using Nordemex.MPP.Common.Config;
 using Nordemex.MPP.Common.Extensibility;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.UI.Find;
 using Nordemex.MPP.Workbench.QryAnalyzer;
 using Infragistics.Win.UltraWinTree;
-using QueryAnalyzerHelpers;
 using Timer=System.Windows.Forms.Timer;
 
 #endregion

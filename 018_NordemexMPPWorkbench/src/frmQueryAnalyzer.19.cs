@@ -5,15 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Extensibility;
-using Nordemex.MPP.Common.ResultSetTypes;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.SqlWriters;
-using Nordemex.MPP.Common.SqlWriters.Implementation;
-using Nordemex.MPP.Common.SqlWriters.Metadata;
-using Nordemex.MPP.Common.SqlWriters.Objects;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.UI.Resources;
-using Config;
 
 namespace Nordemex.MPP.Workbench
 {

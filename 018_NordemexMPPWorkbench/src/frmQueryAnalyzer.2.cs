@@ -12,15 +12,11 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Xml.Serialization;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.Export;
 using static Nordemex.MPP.Common.SchemaEntities;
 using ParameterInfo = Nordemex.MPP.Common.SqlUtils.ParameterInfo;
 using Nordemex.MPP.UI;
 using Infragistics.Win.UltraWinTree;                                                   
-using Nordemex.MPP.UI.DialogForms;
-using Nordemex.MPP.UI.LayoutManager;
-using Nordemex.MPP.Workbench.Dialogs;
-using Nordemex.MPP.Workbench.QueryAnalyzerHelpers;
+using static Nordemex.MPP.Workbench.QueryAnalyzerHelpers;
 
 namespace Nordemex.MPP.Workbench
 {

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Greenplum;
 using Nordemex.MPP.UI;
 using System.Drawing.Drawing2D;
 using System.Security.Authentication;

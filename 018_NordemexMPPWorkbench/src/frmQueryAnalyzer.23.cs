@@ -20,16 +20,12 @@ using Nordemex.MPP.Sql;
 
 using Nordemex.MPP.Net;
 
-using Nordemex.MPP.Greenplum;
 
-using Nordemex.MPP.ParAccel;
 
-using Nordemex.MPP.SqlServer;
 
 using Nordemex.MPP.Netezza;
 using Nordemex.MPP.Netezza.Monitoring;
 
-using Nordemex.MPP.Teradata;
 
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;

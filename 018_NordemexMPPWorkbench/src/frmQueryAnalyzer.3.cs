@@ -11,14 +11,10 @@ using Nordemex.MPP.Sql;
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
 using ParameterInfo = Nordemex.MPP.Common.SqlUtils.ParameterInfo;
-using Nordemex.MPP.Workbench.Settings;
-using Nordemex.MPP.Workbench.Plugins;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Data;
-using Nordemex.MPP.Data.Odbc;
 using Infragistics.Win;
 using VALRILIN.Generators.Base;
-using Nordemex.MPP.Plugins.Generators;
 
 namespace Nordemex.MPP.Workbench
 {

@@ -16,11 +16,8 @@ using Nordemex.MPP.Sql;
 using Nordemex.MPP.Netezza;
 using Nordemex.MPP.Workbench;
 using Nordemex.MPP.UI.Controls;
-using Nordemex.MPP.UI.Controls.Models;
 using Nordemex.MPP.UI;
 
-using SD = Nordemex.MPP.Common.SqlDoc;
-using SH = Nordemex.MPP.UI.SqlEditorHelper;
 
 using Infragistics.Shared;
 using Infragistics.Win;

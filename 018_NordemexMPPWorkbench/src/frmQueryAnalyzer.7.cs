@@ -9,37 +9,14 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
-using Nordemex.MPP.Workbench.BackEnd;
-using Nordemex.MPP.Workbench.BackEnd.DataSets;
-using Nordemex.MPP.Workbench.BackEnd.ImportedTables;
-using Nordemex.MPP.Workbench.BackEnd.SQLScriptComposer;
-using Nordemex.MPP.Workbench.Controls.Viewers;
-using Nordemex.MPP.Workbench.Controls.Viewers.QueryResultsPane;
-using Nordemex.MPP.Workbench.Controls.Viewers.QueryResultsPane.QueryResultsPanePresentationTypes;
-using Nordemex.MPP.Workbench.Controls.Viewers.TableImpExp;
-using Nordemex.MPP.Workbench.Events;
 using Infragistics.Win.UltraWinTree;
 
-using Nordemex.Models;
 using Nordemex.MPP.Composite;
-using Nordemex.MPP.Composite.Configs;
-using Nordemex.MPP.Composite.Configs.Parameters;
-using Nordemex.MPP.GenericDialogUI;
 using Nordemex.MPP.Net;
-using Nordemex.MPP.Teradata;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.Workbench.BackEnd.MetaData.Netezza.SQLGeneration;
-using Nordemex.MPP.Workbench.BackEnd.Objects.ObjectPromotion;
-using Nordemex.MPP.Workbench.BackEnd.Objects.ObjectPromotion.Extensions;
-using Nordemex.MPP.Workbench.BackEnd.Objects.OLSInfo;
-using Nordemex.MPP.Workbench.Controls;
-using Nordemex.MPP.Workbench.Controls.Messages;
-using Nordemex.MPP.Workbench.Controls.Messages.Dialogs;
-using Nordemex.MPP.Workbench.Controls.Viewers.SchemaPane;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using ICSharpCode.SharpZipLib.Zip;
-using DialogResult=Nordemex.MPP.GenericDialogUI.DialogResult;
 
 namespace Nordemex.MPP.Workbench
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Workbench.QryAnalyzer;
-using QueryAnalyzerHelpers;
 
 namespace Nordemex.MPP.Workbench
 {

@@ -17,29 +17,12 @@ using Infragistics.Win.UltraWinTree;
 
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SqlUtils;
-using Nordemex.MPP.Common.MetaObjects;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.UI.ResultsDb;
-using Nordemex.MPP.Workbench.rsDB;
 using Nordemex.MPP.Workbench.Properties;
 using Nordemex.MPP.Workbench;
-using Nordemex.MPP.Workbench.frags;
-using Nordemex.MPP.Workbench.Helpers;
 using Nordemex.MPP.Workbench.QryAnalyzer;
-using Nordemex.MPP.Workbench.QryAnalyzer.MetaDataEditing;
-using Nordemex.MPP.Common.Expressions;
-using Nordemex.MPP.Common.Data.Import.Files;
-using Nordemex.MPP.Workbench.QryAnalyzer.Caching;
-using Nordemex.MPP.Common.Interfaces;
-using Nordemex.MPP.Common.Interfaces.Cache;
-using Nordemex.MPP.Common.Interfaces.Metadata;
-using Nordemex.MPP.Common.Interfaces.Metadata.Reference;
-using Nordemex.MPP.Common.Interfaces.Metadata.SQL;
-using Nordemex.MPP.Workbench.QryAnalyzer.MRUOutputFileNames;
 using Nordemex.MPP.Common.Import;
-using Nordemex.MPP.Workbench.QryAnalyzer.ObjectUpload;
 
-using rsEntityTypes = Nordemex.MPP.Sql.EntityTypes;
 using sysData = System.Data;
 
 #endregion

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Workbench.UI;
 using Nordemex.MPP.Net;
 
 namespace Nordemex.MPP.Workbench

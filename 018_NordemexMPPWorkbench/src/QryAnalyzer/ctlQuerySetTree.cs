@@ -9,7 +9,6 @@ using System.Diagnostics;
 
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Workbench.Properties;
-using Nordemex.MPP.Data.ado;
 
 namespace Nordemex.MPP.Workbench.QryAnalyzer
 {
