@@ -56,6 +56,8 @@ namespace Nordemex.MPP.Common {
 			DB2,
 			HiveODBC,
 			HiveNative,
+			// Named by the query analyzer (schema display options); no provider of this type is made here
+			Sybase,
 		};
 
 		public enum UDXType {
@@ -604,7 +606,7 @@ namespace Nordemex.MPP.Common {
 		/// <summary>
 		/// Any failure, such as a missing column, returns defaultValue instead of throwing.
 		/// </summary>
-		public static object GetValueFromReader(IDataReader reader, string fieldName, object defaultValue) {
+		public static object GetValueFromReader(this IDataReader reader, string fieldName, object defaultValue) {
 			try {
 				return reader[fieldName];
 			} catch {
@@ -612,7 +614,7 @@ namespace Nordemex.MPP.Common {
 			}
 		}
 
-		public static object GetValueFromReader(IDataReader reader, int fieldIndex, object defaultValue) {
+		public static object GetValueFromReader(this IDataReader reader, int fieldIndex, object defaultValue) {
 			try {
 				return reader[fieldIndex];
 			} catch {
@@ -861,7 +863,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static decimal GetDecimal(IDataReader reader, int fieldIndex, decimal defaultValue) {
+		public static decimal GetDecimal(IDataReader reader, int fieldIndex, decimal defaultValue = 0m) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToDecimal(result.ToString(), defaultValue);

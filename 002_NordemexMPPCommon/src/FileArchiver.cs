@@ -24,7 +24,10 @@ namespace Nordemex.MPP.Common
       None,
       Zip,
       Gzip,
-      Bzip2
+      Bzip2,
+      // Names the query analyzer uses
+      GZIP = Gzip,
+      BZIP2 = Bzip2
     }
 
     public class InvalidPasswordException : ApplicationException

@@ -621,7 +621,7 @@ namespace Nordemex.MPP.Common
         /// Ignores null. Exceptions from Dispose are swallowed and logged only when logError is
         /// set.
         /// </summary>
-        public static void SafeDispose(IDisposable o, bool logError)
+        public static void SafeDispose(IDisposable o, bool logError = true)
         {
             if (o != null)
             {

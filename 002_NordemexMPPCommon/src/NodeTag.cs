@@ -26,7 +26,7 @@ namespace Nordemex.MPP.Common
         /// Used for nodes with no database identity, such as group folders. Owner, schema and name
         /// are left empty.
         /// </summary>
-        public NodeTag(NodeKind kind, string description)
+        public NodeTag(NodeKind kind, string description = "")
             : base(string.Empty, string.Empty, string.Empty)
         {
             this.kind = kind;

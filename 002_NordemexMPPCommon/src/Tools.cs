@@ -174,6 +174,9 @@ namespace Nordemex.MPP.Common
 		Lister = 0x1000000000UL,
 		Statistics = 0x2000000000UL,
 		QueryTool = 0x4000000000UL,
+        // Names the query analyzer uses
+        DataInsertScriptGeneration = GenerateInserts,
+        TableAdvancedOrganizeOn = ChangeOrganize,
 	}
 
 }

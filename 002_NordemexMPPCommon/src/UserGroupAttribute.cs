@@ -122,5 +122,9 @@ namespace Nordemex.MPP.Common
 		GRoom = 0x400000L,
 		LoadFrom = 0x800000L,
 		UnloadExternalTable = 0x1000000L,
+        // Names the query analyzer uses
+        CanCreateUsers = CanCreateUser,
+        GRORSGPercent = GRA,
+        SecurityLabel = SecurityLevel,
 	}
 }

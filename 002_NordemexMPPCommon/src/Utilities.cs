@@ -40,7 +40,7 @@ namespace Nordemex.MPP.Common
 		/// <summary>
 		/// Derives the provider type from the connection string itself.
 		/// </summary>
-		public static BaseDataProvider CreateDataProvider(string connectionString, Logger log)
+		public static BaseDataProvider CreateDataProvider(string connectionString, Logger log = null)
 		{
 			BaseDataProvider dataProvider = null;
 
@@ -454,7 +454,7 @@ namespace Nordemex.MPP.Common
 			return Tree_SortChildren(hTreeWnd, hParentItem, recursive, comparer, IntPtr.Zero);
 		}
 
-		public static uint Tree_SortChildren(IntPtr hTreeWnd, IntPtr hParentItem, bool recursive)
+		public static uint Tree_SortChildren(IntPtr hTreeWnd, IntPtr hParentItem, bool recursive = false)
 		{
 			return Tree_SortChildren(hTreeWnd, hParentItem, recursive, null);
 		}

@@ -40,6 +40,8 @@ namespace Nordemex.MPP.Workbench
         /// <summary>
         /// Exception message raised by the command
         /// </summary>
-        Exception
+        Exception,
+        // The text of a statement sent to the server (traced, not shown as a message)
+        Query,
     }
 }

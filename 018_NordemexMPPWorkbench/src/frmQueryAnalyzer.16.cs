@@ -92,7 +92,7 @@ namespace Nordemex.MPP.Workbench
         /// according to the output type. Successful statements are written to query history.
         /// </summary>
         private void AsyncAddOutput(QueryAnalyzerHelpers.ExecThreadParams prm, OutputResult outputResult,
-            bool isTrace)
+            bool isTrace = false)
         {
             Invoke(new AddOutputDelegate(AddOutput), prm, outputResult, isTrace);
 
@@ -627,7 +627,7 @@ namespace Nordemex.MPP.Workbench
                                                                         conn,
                                                                         query, string.Empty,
                                                                         !prm.queryTag.longSQLWarningShown, null,
-                                                                        out prm.queryTag.useSSH);
+                                                                        ref prm.queryTag.useSSH);
                                                 }
                                                 prm.queryTag.longSQLWarningShown = true;
                                             }

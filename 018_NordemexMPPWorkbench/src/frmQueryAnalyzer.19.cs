@@ -501,7 +501,7 @@ namespace Nordemex.MPP.Workbench
                                         // Disks, fans and power supplies are all requested by
                                         // enclosure ID, so each hangs under its own enclosure
                                         // node.
-                                        var d = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.DiskDrive, disk.ID);
+                                        var d = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.Disk, disk.ID);
                                         foreach (var i in d)
                                         {
                                             var itemInfo = string.Format("Disk {0} (ID {1}) - {2}, {3}", i.Position, i.ID, i.RoleText, i.StateText);

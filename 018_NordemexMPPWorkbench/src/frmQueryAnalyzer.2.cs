@@ -419,7 +419,7 @@ namespace Nordemex.MPP.Workbench
         private string GetSQL(out List<ParameterInfo> parameters)
         {
             parameters = null;
-            string sql = SqlUtils.PrepareStatement(RawSQL, ref parameters);
+            string sql = SqlUtils.PrepareStatement(RawSQL, out parameters);
             return sql;
         }
 

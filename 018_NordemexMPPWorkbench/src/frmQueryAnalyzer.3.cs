@@ -418,7 +418,7 @@ namespace Nordemex.MPP.Workbench
                             txt = txt.Substring(where);
                             var stmtStart = 0;
                             var stmtLength = 0;
-                            SqlUtils.GetQueryBoundsAt(txt, 0, ref stmtStart, ref stmtLength);
+                            SqlUtils.GetQueryBoundsAt(txt, 0, out stmtStart, out stmtLength);
                             if (stmtStart > -1 && stmtLength <= txt.Length)
                             {
                                 txt = txt.Substring(stmtStart, stmtLength);

@@ -93,7 +93,7 @@ namespace Nordemex.MPP.Workbench
 				options.QueryTimeout = tag.QueryTimeout;
 				options.PreExecuteSQL = tag.PreExecuteSQL;
 				options.EnableSyntaxHilite = tag.EnableSyntaxHilite;
-				options.QueryKind = tag.IsSP ? frmQueryOptions.ScriptType.SP : (tag.IsView ? frmQueryOptions.ScriptType.View : frmQueryOptions.ScriptType.Plain);
+				options.QueryKind = tag.IsSP ? frmQueryOptions.ScriptType.SP : (tag.IsView ? frmQueryOptions.ScriptType.View : frmQueryOptions.ScriptType.SQL);
 				options.EnableAutocomplete = tag.EnableAutocomplete;
 				options.EnableParameters = tag.EnableParameters;
 				options.OverrideRowLimit = tag.OverrideDefaultRowLimit;
@@ -345,7 +345,7 @@ namespace Nordemex.MPP.Workbench
                                             "Confirm Closing Modified Query Set", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (saveSetDialogResult == DialogResult.Yes)
                 {
-                    SaveQuerySet(ctlQuerySetTree1.Queries.FileName, string.IsNullOrEmpty(ctlQuerySetTree1.Queries.FileName) ? SaveOperationType.SaveAs : SaveOperationType.Save);
+                    SaveQuerySet(ctlQuerySetTree1.Queries.FileName, string.IsNullOrEmpty(ctlQuerySetTree1.Queries.FileName) ? SaveOperationType.SaveAsOperation : SaveOperationType.SaveOperation);
                     // A set that is still dirty after SaveQuerySet means the Save As was cancelled
                     // or the save failed. In that case the close is aborted.
                     if (ctlQuerySetTree1.Queries.IsDirty)

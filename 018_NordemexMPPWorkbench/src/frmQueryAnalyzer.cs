@@ -156,9 +156,9 @@ namespace Nordemex.MPP.Workbench
 			sortColumnsABC = Config.Cfg.QASortColsABC;
 			pmnuViewSortABC.Checked = sortColumnsABC;
 
-			this.btnAggsAvg.Tag = GridAggregates.GridAggregate.Avg;
-			this.btnAggsCount.Tag = GridAggregates.GridAggregate.RowCount;
-			this.btnAggsNumCount.Tag = GridAggregates.GridAggregate.Count;
+			this.btnAggsAvg.Tag = GridAggregates.GridAggregate.Average;
+			this.btnAggsCount.Tag = GridAggregates.GridAggregate.Count;
+			this.btnAggsNumCount.Tag = GridAggregates.GridAggregate.NumericCount;
 			this.btnAggsMin.Tag = GridAggregates.GridAggregate.Min;
 			this.btnAggsMax.Tag = GridAggregates.GridAggregate.Max;
 			this.btnAggsSum.Tag = GridAggregates.GridAggregate.Sum;

@@ -14,5 +14,8 @@ namespace Nordemex.MPP.Common.Extensibility
 		RefreshObjectList,
 		BringOwnerToFront,
 		ChangeConnectionString,
+        // Names the query analyzer uses
+        AddTabPage = CreateQueryTab,
+        SetChangeConnectionString = ChangeConnectionString,
     }
 }

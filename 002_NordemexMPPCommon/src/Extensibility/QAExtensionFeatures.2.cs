@@ -32,6 +32,11 @@ namespace Nordemex.MPP.Common.Extensibility
 
         VersionDependentTitle,
 
-        TopLevelMenu
+        TopLevelMenu,
+        // Names the query analyzer uses
+        ContextMenu = EditorContextMenus,
+        ObjectsContextMenu = ObjectContextMenus,
+        Titled = TitleAbbreviation,
+        ToolbarItem = ToolbarItems,
 	}
 }
