@@ -15,7 +15,6 @@ using System.Globalization;
 using Nordemex.MPP.Common.Licensing;
 using Nordemex.MPP.UI.Properties;
 using Nordemex.MPP.Office;
-using Nordemex.MPP.Common.Extensions;
 
 namespace Nordemex.MPP.UI
 {
@@ -1511,7 +1510,7 @@ namespace Nordemex.MPP.UI
             }
         }
 
-        public static void OpenInExcel(Control c, Form owner, EventHandler onFinished)
+        public static void OpenInExcel(Control c, Form owner, EventHandler onFinished = null)
         {
             if (IsGrid(c))
             {
