@@ -5,11 +5,7 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.DBUtilities;
-using Nordemex.MPP.Common.DDLCommands;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.SQLAnalysis;
-using TVBase.QueryBuilders.SqlServer;
 using System.Linq;
 
 namespace Nordemex.MPP.SqlServer.Utility

@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.IO;
-using Nordemex.MPP.Common.OLAP;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Threading;
 using System.Linq;
-using Nordemex.MPP.Common.DTO;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
 using Nordemex.MPP.Common.Jobs;
@@ -14,7 +13,6 @@ using static Nordemex.MPP.Common.SchemaEntities;
 using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.UI.Dialogs;
 using Nordemex.MPP.UI.Controls;
 using Nordemex.MPP.SqlServer.Properties;
 
