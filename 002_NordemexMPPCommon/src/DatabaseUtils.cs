@@ -772,7 +772,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLongFromBytes(IDataReader reader, int fieldIndex, long defaultValue) {
+		public static long GetLongFromBytes(this IDataReader reader, int fieldIndex, long defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null && result is byte[]) {
 				return ArrayToLong((byte[])result);
@@ -846,7 +846,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static decimal GetDecimal(IDataReader reader, int fieldIndex, decimal defaultValue) {
+		public static decimal GetDecimal(this IDataReader reader, int fieldIndex, decimal defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToDecimal(result.ToString(), defaultValue);

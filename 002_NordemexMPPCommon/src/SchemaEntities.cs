@@ -1271,6 +1271,13 @@ namespace Nordemex.MPP.Common
 			Input = In,
 			InputOutput = InOut,
 			Output = Out,
+			Parameter = Self + 1,
+			Local = Parameter,
+			ParameterInputOutput = InOut,
+			RETURNS = Out,
+			ReturnTable = ReturnColumn,
+			TableOutput = ReturnColumn,
+			TableReturn = Self + 2,
 		}
 
 		public class ProcedureArgInfo

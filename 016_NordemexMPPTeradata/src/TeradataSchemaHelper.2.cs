@@ -66,7 +66,7 @@ SELECT t.TVMName,	-- 0
                         long ID = DatabaseUtils.GetLongFromBytes(reader, 1, 0);
                         string descr = DatabaseUtils.GetString(reader, 2, string.Empty);
                         string owName = DatabaseUtils.GetString(reader, 3, string.Empty);
-                        string objType = DatabaseUtils.GetString(reader, 4, string.Empty);
+                        string tableKind = DatabaseUtils.GetString(reader, 4, string.Empty);
 
                         DBObjectInfo info = new DBObjectInfo(ID, owName, owName, name, descr);
                         if(parts != null){
@@ -80,7 +80,7 @@ SELECT t.TVMName,	-- 0
                         // objectTypes is filled in step with objects, so index i in both lists
                         // refers to the same row. GetTables relies on this to find 'O' (NoPI)
                         // tables.
-                        result.objectTypes.Add(objType);
+                        result.objectTypes.Add(tableKind);
                     }
                 }
                 if (getColumnCounts)
@@ -210,7 +210,7 @@ SELECT t.TVMId,
                     // The owner name is passed twice, the same way GetDBObjects fills
                     // DBObjectInfo. The partition type is always NONE, and the text is kept in
                     // PartitionString.
-                    PartitionInfo pi = new PartitionInfo(id, ownerName, ownerName, tableName, string.Empty,PartitionType.NONE );
+                    PartitionInfo pi = new PartitionInfo(id, ownerName, ownerName, tableName, string.Empty,PartitionType.Unknown );
 
                     // A leading "CHECK " prefix, six characters including the trailing space, is
                     // removed so that only the partition expression remains.
@@ -575,12 +575,12 @@ SELECT f.TableId,			-- 0
 
             if (!string.IsNullOrEmpty(type))
             {
-                DataTypesHelper.DataTypeInfo dtInfo = DataTypesHelper.GetDataType(type, DatabaseUtils.DataProviderType.TdNet);
+                DataTypesHelper.DataTypeInfo dtInfo = DataTypesHelper.GetDataType(type, DatabaseUtils.DataProviderType.TeradataNative);
                 // When the type is not found, the lookup is retried on the unquoted name. This
                 // only happens when unquoting actually changes the string.
                 if (dtInfo == null && SqlUtils.UnQuoteIdentifier(type) != type)
                 {
-                    dtInfo = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(type), DatabaseUtils.DataProviderType.TdNet);
+                    dtInfo = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(type), DatabaseUtils.DataProviderType.TeradataNative);
                 }
                 if (dtInfo != null)
                 {
@@ -588,11 +588,11 @@ SELECT f.TableId,			-- 0
                     // -1. All other types use precision and scale instead.
                     if (varcharLike || dtInfo.Name == "BLOB" || dtInfo.Name == "BYTE" || dtInfo.Name == "VARBYTE" || dtInfo.Name == "GRAPHIC" || dtInfo.Name == "VARGRAPHIC")
                     {
-                        type = DataTypesHelper.FormatDataType(dtInfo.Index, length, -1, false, DatabaseUtils.DataProviderType.TdNet);
+                        type = DataTypesHelper.FormatDataType(dtInfo.Index, length, -1, false, DatabaseUtils.DataProviderType.TeradataNative);
                     }
                     else
                     {
-                        type = DataTypesHelper.FormatDataType(dtInfo.Index, precision, scale, false, DatabaseUtils.DataProviderType.TdNet);
+                        type = DataTypesHelper.FormatDataType(dtInfo.Index, precision, scale, false, DatabaseUtils.DataProviderType.TeradataNative);
                     }
                 }
 

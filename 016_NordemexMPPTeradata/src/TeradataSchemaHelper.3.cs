@@ -30,7 +30,7 @@ namespace Nordemex.MPP.Teradata
             // The ID lookup found nothing, so the object is resolved by owner and name instead. It
             // is accepted only when exactly one object matches, with a case-sensitive name
             // comparison. objectID is updated for the caller only when columns are found.
-            if (result == null && !String.IsNullOrEmpty(objectName) && parentObjType != NodeKind.nkNone)
+            if (result == null && !String.IsNullOrEmpty(objectName) && parentObjType != NodeKind.None)
             {
                 objectName = SqlUtils.UnQuoteIdentifier(objectName);
                 DBObjectResult objects = GetDBObjects(-1, parentObjType, objectOwner, objectName, false, version);
@@ -57,7 +57,7 @@ namespace Nordemex.MPP.Teradata
             // The catalog leaves the type empty for view columns, so HELP COLUMN on the current
             // database fills them in. Columns that already have a type are still overwritten when
             // HELP COLUMN returns one.
-            if (result != null && parentObjType == NodeKind.nkView && result.FirstOrDefault(c => string.IsNullOrEmpty(c.type)) != null)
+            if (result != null && parentObjType == NodeKind.View && result.FirstOrDefault(c => string.IsNullOrEmpty(c.type)) != null)
             {
                 // view always returns an empty type
                 string db = DataProvider.ExecuteScalar("select database", CommandType.Text).ToString();

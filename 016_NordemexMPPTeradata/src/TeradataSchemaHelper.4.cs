@@ -466,7 +466,7 @@ select t.TVMId as ProcedureId,			-- 0
                     paramDataType = GetDataType(paramDataType, paramCharType, ref paramLength, paramPrecision, paramScale);
                     // For user-defined types the catalog's type name replaces the generic type
                     // text, falling back to it when the name column is null.
-                    if (!string.IsNullOrEmpty(paramDataType) && TypesConversion.TDDataTypes.IsUserDefinedType(paramDataType))
+                    if (!string.IsNullOrEmpty(paramDataType) && Common.TypesConversion.TDDataTypes.IsUserDefinedType(paramDataType))
                     {
                         paramDataType = DatabaseUtils.GetString(reader, 11, paramDataType);
                     }

@@ -390,7 +390,7 @@ select u.FunctionId,				-- 0
                         , func.Result
                         , func.Arguments
                         , func.Signature, func.VarArgs, func.ExternalName, string.Empty, string.Empty, string.Empty, string.Empty
-                        , string.Empty, string.Empty, string.Empty) { HasName = func.HasName };
+                        , string.Empty, string.Empty, string.Empty) { HasName = func.HasName, Body = func.Body };
                 }
 
             }
@@ -465,7 +465,7 @@ select u.FunctionId,				-- 0
             var sb = new StringBuilder();
             // The before and after hooks receive the same builder, so text they append lands
             // around the generated DDL.
-            OnScriptCreated(NodeKind.View, view.ID, ScriptGenerationStage.BeforeGeneration, sb);
+            OnScriptCreated(NodeKind.View, view.ID, ScriptGenerationStage.BeforeScriptGeneration, sb);
             // A definition that already is a CREATE VIEW statement is scripted unchanged.
             // Otherwise it is wrapped with the formatted view name.
             if (SqlUtils.IsCreateViewStatement(view.Definition, false))
@@ -490,7 +490,7 @@ select u.FunctionId,				-- 0
                 }
             }
 
-            OnScriptCreated(NodeKind.View, view.ID, ScriptGenerationStage.AfterGeneration, sb);
+            OnScriptCreated(NodeKind.View, view.ID, ScriptGenerationStage.RightAfterScriptGeneration, sb);
             // A blank line is always appended, separating this script from the next one.
             return sb.AppendLine().ToString();
         }

@@ -34,7 +34,7 @@ namespace Nordemex.MPP.Teradata
             supportsDeletedCount = false;
             Dictionary<long, DataSliceCountEntity> ret = null;
 
-            List<ColumnInfo> cols = GetColumnsSingleTable(ref tableID, string.Empty, tableName, this.ServerVersion, NodeKind.Pk);
+            List<ColumnInfo> cols = GetColumnsSingleTable(ref tableID, string.Empty, tableName, this.ServerVersion, NodeKind.Table);
 
             if (cols != null && cols.Count > 0)
             {

@@ -10,7 +10,6 @@ using static Nordemex.MPP.Common.SchemaEntities;
 using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 using System.Windows.Forms;
-using Nordemex.MPP.Common.Queries;
 
 namespace Nordemex.MPP.Teradata
 {
@@ -186,12 +185,12 @@ namespace Nordemex.MPP.Teradata
 		{
 			bool cancel = false;
 			newPassword = string.Empty;
-			if (p != null)
+			if (NewPasswordNeeded != null)
 			{
 				NewPasswordNeededEventArgs e = new NewPasswordNeededEventArgs(ConnectionString);
 				try
 				{
-					p(this, e);
+					NewPasswordNeeded(this, e);
 
 					cancel = !e.Cancel;
 					if (cancel)
@@ -547,10 +546,10 @@ select s.SessionNo as ""Session ID"",
 		/// </summary>
 		protected void OnScriptCreated(NodeKind objectKind, long objectID, ScriptGenerationStage stage, StringBuilder sb)
 		{
-			if (n != null)
+			if (ScriptCreated != null)
 			{
 				EntityScriptCreatedEventArgs e = new EntityScriptCreatedEventArgs(objectKind, objectID, stage, sb);
-				n(this, e);
+				ScriptCreated(this, e);
 			}
 		}
 

@@ -52,12 +52,12 @@ namespace Nordemex.MPP.Teradata
                         objectKinds["V"] = NodeKind.View;
                         objectKinds["P"] = NodeKind.Procedure;
                         objectKinds["G"] = NodeKind.Trigger;
-                        objectKinds["F"] = NodeKind.Function;
-                        objectKinds["A"] = NodeKind.AggregateUDF;
-                        objectKinds["B"] = NodeKind.AggregateUDF;
-                        objectKinds["S"] = NodeKind.AggregateUDF;
+                        objectKinds["F"] = NodeKind.UDF;
+                        objectKinds["A"] = NodeKind.Aggregate;
+                        objectKinds["B"] = NodeKind.Aggregate;
+                        objectKinds["S"] = NodeKind.Aggregate;
                         objectKinds["E"] = NodeKind.Procedure;
-                        objectKinds["R"] = NodeKind.TFuncs;
+                        objectKinds["R"] = NodeKind.TableFunction;
 
                         indexTypes["P"] = "Nonpartitioned Primary Index";
                         indexTypes["Q"] = "Partitioned Primary Index";
@@ -281,7 +281,7 @@ select tx.TextId,
 
         public static NodeKind ObjectTypeToNodeKind(string objectType)
         {
-            NodeKind res = NodeKind.Unknown;
+            NodeKind res = NodeKind.None;
             Initialize();
 
             if (!string.IsNullOrEmpty(objectType))
@@ -349,7 +349,7 @@ SELECT t.DatabaseId,
                 {
                     string ot = reader.GetString(2, string.Empty);
                     NodeKind ok = ObjectTypeToNodeKind(ot);
-                    if (ok != NodeKind.Unknown)
+                    if (ok != NodeKind.None)
                     {
                         long dbid = reader.GetLongFromBytes(0, 0);
                         long schemaID = reader.GetLongFromBytes(1, 0);

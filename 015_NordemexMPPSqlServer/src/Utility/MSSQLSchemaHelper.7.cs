@@ -675,10 +675,10 @@ select {2}, count(1), 0, count(distinct {2}), min({2}), max({2}), avg({2})
         /// </summary>
         protected void OnScriptCreated(NodeKind objectKind, long objectID, ScriptGenerationStage stage, StringBuilder sb)
         {
-            if (b != null)
+            if (_script_created != null)
             {
                 EntityScriptCreatedEventArgs args = new EntityScriptCreatedEventArgs(objectKind, objectID, stage, sb);
-                b(this, args);
+                _script_created(this, args);
             }
         }
         #endregion
