@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
+using Nordemex.MPP.Data;
 using Nordemex.MPP.PostgreSQL;
 using Npgsql;
 using Xunit;
@@ -20,21 +21,14 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 	/// </summary>
 	public class PostgreSQLSchemaHelperTests
 	{
-		static string CS
-		{
-			get { return Environment.GetEnvironmentVariable("PG_TEST_CS") ?? "Server=127.0.0.1;Port=5432;Database=nmtest;User Id=nmtest;Password=nmtest"; }
-		}
+		static string CS { get { return TestSettings.PgCs; } }
 
-		// The program's start makes its configuration (query timeout) before any helper.
-		class TestConfig : BaseConfig { }
-
-		// The helper as the program creates it: registered for its provider type, made from a connection string.
+		// The helper as the program creates it: registered for its provider type at start-up, made from a connection string.
 		static ISchemaHelper Helper(string cs = null)
 		{
-			if (BaseConfig.Cfg == null)
-				new TestConfig();
+			TestSettings.Init();
 			Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.PostgreSQLNative, typeof(PostgreSQLSchemaHelper));
-			return Utilities.CreateSchemaHelper(cs ?? CS, DatabaseUtils.DataProviderType.PostgreSQLNative);
+			return Utilities.CreateSchemaHelper(cs ?? CS);
 		}
 
 		static void Exec(params string[] sqls)
@@ -67,7 +61,8 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 			"CREATE TABLE {0}.emp (id int PRIMARY KEY, dept_id int REFERENCES {0}.dept(id), name text, salary numeric(10,2) DEFAULT 0 CHECK (salary >= 0))",
 			"CREATE INDEX emp_name_ix ON {0}.emp (name)",
 			"CREATE VIEW {0}.emp_v AS SELECT e.name, d.name AS dept FROM {0}.emp e JOIN {0}.dept d ON d.id = e.dept_id",
-			"CREATE FUNCTION {0}.twice(x int) RETURNS int LANGUAGE sql AS 'select 2 * x'" };
+			"CREATE FUNCTION {0}.twice(x int) RETURNS int LANGUAGE sql AS 'select 2 * x'",
+			"CREATE SEQUENCE {0}.emp_seq INCREMENT 5 MINVALUE 10 CACHE 3" };
 
 		static string[] Setup(string schema, params string[] sqls)
 		{
@@ -118,6 +113,10 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				Exec("CREATE SCHEMA nmt_pg_ddl2", "CREATE TABLE nmt_pg_ddl2.dept (id int PRIMARY KEY)");
 				try { Exec(ddl.Replace("nmt_pg_ddl.", "nmt_pg_ddl2.")); }
 				finally { Exec("DROP SCHEMA nmt_pg_ddl2 CASCADE"); }
+
+				var seqs = h.GetSequences(-1, v).Where(q => q.Schema == "nmt_pg_ddl").ToList();
+				Assert.True(h.GetSequenceDetails(seqs, v));
+				Assert.Contains("INCREMENT BY 5", h.GetSequenceDDL(seqs.Single(), true, false, false, true, false).ToUpper());
 
 				var view = h.GetViews(-1, "nmt_pg_ddl", null, v).Single();
 				Dictionary<long, ViewInfo> big = null;
@@ -207,6 +206,48 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 					}, Path.GetTempPath(), null));
 				Assert.Empty(h.GetTables(-1, "nmt_pg_imp2", null, v));
 			});
+		}
+
+		// One side of a schema compare, filled as the compare window fills it.
+		static DBSchemaDataSet Snapshot(ISchemaHelper h, VersionInfo v, string schema)
+		{
+			var tables = h.GetTables(-1, schema, null, v);
+			var ids = tables.Select(t => t.ID).ToList();
+			var ds = DBSchemaDataSet.CreateInstance(h.DataProvider.ProviderType);
+			ds.AssignFromDataEntities(h.GetDatabases("nmtest").Single(), tables, null, null, null, null, null, null, null, null, null, null, null, null,
+				h.GetColumns(ids[0], v), h.GetPrimaryKeyColumns(ids[0], -1, v), h.GetForeignKeys(ids[0], -1, v), null, null, null,
+				h.GetUniqueKeyColumns(ids[0], -1, v), h.GetIndexes(ids[0], -1, v), h.GetCheckConstraints(ids[0], -1, v), h.GetTriggers(ids[0], -1, true, v),
+				null, null, null, null, null, null, h.IsLowerCaseServer(), h.IsCaseSensitiveServer(), new List<string>());
+			return ds;
+		}
+
+		[Fact]
+		public void CommentOnTable_AndAlterScriptFromTwoSchemaCopies()
+		{
+			// COMMENT ON names the table alone, so it is found through the search path.
+			WithSchema("nmt_pg_cmp", new[] { "CREATE TABLE nmt_pg_cmp.items (id int PRIMARY KEY, name varchar(40) NOT NULL, price numeric(8,2))",
+				"INSERT INTO nmt_pg_cmp.items VALUES (1, 'pen', 2.5)" }, (h, v) =>
+			{
+				h.CommentOnObject("nmt_pg_cmp.items", CommentableObjects.Table, "Sold items");
+				Assert.Equal("Sold items", Table(h, v, "nmt_pg_cmp", "items").Description);
+
+				// The copy before and the copy after a change; the script turns the second back into the first.
+				DBSchemaDataSet before = Snapshot(h, v, "nmt_pg_cmp");
+				Exec("ALTER TABLE nmt_pg_cmp.items DROP COLUMN price", "ALTER TABLE nmt_pg_cmp.items ALTER COLUMN name TYPE varchar(20)");
+				DBSchemaDataSet after = Snapshot(h, v, "nmt_pg_cmp");
+				var diff = new DiffContainer(before, after);
+				diff.AddDiff(before._Tables[0], after._Tables[0]);
+				string script = h.CreateAlterScript(diff, true, true, false, false, true, false);
+				Exec(script);
+				var items = Table(h, v, "nmt_pg_cmp", "items");
+				Assert.Equal(new[] { "id|INTEGER", "name|CHARACTER VARYING(40)", "price|NUMERIC(8, 2)" },
+					h.GetColumns(items.ID, v)[items.ID].Select(c => c.Name + "|" + c.Type).ToArray());
+				using (var cn = new NpgsqlConnection(CS))
+				{
+					cn.Open();
+					Assert.Equal("pen", new NpgsqlCommand("select name from nmt_pg_cmp.items where id = 1", cn).ExecuteScalar());
+				}
+			}, CS + ";Search Path=nmt_pg_cmp,public,pgcompat");
 		}
 	}
 }
