@@ -598,7 +598,7 @@ namespace Nordemex.MPP.Common {
 			}
 		}
 
-		public static object GetValueFromReader(IDataReader reader, int fieldIndex, object defaultValue) {
+		public static object GetValueFromReader(this IDataReader reader, int fieldIndex, object defaultValue) {
 			try {
 				return reader[fieldIndex];
 			} catch {

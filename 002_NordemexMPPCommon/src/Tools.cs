@@ -166,6 +166,10 @@ namespace Nordemex.MPP.Common
 		TableDistribution = ShowDistribution,
         // The stream import of MySqlSchemaHelper
         Import = StreamImport,
+        // Tools the SQL Server helper names
+        RedistKit = 0x800000000UL,
+        RuntimeStats = 0x1000000000UL,
+        Indexes = 0x2000000000UL,
 	}
 
 }

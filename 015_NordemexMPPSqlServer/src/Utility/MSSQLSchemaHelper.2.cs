@@ -172,7 +172,7 @@ select c.object_id as [TableID],    -- 0
       if (dic != null)
         dic.TryGetValue(objectID, out cols);
 
-      if (cols == null && !string.IsNullOrEmpty(objectOwner) && !string.IsNullOrEmpty(objectName) && parentObjType != NodeKind.Undefined)
+      if (cols == null && !string.IsNullOrEmpty(objectOwner) && !string.IsNullOrEmpty(objectName) && parentObjType != NodeKind.None)
       {
         List<DBObjectInfo> dbObjs = GetDBObjects(-1, parentObjType, objectOwner, objectName, false, version);
         // The fallback applies only when exactly one object is returned and its schema and name

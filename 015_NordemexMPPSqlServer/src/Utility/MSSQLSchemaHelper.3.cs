@@ -728,7 +728,7 @@ select p.object_id,			-- 0
                                   DataType = type,
                                   Definition = definition,
                                   Description = description,
-                                  Kind = isReturnValue ? SPArgumentKind.ReturnValue : (isOutput ? SPArgumentKind.Output : SPArgumentKind.Input)
+                                  Kind = isReturnValue ? SPArgumentKind.Return : (isOutput ? SPArgumentKind.Output : SPArgumentKind.Input)
                               });
                 }
             }

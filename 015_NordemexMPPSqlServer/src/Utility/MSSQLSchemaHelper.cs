@@ -38,13 +38,13 @@ namespace Nordemex.MPP.SqlServer.Utility
         public UserGroupAttribute SupportedUserAttributes { get { return UserGroupAttribute.None; } }
         public ServerFeatures GetDBSystemObjectTypes(string dbName)
         {
-            ServerFeatures features = ServerFeatures.InformationSchema | ServerFeatures.Sequences | ServerFeatures.Triggers;
+            ServerFeatures features = ServerFeatures.SystemView | ServerFeatures.Sequence | ServerFeatures.Trigger;
 
             // The comparison ignores case, so "master" and "Master" also get the extra system
             // object types.
             if (string.Compare(SystemDBName, dbName, true) == 0)
             {
-                features |= ServerFeatures.StorageSchema | ServerFeatures.DBCC | ServerFeatures.SystemFunctions;
+                features |= ServerFeatures.SystemTable | ServerFeatures.SystemSP | ServerFeatures.SystemScalarFunction;
             }
             return features;
         }
@@ -321,8 +321,8 @@ select db_id(), type, COUNT(1), objectproperty(id, ''IsMSShipped''), o.uid
                                     {
                                         case NodeKind.Table: kind = NodeKind.SystemTable; break;
                                         case NodeKind.View: kind = NodeKind.SystemView; break;
-                                        case NodeKind.Procedure: kind = NodeKind.SystemProcedure; break;
-                                        case NodeKind.Function: kind = NodeKind.SystemFunction; break;
+                                        case NodeKind.Procedure: kind = NodeKind.SystemSP; break;
+                                        case NodeKind.Function: kind = NodeKind.SystemScalarFunction; break;
                                         case NodeKind.TableFunction: kind = NodeKind.SystemTableFunction; break;
                                     }
                                 }
@@ -360,10 +360,10 @@ select db_id(), type, COUNT(1), objectproperty(id, ''IsMSShipped''), o.uid
                     case "P": return NodeKind.Procedure;
                     case "S": return NodeKind.SystemTable;
                     case "D": return NodeKind.Column;
-                    case "C": return NodeKind.Constraint;
-                    case "K": return NodeKind.CompoundIndex;
+                    case "C": return NodeKind.CheckConstraint;
+                    case "K": return NodeKind.UniqueKey;
                     case "SQ": return NodeKind.Sequence;
-                    case "L": return NodeKind.Partition;
+                    case "L": return NodeKind.TablePartition;
                     case "R": return NodeKind.Rule;
                     case "RF": return NodeKind.ReplicationFilter;
                     case "TR": return NodeKind.Trigger;
@@ -373,8 +373,8 @@ select db_id(), type, COUNT(1), objectproperty(id, ''IsMSShipped''), o.uid
                     case "IF": case "TF": return NodeKind.TableFunction;
                     case "U": return NodeKind.Table;
                     case "V": return NodeKind.View;
-                    case "SN": return NodeKind.Statistics;
-                    case "X": return NodeKind.ExtendedProc;
+                    case "SN": return NodeKind.Synonym;
+                    case "X": return NodeKind.ExtendedSP;
                 }
             }
             return NodeKind.None;
@@ -390,22 +390,22 @@ select db_id(), type, COUNT(1), objectproperty(id, ''IsMSShipped''), o.uid
             switch (kind)
             {
                 case NodeKind.Index: return "F";
-                case NodeKind.Procedure: case NodeKind.SystemProcedure: return "P";
+                case NodeKind.Procedure: case NodeKind.SystemSP: return "P";
                 case NodeKind.SystemTable: return "S";
                 case NodeKind.Column: return "D";
-                case NodeKind.Constraint: return "C";
-                case NodeKind.CompoundIndex: return "K";
+                case NodeKind.CheckConstraint: return "C";
+                case NodeKind.UniqueKey: return "K";
                 case NodeKind.Sequence: return "SQ";
-                case NodeKind.Partition: return "L";
+                case NodeKind.TablePartition: return "L";
                 case NodeKind.Rule: return "R";
                 case NodeKind.ReplicationFilter: return "RF";
                 case NodeKind.Trigger: return "TR";
-                case NodeKind.Function: case NodeKind.SystemFunction: return "FN";
+                case NodeKind.Function: case NodeKind.SystemScalarFunction: return "FN";
                 case NodeKind.TableFunction: case NodeKind.SystemTableFunction: return "TF";
                 case NodeKind.Table: return "U";
                 case NodeKind.View: case NodeKind.SystemView: return "V";
-                case NodeKind.Statistics: return "SN";
-                case NodeKind.ExtendedProc: return "X";
+                case NodeKind.Synonym: return "SN";
+                case NodeKind.ExtendedSP: return "X";
             }
             return string.Empty;
         }
@@ -427,8 +427,8 @@ select db_id(), type, COUNT(1), objectproperty(id, ''IsMSShipped''), o.uid
             List<DBObjectInfo> results = null;
             bool getSystemDBObjects = (objType == NodeKind.SystemTable ||
                 objType == NodeKind.SystemView ||
-                objType == NodeKind.SystemFunction || objType == NodeKind.SystemTableFunction) ||
-                objType == NodeKind.SystemProcedure;
+                objType == NodeKind.SystemScalarFunction || objType == NodeKind.SystemTableFunction) ||
+                objType == NodeKind.SystemSP;
             // System tables ask for both 'U' and 'S', so shipped user-type tables are listed
             // alongside the 'S' tables.
             string types = objType == NodeKind.SystemTable ? "'U','S'" : "'" + GetDBEntityForNodeKind(objType) + "'";
@@ -598,6 +598,6 @@ select object_id, COUNT(1)
         #endregion
 
         private static Func<ProcedureArgInfo, bool> NoRetVal = 
-            (pi) => !(pi.ArgMode == ProcedureArgInfo.ArgModes.Output && pi.Name == "@RETURN_VALUE" && pi.TypeName == "int");
+            (pi) => !(pi.Kind == SPArgumentKind.Output && pi.Name == "@RETURN_VALUE" && pi.DataType == "int");
     }
 }
