@@ -1,6 +1,9 @@
 using System;
 using Nordemex.MPP.Common;
 
+// The program's settings (BaseConfig.Cfg, TargetApp) are process-wide, as in the program: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Nordemex.MPP.Tests
 {
     /// <summary>The program's Config in small: a BaseConfig subclass that reads the registry when built.</summary>
