@@ -5,7 +5,6 @@ using System.Linq;
 
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.Utilities;
-using Nordemex.MPP.Netezza;
 
 namespace Nordemex.MPP.Workbench
 {

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Data;
-using Nordemex.MPP.Sql.Parser;
-using Nordemex.MPP.Sql.StringUtils;
-using Nordemex.MPP.UI.Data;
 using Nordemex.MPP.UI.Properties;
 
 namespace Nordemex.MPP.Workbench

@@ -154,11 +154,11 @@ namespace Nordemex.MPP.Workbench
                         // failing: create, then drop, then insert/update/delete. Anything else,
                         // including unrecognised statements, is run as a query.
                         bool isCreate = SqlUtils.IsCreateTableStatement(normalizedStatement,
-                            true, ref tableName, ref isTempTable);
+                            true, out tableName, out isTempTable);
 
                         bool isDrop = !isCreate && 
                             SqlUtils.IsDropTableStatement(normalizedStatement, 
-                            true, ref tableName);
+                            true, out tableName);
 
                         bool isQuery = !(isCreate || isDrop) && 
                             !(SqlUtils.IsInsertStatement(normalizedStatement, true) ||

@@ -166,7 +166,7 @@ namespace Nordemex.MPP.Workbench.Analyzers
         {
             get
             {
-                return (ColumnChecks & TableColumnsCheckKind.CheckNullabilityActual) > 0;
+                return (ColumnChecks & TableColumnsCheckKind.Nullability) > 0;
             }
         }
 
@@ -174,7 +174,7 @@ namespace Nordemex.MPP.Workbench.Analyzers
         {
             get
             {
-                return (ColumnChecks & TableColumnsCheckKind.CheckVarcharLength) > 0;
+                return (ColumnChecks & TableColumnsCheckKind.VarcharLength) > 0;
             }
         }
 
@@ -182,13 +182,13 @@ namespace Nordemex.MPP.Workbench.Analyzers
         {
             get
             {
-                return (ColumnChecks & TableColumnsCheckKind.CheckIntData) > 0;
+                return (ColumnChecks & TableColumnsCheckKind.IntegerData) > 0;
             }
         }
 
         public bool ColumnCheckNumericData
         {
-            get { return (ColumnChecks & TableColumnsCheckKind.CheckNumericData) > 0; }
+            get { return (ColumnChecks & TableColumnsCheckKind.NumericData) > 0; }
         }
 
         private TableColumnsCheckKind columnChecks = TableColumnsCheckKind.All;

@@ -33,7 +33,7 @@ namespace Nordemex.MPP.Workbench.ForeignSystemsSupport
             // Created after InitializeComponent because the control needs imlExplainImages.
             // BringToFront puts it first in z-order, so it is docked last and fills the space
             // below label1.
-            this.edtMessages = (Control)SQLEditor.CreateQueryPlanExplainControl("edtMessages", null, null, this.imlExplainImages, null, DatabaseUtils.DataProviderType.Default);
+            this.edtMessages = (Control)SQLEditor.CreateQueryPlanExplainControl("edtMessages", null, null, this.imlExplainImages, null, DatabaseUtils.GetDefaultDataProviderType());
             this.edtMessages.Parent = this;
             this.edtMessages.Dock = DockStyle.Fill;
             this.edtMessages.BringToFront();

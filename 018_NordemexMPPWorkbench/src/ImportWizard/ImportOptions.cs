@@ -390,7 +390,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 	 // firstRow is passed by ref, so the importer receives 1 as its input. The other three are out
 	 // values and are overwritten.
 	 firstColumn = (firstRow = (lastColumn = (lastRow = 1)));
-	 importer.GetPageRange(PageIndex, 0, ref firstRow, out firstColumn, out lastRow, out lastColumn);
+	 importer.GetPageRange(PageIndex, 0, out firstRow, out firstColumn, out lastRow, out lastColumn);
 
 	 // The Min/Max setters already clamp Start/End into the new bounds. With resetRange the whole
 	 // page range is selected afterwards.
@@ -590,7 +590,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
       {
 	 get
 	 {
-	    return this.Importer.HasCapabilities(Common.Import.ImportHelperBase.ImportCapabilities.StringFileEncoding);
+	    return this.Importer.HasCapabilities(Common.Import.ImportHelperBase.ImportCapabilities.FileEncoding);
 	 }
       }
 
