@@ -335,5 +335,9 @@ namespace Nordemex.MPP.Common
         CaseSensitiveName = 0x8000000000000UL,
         MultipleVersions = 0x80000000000000UL,
         StringConstantQuotes = 0x40000000000000UL,
+        // A command that sets the current database (catalog); every bit is taken
+        CurrentDatabaseCommand = Catalogs,
+        Columns = Table,
+        ColumnDomains = DataTypes,
 	}
 }
