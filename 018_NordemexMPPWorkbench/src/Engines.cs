@@ -17,6 +17,8 @@ namespace Nordemex.MPP.Workbench
             Utilities.RegisterSchemaHelper(DataProviderType.HiveODBC, typeof(Hive.HiveODBCSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.HiveNative, typeof(Hive.HiveThriftSchemaHelper));
             Utilities.RegisterDataProvider(DataProviderType.HiveNative, typeof(BaseODBCDataProvider));
+            Utilities.RegisterSchemaHelper(DataProviderType.Facebook, typeof(SocialMedia.FB.FBSchemaHelper));
+            Utilities.RegisterDataProvider(DataProviderType.Facebook, typeof(SocialMedia.FB.FBDataProvider));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericODBC, typeof(Data.OleDbODBCSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericOleDb, typeof(Data.OleDbODBCSchemaHelper));
             // Still to come, as their parts build:
@@ -27,7 +29,6 @@ namespace Nordemex.MPP.Workbench
             //   TeradataNative                   -> Teradata.TeradataSchemaHelper (016)
             //   CompositeODBC                    -> Composite.CompositeSchemaHelper (023)
             //   HUGEdataUsingMySql               -> (no helper class in the tree yet)
-            //   Facebook                         -> SocialMedia.FB.FBSchemaHelper, and RegisterDataProvider(Facebook, typeof(SocialMedia.FB.FBDataProvider)) (013)
         }
     }
 }

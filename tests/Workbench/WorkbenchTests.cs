@@ -118,6 +118,7 @@ namespace Nordemex.MPP.Tests.Workbench
         [InlineData("server=127.0.0.1;port=5432;User ID=nmtest;Password=nmtest;Database=nmtest", "PostgreSQLSchemaHelper")]
         [InlineData("address=127.0.0.1;uid=nmtest;password=nmtest;Initial Catalog=nmtest", "MySqlSchemaHelper")]
         [InlineData("Driver={Apache Hive};server=127.0.0.1;port=3306;uid=nmtest;pwd=nmtest;database=nmtest", "HiveODBCSchemaHelper")]
+        [InlineData("provider=facebook;host=facebook.com;database=facebook;user id=1;cookies=;accesstoken=tok1", "FBSchemaHelper")]
         [InlineData("Driver={MariaDB Unicode};server=localhost;port=3306;uid=nmtest;pwd=nmtest;database=nmtest", null)]
         public void RegisteredEnginesHelperIsCreatedFromItsConnectionString(string cs, string helper)
         {
