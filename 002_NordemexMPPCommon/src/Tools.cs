@@ -170,6 +170,9 @@ namespace Nordemex.MPP.Common
         RedistKit = 0x800000000UL,
         RuntimeStats = 0x1000000000UL,
         Indexes = 0x2000000000UL,
+		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
+		Workbench = None,
+		SchemaDesigner = EditSchema
 	}
 
 }
