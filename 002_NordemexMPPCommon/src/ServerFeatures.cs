@@ -320,5 +320,20 @@ namespace Nordemex.MPP.Common
         SupportsViews = View,
         MultiDatabase = Catalogs,
         Partitioning = TablePartitions,
+        // Names MySqlSchemaHelper uses: the same things under their 002 names, or new ones
+        PrimaryKeys = PK,
+        ForeignKeys = FK,
+        UniqueKeys = UK,
+        TableChecks = CheckConstraint,
+        Triggers = Trigger,
+        SystemViews = SystemView,
+        ProcedureText = SP,
+        Databases = SchemaIsDB,
+        DatabaseDot = OwnerPerDatabase,
+        SchemaDot = Schema,
+        MultipleSchemas = Schema,
+        CaseSensitiveName = 0x8000000000000UL,
+        MultipleVersions = 0x80000000000000UL,
+        StringConstantQuotes = 0x40000000000000UL,
 	}
 }

@@ -163,7 +163,9 @@ namespace Nordemex.MPP.Common
 		WindowFunctionExpressions = 0x200000000UL,
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
-		TableDistribution = ShowDistribution
+		TableDistribution = ShowDistribution,
+        // The stream import of MySqlSchemaHelper
+        Import = StreamImport,
 	}
 
 }
