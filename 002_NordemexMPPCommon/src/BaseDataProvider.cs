@@ -317,7 +317,7 @@ namespace Nordemex.MPP.Common
 			}
 		}
 
-		public virtual int FillDataset(string commandText, CommandType commandType, DataSet dataSet, int rowLimit, params IDataParameter[] commandParams)
+		public virtual int FillDataset(string commandText, CommandType commandType, DataSet dataSet, int rowLimit = -1, params IDataParameter[] commandParams)
 		{
 			WriteLog(Logger.Action.Enter, "DataProvider.FillDataset(commandText: {0}, commandType: {1}, rowLimit: {3}, commandParams: {2})", commandText, commandType, commandParams, rowLimit);
 			int result = -1;

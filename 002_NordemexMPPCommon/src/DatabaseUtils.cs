@@ -67,6 +67,7 @@ namespace Nordemex.MPP.Common {
 			UDRF,
 			UDRA,
 			UDWF,
+			SP = 8,
 		}
 
 		#region Split Connection String
@@ -627,7 +628,7 @@ namespace Nordemex.MPP.Common {
 		/// the default, which goes through ToString and the parse below and usually comes back
 		/// unchanged.
 		/// </summary>
-		public static string GetString(IDataReader reader, string fieldName, string defaultValue) {
+		public static string GetString(IDataReader reader, string fieldName, string defaultValue = "") {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -693,7 +694,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, string fieldName, int defaultValue) {
+		public static int GetInt(IDataReader reader, string fieldName, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -757,7 +758,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, string fieldName, long defaultValue) {
+		public static long GetLong(IDataReader reader, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);

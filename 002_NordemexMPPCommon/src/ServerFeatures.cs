@@ -335,5 +335,10 @@ namespace Nordemex.MPP.Common
         CaseSensitiveName = 0x8000000000000UL,
         MultipleVersions = 0x80000000000000UL,
         StringConstantQuotes = 0x40000000000000UL,
+        // ParAccel names with no bit of their own (all 64 are taken): they add nothing to a feature set
+        Stages = None,
+        Sessions = None,
+        ExecutionPlan = None,
+        IndividualBackups = None,
 	}
 }

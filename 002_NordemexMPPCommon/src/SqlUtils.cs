@@ -1342,7 +1342,7 @@ namespace Nordemex.MPP.Common
         /// colLen starts at 80, so the first column always begins on a new, tab-indented line.
         /// Empty or blank entries are skipped.
         /// </summary>
-        public static void JoinColumnsForSQL(StringBuilder sb, string[] columns, bool encodeNames,
+        public static void JoinColumnsForSQL(this StringBuilder sb, string[] columns, bool encodeNames,
             bool isLowerCaseSystem, bool isCaseSensitiveSystem)
         {
             int colLen = 80;

@@ -1173,7 +1173,7 @@ namespace Nordemex.MPP.Common
         /// </summary>
         /// <param name="input">input string</param>
         /// <returns>string in title case</returns>
-        public static string ToTitleCase(string input)
+        public static string ToTitleCase(this string input)
         {
             if (!String.IsNullOrEmpty(input))
             {

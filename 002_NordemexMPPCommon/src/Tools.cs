@@ -166,6 +166,15 @@ namespace Nordemex.MPP.Common
 		TableDistribution = ShowDistribution,
         // The stream import of MySqlSchemaHelper
         Import = StreamImport,
+        // ParAccel's tools
+        RestoreSpecificObjects = 0x800000000UL,
+        BackupObject = 0x1000000000UL,
+        DdlToClipboard = 0x2000000000UL,
+        DdlToFile = 0x4000000000UL,
+        DdlToNewQuery = 0x8000000000UL,
+        DdlToProject = 0x10000000000UL,
+        RemapExternalSchema = 0x20000000000UL,
+        ProfileQueryExportToCsv = 0x40000000000UL,
 	}
 
 }

@@ -113,6 +113,10 @@ namespace Nordemex.MPP.Common
 		Login = 0x100000L,
 		Audit = 0x200000L,
 		// Other names callers use
-		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable
+		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable,
+		// ParAccel's user attributes
+		BypassWLM = 0x400000L,
+		Password = 0x800000L,
+		QueueOVerride = 0x1000000L,
 	}
 }

@@ -37,6 +37,8 @@ namespace Nordemex.MPP.Common
 				additionalProviders[dbType] = type;
 		}
 
+		public static BaseDataProvider CreateDataProvider(string connectionString) { return CreateDataProvider(connectionString, Log); }
+
 		/// <summary>
 		/// Derives the provider type from the connection string itself.
 		/// </summary>

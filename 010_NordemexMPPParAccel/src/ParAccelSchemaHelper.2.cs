@@ -117,12 +117,12 @@ select a.attrelid::bigint, -- 0
 							}
 						}
 
-						DataTypesHelper.DataTypeInfo dtInfo = DataTypesHelper.GetDataType(dataType,DatabaseUtils.DataProviderType.ParAccel);
+						DataTypesHelper.DataTypeInfo dtInfo = DataTypesHelper.GetDataType(dataType,DatabaseUtils.DataProviderType.ParAccelNative);
 						// The type name may come back quoted, so the lookup is retried with the
 						// unquoted name.
 						if (dtInfo == null && SqlUtils.UnQuoteIdentifier(dataType) != dataType)
 						{
-							dtInfo = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(dataType), DatabaseUtils.DataProviderType.ParAccel);
+							dtInfo = DataTypesHelper.GetDataType(SqlUtils.UnQuoteIdentifier(dataType), DatabaseUtils.DataProviderType.ParAccelNative);
 						}
 						if (dtInfo != null)
 						{
@@ -132,7 +132,7 @@ select a.attrelid::bigint, -- 0
 							// numeric(10,2) has length and datetime precision -1, so it gives size
 							// 10 and scale 2.
 							dataType = DataTypesHelper.FormatDataType(dtInfo.Index, length > 0 ? length : precision > 0 ? precision : numericPrecision,
-								(length > 0 || precision > 0) ? -1 : scale, false, DatabaseUtils.DataProviderType.ParAccel);
+								(length > 0 || precision > 0) ? -1 : scale, false, DatabaseUtils.DataProviderType.ParAccelNative);
 						}
 						else
 						{

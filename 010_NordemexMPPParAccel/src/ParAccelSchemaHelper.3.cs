@@ -7,7 +7,6 @@ using System.Data;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.PostgreSQL;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.DataSourceObjects;
 using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.ParAccel

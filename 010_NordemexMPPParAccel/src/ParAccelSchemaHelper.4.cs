@@ -6,7 +6,6 @@ using System.Text;
 using Nordemex.MPP.PostgreSQL;
 using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.Common.ParserTools;
 
 namespace Nordemex.MPP.ParAccel
 {
@@ -26,7 +25,7 @@ namespace Nordemex.MPP.ParAccel
 
 			StringBuilder sb = new StringBuilder();
 
-			OnScriptCreated(NodeKind.Table, table.ID, ScriptGenerationStage.Start, sb);
+			OnScriptCreated(NodeKind.Table, table.ID, ScriptGenerationStage.Begin, sb);
 
 			sb.AppendFormat("CREATE TABLE {0}", ((OwnedNamedObject)table).FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine();
 			sb.AppendLine("(");
@@ -161,7 +160,7 @@ namespace Nordemex.MPP.ParAccel
 
 			StringBuilder sb = new StringBuilder();
 
-			OnScriptCreated(NodeKind.UDF, udf.ID, ScriptGenerationStage.Start, sb);
+			OnScriptCreated(NodeKind.UDF, udf.ID, ScriptGenerationStage.Begin, sb);
 
 			string body = udf.Body;
 			// Only one leading and one trailing "\n" are removed, so the dollar-quoted body does
@@ -338,7 +337,7 @@ namespace Nordemex.MPP.ParAccel
 
 			StringBuilder sb = new StringBuilder();
 
-			OnScriptCreated(NodeKind.Database, db.ID, ScriptGenerationStage.Start, sb);
+			OnScriptCreated(NodeKind.DB, db.ID, ScriptGenerationStage.Begin, sb);
 
 			// The database name is never schema-qualified, whatever scriptOwner says.
 			sb.AppendFormat("CREATE DATABASE {0}", ((OwnedNamedObject)db).FormatName(false, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
@@ -359,7 +358,7 @@ namespace Nordemex.MPP.ParAccel
 					SqlUtils.DoubleStringQuotes(db.Description)).AppendLine();
 			}
 
-			OnScriptCreated(NodeKind.Database, db.ID, ScriptGenerationStage.End, sb);
+			OnScriptCreated(NodeKind.DB, db.ID, ScriptGenerationStage.End, sb);
 			return sb.AppendLine().ToString();
 		}
 		#endregion

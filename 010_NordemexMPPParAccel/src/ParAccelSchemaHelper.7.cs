@@ -8,15 +8,15 @@ using System.Windows.Forms;
 using System.IO.Pipes;
 
 using Nordemex.MPP.AWS.Config;
-using Nordemex.MPP.AWS.S3;
+//using Nordemex.MPP.AWS.S3;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Log = Nordemex.MPP.Common.Utilities.Log;
+using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Net.Remote;
 using Nordemex.MPP.PostgreSQL;
-using Nordemex.MPP.UI.Jobs;
+using Jobs = Nordemex.MPP.Common.Jobs;
 
 namespace Nordemex.MPP.ParAccel
 {
@@ -135,7 +135,7 @@ namespace Nordemex.MPP.ParAccel
 			{
 				case DatabaseUtils.UDXType.SP:
 					// ParAccel SP
-					DatabaseUtils.DataProviderType dataProviderType = this.IsRedshift ? DatabaseUtils.DataProviderType.Redshift : DatabaseUtils.DataProviderType.ParAccel;
+					DatabaseUtils.DataProviderType dataProviderType = this.IsRedshift ? DatabaseUtils.DataProviderType.Redshift : DatabaseUtils.DataProviderType.ParAccelNative;
 					SPDataSet ds = SPDataSet.CreateWithDataTypes(dataProviderType);
 					DataTypesHelper.DataTypeInfo dt = DataTypesHelper.GetIntegralDataType(dataProviderType);
 					name = "sp_new_function";

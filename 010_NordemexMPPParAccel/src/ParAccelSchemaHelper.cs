@@ -72,7 +72,7 @@ namespace Nordemex.MPP.ParAccel
             {
                 if (IsPostgreSQL)
                     return base.Features;
-                var res = ServerFeatures.Tablespaces | ServerFeatures.ResourceQueues | ServerFeatures.Databases | ServerFeatures.Schemas | ServerFeatures.Stages | ServerFeatures.Sessions | ServerFeatures.ExecutionPlan;
+                var res = ServerFeatures.TableSpace | ServerFeatures.ResourceQueue | ServerFeatures.Databases | ServerFeatures.Schema | ServerFeatures.Stages | ServerFeatures.Sessions | ServerFeatures.ExecutionPlan;
                 // Individual backups are offered on the warehouse but not on Redshift.
                 if (!IsRedshift)
                     res |= ServerFeatures.IndividualBackups;
@@ -86,7 +86,7 @@ namespace Nordemex.MPP.ParAccel
             {
                 if (IsPostgreSQL)
                     return base.SupportedTools;
-                var res = Tools.RestoreSpecificObjects | Tools.BackupObject | Tools.DdlGeneration | Tools.DdlToClipboard | Tools.DdlToFile | Tools.DdlToNewQuery | Tools.DdlToProject | Tools.RemapExternalSchema | Tools.CheckTableSkew;
+                var res = Tools.RestoreSpecificObjects | Tools.BackupObject | Tools.CreateDDL | Tools.DdlToClipboard | Tools.DdlToFile | Tools.DdlToNewQuery | Tools.DdlToProject | Tools.RemapExternalSchema | Tools.ShowDistribution;
                 // Without a connection string, CSV export is never added.
                 if (!string.IsNullOrEmpty(ConnectionString))
                 {
@@ -96,13 +96,13 @@ namespace Nordemex.MPP.ParAccel
                         // With an explicit driver token, CSV export is offered only for drivers
                         // whose name contains PAODBC, in any letter case.
                         if (driver.IndexOf("PAODBC", StringComparison.OrdinalIgnoreCase) > -1)
-                            res |= Tools.ExportToCsv;
+                            res |= Tools.ExportData;
                     }
                     else
                     {
                         // With no driver token, CSV export is always added. On Redshift the
                         // profile-query CSV flag is cleared.
-                        res |= Tools.ExportToCsv;
+                        res |= Tools.ExportData;
                         if (IsRedshift)
                             res &= ~Tools.ProfileQueryExportToCsv;
                     }
@@ -391,17 +391,17 @@ select 'dt', t.typnamespace, false, count(1)
                     var kind = PostgreSQLSchemaHelper.GetNodeKindForDBEntity(typ);
                     // Kinds the shared PostgreSQL mapping does not know are tried against this
                     // query's pseudo-kinds. Any row still Unknown is skipped.
-                    if (kind == NodeKind.Unknown)
+                    if (kind == NodeKind.None)
                     {
                         switch (typ.ToLower())
                         {
-                            case "af": kind = NodeKind.AggregateFunction; break;
-                            case "ff": kind = NodeKind.Function; break;
-                            case "oper": kind = NodeKind.BinaryOperator; break;
-                            case "dt": kind = NodeKind.UserDefinedType; break;
+                            case "af": kind = NodeKind.Aggregates; break;
+                            case "ff": kind = NodeKind.UDFs; break;
+                            case "oper": kind = NodeKind.Operators; break;
+                            case "dt": kind = NodeKind.DataTypes; break;
                         }
                     }
-                    if (kind != NodeKind.Unknown)
+                    if (kind != NodeKind.None)
                     {
                         long schId = DatabaseUtils.GetLong(reader, 1, 0);
                         int count = DatabaseUtils.GetInt(reader, 3, 0);

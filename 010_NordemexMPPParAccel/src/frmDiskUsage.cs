@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.WindowsForms;
 using Nordemex.MPP.UI;
 using Microsoft.Win32;
 

@@ -140,7 +140,7 @@ select t.sequence, t.text
 
                         // The "edt_" prefix in this name is what ActiveEdit looks for.
                         edit = SQLEditor.CreateSQLEditControl("edt_Query", new EventHandler(edit_SelectionChanged),
-                            new EventHandler(edtQuery_Enter), null, true, true, new EventHandler(edtQuery_Leave), DataProviderType.PostgreSql);
+                            new EventHandler(edtQuery_Enter), null, true, true, new EventHandler(edtQuery_Leave), DataProviderType.PostgreSQLNative);
                         SQLEditor.SetReadOnly(edit, true);
 
                         SQLEditor.SetText(edit, text.ToString());

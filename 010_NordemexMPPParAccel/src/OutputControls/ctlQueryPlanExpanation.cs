@@ -64,7 +64,7 @@ namespace Nordemex.MPP.ParAccel.OutputControls
             {
                 // The Enter/Leave handlers point the find dialog at this editor. Selection changes
                 // are passed on through EditSelectionChanged.
-                edtExplain = SQLEditor.CreateQueryPlanExplainControl("edtExplain", new EventHandler(edtQuery_Enter), new EventHandler(edtQuery_Leave), imlExplainImages, new EventHandler(edtQuery_SelectionChanged), DatabaseUtils.DataProviderType.ParAccel);
+                edtExplain = SQLEditor.CreateQueryPlanExplainControl("edtExplain", new EventHandler(edtQuery_Enter), new EventHandler(edtQuery_Leave), imlExplainImages, new EventHandler(edtQuery_SelectionChanged), DatabaseUtils.DataProviderType.ParAccelNative);
                 edtExplain.Parent = splitContainer1.Panel2;
                 edtExplain.Dock = DockStyle.Fill;
             }
@@ -316,7 +316,7 @@ namespace Nordemex.MPP.ParAccel.OutputControls
         {
             // Uses a separate editor so the saved text covers the whole tree, whatever is
             // selected. An empty tree makes Nodes[0] throw.
-            Control edit = SQLEditor.CreateQueryPlanExplainControl("edtNewEdit", null, null, imlExplainImages, null, DatabaseUtils.DataProviderType.ParAccel);
+            Control edit = SQLEditor.CreateQueryPlanExplainControl("edtNewEdit", null, null, imlExplainImages, null, DatabaseUtils.DataProviderType.ParAccelNative);
             PopulateExplanations(trvPlan.Nodes[0], edit);
             SQLEditor.SaveText(edit, fileName);
         }
