@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.IO.Pipes;
 
 using Nordemex.MPP.AWS.Config;
-//using Nordemex.MPP.AWS.S3;
+using Nordemex.MPP.AWS.S3;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
 using static Nordemex.MPP.Common.SchemaEntities;
