@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
-# Xvfb :99, PostgreSQL (role/db nmtest), MariaDB (user/db nmtest, also as ODBC drivers "Hive", "Apache Hive"), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Xvfb :99, PostgreSQL (role/db nmtest; database pastandin, the ParAccel stand-in), MariaDB (user/db nmtest, also as ODBC drivers "Hive", "Apache Hive"), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -16,12 +16,17 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | 
   su postgres -c "psql -qc \"create role nmtest login superuser password 'nmtest'\""
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nmtest'\"" | grep -q 1 ||
   su postgres -c "createdb -O nmtest nmtest"
+# ParAccel stand-in database (stubs/pacompat), created before the loop below so that it gets pgcompat too
+su postgres -c "psql -qtAc \"select 1 from pg_database where datname='pastandin'\"" | grep -q 1 ||
+  su postgres -c "createdb -O nmtest pastandin"
 # Older catalog columns the PostgreSQL helper reads (stubs/pgcompat) in every database it may browse,
 # found through nmtest's search_path
 for db in $(su postgres -c "psql -qtAc \"select datname from pg_database where datallowconn\""); do
   su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d $db" < "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" >/dev/null
 done
 su postgres -c "psql -qc 'ALTER ROLE nmtest SET search_path = \"\$user\", public, pgcompat'"
+su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -v ON_ERROR_STOP=1 -d pastandin" < "$(dirname "$0")/../../stubs/pacompat/pacompat.sql" >/dev/null
+su postgres -c "psql -qc 'ALTER ROLE nmtest IN DATABASE pastandin SET search_path = \"\$user\", public, pacompat, pgcompat, pg_catalog'"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
