@@ -528,7 +528,7 @@ select c.relname,      -- 0
                     DBObjectInfo dBObjectInfo = new DBObjectInfo(id, owner, schema, name, comment);
                     // Only tables get a DISTSTYLE entry, and never for style 1 (KEY). For other
                     // object types StorageParams is left unset.
-                    if (objType == NodeKind.Table && distStyle != 1)
+                    if (objType == NodeKind.Tables && distStyle != 1)
                     {
                         dBObjectInfo.StorageParams = new Dictionary<string, string>();
                         dBObjectInfo.StorageParams["DISTSTYLE"] = GetDistStyleName(distStyle);
@@ -587,7 +587,7 @@ select c.relname,      -- 0
 select a.attrelid, 
        count(1) as TotalCount,
        max(case when a.attisdistkey then 1 else 0 end) as DistribCount,
-       max(attsortkeyord) as OrderCount
+       max(a.attsortkeyord) as OrderCount
   from pg_catalog.pg_attribute a
   where a.attnum > 0 and not a.attisdropped
  group by a.attrelid";
