@@ -599,7 +599,7 @@ namespace Nordemex.MPP.Common {
 			}
 		}
 
-		public static object GetValueFromReader(IDataReader reader, int fieldIndex, object defaultValue) {
+		public static object GetValueFromReader(this IDataReader reader, int fieldIndex, object defaultValue) {
 			try {
 				return reader[fieldIndex];
 			} catch {
@@ -774,7 +774,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLongFromBytes(IDataReader reader, int fieldIndex, long defaultValue) {
+		public static long GetLongFromBytes(this IDataReader reader, int fieldIndex, long defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null && result is byte[]) {
 				return ArrayToLong((byte[])result);
@@ -848,7 +848,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static decimal GetDecimal(IDataReader reader, int fieldIndex, decimal defaultValue) {
+		public static decimal GetDecimal(this IDataReader reader, int fieldIndex, decimal defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToDecimal(result.ToString(), defaultValue);

@@ -317,5 +317,6 @@ namespace Nordemex.MPP.Common
         Database_Table = Table,
         Database_ExternalTable = ExternalTable,
         Database_View = View,
+        Function = ScalarFunction,
 	}
 }

@@ -335,6 +335,10 @@ namespace Nordemex.MPP.Common
         CaseSensitiveName = 0x8000000000000UL,
         MultipleVersions = 0x80000000000000UL,
         StringConstantQuotes = 0x40000000000000UL,
+        // A command that sets the current database (catalog); every bit is taken
+        CurrentDatabaseCommand = Catalogs,
+        Columns = Table,
+        ColumnDomains = DataTypes,
         // ParAccel names with no bit of their own (all 64 are taken): they add nothing to a feature set
         Stages = None,
         Sessions = None,
