@@ -339,5 +339,10 @@ namespace Nordemex.MPP.Common
         CurrentDatabaseCommand = Catalogs,
         Columns = Table,
         ColumnDomains = DataTypes,
+        // ParAccel names with no bit of their own (all 64 are taken): they add nothing to a feature set
+        Stages = None,
+        Sessions = None,
+        ExecutionPlan = None,
+        IndividualBackups = None,
 	}
 }
