@@ -311,6 +311,14 @@ namespace Nordemex.MPP.Common
 		// Other names callers use: the role limits are the resource-queue settings
 		ExternalTables = ExternalTable, TableExternal = ExternalTable, SupportsTableSpaceDesignate = TableSpace,
 		SupportsPartitioning = TablePartitions, ExplicitTableDistribution = DistributeOn, SchemaOwner = Schema, Domains = DataTypes,
-		RoleActiveStatement = ResourceQueue, RoleCost = ResourceQueue, RoleOvercommit = ResourceQueue, RoleIgnoreCost = ResourceQueue, RolePriority = ResourceQueue
+		RoleActiveStatement = ResourceQueue, RoleCost = ResourceQueue, RoleOvercommit = ResourceQueue, RoleIgnoreCost = ResourceQueue, RolePriority = ResourceQueue,
+        CaseInsensitiveServer = 0x1000000000000000UL,
+        NoOwnership = 0x2000000000000000UL,
+        NoExecutionPlan = 0x4000000000000000UL,
+        CommentReference = 0x8000000000000000UL,
+        TransientTables = 0x20000000000000UL,
+        SupportsViews = View,
+        MultiDatabase = Catalogs,
+        Partitioning = TablePartitions,
 	}
 }
