@@ -67,6 +67,9 @@ namespace Nordemex.MPP.Common {
 			UDRF,
 			UDRA,
 			UDWF,
+			Table = UDTF,
+			Scalar = UDF,
+			ProcessLanguage = 7,
 		}
 
 		#region Split Connection String
@@ -717,7 +720,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(DataRow row, string fieldName, long defaultValue) {
+		public static long GetLong(DataRow row, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -725,7 +728,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(DataRow row, string fieldName, string defaultValue) {
+		public static string GetString(DataRow row, string fieldName, string defaultValue = "") {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();

@@ -74,5 +74,19 @@ namespace Npgsql
 	public class NpgsqlCopyOut : NpgsqlCopyBase
 	{
 		public NpgsqlCopyOut(NpgsqlCommand command, NpgsqlConnection connection) : base(command, connection) { }
+
+		/// <summary>The next row of the COPY data (the server sends one row a message), or null at its end.</summary>
+		public byte[] Read
+		{
+			get
+			{
+				byte[] buf = new byte[65536];
+				int n = stream.Read(buf, 0, buf.Length);
+				if (n == 0)
+					return null;
+				System.Array.Resize(ref buf, n);
+				return buf;
+			}
+		}
 	}
 }

@@ -320,5 +320,10 @@ namespace Nordemex.MPP.Common
         SupportsViews = View,
         MultiDatabase = Catalogs,
         Partitioning = TablePartitions,
+        PartitionedTables = TablePartitions,
+        Tablespaces = TableSpace,
+        UsersAndGroups = Security,
+        UserSessions = Security,
+        ServerConfiguration = ServerInfo,
 	}
 }

@@ -23,6 +23,7 @@ namespace Nordemex.MPP.Common
 		/// </summary>
 		Windows		= 0x2,
 		Linux = Unix,
+		SuSE = Unix,
 	}
 
 }

@@ -163,7 +163,15 @@ namespace Nordemex.MPP.Common
 		WindowFunctionExpressions = 0x200000000UL,
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
-		TableDistribution = ShowDistribution
+		TableDistribution = ShowDistribution,
+		DataImport = ImportData,
+		DataExport = ExportData,
+		TableGrooming = DBGrooming,
+		QueryPlanVisualizer = ExplainQuery,
+		UDXWizard = UDX,
+		DescribeTable = 0x8000000000000000UL,
+		QueryBuilder = 0x4000000000000000UL,
+		CreateFunctionABP = 0x2000000000000000UL,
 	}
 
 }

@@ -113,6 +113,12 @@ namespace Nordemex.MPP.Common
 		Login = 0x100000L,
 		Audit = 0x200000L,
 		// Other names callers use
-		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable
+		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable,
+		CanCreateDbs = CanCreateDB,
+		CanCreateExtTables = CanCreateExtTable,
+		CanCreateRoles = CanCreateRole,
+		CanLogin = Login,
+		CanWriteCatalog = CanUpdateCatalog,
+		Inherits = InheritsPermissions,
 	}
 }

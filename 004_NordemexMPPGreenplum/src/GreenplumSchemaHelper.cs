@@ -8,7 +8,7 @@ using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Greenplum.Grooming;
 using Nordemex.MPP.Greenplum.UDXProperties;
-using Nordemex.MPP.UI.Charting.ctlTreeChart;
+using static Nordemex.MPP.UI.Charting.ctlTreeChart;
 using static Nordemex.MPP.Common.Utilities;
 using LONG = System.Int64;
 

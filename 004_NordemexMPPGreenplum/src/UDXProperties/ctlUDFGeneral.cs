@@ -16,7 +16,7 @@ namespace Nordemex.MPP.Greenplum.UDXProperties
 			//
 			InitializeComponent();
 
-			ColumnsDataSet ds = ColumnsDataSet.CreateWithDataTypes(false, false, Nordemex.MPP.Common.DatabaseUtils.DataProviderType.Greenplum);
+			ColumnsDataSet ds = ColumnsDataSet.CreateWithDataTypes(false, false, Nordemex.MPP.Common.DatabaseUtils.DataProviderType.GreenplumNative);
 			foreach (ColumnsDataSet.DataTypesRow r in ds.DataTypes)
 			{
 				ComboItem i = new ComboItem(r);
