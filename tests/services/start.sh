@@ -16,12 +16,18 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | 
   su postgres -c "psql -qc \"create role nmtest login superuser password 'nmtest'\""
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nmtest'\"" | grep -q 1 ||
   su postgres -c "createdb -O nmtest nmtest"
+# Greenplum stand-in (stubs/gpcompat): its own database, so plain PostgreSQL tests are unaffected
+su postgres -c "psql -qtAc \"select 1 from pg_database where datname='gpstandin'\"" | grep -q 1 ||
+  su postgres -c "createdb -O nmtest gpstandin"
 # Older catalog columns the PostgreSQL helper reads (stubs/pgcompat) in every database it may browse,
 # found through nmtest's search_path
 for db in $(su postgres -c "psql -qtAc \"select datname from pg_database where datallowconn\""); do
   su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d $db" < "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" >/dev/null
 done
 su postgres -c "psql -qc 'ALTER ROLE nmtest SET search_path = \"\$user\", public, pgcompat'"
+# Greenplum catalogs in gpstandin; there gpcompat (its version()) comes before pg_catalog
+su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d gpstandin" < "$(dirname "$0")/../../stubs/gpcompat/gpcompat.sql" >/dev/null
+su postgres -c "psql -qc 'ALTER ROLE nmtest IN DATABASE gpstandin SET search_path = \"\$user\", public, gpcompat, pg_catalog, pgcompat'"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
