@@ -86,7 +86,8 @@ namespace Nordemex.MPP.Greenplum
 						| ServerFeatures.ServerConfiguration
 						| ServerFeatures.Tablespaces
 						| ServerFeatures.UsersAndGroups
-						| ServerFeatures.UserSessions;
+						| ServerFeatures.UserSessions
+						| ServerFeatures.ExplicitTableDistribution;
 				}
 			}
 		}

@@ -832,9 +832,12 @@ namespace Nordemex.MPP.Greenplum
                     data = Encoding.Convert(serverEncoding, fileEncoding, data);
                     outStream.Write(data, 0, data.Length);
                     int size;
-                    while ((size = copyStream.Read(data, 0, data.Length)) > 0)
+                    // Read into a buffer of its own: one read returns at most one row, so a row is never
+                    // cut inside a character (the converted data has another length than the read data).
+                    byte[] buffer = new byte[65536];
+                    while ((size = copyStream.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        data = Encoding.Convert(serverEncoding, fileEncoding, data, 0, size);
+                        data = Encoding.Convert(serverEncoding, fileEncoding, buffer, 0, size);
                         outStream.Write(data, 0, data.Length);
                     }
                     copy.End();

@@ -100,7 +100,7 @@ namespace Nordemex.MPP.Tests.Greenplum
 				Assert.False(v.IsPostgreSQL);
 				Assert.Equal(4, v.Major);
 				Assert.Equal("Distributed By", h.DistributeOnName);
-				Dictionary<long, decimal> sizes = null;
+				var sizes = new Dictionary<long, decimal>();
 				var db = h.GetDatabases("gpstandin", true, ref sizes).Single();
 				Assert.True(sizes[db.ID] > 0);
 				Assert.Equal(new[] { "events", "logs", "orders" }, h.GetTables(-1, "nmt_gp_browse", null, v).Select(t => t.Name).ToArray());
@@ -140,7 +140,8 @@ namespace Nordemex.MPP.Tests.Greenplum
 		{
 			WithSchema("nmt_gp_size", (h, v) =>
 			{
-				using (var form = (Form)h.CreateTableSizesForm(CS, v, true, false, null, "gpstandin"))
+				// The storage tab lists the tables on the search path.
+				using (var form = (Form)h.CreateTableSizesForm(CS + ";Search Path=nmt_gp_size,gpcompat,pg_catalog,pgcompat", v, true, false, null, "gpstandin"))
 				{
 					var sizes = (DataTable)Field<DataGridView>(form, "gvMain").DataSource;
 					var orders = sizes.Select("Schema = 'nmt_gp_size' and Name = 'orders'").Single();
@@ -148,10 +149,13 @@ namespace Nordemex.MPP.Tests.Greenplum
 					Assert.True(Convert.ToInt64(orders["Indexes Size"]) > 0);
 					Assert.Equal(500.0, Convert.ToDouble(orders["Rows (est.)"]));
 					Assert.Equal(0m, Convert.ToDecimal(orders["Data Skew"]));
+					// Each tab loads as its refresh button is pressed.
 					Field<TabControl>(form, "tabMain").SelectedIndex = 1;
+					Call(form, "tbtnRefresh_Click", null, EventArgs.Empty);
 					var options = (DataTable)Field<DataGridView>(form, "gvTableOptions").DataSource;
 					Assert.Contains(options.Rows.Cast<DataRow>(), r => (string)r["Table Name"] == "orders" && (string)r["Storage Type"] == "heap");
 					Field<TabControl>(form, "tabMain").SelectedIndex = 2;
+					Call(form, "tbtnRefresh_Click", null, EventArgs.Empty);
 					Assert.True(Field<Nordemex.MPP.UI.Charting.ctlTreeChart>(form, "ctlChart").HasDatasource);
 				}
 			}, Sales);
@@ -171,7 +175,9 @@ namespace Nordemex.MPP.Tests.Greenplum
 					var row = ds.Tables[0].Rows.Cast<DataRow>().Single(r => Convert.ToInt64(r[idCol]) == pid);
 					Assert.Equal("", row[sqlCol]);
 					h.KillSession(pid, false);
-					Thread.Sleep(500);
+					for (int i = 0; i < 50 && h.GetSessions(null, null, null, null, out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol)
+						.Tables[0].Rows.Cast<DataRow>().Any(r => Convert.ToInt64(r[idCol]) == pid); i++)
+						Thread.Sleep(100);
 					Assert.ThrowsAny<Exception>(() => new NpgsqlCommand("select 1", other).ExecuteScalar());
 				}
 			});
@@ -186,8 +192,13 @@ namespace Nordemex.MPP.Tests.Greenplum
 			JobFinishedEventArgs result = null;
 			var done = new ManualResetEvent(false);
 			((IJob)form).JobFinished += (s, e) => { result = e; done.Set(); };
+			// The job monitor lives on the window thread, as the program's main window opens it.
+			Nordemex.MPP.UI.frmJobMonitor.ShowMonitor();
 			Call(form, "btnOk_Click", null, EventArgs.Empty);
-			Assert.True(done.WaitOne(30000));
+			// The worker hands its calls to the form's thread, as to the program's message loop.
+			for (int i = 0; i < 600 && !done.WaitOne(50); i++)
+				Application.DoEvents();
+			Assert.NotNull(result);
 			return result;
 		}
 
