@@ -325,5 +325,24 @@ namespace Nordemex.MPP.Common
         UsersAndGroups = Security,
         UserSessions = Security,
         ServerConfiguration = ServerInfo,
+        // Names MySqlSchemaHelper uses: the same things under their 002 names, or new ones
+        PrimaryKeys = PK,
+        ForeignKeys = FK,
+        UniqueKeys = UK,
+        TableChecks = CheckConstraint,
+        Triggers = Trigger,
+        SystemViews = SystemView,
+        ProcedureText = SP,
+        Databases = SchemaIsDB,
+        DatabaseDot = OwnerPerDatabase,
+        SchemaDot = Schema,
+        MultipleSchemas = Schema,
+        CaseSensitiveName = 0x8000000000000UL,
+        MultipleVersions = 0x80000000000000UL,
+        StringConstantQuotes = 0x40000000000000UL,
+        // A command that sets the current database (catalog); every bit is taken
+        CurrentDatabaseCommand = Catalogs,
+        Columns = Table,
+        ColumnDomains = DataTypes,
 	}
 }

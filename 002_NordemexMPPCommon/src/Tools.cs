@@ -172,6 +172,8 @@ namespace Nordemex.MPP.Common
 		DescribeTable = 0x8000000000000000UL,
 		QueryBuilder = 0x4000000000000000UL,
 		CreateFunctionABP = 0x2000000000000000UL,
+        // The stream import of MySqlSchemaHelper
+        Import = StreamImport,
 	}
 
 }
