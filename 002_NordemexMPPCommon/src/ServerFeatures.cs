@@ -320,6 +320,11 @@ namespace Nordemex.MPP.Common
         SupportsViews = View,
         MultiDatabase = Catalogs,
         Partitioning = TablePartitions,
+        PartitionedTables = TablePartitions,
+        Tablespaces = TableSpace,
+        UsersAndGroups = Security,
+        UserSessions = Security,
+        ServerConfiguration = ServerInfo,
         // Names MySqlSchemaHelper uses: the same things under their 002 names, or new ones
         PrimaryKeys = PK,
         ForeignKeys = FK,
