@@ -21,7 +21,7 @@ namespace Nordemex.MPP.Tests.Office
         {
             if (BaseConfig.Cfg == null)
                 new TestConfig();
-            Form main = new Form();
+            Form main = new Form { IsMdiContainer = true }; // the program's main window is an MDI container
             IntPtr handle = main.Handle;
             BaseConfig.Cfg.MainForm = main;
 
