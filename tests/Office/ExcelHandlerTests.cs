@@ -21,9 +21,12 @@ namespace Nordemex.MPP.Tests.Office
         {
             if (BaseConfig.Cfg == null)
                 new TestConfig();
-            Form main = new Form { IsMdiContainer = true }; // the program's main window is an MDI container
+            Form main = new Form();
             IntPtr handle = main.Handle;
+            Form mainBefore = BaseConfig.Cfg.MainForm;
             BaseConfig.Cfg.MainForm = main;
+            try
+            {
 
             DataTable t1 = new DataTable("sales");
             t1.Columns.Add("region");
@@ -62,6 +65,8 @@ namespace Nordemex.MPP.Tests.Office
             Databar bar = sheet.DataBars.Single();
             Assert.Equal(2, bar.AppliesTo.Column);
             Assert.Equal(0xFF8000, bar.BarColor.Color);
+            }
+            finally { BaseConfig.Cfg.MainForm = mainBefore; }
         }
     }
 }
