@@ -83,6 +83,8 @@ namespace Nordemex.MPP.Common {
 			Udra = UDRA,
 			Window = UDWF,
 			WindowedRowFunction = UDWF,
+			SP = 8,
+			ProcessLanguage = 7,
 		}
 
 		#region Split Connection String
@@ -643,7 +645,7 @@ namespace Nordemex.MPP.Common {
 		/// the default, which goes through ToString and the parse below and usually comes back
 		/// unchanged.
 		/// </summary>
-		public static string GetString(IDataReader reader, string fieldName, string defaultValue) {
+		public static string GetString(IDataReader reader, string fieldName, string defaultValue = "") {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -709,7 +711,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, string fieldName, int defaultValue) {
+		public static int GetInt(IDataReader reader, string fieldName, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -733,7 +735,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(DataRow row, string fieldName, long defaultValue) {
+		public static long GetLong(DataRow row, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -741,7 +743,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(DataRow row, string fieldName, string defaultValue) {
+		public static string GetString(DataRow row, string fieldName, string defaultValue = "") {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -773,7 +775,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, string fieldName, long defaultValue) {
+		public static long GetLong(IDataReader reader, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -789,7 +791,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLongFromBytes(IDataReader reader, int fieldIndex, long defaultValue) {
+		public static long GetLongFromBytes(this IDataReader reader, int fieldIndex, long defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null && result is byte[]) {
 				return ArrayToLong((byte[])result);
@@ -863,7 +865,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static decimal GetDecimal(IDataReader reader, int fieldIndex, decimal defaultValue = 0m) {
+		public static decimal GetDecimal(this IDataReader reader, int fieldIndex, decimal defaultValue = 0m) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToDecimal(result.ToString(), defaultValue);

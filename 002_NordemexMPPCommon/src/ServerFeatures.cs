@@ -320,6 +320,11 @@ namespace Nordemex.MPP.Common
         SupportsViews = View,
         MultiDatabase = Catalogs,
         Partitioning = TablePartitions,
+        PartitionedTables = TablePartitions,
+        Tablespaces = TableSpace,
+        UsersAndGroups = Security,
+        UserSessions = Security,
+        ServerConfiguration = ServerInfo,
         // Names MySqlSchemaHelper uses: the same things under their 002 names, or new ones
         PrimaryKeys = PK,
         ForeignKeys = FK,
@@ -373,5 +378,10 @@ namespace Nordemex.MPP.Common
         SupportsUniqueConstraints = UK,
         TableSpaces = TableSpace,
         UserSecurity = Security,
+        // ParAccel names with no bit of their own (all 64 are taken): they add nothing to a feature set
+        Stages = None,
+        Sessions = None,
+        ExecutionPlan = None,
+        IndividualBackups = None,
 	}
 }

@@ -119,12 +119,22 @@ namespace Nordemex.MPP.Common
 		CreateDatabase = CanCreateDB,
 		CreateExternalTable = CanCreateExtTable,
 		ObjectSecurity = SecurityLevel,
-		GRoom = 0x400000L,
-		LoadFrom = 0x800000L,
-		UnloadExternalTable = 0x1000000L,
+		GRoom = 0x2000000L,
+		LoadFrom = 0x4000000L,
+		UnloadExternalTable = 0x8000000L,
         // Names the query analyzer uses
         CanCreateUsers = CanCreateUser,
         GRORSGPercent = GRA,
         SecurityLabel = SecurityLevel,
+		// ParAccel's user attributes
+		BypassWLM = 0x400000L,
+		Password = 0x800000L,
+		QueueOVerride = 0x1000000L,
+		CanCreateDbs = CanCreateDB,
+		CanCreateExtTables = CanCreateExtTable,
+		CanCreateRoles = CanCreateRole,
+		CanLogin = Login,
+		CanWriteCatalog = CanUpdateCatalog,
+		Inherits = InheritsPermissions,
 	}
 }
