@@ -385,7 +385,7 @@ namespace Nordemex.MPP.Workbench
             // Colour settings are looked up by the lower-cased database name. A missing entry, or
             // one with the flag off, falls back to the default editor background and the window
             // colour.
-            Config.DBHiliteSettings dbSettings = Config.Cfg.DBHiliteColors[dbMatch];
+            Nordemex.MPP.Common.Config.DBHiliteSettings dbSettings = Config.Cfg.DBHiliteColors[dbMatch];
 
             List<Control> ctrls = null;
 

@@ -1,4 +1,5 @@
 #region using statements
+using static Nordemex.MPP.Workbench.QueryAnalyzerHelpers;
 
 using System;
 using System.Data;

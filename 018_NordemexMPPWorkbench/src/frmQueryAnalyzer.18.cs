@@ -12,6 +12,7 @@ using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Workbench.QryAnalyzer;
 using Infragistics.Win.UltraWinTree;
+using static Nordemex.MPP.Workbench.QueryAnalyzerHelpers;
 using Timer=System.Windows.Forms.Timer;
 
 #endregion

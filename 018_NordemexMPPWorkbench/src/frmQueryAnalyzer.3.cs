@@ -407,7 +407,7 @@ namespace Nordemex.MPP.Workbench
                 if (e.Control && e.Alt && e.Shift && e.KeyCode == Keys.S)
                 {
                     int where = -1;
-                    var colName = SQLEditor.GetCurrentWord(this.ActiveQueryEdit, ref where);
+                    var colName = SQLEditor.GetCurrentWord(this.ActiveQueryEdit, out where);
                     // Ctrl+Alt+Shift+S with the cursor on a SELECT keyword selects the statement
                     // that begins at that word.
                     if (string.Compare(colName, "select", true) == 0 && where > -1)

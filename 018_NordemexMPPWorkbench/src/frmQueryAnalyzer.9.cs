@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.UI;
 using Nordemex.MPP.Workbench.QryAnalyzer;
+using static Nordemex.MPP.Workbench.QueryAnalyzerHelpers;
 
 namespace Nordemex.MPP.Workbench
 {
