@@ -86,7 +86,7 @@ namespace Nordemex.MPP.Workbench.Monitoring
             this.cbxMonitors.Items.Add( itm );
 
             DatabaseUtils.DataProviderType dataType = DatabaseUtils.GetDataProviderType( connectionString );
-            if( dataType == DatabaseUtils.DataProviderType.Netezza || dataType == DatabaseUtils.DataProviderType.NetezzaDotNet )
+            if( dataType == DatabaseUtils.DataProviderType.NetezzaODBC || dataType == DatabaseUtils.DataProviderType.NetezzaOleDb )
             {
                 // Receives the database login from the connection string, not the SSH login.
                 mon = new CmdNZStats( uid, pwd );

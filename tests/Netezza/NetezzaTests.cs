@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.Data;
+using Nordemex.MPP.Netezza;
+using Nordemex.MPP.Netezza.QryPlan;
+using Nordemex.MPP.Workbench;
+using Xunit;
+using static Nordemex.MPP.Common.SchemaEntities;
+
+namespace Nordemex.MPP.Tests.Netezza
+{
+    /// <summary>
+    /// Needs tests/services/start.sh: database nzsystem with stubs/nzcompat, the ODBC driver name
+    /// NetezzaSQL, sshd on 127.0.0.1:2222 with the /nz/kit stand-ins (plan 4242), Xvfb on :99.
+    /// </summary>
+    public class NetezzaTests
+    {
+        static readonly string CS = Environment.GetEnvironmentVariable("NZ_TEST_CS")
+            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5432;UserName=nmtest;Password=nmtest;Database=nzsystem";
+
+        // The helper as the program creates it: registered for its provider type at start-up, made from a connection string.
+        static NetezzaSchemaHelper Helper()
+        {
+            TestSettings.Init();
+            Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.NetezzaODBC, typeof(NetezzaSchemaHelper));
+            var h = (NetezzaSchemaHelper)Utilities.CreateSchemaHelper(CS);
+            foreach (string sql in new[] {
+                "DROP VIEW IF EXISTS nz_big_customers", "DROP TABLE IF EXISTS nz_orders", "DROP TABLE IF EXISTS nz_customers",
+                "CREATE TABLE nz_customers (id int PRIMARY KEY, name varchar(40) NOT NULL, city varchar(30) DEFAULT 'Oslo')",
+                "CREATE TABLE nz_orders (id int PRIMARY KEY, customer_id int REFERENCES nz_customers(id), amount numeric(12,2))",
+                "CREATE VIEW nz_big_customers AS SELECT c.id, c.name FROM nz_customers c JOIN nz_orders o ON o.customer_id = c.id WHERE o.amount > 1000" })
+                h.DataProvider.ExecuteNonQuery(sql);
+            return h;
+        }
+
+        static DBObjectInfo Table(NetezzaSchemaHelper h, string name)
+        {
+            return h.GetTables(NetezzaSchemaHelper.CurrentDB, string.Empty, name, h.ServerVersion).Single();
+        }
+
+        [Fact]
+        public void BrowsesDatabasesTablesViewsColumnsAndKeys()
+        {
+            using (var h = Helper())
+            {
+                VersionInfo v = h.ServerVersion;
+                Assert.Equal(6, v.Major);
+                Assert.Contains(h.GetDatabases(string.Empty), d => d.Name == "nzsystem");
+                DBObjectInfo orders = Table(h, "nz_orders"), customers = Table(h, "nz_customers");
+                Assert.Contains(h.GetViews(NetezzaSchemaHelper.CurrentDB, string.Empty, "nz_%", v), x => x.Name == "nz_big_customers");
+                long id = customers.ID;
+                List<ColumnInfo> cols = h.GetColumnsSingleTable(ref id, string.Empty, string.Empty, v, NodeKind.Table);
+                Assert.Equal(new[] { "id", "name", "city" }, cols.Select(c => c.Name));
+                Assert.Equal("id", h.GetPrimaryKeyColumnsSingleTable(customers.ID, NetezzaSchemaHelper.CurrentDB, "nz_customers", v).Single().ColumnName);
+                FKInfo fk = h.GetForeignKeys(orders.ID, NetezzaSchemaHelper.CurrentDB, v)[orders.ID].Single();
+                Assert.Equal("nz_customers", fk.RefTableName);
+            }
+        }
+
+        [Fact]
+        public void ScriptsTableAndViewDDL()
+        {
+            using (var h = Helper())
+            {
+                VersionInfo v = h.ServerVersion;
+                DBObjectInfo customers = Table(h, "nz_customers");
+                long id = customers.ID;
+                var cols = h.GetColumnsSingleTable(ref id, string.Empty, string.Empty, v, NodeKind.Table);
+                var pk = h.GetPrimaryKeyColumnsSingleTable(customers.ID, NetezzaSchemaHelper.CurrentDB, "nz_customers", v);
+                string ddl = h.GetTableDDL(customers, cols, pk, new List<FKInfo>(), new List<UKColumnsInfo>(), null, null, null, false, false, false, true, false);
+                Assert.Contains("CREATE TABLE nz_customers", ddl);
+                Assert.Contains("NOT NULL", ddl);
+                Assert.Contains("PRIMARY KEY", ddl);
+                DBObjectInfo view = h.GetViews(NetezzaSchemaHelper.CurrentDB, string.Empty, "nz_big_customers", v).Single();
+                bool big;
+                ViewInfo vi = h.GetViewDefinition(view.ID, NetezzaSchemaHelper.CurrentDB, out big);
+                string vddl = h.GetViewDDL(view, vi, null, null, false, false, false, true, false);
+                Assert.Contains("VIEW nz_big_customers", vddl);
+                Assert.Contains("o.amount > 1000", vddl);
+            }
+        }
+
+        [Fact]
+        public void ListsSessions()
+        {
+            using (var h = Helper())
+            {
+                string sid, db, user, addr, status, sql, plan;
+                DataSet ds = h.GetSessions("nzsystem", "nmtest", null, null, out sid, out db, out user, out addr, out status, out sql, out plan);
+                DataRow[] rows = ds.Tables[0].Select();
+                Assert.NotEmpty(rows);
+                Assert.All(rows, r => Assert.Equal("nzsystem", r[db]));
+            }
+        }
+
+        [Fact]
+        public void ReadsDiskUsage()
+        {
+            using (var h = Helper())
+            {
+                var slices = NetezzaServerInfo.GetDataSlices(h.DataProvider, h.ServerVersion);
+                Assert.True(slices.ContainsKey(1001));
+                Dictionary<long, decimal> sizes = NetezzaSchemaHelper.GetDbSizes(h.DataProvider);
+                Assert.Single(sizes);
+                Assert.True(sizes.Values.Single() > 0);
+            }
+        }
+
+        [Fact]
+        public void DownloadsPlanFilesOverSftpAndShowsThem()
+        {
+            using (var h = Helper())
+            {
+                string host = "127.0.0.1:2222";
+                ConnectionsConfig.Cfg.SSHConnections[host] = new SSHConnectionInfo("nmssh", "nmssh", true);
+                using (var frm = new frmDownloadPlan(CS, host, 4242, false, h.ServerVersion))
+                {
+                    Assert.Equal(DialogResult.OK, frm.ShowDialog());
+                    Assert.Equal(new[] { "4242.pln", "4242_1.cpp" }, frm.LocalFiles.Select(System.IO.Path.GetFileName).OrderBy(f => f));
+                    using (var files = new frmQueryPlanFiles(frm.LocalFiles, host, 4242, true, CS))
+                    {
+                        files.Show();
+                        PlnFilePlan plan = files.Plan;
+                        Assert.Equal(4242, plan.PlanID);
+                        Assert.StartsWith("select c.name", plan.SQL);
+                        Assert.Equal(new[] { 1, 501, 2, 502 }, plan.Snippets.Select(s => s.Number));
+                        PlnFileNode scan = plan.Snippets.FindFirstTableUsage(204226);
+                        Assert.Equal("CUSTOMERS", scan.TableName);
+                        Assert.Contains(scan.Explanations, m => m.Severity == PlnFileNode.MessageSeverity.Warning);
+                        Assert.IsType<PlnFileUniqueNode>(plan.Snippets[2].Nodes[1]);
+                        files.Close();
+                    }
+                    Assert.False(frm.LocalFiles.Any(System.IO.File.Exists));
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData(DatabaseUtils.UDXType.UDF, "public Udf")]
+        [InlineData(DatabaseUtils.UDXType.UDA, "public Uda")]
+        [InlineData(DatabaseUtils.UDXType.UDTF, "public Udtf")]
+        [InlineData(DatabaseUtils.UDXType.UDRF, "CNewUdrf")]
+        [InlineData(DatabaseUtils.UDXType.UDRA, "CNewUdra")]
+        [InlineData(DatabaseUtils.UDXType.Library, "NewLibrary")]
+        public void GeneratesUdxSkeleton(DatabaseUtils.UDXType kind, string expected)
+        {
+            UDXDataSet ds = frmEditUDX.CreateNew(kind);
+            string code = UdxTemplateGenerator.GenerateUDX(ds, new UdxTemplateGenerator.CodeGenerationOptions());
+            Assert.Contains(expected, code);
+            if (kind != DatabaseUtils.UDXType.Library)
+                Assert.Contains("NEW_" + kind.ToString().ToUpper() + "(INTEGER)", UdxTemplateGenerator.GetSignature(ds));
+        }
+
+        [Fact]
+        public void WindowFunctionHasNoTemplate()
+        {
+            Assert.Throws<ApplicationException>(() => UdxTemplateGenerator.GenerateUDX(frmEditUDX.CreateNew(DatabaseUtils.UDXType.UDWF), new UdxTemplateGenerator.CodeGenerationOptions()));
+        }
+
+        [Fact]
+        public void GeneratesSPTemplate()
+        {
+            SPDataSet ds = SPDataSet.CreateWithDataTypes(DatabaseUtils.DataProviderType.NetezzaODBC);
+            SPDataSet.DefinitionRow row = ds.Definition.AddDefinitionRow("SP_TOTAL", 10, 0, 0, string.Empty, string.Empty, true, "BEGIN\n  RETURN 1;\nEND;", false);
+            ds.Args.AddArgsRow(1, "CUST", 10, 0, 0, string.Empty);
+            ds.Args.AddArgsRow(2, "CITY", DataTypesHelper.VarcharDataTypeID, 30, 0, string.Empty);
+            string sql = SPTemplateGenerator.GenerateSP(ds, row, false, false);
+            Assert.Contains("CREATE OR REPLACE PROCEDURE SP_TOTAL(INTEGER, VARCHAR(30))", sql);
+            Assert.Contains("RETURNS INTEGER", sql);
+            Assert.Contains("EXECUTE AS OWNER", sql);
+        }
+
+        [Fact]
+        public void UdxEditorOpensWithNewUdf()
+        {
+            TestSettings.Init();
+            // The properties dialog of the new UDF is modal: accept it as the user would.
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "UDX Properties");
+                if (dlg != null) { timer.Stop(); ((Button)dlg.Controls.Find("btnOK", false)[0]).PerformClick(); }
+            };
+            timer.Start();
+            using (var frm = new frmEditUDX(CS, string.Empty, DatabaseUtils.UDXType.UDF, null))
+            {
+                Assert.True(frm.IsInitialized);
+                frm.Show();
+                Application.DoEvents();
+                Assert.Contains("class CNewUdf : public Udf", frm.Code);
+                Assert.Equal("NEW_UDF", frm.UDX.Definition[0].Name);
+                Assert.True(frm.GetRecoveryData().UDX.Definition[0]["SourceCode"].ToString().Length > 100);
+                frm.Close();
+            }
+        }
+    }
+}
