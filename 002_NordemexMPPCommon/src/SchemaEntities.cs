@@ -1278,6 +1278,7 @@ namespace Nordemex.MPP.Common
 			ReturnTable = ReturnColumn,
 			TableOutput = ReturnColumn,
 			TableReturn = Self + 2,
+			Undefined = None,
 		}
 
 		public class ProcedureArgInfo

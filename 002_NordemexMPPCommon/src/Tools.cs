@@ -172,7 +172,12 @@ namespace Nordemex.MPP.Common
         Indexes = 0x2000000000UL,
 		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
 		Workbench = None,
-		SchemaDesigner = EditSchema
+		SchemaDesigner = EditSchema,
+		Plan = QueryPlan,
+		Netezza = 0x8000000000UL,
+		Lister = 0x10000000000UL,
+		Statistics = 0x20000000000UL,
+		QueryTool = 0x4000000000UL,
 	}
 
 }
