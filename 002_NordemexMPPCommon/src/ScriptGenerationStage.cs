@@ -28,5 +28,6 @@ namespace Nordemex.MPP.Common
 		Footer = AfterObject,
 		StageStart = BeforeObject,
 		StageFinish = AfterObject,
+		Post = AfterObject,
 	}
 }

@@ -352,5 +352,27 @@ namespace Nordemex.MPP.Common
         RestrictCommand = DbRestrictions,
         EntityOwners = 0x40000000000000UL,
         Composite = 0x80000000000000UL,
+        // Names the schema designer and script DB use for the same features
+        AggregateFunctions = UDA,
+        CheckConstraints = CheckConstraint,
+        DistributionKey = DistributeOn,
+        ExtTables = ExternalTable,
+        Functions = UDF,
+        MatViews = MaterializedView,
+        MaterializedViews = MaterializedView,
+        OrganizationKey = OrganizeOn,
+        SPs = SP,
+        ScalarUDFs = ScalarFunction,
+        Sequences = Sequence,
+        Synonyms = Synonym,
+        TableFunctions = TableFunction,
+        TableIndexes = Index,
+        TablePartitioning = TablePartitions,
+        TableValuedUDFs = TableFunction,
+        UDAs = UDA,
+        UDFs = UDF,
+        UniqueConstraint = UK,
+        // The designer's column dictionaries go with tables (every bit is taken)
+        Dictionaries = Table,
 	}
 }

@@ -31,7 +31,9 @@ namespace Nordemex.MPP.Common
         public enum SqlOuputFileType
         {
             SQL,
-            Workbench
+            Workbench,
+            // The workbench file is XML (.nhs)
+            XML = Workbench
         }
 
         public enum JoinType

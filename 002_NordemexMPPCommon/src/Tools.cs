@@ -178,6 +178,9 @@ namespace Nordemex.MPP.Common
 		Lister = 0x10000000000UL,
 		Statistics = 0x20000000000UL,
 		QueryTool = 0x4000000000UL,
+		// The schema designer: editing it (SQLEditor) and comparing it with a database (Synchronize)
+		SQLEditor = EditSchema,
+		Synchronize = CompareSchema,
 	}
 
 }

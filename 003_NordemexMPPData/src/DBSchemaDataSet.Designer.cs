@@ -143,7 +143,7 @@ namespace Nordemex.MPP.Data {
         /// <summary>
         /// Creates a new instance of the <see cref='DBSchemaDataSet'/> class using provided data provider type as default.
         /// </summary>
-        public static DBSchemaDataSet CreateInstance(Nordemex.MPP.Common.DatabaseUtils.DataProviderType providerType)
+        public static DBSchemaDataSet CreateInstance(Nordemex.MPP.Common.DatabaseUtils.DataProviderType providerType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.None)
         {
             DBSchemaDataSet ds = new DBSchemaDataSet();
             foreach (System.Data.DataTable t in ds.Tables) {

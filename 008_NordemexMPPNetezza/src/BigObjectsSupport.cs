@@ -203,7 +203,7 @@ namespace Nordemex.MPP.Netezza
             Dictionary<long, ProcedureInfo> scalarFunctionDefinitions, Dictionary<long, ProcedureInfo> bigScalarFunctions, 
             Dictionary<long, ProcedureInfo> tableFunctionDefinitions, Dictionary<long, ProcedureInfo> bigTableFunctions, 
             Dictionary<long, ViewInfo> viewDefinitions, Dictionary<long, ViewInfo> bigViews, Dictionary<long, ViewInfo> matViewsDefinitions,
-            Dictionary<long, ViewInfo> bigMatViews, Exception errorToThrow)
+            Dictionary<long, ViewInfo> bigMatViews, Exception errorToThrow = null)
         {
             if (bigViews != null && bigViews.Count > 0)
             {

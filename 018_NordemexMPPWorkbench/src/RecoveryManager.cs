@@ -1109,7 +1109,7 @@ namespace Nordemex.MPP.Workbench
                             int version = StringUtils.StrToInt(fields[0], 0);
                             if (version > 0)
                             {
-                                DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.Netezza);
+                                DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.NetezzaOleDb);
                                 string xml = data.Substring(headerEnd).TrimStart('\r', '\n');
                                 using (StringReader reader = new StringReader(xml))
                                 {

@@ -88,7 +88,7 @@ namespace Nordemex.MPP.Workbench
                             case NodeKind.ExtTable:
                             case NodeKind.Synonym:
                             case NodeKind.SP:
-                            case NodeKind.Function:
+                            case NodeKind.UDF:
                             case NodeKind.Sequence:
                             case NodeKind.Dictionary:
                             case NodeKind.ScalarFunction:

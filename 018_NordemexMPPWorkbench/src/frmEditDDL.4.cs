@@ -451,7 +451,7 @@ namespace Nordemex.MPP.Workbench {
                 this.RefreshDDL(parentNode, dataRow);
                 // The modification time is recorded only after the table's nodes and script have
                 // been refreshed.
-                this.lastModifiedTime = new DateTime?(DateTime.Now);
+                this.lastModifiedTime = DateTime.Now;
             }
         }
 
@@ -523,7 +523,7 @@ namespace Nordemex.MPP.Workbench {
                     if (this.foreignEntities != null) {
                         helper.ScriptCreated += new EntityScriptCreatedDelegate(this.EntityScriptCreated);
                     }
-                    helper.CreateDDL(temporaryFileName, dbInfo, false, this.UseQuotedIdentifiers, this.ShowSchema, this.tables, this.views, this.extTables, this.sequences, this.dictionaries, this.matViews, this.sps, this.scalarFunctions, this.tableFunctions, this.udfs, this.udas, this.windowFunctions, this.synonyms, this.columns, this.pKeys, this.fKeys, this.uKeys, this.indexes, this.viewIndexes, this.checks, this.triggers, this.viewTriggers, this.viewDefinitions, this.extTableOptions, this.matViewDefinitions, this.spsDefinitions, this.scalarFunctionDefinitions, this.tableFunctionDefinitions, this.udfDefinitions, this.udaDefinitions, this.windowFunctionDefinitions, options, out modified, this.ds.IsLowerCaseSystem, this.ds.IsCaseSensitiveSystem);
+                    helper.CreateDDL(temporaryFileName, dbInfo, false, this.UseQuotedIdentifiers, this.ShowSchema, this.tables, this.views, this.extTables, this.sequences, this.dictionaries, this.matViews, this.sps, this.scalarFunctions, this.tableFunctions, this.udfs, this.udas, this.windowFunctions, this.synonyms, this.columns, this.pKeys, this.fKeys, this.uKeys, this.indexes, this.viewIndexes, this.checks, this.triggers, this.viewTriggers, this.viewDefinitions, this.extTableOptions, this.matViewDefinitions, this.spsDefinitions, this.scalarFunctionDefinitions, this.tableFunctionDefinitions, this.udfDefinitions, this.udaDefinitions, this.windowFunctionDefinitions, options, ref modified, this.ds.IsLowerCaseSystem, this.ds.IsCaseSensitiveSystem);
                 }
                 SimpleMAPI.EmailFile(this, temporaryFileName, fileName, compress);
             }

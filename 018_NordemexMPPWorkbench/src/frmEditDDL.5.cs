@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Net;
-using Nordemex.MPP.HUGEdata;
 using System.Data;
 using System.Collections.Generic;
 using static Nordemex.MPP.Common.SchemaEntities;

@@ -7,14 +7,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.Common.CrashRecoverySupport;
+using static Nordemex.MPP.Common.CrashRecoverySupport;
 using Nordemex.MPP.Common.Extensibility;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Data;
-using Nordemex.MPP.UI.Support;
 using Infragistics.Win.UltraWinTree;
 using ICSharpCode.SharpZipLib.Zip;
-using Nordemex.MPP.UI.Forms.SchemaDesigner;
 
 namespace Nordemex.MPP.Workbench
 {
@@ -316,7 +314,7 @@ namespace Nordemex.MPP.Workbench
                     {
                         string referenced = string.Empty;
                         string columnList = string.Empty;
-                        ds.GetFKColumnListStrings(fkRow, out referenced, out columnList);
+                        ds.GetFKColumnListStrings(fkRow, ref referenced, ref columnList);
                         // For example: "FK1 - (A, B) refs dbo.T(X, Y) on update NO ACTION on
                         // delete CASCADE". The owner prefix appears only when ShowSchema is set.
                         trvObjects.SelectedNode.Text = string.Format("{0} - ({1}) refs {2}{3}({4}) on update {5} on delete {6}",

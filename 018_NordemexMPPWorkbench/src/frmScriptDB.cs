@@ -12,8 +12,6 @@ using Nordemex.MPP.Common.Licensing;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common.Extensibility;
 using Nordemex.MPP.Data;
-using Nordemex.MPP.Common.SqlServerUtils;
-using Nordemex.MPP.Common.UI;
 
 namespace Nordemex.MPP.Workbench
 {
@@ -517,7 +515,7 @@ namespace Nordemex.MPP.Workbench
                     List<UDFInfo> windowFunctions = null;
                     if(selectedObjects == null)
                     {
-                        List<ProcedureInfo> bigProcs;
+                        List<ProcedureInfo> bigProcs = null;
                         tables = helper.GetTables(db.ID, string.Empty, string.Empty, this.Version);
                         views = helper.GetViews(db.ID, string.Empty, string.Empty, this.Version);
                         matviews = helper.GetMaterializedViews(db.ID, string.Empty, string.Empty, this.Version);
@@ -527,9 +525,9 @@ namespace Nordemex.MPP.Workbench
                         // Only the object lists are needed to fill the tree, so the oversized
                         // lists are discarded here. ExecuteThreadProc fetches them again with the
                         // definitions.
-                        sps = helper.GetSPsDefinitions(false, out bigProcs);
-                        scalarFunctions = helper.GetScalarFunctions(false, out bigProcs);
-                        tableFunctions = helper.GetTableFunctions(false, out bigProcs);
+                        sps = helper.GetSPsDefinitions(false, ref bigProcs);
+                        scalarFunctions = helper.GetScalarFunctions(false, ref bigProcs);
+                        tableFunctions = helper.GetTableFunctions(false, ref bigProcs);
                         udfs = helper.GetUDFsDefinitions(false, this.Version);
                         udas = helper.GetAggregatesDefinitions(false, this.Version);
                         windowFunctions = helper.GetWindowFunctionsDefinitions(false, this.Version);
@@ -902,7 +900,7 @@ namespace Nordemex.MPP.Workbench
                     prm.synonyms, columns, pKeys, fKeys, uKeys, indexes, viewIndexes, checks, triggers, viewTriggers, viewDefinitions,
                     extTableOptions, matViewDefinitions, spsDefinitions, scalarFunctionsDefinitions, tableFunctionsDefinitions, 
                     udfDefinitions, udaDefinitions, windowFunctionDefinitions, warnings,
-                    out prm.outputFileCreated, isLowerCaseSystem, isCaseSensitiveSystem);
+                    ref prm.outputFileCreated, isLowerCaseSystem, isCaseSensitiveSystem);
             }
         }
 
@@ -992,7 +990,7 @@ namespace Nordemex.MPP.Workbench
                     if (prm.views != null && prm.views.Count > 0)
                     {
                         bigViews = new Dictionary<long, ViewInfo>();
-                        viewDefinitions = helper.GetViewDefinitions(-1, db.ID, out bigViews);
+                        viewDefinitions = helper.GetViewDefinitions(-1, db.ID, ref bigViews);
                         // The out dictionary replaces the empty one created above. It is then cut
                         // down to the views the user checked, so the SSH prompt count and the
                         // warnings cover only selected objects.
@@ -1003,7 +1001,7 @@ namespace Nordemex.MPP.Workbench
                     if (prm.matViews != null && prm.matViews.Count > 0)
                     {
                         bigMatViews = new Dictionary<long, ViewInfo>();
-                        matViewDefinitions = helper.GetMaterializedViewDefinitions(-1, db.ID, out bigMatViews);
+                        matViewDefinitions = helper.GetMaterializedViewDefinitions(-1, db.ID, ref bigMatViews);
                         prm.RemoveNotSelectedViews(prm.matViews, bigMatViews);
                     }
                     Dictionary<long, ExtTableInfo> extTableOptions = prm.extTables != null && prm.extTables.Count > 0 ? helper.GetExtTables(-1, db.ID, this.Version) : null;
@@ -1012,7 +1010,7 @@ namespace Nordemex.MPP.Workbench
                     if (prm.sps != null && prm.sps.Count > 0)
                     {
                         bigSPs = new Dictionary<long, ProcedureInfo>();
-                        spsDefinitions = helper.GetSPsDefinitions(-1, true, out bigSPs);
+                        spsDefinitions = helper.GetSPsDefinitions(-1, true, ref bigSPs);
                         prm.RemoveNotSelectedSPs(bigSPs, prm.sps);
                     }
                     Dictionary<long, ProcedureInfo> scalarFunctionsDefinitions = null;
@@ -1020,7 +1018,7 @@ namespace Nordemex.MPP.Workbench
                     if (prm.scalarFunctions != null && prm.scalarFunctions.Count > 0)
                     {
                         bigScalarFunctions = new Dictionary<long, ProcedureInfo>();
-                        scalarFunctionsDefinitions = helper.GetScalarFunctions(-1, true, out bigScalarFunctions);
+                        scalarFunctionsDefinitions = helper.GetScalarFunctions(-1, true, ref bigScalarFunctions);
                         prm.RemoveNotSelectedSPs(bigScalarFunctions, prm.scalarFunctions);
                     }
                     Dictionary<long, ProcedureInfo> tableFunctionsDefinitions = null;
@@ -1028,7 +1026,7 @@ namespace Nordemex.MPP.Workbench
                     if (prm.tableFunctions != null && prm.tableFunctions.Count > 0)
                     {
                         bigTableFunctions = new Dictionary<long, ProcedureInfo>();
-                        tableFunctionsDefinitions = helper.GetTableFunctions(-1, true, out bigTableFunctions);
+                        tableFunctionsDefinitions = helper.GetTableFunctions(-1, true, ref bigTableFunctions);
                         prm.RemoveNotSelectedSPs(bigTableFunctions, prm.tableFunctions);
                     }
                     Dictionary<long, UDFInfo> udfDefinitions = null;

@@ -725,8 +725,8 @@ namespace Nordemex.MPP.Workbench
 					                	   	: string.Empty)
 					                	: string.Empty;
 
-					DataSet ds = helper.GetSessions(dbName, user, host, status, ref sessionIDColumnName, ref dbColumnName, ref userColumnName,
-					                                ref clientAddressColumnName, ref statusColumnName, ref sqlColumnName, ref planIDColumnName);
+					DataSet ds = helper.GetSessions(dbName, user, host, status, out sessionIDColumnName, out dbColumnName, out userColumnName,
+					                                out clientAddressColumnName, out statusColumnName, out sqlColumnName, out planIDColumnName);
 
 					if (string.IsNullOrEmpty(statusColumnName))
 						lblStatusFilter.Visible = cbxStatus.Visible = false;

@@ -1,0 +1,11 @@
+namespace Nordemex.MPP.Common
+{
+	/// <summary>Whether a schema helper's engine offers a workbench tool.</summary>
+	public static class ToolEvaluator
+	{
+		public static bool Supports(ISchemaHelper schemaHelper, Tools tool)
+		{
+			return schemaHelper != null && tool != Tools.None && (schemaHelper.SupportedTools & tool) == tool;
+		}
+	}
+}
