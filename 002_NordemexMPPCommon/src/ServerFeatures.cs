@@ -372,6 +372,18 @@ namespace Nordemex.MPP.Common
         UDAs = UDA,
         UDFs = UDF,
         UniqueConstraint = UK,
+        Distribution = DistributeOn,
+        Organization = OrganizeOn,
+        UniqueConstraints = UK,
+        Inheritance = TableInheritance,
+        TableSpaces = TableSpace,
+        Partitions = TablePartitions,
+        ViewIndexes = ViewIndex,
+        ViewTriggers = ViewTrigger,
+        Schemas = Schema,
+        StoredProcedures = SP,
+        ScalarFunctions = ScalarFunction,
+        UserDefinedAggregates = UDA,
         // The designer's column dictionaries go with tables (every bit is taken)
         Dictionaries = Table,
 	}

@@ -940,7 +940,7 @@ namespace Nordemex.MPP.Common
         /// </summary>
         /// <param name="s">string created by the DictionaryToString()</param>
         /// <returns>The orginial dictionary</returns>
-        public static Dictionary<string, string> StringToDictionary(string s)
+        public static Dictionary<string, string> StringToDictionary(this string s)
         {
             Dictionary<string, string> dict = null;
             if (!string.IsNullOrEmpty(s))
@@ -1005,7 +1005,7 @@ namespace Nordemex.MPP.Common
         /// </summary>
         /// <param name="s">string created by the ListToString</param>
         /// <returns>The orginial list</returns>
-        public static List<string> StringToList(string s)
+        public static List<string> StringToList(this string s)
         {
             List<string> list = null;
             if (!string.IsNullOrEmpty(s))

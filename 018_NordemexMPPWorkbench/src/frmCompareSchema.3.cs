@@ -541,7 +541,7 @@ namespace Nordemex.MPP.Workbench
                         // "VALUES 1,2".
                         if (rule1.IsDefault)
                             vals1 = "DEFAULT";
-                        else if (partition1.PartitionType == (int)SchemaEntities.PartitionType.RANGE)
+                        else if (partition1.PartitionType == (int)SchemaEntities.PartitionType.Range)
                             vals1 = string.Format("FROM {0}({1}) TO {2}({3} INTERVAL {4})",
                                 rule1.RangeStart,
                                 rule1.IsRangeEndIncludedNull() || rule1.RangeStartIncluded ? "in." : "ex.",
@@ -555,7 +555,7 @@ namespace Nordemex.MPP.Workbench
                     {
                         if (rule2.IsDefault)
                             vals2 = "DEFAULT";
-                        else if (partition2.PartitionType == (int)SchemaEntities.PartitionType.RANGE)
+                        else if (partition2.PartitionType == (int)SchemaEntities.PartitionType.Range)
                             vals2 = string.Format("FROM {0}({1}) TO {2}({3} INTERVAL {4})",
                                 rule2.RangeStart,
                                 rule2.IsRangeEndIncludedNull() || rule2.RangeStartIncluded ? "in." : "ex.",

@@ -26,10 +26,10 @@ namespace Nordemex.MPP.Workbench
             // ParAccel side is shown with the Netezza option set. If neither provider matches, the
             // Options node is left empty.
             if (
-                ds1.ProviderType == DatabaseUtils.DataProviderType.NetezzaOdbc 
-                || ds1.ProviderType == DatabaseUtils.DataProviderType.Netezza
-                || ds2.ProviderType == DatabaseUtils.DataProviderType.NetezzaOdbc 
-                || ds2.ProviderType == DatabaseUtils.DataProviderType.Netezza
+                ds1.ProviderType == DatabaseUtils.DataProviderType.NetezzaODBC 
+                || ds1.ProviderType == DatabaseUtils.DataProviderType.NetezzaOleDb
+                || ds2.ProviderType == DatabaseUtils.DataProviderType.NetezzaODBC 
+                || ds2.ProviderType == DatabaseUtils.DataProviderType.NetezzaOleDb
                 )
             {
                 AddAttributeNodes(
@@ -162,12 +162,12 @@ namespace Nordemex.MPP.Workbench
                 
             }
             else if (
-                ds1.ProviderType == DatabaseUtils.DataProviderType.ParAccel
-                || ds1.ProviderType == DatabaseUtils.DataProviderType.Greenplum
-                || ds1.ProviderType == DatabaseUtils.DataProviderType.GreenplumOdbc
-                || ds2.ProviderType == DatabaseUtils.DataProviderType.ParAccel
-                || ds2.ProviderType == DatabaseUtils.DataProviderType.Greenplum
-                || ds2.ProviderType == DatabaseUtils.DataProviderType.GreenplumOdbc)
+                ds1.ProviderType == DatabaseUtils.DataProviderType.ParAccelNative
+                || ds1.ProviderType == DatabaseUtils.DataProviderType.GreenplumNative
+                || ds1.ProviderType == DatabaseUtils.DataProviderType.GreenplumODBC
+                || ds2.ProviderType == DatabaseUtils.DataProviderType.ParAccelNative
+                || ds2.ProviderType == DatabaseUtils.DataProviderType.GreenplumNative
+                || ds2.ProviderType == DatabaseUtils.DataProviderType.GreenplumODBC)
             {
                 // A null row casts to a null ExtTablesRow without throwing. Each read below is
                 // guarded by a row null check, so a missing side shows None.
