@@ -81,6 +81,8 @@ namespace Nordemex.MPP.Common {
 			Udra = UDRA,
 			Window = UDWF,
 			WindowedRowFunction = UDWF,
+			SP = 8,
+			ProcessLanguage = 7,
 		}
 
 		#region Split Connection String
@@ -641,7 +643,7 @@ namespace Nordemex.MPP.Common {
 		/// the default, which goes through ToString and the parse below and usually comes back
 		/// unchanged.
 		/// </summary>
-		public static string GetString(IDataReader reader, string fieldName, string defaultValue) {
+		public static string GetString(IDataReader reader, string fieldName, string defaultValue = "") {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -707,7 +709,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, string fieldName, int defaultValue) {
+		public static int GetInt(IDataReader reader, string fieldName, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -731,7 +733,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(DataRow row, string fieldName, long defaultValue) {
+		public static long GetLong(DataRow row, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -739,7 +741,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(DataRow row, string fieldName, string defaultValue) {
+		public static string GetString(DataRow row, string fieldName, string defaultValue = "") {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -771,7 +773,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, string fieldName, long defaultValue) {
+		public static long GetLong(IDataReader reader, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);

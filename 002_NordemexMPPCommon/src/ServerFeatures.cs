@@ -320,6 +320,11 @@ namespace Nordemex.MPP.Common
         SupportsViews = View,
         MultiDatabase = Catalogs,
         Partitioning = TablePartitions,
+        PartitionedTables = TablePartitions,
+        Tablespaces = TableSpace,
+        UsersAndGroups = Security,
+        UserSessions = Security,
+        ServerConfiguration = ServerInfo,
         // Names MySqlSchemaHelper uses: the same things under their 002 names, or new ones
         PrimaryKeys = PK,
         ForeignKeys = FK,
@@ -386,5 +391,10 @@ namespace Nordemex.MPP.Common
         UserDefinedAggregates = UDA,
         // The designer's column dictionaries go with tables (every bit is taken)
         Dictionaries = Table,
+        // ParAccel names with no bit of their own (all 64 are taken): they add nothing to a feature set
+        Stages = None,
+        Sessions = None,
+        ExecutionPlan = None,
+        IndividualBackups = None,
 	}
 }

@@ -5,26 +5,26 @@ using System.Windows.Forms;
 
 namespace Nordemex.MPP.Common
 {
-    /// <summary>
-    /// Stand-in for sending a file by e-mail through the Windows mail client (Simple MAPI), which this
-    /// host has not: the attachment is saved where the user chooses instead (zipped when asked).
-    /// </summary>
-    public static class SimpleMAPI
-    {
-        public static void EmailFile(IWin32Window owner, string fileName, string attachmentName, bool compress)
-        {
-            string name = Path.GetFileName(attachmentName);
-            using (SaveFileDialog dlg = new SaveFileDialog())
-            {
-                dlg.Title = "No mail client here: save the attachment";
-                dlg.FileName = compress ? Path.ChangeExtension(name, ".zip") : name;
-                if (dlg.ShowDialog(owner) != DialogResult.OK)
-                    return;
-                if (compress)
-                    new FileArchiver().CreateZIP(dlg.FileName, new List<string> { fileName }, new List<string> { name }, false);
-                else
-                    File.Copy(fileName, dlg.FileName, true);
-            }
-        }
-    }
+	/// <summary>
+	/// Stand-in for sending a file through the mail client (Simple MAPI): there is no MAPI here, so
+	/// the message is saved instead, as the attachment (zipped when asked) in the Outbox folder.
+	/// </summary>
+	public static class SimpleMAPI
+	{
+		/// <summary>Where the messages go; by default "Outbox" in the user's temporary folder.</summary>
+		public static string OutboxFolder = Path.Combine(Path.GetTempPath(), "Outbox");
+
+		/// <summary>Saves fileName (attached as attachmentName) as a message; returns the saved file.</summary>
+		public static string EmailFile(IWin32Window owner, string fileName, string attachmentName, bool compress)
+		{
+			Directory.CreateDirectory(OutboxFolder);
+			string stamp = DateTime.Now.ToString("yyyyMMdd-HHmmss-fff");
+			string target = Path.Combine(OutboxFolder, stamp + "-" + attachmentName + (compress ? ".zip" : string.Empty));
+			if (compress)
+				new FileArchiver().CreateZIP(target, new List<string> { fileName }, new List<string> { attachmentName }, false);
+			else
+				File.Copy(fileName, target, true);
+			return target;
+		}
+	}
 }

@@ -7,5 +7,11 @@ namespace Nordemex.MPP.Common
 		{
 			return schemaHelper != null && tool != Tools.None && (schemaHelper.SupportedTools & tool) == tool;
 		}
+
+		/// <summary>The name the query analyzer calls Supports by.</summary>
+		public static bool SupportsTool(ISchemaHelper schemaHelper, Tools tool)
+		{
+			return Supports(schemaHelper, tool);
+		}
 	}
 }

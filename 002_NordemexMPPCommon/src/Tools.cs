@@ -164,6 +164,14 @@ namespace Nordemex.MPP.Common
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
 		TableDistribution = ShowDistribution,
+		DataImport = ImportData,
+		DataExport = ExportData,
+		TableGrooming = DBGrooming,
+		QueryPlanVisualizer = ExplainQuery,
+		UDXWizard = UDX,
+		DescribeTable = 0x8000000000000000UL,
+		QueryBuilder = 0x4000000000000000UL,
+		CreateFunctionABP = 0x2000000000000000UL,
         // The stream import of MySqlSchemaHelper
         Import = StreamImport,
         // Tools the SQL Server helper names
@@ -173,14 +181,23 @@ namespace Nordemex.MPP.Common
 		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
 		Workbench = None,
 		SchemaDesigner = EditSchema,
-		Plan = QueryPlan,
-		Netezza = 0x8000000000UL,
-		Lister = 0x10000000000UL,
-		Statistics = 0x20000000000UL,
-		QueryTool = 0x4000000000UL,
 		// The schema designer: editing it (SQLEditor) and comparing it with a database (Synchronize)
 		SQLEditor = EditSchema,
 		Synchronize = CompareSchema,
+        // ParAccel's tools
+        RestoreSpecificObjects = 0x4000000000UL,
+        BackupObject = 0x8000000000UL,
+        DdlToClipboard = 0x10000000000UL,
+        DdlToFile = 0x20000000000UL,
+        DdlToNewQuery = 0x40000000000UL,
+        DdlToProject = 0x80000000000UL,
+        RemapExternalSchema = 0x100000000000UL,
+        ProfileQueryExportToCsv = 0x200000000000UL,
+		Plan = QueryPlan,
+		Netezza = 0x400000000000UL,
+		Lister = 0x800000000000UL,
+		Statistics = 0x1000000000000UL,
+		QueryTool = 0x2000000000000UL,
 	}
 
 }

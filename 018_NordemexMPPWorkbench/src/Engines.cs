@@ -21,12 +21,17 @@ namespace Nordemex.MPP.Workbench
             Utilities.RegisterDataProvider(DataProviderType.Facebook, typeof(SocialMedia.FB.FBDataProvider));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericODBC, typeof(Data.OleDbODBCSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.GenericOleDb, typeof(Data.OleDbODBCSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.SqlServerNative, typeof(SqlServer.Utility.MSSQLSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.HUGEdataUsingMSSQL, typeof(SqlServer.Utility.MSSQLSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.TeradataNative, typeof(Teradata.TeradataSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GreenplumNative, typeof(Greenplum.GreenplumSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GreenplumODBC, typeof(Greenplum.GreenplumSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GreenplumOleDb, typeof(Greenplum.GreenplumSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.ParAccelNative, typeof(ParAccel.ParAccelSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.ParAccelODBC, typeof(ParAccel.ParAccelSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.Redshift, typeof(ParAccel.ParAccelSchemaHelper));
             // Still to come, as their parts build:
             //   NetezzaOleDb, NetezzaODBC        -> Netezza.NetezzaSchemaHelper (008)
-            //   GreenplumNative/ODBC/OleDb       -> Greenplum.GreenplumSchemaHelper (004)
-            //   ParAccelNative/ODBC, Redshift    -> ParAccel.ParAccelSchemaHelper (010)
-            //   SqlServerNative, HUGEdataUsingMSSQL -> SqlServer.Utility.MSSQLSchemaHelper (015)
-            //   TeradataNative                   -> Teradata.TeradataSchemaHelper (016)
             //   CompositeODBC                    -> Composite.CompositeSchemaHelper (023)
             //   HUGEdataUsingMySql               -> (no helper class in the tree yet)
         }
