@@ -181,6 +181,9 @@ namespace Nordemex.MPP.Common
 		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
 		Workbench = None,
 		SchemaDesigner = EditSchema,
+		// The schema designer: editing it (SQLEditor) and comparing it with a database (Synchronize)
+		SQLEditor = EditSchema,
+		Synchronize = CompareSchema,
         // ParAccel's tools
         RestoreSpecificObjects = 0x4000000000UL,
         BackupObject = 0x8000000000UL,

@@ -5,8 +5,9 @@ using Nordemex.MPP.Common;
 namespace Nordemex.MPP.Workbench
 {
     /// <summary>
-    /// Edits the comment of a database object and stores it on the server on OK (COMMENT ON, or
-    /// ALTER TABLE ... COMMENT on MySQL). The name is the formatted name the caller shows.
+    /// Edits the comment of a database object. Given a schema helper (the query analyzer), OK also
+    /// stores it on the server (COMMENT ON, or ALTER TABLE ... COMMENT on MySQL; the name is the
+    /// formatted name the caller shows); without one (the DDL editor) the caller stores it.
     /// </summary>
     public class frmEditDescription : Form
     {
@@ -57,7 +58,7 @@ namespace Nordemex.MPP.Workbench
 
         private void frmEditDescription_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DialogResult != DialogResult.OK)
+            if (DialogResult != DialogResult.OK || schemaHelper == null)
                 return;
             try
             {
