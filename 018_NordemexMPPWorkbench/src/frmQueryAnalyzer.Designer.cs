@@ -2007,7 +2007,6 @@ namespace Nordemex.MPP.Workbench
 			this.mnuObjectTablesItem4.Click += new System.EventHandler(this.pmnuTableEditComment_Click);
 			this.mnuObjectTablesItem5.Click += new System.EventHandler(this.pmnuTableReorder_Click);
 			this.mnuObjectTablesItem6.Click += new System.EventHandler(this.pmnuTableGenerateInserts_Click);
-			this.mnuObjectTablesItem7.Click += new System.EventHandler(this.pmnuTableAnalyzeTable_Click);
 			this.mnuObjectTablesItem8.Click += new System.EventHandler(this.pmnuTableGroom_Click);
 			this.mnuObjectTablesItem9.Click += new System.EventHandler(this.pmnuTableDrop_Click);
 			this.mnuObjectTablesItem10.Click += new System.EventHandler(this.pmnuTableRefresh_Click);
@@ -2055,8 +2054,6 @@ namespace Nordemex.MPP.Workbench
 			this.mnuObjectSynonymsItem2.Click += new System.EventHandler(this.pmnuEntitiesScriptDDLToQueryNew_Click);
 			this.mnuObjectUDXNew.Click += new System.EventHandler(this.mnuObjectUDXNew_Click);
 			this.mnuObjectWindowFunctionNew.Click += new System.EventHandler(this.mnuObjectUDXNew_Click);
-			this.mnuObjectDBAnalyzeDB.Click += new System.EventHandler(this.mnuObjectDBAnalyzeDB_Click);
-			this.mnuObjectDBAnalyzeDBData.Click += new System.EventHandler(this.mnuObjectDBAnalyzeDB_Click);
 			this.mnuObjectDBGroom.Click += new System.EventHandler(this.mnuObjectDBGroom_Click);
 			this.mnuObjectServerDiskUsage.Click += new System.EventHandler(this.mnuObjectServerDiskUsage_Click);
 			this.pmnuViewEntitySchema.Click += new System.EventHandler(this.pmnuViewEntitySchema_Click);
@@ -2145,7 +2142,6 @@ namespace Nordemex.MPP.Workbench
 			this.pmnuTableChangeOrganizeOn.Click += new System.EventHandler(this.pmnuTableChangeOrganizeOn_Click);
 			this.pmnuTableGenerateInserts.Click += new System.EventHandler(this.pmnuTableGenerateInserts_Click);
 			this.pmnuTableShowStorage.Click += new System.EventHandler(this.pmnuTableShowStorage_Click);
-			this.pmnuTableAnalyzeTable.Click += new System.EventHandler(this.pmnuTableAnalyzeTable_Click);
 			this.pmnuTableGroom.Click += new System.EventHandler(this.pmnuTableGroom_Click);
 			this.pmnuTableDrop.Click += new System.EventHandler(this.pmnuTableDrop_Click);
 			this.pmnuTableRefresh.Click += new System.EventHandler(this.pmnuTableRefresh_Click);
@@ -2197,7 +2193,6 @@ namespace Nordemex.MPP.Workbench
 			this.pmnuCommentCopyName.Click += new System.EventHandler(this.pmnuEntitiesCopy_Click);
 			this.pmnuDatabaseSetCurrent.Click += new System.EventHandler(this.pmnuDatabaseSetCurrent_Click);
 			this.pmnuDatabaseScriptDB.Click += new System.EventHandler(this.pmnuDatabaseScriptDB_Click);
-			this.pmnuDatabaseAnalyzeDB.Click += new System.EventHandler(this.pmnuDatabaseAnalyzeDB_Click);
 			this.pmnuDatabaseGroom.Click += new System.EventHandler(this.mnuObjectDBGroom_Click);
 			this.pmnuDatabaseShowSessions.Click += new System.EventHandler(this.pmnuDatabaseShowSessions_Click);
 			this.pmnuDatabaseShowQueryHistory.Click += new System.EventHandler(this.pmnuDatabaseShowQueryHistory_Click);
@@ -2212,7 +2207,6 @@ namespace Nordemex.MPP.Workbench
 			this.pmnuSequenceCopyName.Click += new System.EventHandler(this.pmnuEntitiesCopy_Click);
 			this.pmnuSequencesScriptChildObjects.Click += new System.EventHandler(this.pmnuEntitiesScriptChildObjects_Click);
 			this.pmnuSequencesRefresh.Click += new System.EventHandler(this.pmnuEntitiesRefresh_Click);
-			this.pmnuServerSysMonitor.Click += new System.EventHandler(this.pmnuServerSysMonitor_Click);
 			this.pmnuServerRefresh.Click += new System.EventHandler(this.pmnuServerRefresh_Click);
 			this.pmnuSecurityRefresh.Click += new System.EventHandler(this.pmnuServerRefresh_Click);
 			this.pmnuSchemaScriptChildObjects.Click += new System.EventHandler(this.pmnuSchemaScriptChildObjects_Click);
