@@ -17,9 +17,44 @@ namespace Nordemex.MPP.Common
 		{
 			Control childControl = Control.FromHandle(child);
 			if (childControl == null) return IntPtr.Zero;
-			Control oldParent = childControl.Parent;
-			childControl.Parent = newParent == IntPtr.Zero ? null : Control.FromHandle(newParent);
+			Control oldParent;
+			if (overlays.TryGetValue(childControl, out oldParent))
+				overlays.Remove(childControl);
+			else
+				oldParent = childControl.Parent;
+			Control parent = newParent == IntPtr.Zero ? null : Control.FromHandle(newParent);
+			if (parent is TabControl)
+				Overlay(childControl, parent);
+			else
+				childControl.Parent = parent;
 			return oldParent == null ? IntPtr.Zero : oldParent.Handle;
+		}
+
+		private static readonly System.Collections.Generic.Dictionary<Control, Control> overlays = new System.Collections.Generic.Dictionary<Control, Control>();
+
+		/// <summary>
+		/// A tab control takes only pages as children, so a control given one as its native parent
+		/// is placed over it instead: in the tab control's parent, following the positions it is
+		/// given in the tab control's coordinates.
+		/// </summary>
+		private static void Overlay(Control child, Control tab)
+		{
+			overlays[child] = tab;
+			System.Drawing.Point local = child.Location;
+			bool moving = false;
+			Action place = () =>
+			{
+				if (moving || tab.Parent == null || !overlays.ContainsKey(child) || overlays[child] != tab) return;
+				moving = true;
+				child.Parent = tab.Parent;
+				child.Location = new System.Drawing.Point(local.X + tab.Left, local.Y + tab.Top);
+				child.BringToFront();
+				moving = false;
+			};
+			child.LocationChanged += (s, e) => { if (!moving && overlays.ContainsKey(child) && overlays[child] == tab) { local = child.Location; place(); } };
+			tab.ParentChanged += (s, e) => place();
+			tab.LocationChanged += (s, e) => place();
+			place();
 		}
 
 		/// <summary>Asks for attention to a window that is not active (a beep where no task bar can flash); returns whether it was active.</summary>

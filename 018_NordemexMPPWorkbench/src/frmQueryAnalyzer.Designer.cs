@@ -1884,7 +1884,7 @@ namespace Nordemex.MPP.Workbench
 			this.trvDB.HideSelection = false;
 			this.trvDB.ImageList = this.imlTree;
 			this.trvDB.Name = "trvDB";
-			this.trvDB.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {new System.Windows.Forms.TreeNode("Databases"), new System.Windows.Forms.TreeNode("Tasks"), new System.Windows.Forms.TreeNode("Security", new System.Windows.Forms.TreeNode[] {new System.Windows.Forms.TreeNode("Groups"), new System.Windows.Forms.TreeNode("Users")})});
+			this.trvDB.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {new System.Windows.Forms.TreeNode("Databases"), new System.Windows.Forms.TreeNode("Tasks"), new System.Windows.Forms.TreeNode("Security", new System.Windows.Forms.TreeNode[] {new System.Windows.Forms.TreeNode("Groups"), new System.Windows.Forms.TreeNode("Users")}), new System.Windows.Forms.TreeNode("Server")});
 			this.trvDB.ShowNodeToolTips = true;
 			this.trvDB.TabIndex = 0;
 			// ctlQuerySetTree1

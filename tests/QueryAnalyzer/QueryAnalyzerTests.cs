@@ -1,0 +1,129 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.UI;
+using Nordemex.MPP.Workbench;
+using Xunit;
+
+namespace Nordemex.MPP.Tests.QueryAnalyzer
+{
+    /// <summary>The query analyzer window on the local PostgreSQL and MariaDB, run under Xvfb.</summary>
+    [Collection("Registry")]
+    public partial class QueryAnalyzerTests : IDisposable
+    {
+        static QueryAnalyzerTests()
+        {
+            TestSettings.Init();
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
+            OdbcMetaData.OdbcMetaDataResource.Install();
+            Engines.Register();
+            // The analyzer reads the workbench's own configuration (Config.Cfg).
+            if (!(BaseConfig.Cfg is Config))
+                typeof(BaseConfig).GetField("cfg", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Config.Cfg.QAPromptToSaveSQL = false;
+            // Entity counts read every database, some of them other tests' (without the catalog stand-in)
+            Config.Cfg.QAObtainEntityCounts = false;
+        }
+
+        readonly frmMain host = new frmMain();
+        frmQueryAnalyzer qa;
+
+        frmQueryAnalyzer Open(string cs)
+        {
+            host.Show();
+            qa = new frmQueryAnalyzer(cs, null, null, null, null) { MdiParent = host };
+            qa.Show();
+            Pump(() => false, 300);
+            return qa;
+        }
+
+        public void Dispose()
+        {
+            if (qa != null && !qa.IsDisposed) { qa.Hide(); qa.Dispose(); }
+            host.Dispose();
+        }
+
+        static void Pump(Func<bool> until, int ms = 20000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!until() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(15); }
+        }
+
+        // The analyzer's members are private: reached by name.
+        T Get<T>(string name)
+        {
+            var t = typeof(frmQueryAnalyzer);
+            var f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+            if (f != null) return (T)f.GetValue(qa);
+            return (T)t.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(qa, null);
+        }
+
+        object Call(string name, params object[] args)
+        {
+            var m = typeof(frmQueryAnalyzer).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public)
+                .First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            return m.Invoke(qa, args);
+        }
+
+        void Click(string item) { Get<ToolStripItem>(item).PerformClick(); }
+
+        Control Edit { get { return Get<Control>("ActiveQueryEdit"); } }
+        TabControl Results { get { return Get<TabControl>("ActiveResultsTab"); } }
+        bool Executing { get { return Get<QueryAnalyzerHelpers.QueryEditTag>("ActiveQueryTag").IsExecuting; } }
+        TreeView Tree { get { return Get<TreeView>("trvDB"); } }
+
+        void Run(string sql, string how = "mnuExecuteAll")
+        {
+            SQLEditor.SetText(Edit, sql);
+            Click(how);
+            Pump(() => !Executing);
+            Pump(() => false, 200);
+        }
+
+        [Fact]
+        public void OpensOnAConnectionWithTheDatabasesAndOneQueryTab()
+        {
+            Open(TestSettings.PgCs);
+            Assert.True(qa.Connected);
+            Assert.Contains("127.0.0.1", qa.Text);
+            Assert.Contains(Tree.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("nmtest"));
+            Assert.NotNull(Edit);
+            Assert.Equal("nmtest", Get<ToolStripComboBox>("cbxDatabases").Text);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TwoStatementsGiveTwoResultGridsAndTheMessages(bool pg)
+        {
+            Open(pg ? TestSettings.PgCs : TestSettings.MySqlCs);
+            Run("select 1 as a, 'x' as b;\nselect 2 as c");
+            var pages = Results.TabPages.Cast<TabPage>().ToList();
+            Assert.Equal("Output", pages[0].Text);
+            Assert.Equal(2, pages.Count(p => p.Text.StartsWith("Result")));
+            var output = (ctlOutputPanel)pages[0].Controls[0];
+            var messages = output.Controls.Find("grdMain", true).OfType<DataGridView>().Single();
+            Assert.True(messages.Rows.Count >= 2);
+        }
+
+        [Fact]
+        public void AbortStopsARunningQuery()
+        {
+            Open(TestSettings.PgCs);
+            SQLEditor.SetText(Edit, "select pg_sleep(30)");
+            Click("mnuExecuteAll");
+            Pump(() => false, 1500);
+            Assert.True(Executing);
+            var sw = Stopwatch.StartNew();
+            Click("btnAbort");
+            Pump(() => !Executing, 10000);
+            Assert.False(Executing);
+            Assert.True(sw.ElapsedMilliseconds < 10000);
+            Assert.True(Get<QueryAnalyzerHelpers.QueryEditTag>("ActiveQueryTag").AbortedByUser);
+        }
+    }
+}
