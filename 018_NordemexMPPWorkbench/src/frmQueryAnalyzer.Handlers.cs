@@ -739,6 +739,53 @@ namespace Nordemex.MPP.Workbench
 
         #region Object scripts
 
+        /// <summary>Whether the selection is an object folder (its objects are scripted together) rather than one object.</summary>
+        private bool FolderSelected
+        {
+            get
+            {
+                NodeTag tag = trvDB.SelectedNode == null ? null : trvDB.SelectedNode.Tag as NodeTag;
+                return tag != null && Array.IndexOf(DatabaseFolders, tag.kind) >= 0;
+            }
+        }
+
+        /// <summary>The DDL of the selected object (or folder) to the clipboard.</summary>
+        private void pmnuObjectScriptDDLToClip_Click(object sender, EventArgs e)
+        {
+            if (FolderSelected) { pmnuEntitiesScriptDDLToClip_Click(sender, e); return; }
+            string ddl = GetDDL(false);
+            if (!string.IsNullOrEmpty(ddl))
+                Utilities.SafeSetClipboardText(ddl);
+        }
+
+        /// <summary>The DDL of the selected object (or folder) into the query, at the cursor.</summary>
+        private void pmnuObjectScriptDDLToQuery_Click(object sender, EventArgs e)
+        {
+            if (FolderSelected) { pmnuEntitiesScriptDDLToQuery_Click(sender, e); return; }
+            Control edit = ActiveQueryEdit;
+            if (edit == null || SQLEditor.IsReadOnly(edit))
+                return;
+            string ddl = GetDDL(false);
+            if (!string.IsNullOrEmpty(ddl))
+                SQLEditor.ReplaceSelection(edit, ddl);
+        }
+
+        /// <summary>The DDL of the selected object (or folder) in a new tab named after it.</summary>
+        private void pmnuObjectScriptDDLToQueryNew_Click(object sender, EventArgs e)
+        {
+            if (FolderSelected) { pmnuEntitiesScriptDDLToQueryNew_Click(sender, e); return; }
+            NodeTag tag = trvDB.SelectedNode == null ? null : GetParentObjectTag(trvDB.SelectedNode);
+            string ddl = GetDDL(false);
+            if (string.IsNullOrEmpty(ddl))
+                return;
+            bool isSP = tag is SPNodeTag, isView = tag is ViewNodeTag;
+            AddNewTab(tag.Name, GetTabImageIndex(isSP, isView), isSP, isView);
+            SQLEditor.ReplaceSelection(ActiveQueryEdit, ddl);
+            SQLEditor.SetSelectionStart(ActiveQueryEdit, 0);
+            SQLEditor.SetSelectionLength(ActiveQueryEdit, 0);
+            SQLEditor.SetModified(ActiveQueryEdit, false);
+        }
+
         /// <summary>The script that rebuilds a table (ordered by orderBy, or re-distributed/organized as its columns say).</summary>
         private string DoGetRepopulateTableScript(DBNodeTag dbNodeTag, TableNodeTag tableNodeTag, DBObjectInfo table, ISchemaHelper sh,
             List<ColumnInfo> columns, List<ColumnInfo> orderBy, bool redistribute)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Config;
@@ -306,20 +305,20 @@ namespace Nordemex.MPP.Workbench
             NodeKind.SystemScalarFunctions, NodeKind.SystemTableFunctions, NodeKind.Synonyms,
         };
 
+        /// <summary>
+        /// The feature a folder needs; tables, views, procedures and sequences every server has
+        /// (None), save that a server whose schemas are its databases has no sequences.
+        /// </summary>
         private static ServerFeatures FeatureOf(NodeKind folder)
         {
             switch (folder)
             {
-                case NodeKind.Tables: return ServerFeatures.Table;
                 case NodeKind.SystemTables: return ServerFeatures.SystemTable;
                 case NodeKind.ExternalTables: return ServerFeatures.ExternalTable;
                 case NodeKind.ManagementTables: return ServerFeatures.ManagementTable;
-                case NodeKind.Views: return ServerFeatures.View;
                 case NodeKind.MaterializedViews: return ServerFeatures.MaterializedView;
                 case NodeKind.SystemViews: return ServerFeatures.SystemView;
                 case NodeKind.ManagementViews: return ServerFeatures.ManagementView;
-                case NodeKind.Sequences: return ServerFeatures.Sequence;
-                case NodeKind.Procedures: return ServerFeatures.SP;
                 case NodeKind.SystemProcedures: return ServerFeatures.SystemSP;
                 case NodeKind.Libraries: return ServerFeatures.Library;
                 case NodeKind.Functions: return ServerFeatures.UDF;
@@ -351,6 +350,13 @@ namespace Nordemex.MPP.Workbench
                 case NodeKind.TableFunctions: return "Table Functions";
                 case NodeKind.SystemScalarFunctions: return "System Scalar Functions";
                 case NodeKind.SystemTableFunctions: return "System Table Functions";
+                case NodeKind.Tables: return "Tables";
+                case NodeKind.Views: return "Views";
+                case NodeKind.Sequences: return "Sequences";
+                case NodeKind.Libraries: return "Libraries";
+                case NodeKind.Functions: return "Functions";
+                case NodeKind.Aggregates: return "Aggregates";
+                case NodeKind.Synonyms: return "Synonyms";
             }
             return folder.ToString();
         }
@@ -376,7 +382,9 @@ namespace Nordemex.MPP.Workbench
             long schemaID = schemaTag == null ? 0 : schemaTag.id;
             foreach (NodeKind folder in DatabaseFolders)
             {
-                if (!ServerFeatureEvaluator.Supports(schemaHelper, FeatureOf(folder)))
+                ServerFeatures feature = FeatureOf(folder);
+                if (feature != ServerFeatures.None ? !ServerFeatureEvaluator.Supports(schemaHelper, feature)
+                    : folder == NodeKind.Sequences && ServerFeatureEvaluator.Supports(schemaHelper, ServerFeatures.SchemaIsDB))
                     continue;
                 TreeNode node = new TreeNode(GetNodeTextWithCounts(FolderText(folder), counts, folder, schemaID));
                 node.Tag = new NodeTag(folder, string.Empty);
@@ -468,22 +476,18 @@ namespace Nordemex.MPP.Workbench
             }
         }
 
-        /// <summary>Caches the objects of a database on a background thread, for autocomplete and the tree.</summary>
+        /// <summary>Has the cache load a database's tables and views on its own threads (for autocomplete and the tree).</summary>
         private void CacheDBObjectsAsync(long dbID, string connStr, string dbName)
         {
-            ObjectCache cache = allObjects;
-            ThreadPool.QueueUserWorkItem(o =>
+            try
             {
-                try
-                {
-                    cache.GetDBObjects(dbID, NodeKind.Tables, NodeKind.Table, connStr, true, version);
-                    cache.GetDBObjects(dbID, NodeKind.Views, NodeKind.View, connStr, true, version);
-                }
-                catch (Exception ex)
-                {
-                    Utilities.Log.error(ex);
-                }
-            });
+                allObjects.GetDBObjects(dbID, NodeKind.Tables, NodeKind.Table, connStr, true, Version);
+                allObjects.GetDBObjects(dbID, NodeKind.Views, NodeKind.View, connStr, true, Version);
+            }
+            catch (Exception ex)
+            {
+                Utilities.Log.error(ex);
+            }
         }
 
         private TreeNode GetSelectedDBNode(List<TreeNode> dbNodes)

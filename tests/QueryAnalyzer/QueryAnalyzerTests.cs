@@ -43,7 +43,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
 
         public void Dispose()
         {
-            if (qa != null && !qa.IsDisposed) { qa.Hide(); qa.Dispose(); }
+            // What closing does, without its save prompts: the shared object cache is let go.
+            if (qa != null && !qa.IsDisposed) { ObjectCacheManager.ReleaseObjectCache(Get<string>("connectionString")); qa.Hide(); qa.Dispose(); }
             host.Dispose();
         }
 
