@@ -197,7 +197,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			}
 			set
 			{
-				if (!AttachSQLToEmail)
+				if (value && !AttachSQLToEmail)
 				{
 					mailAttachSources = AttachSQL + (mailAttachSources == null ? string.Empty : mailAttachSources);
 				}
@@ -212,7 +212,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			}
 			set
 			{
-				if (!AttachStdOutToEmail)
+				if (value && !AttachStdOutToEmail)
 				{
 					mailAttachSources = AttachStdOut + (mailAttachSources == null ? string.Empty : mailAttachSources);
 				}
@@ -227,7 +227,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			}
 			set
 			{
-				if (!AttachStdErrToEmail)
+				if (value && !AttachStdErrToEmail)
 				{
 					mailAttachSources = AttachStdErr + (mailAttachSources == null ? string.Empty : mailAttachSources);
 				}
@@ -242,7 +242,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			}
 			set
 			{
-				if (!AttachFilesAsZip)
+				if (value && !AttachFilesAsZip)
 				{
 					mailAttachSources = AttachZipFiles + (mailAttachSources == null ? string.Empty : mailAttachSources);
 				}
@@ -258,7 +258,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			}
 			set
 			{
-				if (!EmailOnSuccess)
+				if (value && !EmailOnSuccess)
 				{
 					mailSendEvent = SendEventSuccess + (mailSendEvent == null ? string.Empty : mailSendEvent);
 				}
@@ -277,7 +277,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			}
 			set
 			{
-				if (!EmailOnFailure)
+				if (value && !EmailOnFailure)
 				{
 					mailSendEvent = SendEventFailure + (mailSendEvent == null ? string.Empty : mailSendEvent);
 				}
@@ -581,21 +581,21 @@ namespace Nordemex.MPP.Workbench.CommandLine
 				retVal = args[afterIndex + 1];
 				if (!string.IsNullOrEmpty(retVal))
 				{
-					retVal = StripArg(retVal);
+					retVal = StripArg(retVal, true);
 				}
 			}
 			return retVal;
 		}
 
 		/// <summary>
-		/// Removes one leading -, / or \, or a leading --, then the outer quotes. Doubled quotes
-		/// become single, and \r \n \t \\ \x00 are decoded. Values of one character are returned
-		/// without decoding.
+		/// Removes one leading -, / or \, or a leading --, from a switch name (not from a value, so
+		/// /tmp/x or -1 stay whole), then the outer quotes. Doubled quotes become single, and
+		/// \r \n \t \\ \x00 are decoded. Values of one character are returned without decoding.
 		/// </summary>
-		public static string StripArg(string arg)
+		public static string StripArg(string arg, bool isValue = false)
 		{
 			string retVal = arg;
-			if (arg.StartsWith("-") || arg.StartsWith("/") || arg.StartsWith("\\") || arg.StartsWith("--"))
+			if (!isValue && (arg.StartsWith("-") || arg.StartsWith("/") || arg.StartsWith("\\") || arg.StartsWith("--")))
 			{
 				retVal = arg.Remove(0, arg.StartsWith("--") ? 2 : 1);
 			}
@@ -613,9 +613,8 @@ namespace Nordemex.MPP.Workbench.CommandLine
 					switch (curChar)
 					{
 						case '\\':
-							// This reads the character after a backslash, so a value ending in a
-							// single backslash reads past the end of the string.
-							switch (char.ToLower(retVal[i + 1]))
+							// A value ending in a single backslash keeps it.
+							switch (i + 1 < retVal.Length ? char.ToLower(retVal[i + 1]) : '\0')
 							{
 								case 'r':
 									sb.Append('\r');

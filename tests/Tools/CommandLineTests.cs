@@ -1,0 +1,77 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Nordemex.MPP.Workbench.CommandLine;
+using Xunit;
+
+namespace Nordemex.MPP.Tests.Tools
+{
+    /// <summary>The unattended command line (the program's own exe) and its saved command files.</summary>
+    [Collection("Registry")]
+    public class CommandLineTests
+    {
+        static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Nordemex.MPP.Workbench.exe");
+        const string PgCs = "server=127.0.0.1;port=5432;User ID=nmtest;Password=nmtest;Database=nmtest";
+
+        static CommandLineTests() { ToolsSetup.Init(); }
+
+        static int Run(string dir, params string[] args)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            { UseShellExecute = false, WorkingDirectory = dir };
+            using (Process p = Process.Start(psi))
+            {
+                p.WaitForExit();
+                return p.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void ScriptWithParameterGoesToDelimitedFileAndMailsItsReport()
+        {
+            string dir = ToolsSetup.TempDir(), output = Path.Combine(dir, "out.txt");
+            using (var sink = new SmtpSink.SmtpSink())
+            {
+                Assert.Equal(0, Run(dir, "--unattended", "--action", "exec", "--connstr", PgCs,
+                    "--sql", "select $n + 1 as a, $s as b", "--p", "name=n;type=Int32;value=41", "--p", "name=s;type=String;value=x;y",
+                    "--colsep", ";", "--stdout", output, "--description", "nightly",
+                    "--smtpserver", "127.0.0.1", "--smtpport", sink.Port.ToString(), "--mailfrom", "wb@example.com",
+                    "--mailto", "dba@example.com", "--mailsubj", "Run report", "--mailevent", "s", "--mailattach", "o"));
+                Assert.Equal("a;b\n42;\"x;y\"\n", File.ReadAllText(output));
+                Assert.True(sink.WaitFor(1, 10000), "no mail arrived");
+                var mail = sink.Messages[0];
+                Assert.Equal("dba@example.com", mail.Recipients.Single());
+                Assert.Contains("Subject: Run report", mail.Data);
+                Assert.Contains("finished successfully", mail.Data);
+                Assert.Contains("Task description: nightly", mail.Data);
+                Assert.Contains("Output.txt", mail.Data);
+            }
+            // An undefined parameter stops the run before any statement, with the error in the output file
+            Assert.NotEqual(0, Run(dir, "--unattended", "--action", "exec", "--connstr", PgCs, "--sql", "select $missing", "--stdout", output));
+            Assert.Contains("Parameter `$missing` is not defined", File.ReadAllText(output));
+        }
+
+        [Fact]
+        public void SavedCommandFileRuns()
+        {
+            string dir = ToolsSetup.TempDir(), script = Path.Combine(dir, "job.sql"), output = Path.Combine(dir, "job.txt"), file = Path.Combine(dir, "job.nwcmd");
+            File.WriteAllText(script, "create temp table t(n int); insert into t values (7), (8); select n * 2 as d from t order by n");
+            using (var editor = new ctlExec())
+            {
+                editor.Command = null;
+                editor.ConnectionString = PgCs;
+                editor.SQLFile = script;
+                ((System.Windows.Forms.ComboBox)ToolsSetup.Get(editor, "cbxOutFile")).Text = output;
+                var save = typeof(ctlExec).Assembly.GetType("Nordemex.MPP.Workbench.CommandLine.CommandFile").GetMethod("Save", BindingFlags.Static | BindingFlags.NonPublic);
+                save.Invoke(null, new object[] { editor.Command, file, "secret" });
+            }
+            Assert.StartsWith("NordemexWorkbenchCommandLineFile", File.ReadAllText(file));
+            Assert.Equal(0, Run(dir, "--unattended", "--action", "awbcmd", "--file", file, "--pwd", "secret"));
+            Assert.Equal(new[] { "d", "14", "16" }, File.ReadAllLines(output));
+            // A wrong password cannot open it
+            Assert.NotEqual(0, Run(dir, "--unattended", "--action", "awbcmd", "--file", file, "--pwd", "wrong", "--stdout", Path.Combine(dir, "err.txt")));
+        }
+    }
+}
