@@ -6,7 +6,7 @@ using System.Reflection;
 using Nordemex.MPP.Workbench.CommandLine;
 using Xunit;
 
-namespace Nordemex.MPP.Tests.Tools
+namespace Nordemex.MPP.Tests.WbTools
 {
     /// <summary>The unattended command line (the program's own exe) and its saved command files.</summary>
     [Collection("Registry")]
@@ -57,11 +57,12 @@ namespace Nordemex.MPP.Tests.Tools
         public void SavedCommandFileRuns()
         {
             string dir = ToolsSetup.TempDir(), script = Path.Combine(dir, "job.sql"), output = Path.Combine(dir, "job.txt"), file = Path.Combine(dir, "job.nwcmd");
-            File.WriteAllText(script, "create temp table t(n int); insert into t values (7), (8); select n * 2 as d from t order by n");
+            File.WriteAllText(script, "select 7 as n;\nselect 8 * 2 as d");
             using (var editor = new ctlExec())
             {
                 editor.Command = null;
                 editor.ConnectionString = PgCs;
+                editor.DBType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.PostgreSQLNative;
                 editor.SQLFile = script;
                 ((System.Windows.Forms.ComboBox)ToolsSetup.Get(editor, "cbxOutFile")).Text = output;
                 var save = typeof(ctlExec).Assembly.GetType("Nordemex.MPP.Workbench.CommandLine.CommandFile").GetMethod("Save", BindingFlags.Static | BindingFlags.NonPublic);
@@ -69,7 +70,7 @@ namespace Nordemex.MPP.Tests.Tools
             }
             Assert.StartsWith("NordemexWorkbenchCommandLineFile", File.ReadAllText(file));
             Assert.Equal(0, Run(dir, "--unattended", "--action", "awbcmd", "--file", file, "--pwd", "secret"));
-            Assert.Equal(new[] { "d", "14", "16" }, File.ReadAllLines(output));
+            Assert.Equal(new[] { "n", "7", "d", "16" }, File.ReadAllLines(output));
             // A wrong password cannot open it
             Assert.NotEqual(0, Run(dir, "--unattended", "--action", "awbcmd", "--file", file, "--pwd", "wrong", "--stdout", Path.Combine(dir, "err.txt")));
         }

@@ -4,7 +4,7 @@ using System.Reflection;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Workbench;
 
-namespace Nordemex.MPP.Tests.Tools
+namespace Nordemex.MPP.Tests.WbTools
 {
     /// <summary>Start-up as the program does it, with the program's own Config (not the tests' BaseConfig) as Config.Cfg.</summary>
     internal static class ToolsSetup
