@@ -20,6 +20,10 @@ namespace Nordemex.MPP.Workbench.Analyzers
         /// <summary>
         /// Anlaysis on the schema/metadata level
         /// </summary>
-        SchemaAnalysis = 1
+        SchemaAnalysis = 1,
+
+        // Names some callers use for the table data analysis
+        Table = DataAnalysis,
+        Data = DataAnalysis
     }
 }

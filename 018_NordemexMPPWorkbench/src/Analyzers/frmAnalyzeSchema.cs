@@ -305,7 +305,7 @@ namespace Nordemex.MPP.Workbench.Analyzers
                                 int minDataTypeSize = 0;
                                 string minDataType = DataTypesHelper.GetMinDataTypeForValue(Convert.ToInt64(minVal),
                                                                                             Convert.ToInt64(maxVal),
-                                                                                            ref minDataTypeSize,
+                                                                                            out minDataTypeSize,
                                                                                             providerType);
 
                                 string message = String.Format("A numeric column {0} is declared {1}.\r\nThe actual values contained in that column fall in a range covered by the data type {2}.\r\nConsider altering the column data type to be {2}.",
@@ -422,7 +422,7 @@ namespace Nordemex.MPP.Workbench.Analyzers
                 {
                     maxVal = DatabaseUtils.GetLong(reader, idx, 0);
                     int size = 0;
-                    string dataType = DataTypesHelper.GetMinDataTypeForValue(minVal, maxVal, ref size, providerType);
+                    string dataType = DataTypesHelper.GetMinDataTypeForValue(minVal, maxVal, out size, providerType);
                     // A finding is raised only when the smaller type takes fewer bytes, e.g. a
                     // declared size of 8 against a returned size of 2. Null MIN/MAX values read as
                     // 0, giving a range of 0 to 0.

@@ -6,7 +6,6 @@ using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Greenplum.Monitoring;
 using Nordemex.MPP.Net;
 using Nordemex.MPP.Net.Monitoring;
-using Nordemex.MPP.Netezza.Monitoring;
 using Nordemex.MPP.Workbench.Properties;
 
 
@@ -86,14 +85,12 @@ namespace Nordemex.MPP.Workbench.Monitoring
             this.cbxMonitors.Items.Add( itm );
 
             DatabaseUtils.DataProviderType dataType = DatabaseUtils.GetDataProviderType( connectionString );
-            if( dataType == DatabaseUtils.DataProviderType.Netezza || dataType == DatabaseUtils.DataProviderType.NetezzaDotNet )
+            if( dataType == DatabaseUtils.DataProviderType.NetezzaODBC || dataType == DatabaseUtils.DataProviderType.NetezzaOleDb )
             {
                 // Receives the database login from the connection string, not the SSH login.
-                mon = new CmdNZStats( uid, pwd );
-                itm = new MonitorComboEntry( mon );
-                this.cbxMonitors.Items.Add( itm );
+                AddNZStats( uid, pwd );
             }
-            else if( dataType == DatabaseUtils.DataProviderType.PostgreSQL ||  dataType == DatabaseUtils.DataProviderType.ParAccel || dataType == DatabaseUtils.DataProviderType.Greenplum )
+            else if( dataType == DatabaseUtils.DataProviderType.PostgreSQLNative ||  dataType == DatabaseUtils.DataProviderType.ParAccelODBC || dataType == DatabaseUtils.DataProviderType.ParAccelNative || dataType == DatabaseUtils.DataProviderType.GreenplumODBC || dataType == DatabaseUtils.DataProviderType.GreenplumOleDb || dataType == DatabaseUtils.DataProviderType.GreenplumNative )
             {
                 mon = new CmdGpState( version );
                 itm = new MonitorComboEntry( mon );
@@ -113,6 +110,9 @@ namespace Nordemex.MPP.Workbench.Monitoring
             foreach( MonitorComboEntry entry in this.cbxMonitors.Items )
                 this.comboItems.Add( entry );
         }
+
+        // 008's CmdNZStats (frmSystemMonitor.Netezza.cs, in the build once 008's Monitoring builds).
+        partial void AddNZStats( string uid, string pwd );
 
         #region Form Events
 

@@ -59,7 +59,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
                 originalSqlServer.Clear();
                 originalSqlServer.AddRange(ctlSqlServer.Snippets);
 
-                CodeSnippets cs = BaseConfig.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.SqlServer);
+                CodeSnippets cs = BaseConfig.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.SqlServerNative);
 				if (! Object.ReferenceEquals(cs, originalSqlServer))
 				{
 					cs.Clear();
@@ -72,7 +72,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
                 originalComposite.Clear();
                 originalComposite.AddRange(ctlComposite.Snippets);
 
-                CodeSnippets cs = BaseConfig.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.Composite);
+                CodeSnippets cs = BaseConfig.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.CompositeODBC);
                 if (!Object.ReferenceEquals(cs, originalComposite))
                 {
                     cs.Clear();
@@ -117,16 +117,16 @@ namespace Nordemex.MPP.Workbench.OptionsForm
             {
                 if (originalSqlServer == null)
                 {
-                    originalSqlServer = Config.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.SqlServer);
+                    originalSqlServer = Config.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.SqlServerNative);
                     if (originalSqlServer == null || originalSqlServer.Count == 0)
                     {
-						using (ISchemaHelper sh = Utilities.CreateSchemaHelper(DatabaseUtils.DataProviderType.SqlServer))
+						using (ISchemaHelper sh = Utilities.CreateSchemaHelper(DatabaseUtils.DataProviderType.SqlServerNative))
 						{
 							originalSqlServer = sh.CodeSnippets;
 						}
                     }
 
-                    this.ctlSqlServer.ProviderType = DatabaseUtils.DataProviderType.SqlServer;
+                    this.ctlSqlServer.ProviderType = DatabaseUtils.DataProviderType.SqlServerNative;
                 }
 				tabsVisible++;
                 this.ctlSqlServer.Snippets = originalSqlServer.Clone() as CodeSnippets;
@@ -152,16 +152,16 @@ namespace Nordemex.MPP.Workbench.OptionsForm
                 {
                     if (originalComposite == null)
                     {
-                        originalComposite = Config.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.Composite);
+                        originalComposite = Config.Cfg.GetCodeSnippets(DatabaseUtils.DataProviderType.CompositeODBC);
                         if (originalComposite == null || originalComposite.Count == 0)
                         {
-                            using (ISchemaHelper sh = Utilities.CreateSchemaHelper(DatabaseUtils.DataProviderType.Composite))
+                            using (ISchemaHelper sh = Utilities.CreateSchemaHelper(DatabaseUtils.DataProviderType.CompositeODBC))
                             {
                                 originalComposite = sh.CodeSnippets;
                             }
                         }
 
-                        this.ctlComposite.ProviderType = DatabaseUtils.DataProviderType.Composite;
+                        this.ctlComposite.ProviderType = DatabaseUtils.DataProviderType.CompositeODBC;
                     }
 					tabsVisible++;
                     this.ctlComposite.Snippets = originalComposite.Clone() as CodeSnippets;
@@ -296,7 +296,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
             this.ctlMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ctlMain.Location = new System.Drawing.Point(3, 3);
             this.ctlMain.Name = "ctlMain";
-            this.ctlMain.ProviderType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.Netezza;
+            this.ctlMain.ProviderType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.NetezzaODBC;
             this.ctlMain.Size = new System.Drawing.Size(416, 244);
             this.ctlMain.Snippets = null;
             this.ctlMain.TabIndex = 0;
@@ -317,7 +317,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
             this.ctlSqlServer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ctlSqlServer.Location = new System.Drawing.Point(3, 3);
             this.ctlSqlServer.Name = "ctlSqlServer";
-            this.ctlSqlServer.ProviderType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.Netezza;
+            this.ctlSqlServer.ProviderType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.NetezzaODBC;
             this.ctlSqlServer.Size = new System.Drawing.Size(416, 301);
             this.ctlSqlServer.Snippets = null;
             this.ctlSqlServer.TabIndex = 0;
@@ -338,7 +338,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
             this.ctlComposite.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ctlComposite.Location = new System.Drawing.Point(3, 3);
             this.ctlComposite.Name = "ctlComposite";
-            this.ctlComposite.ProviderType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.Netezza;
+            this.ctlComposite.ProviderType = Nordemex.MPP.Common.DatabaseUtils.DataProviderType.NetezzaODBC;
             this.ctlComposite.Size = new System.Drawing.Size(416, 301);
             this.ctlComposite.Snippets = null;
             this.ctlComposite.TabIndex = 0;

@@ -57,7 +57,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
 
 			// The UDX, plan and SPU types apply to Netezza only. IsModified and AcceptChanges skip
 			// these hidden boxes, so their registrations stay untouched.
-			if (BaseConfig.TargetApp != TargetApplication.Netezza)
+			if (BaseConfig.TargetApp != TargetApplication.ANWB)
 			{
 				chkUDX.Visible = false;
 				chkPLN.Visible = false;

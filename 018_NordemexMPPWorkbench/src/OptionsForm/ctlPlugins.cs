@@ -276,7 +276,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
                     {
                         type = qaInstance.GetType();
 
-                        if (ExtensionManager.Supports(qaInstance, QAExtensionFeatures.ToolbarExtension))
+                        if (ExtensionManager.Supports(qaInstance, QAExtensionFeatures.ToolbarItems))
                         {
                             toolbarItems = (qaInstance as IQAExtension2).GetToolbarItems(DatabaseUtils.GetDefaultDataProviderType());
                             ToolStripUtils.AssignDefaults(toolbarItems, info.ToolbarConfig);
