@@ -10,8 +10,8 @@ namespace Nordemex.MPP.Workbench.Analyzers
         private AnalyzerOptions options;
 
         /// <summary>
-        /// Clears the shared TablesToCheck first; in this control it is refilled only through
-        /// lvxEntities_ItemChecked. A negative tableToSelectID checks every table, otherwise only
+        /// Clears the shared TablesToCheck first and adds the tables checked here (ItemChecked does not
+        /// fire for items added already checked on every platform; AddTable skips repeats). A negative tableToSelectID checks every table, otherwise only
         /// the table with that ID is checked.
         /// </summary>
         public ctlAnalyzerWizardSelectEntities(List<DBObjectInfo> tables, long tableToSelectID, bool showSchema, 
@@ -32,6 +32,7 @@ namespace Nordemex.MPP.Workbench.Analyzers
                     // table.
                     lvi.Tag = dbOi;
                     lvxEntities.Items.Add(lvi);
+                    if (lvi.Checked) options.AddTable(dbOi);
                 }
             }
         }
