@@ -69,7 +69,9 @@ namespace Nordemex.MPP.Workbench.OptionsForm
             AddPage(compare, "General", new ctlCompareGeneral());
             AddPage(compare, "File Differences", new ctlFileDiff());
             AddPage(null, "File Associations", new ctlFileAssociations());
-            AddPage(null, "Plug-ins", new ctlPlugins());
+            AddPage(null, "Plug-ins", new ctlPlugins { Title = "Query Analyzer plug-ins", Extensions = Config.Cfg.Extensions.QAExtensions });
+            if (Config.Cfg.Extensions.GenericExtensions.Count > 0)
+                AddPage(null, "Other Plug-ins", new ctlPlugins { IsGenericExtensionList = true, Title = "Plug-ins", Extensions = Config.Cfg.Extensions.GenericExtensions });
             trvPages.ExpandAll();
             trvPages.SelectedNode = qa.Nodes[0];
         }
