@@ -1,6 +1,7 @@
 #region using statements
 using static Nordemex.MPP.Workbench.QueryAnalyzerHelpers;
 
+using Nordemex.MPP.Workbench.OptionsForm;
 using System;
 using System.Data;
 using System.Linq;

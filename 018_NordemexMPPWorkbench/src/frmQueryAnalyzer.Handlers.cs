@@ -23,8 +23,6 @@ namespace Nordemex.MPP.Workbench
     // Load, and the object scripts they need.
     public partial class frmQueryAnalyzer
     {
-        partial void WireToolHandlers();
-
         #region Load, timers
 
         /// <summary>
@@ -33,7 +31,6 @@ namespace Nordemex.MPP.Workbench
         /// </summary>
         private void frmQueryAnalyzer_Load(object sender, EventArgs e)
         {
-            WireToolHandlers();
             PrepareServerNode();
             LoadPlugins();
             RebindEntityFilters();
