@@ -453,12 +453,18 @@ namespace Nordemex.MPP.Workbench
                 return;
             using (SaveFileDialog dlg = new SaveFileDialog { Filter = "CSV files (*.csv)|*.csv|Excel workbooks (*.xlsx)|*.xlsx", FileName = "results.csv" })
                 if (dlg.ShowDialog(this) == DialogResult.OK)
-                {
-                    if (dlg.FilterIndex == 2)
-                        GridUtils.ExportToExcel(grid, dlg.FileName, this);
-                    else
-                        GridUtils.ExportToCsv(grid, dlg.FileName, this);
-                }
+                    ExportResults(dlg.FileName);
+        }
+
+        /// <summary>Writes the active result grid to a file: an Excel workbook for .xls/.xlsx, else CSV.</summary>
+        private void ExportResults(string fileName)
+        {
+            Control grid = ActiveResultsGrid;
+            string ext = Path.GetExtension(fileName).ToLower();
+            if (ext == ".xlsx" || ext == ".xls")
+                GridUtils.ExportToExcel(grid, fileName, this);
+            else
+                GridUtils.ExportToCsv(grid, fileName, this);
         }
 
         /// <summary>Replaces the snippet trigger word before the cursor with the snippet's text.</summary>

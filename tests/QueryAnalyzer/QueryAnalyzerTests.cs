@@ -41,10 +41,15 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             return qa;
         }
 
-        public void Dispose()
+        void CloseQa()
         {
             // What closing does, without its save prompts: the shared object cache is let go.
             if (qa != null && !qa.IsDisposed) { ObjectCacheManager.ReleaseObjectCache(Get<string>("connectionString")); qa.Hide(); qa.Dispose(); }
+        }
+
+        public void Dispose()
+        {
+            CloseQa();
             host.Dispose();
         }
 

@@ -146,6 +146,8 @@ CREATE TABLE [Queries] (
         /// the queries are ordered by RunOn, oldest first.
         /// </summary>
         void ReadHistory() {
+            // Without a database (SQLite not there) History stays null and the caller keeps the history in memory
+            if (Provider == null) return;
             history = new QryHistoryDataSet();
 
             history.BeginInit();

@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.Common.Config;
+using Nordemex.MPP.UI;
+using Nordemex.MPP.UI.Charting;
+using Nordemex.MPP.Workbench;
+using Nordemex.MPP.Workbench.OptionsForm;
+using Nordemex.MPP.Workbench.QryAnalyzer;
+using Xunit;
+
+namespace Nordemex.MPP.Tests.QueryAnalyzer
+{
+    /// <summary>The analyzer's tools: charts, history, query sets, find, copy and export, options, plug-ins.</summary>
+    public partial class QueryAnalyzerTests
+    {
+        /// <summary>Acts on the first open form of type T once it shows (for modal dialogs).</summary>
+        static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            var t = new Timer { Interval = 200 };
+            t.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null) return;
+                t.Stop();
+                act(f);
+            };
+            t.Start();
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        [Fact]
+        public void FrequencyDistributionOfAColumnIsCharted()
+        {
+            Exec(TestSettings.PgCs, "drop table if exists qa_freq; create table qa_freq (v int); insert into qa_freq values (1),(2),(2),(3),(3),(3)");
+            Open(TestSettings.PgCs);
+            TreeNode columns = Child(TableNode("qa_freq"), "Columns");
+            columns.Expand();
+            Select(Child(columns, "v"));
+            WhenShown<frmFrequencyParams>(f => ((Button)f.AcceptButton).PerformClick());
+            Call("pmnuColumnChartsFreq_Click", this, EventArgs.Empty);
+            Pump(() => Application.OpenForms.OfType<frmChart>().Any(), 5000);
+            frmChart chart = Application.OpenForms.OfType<frmChart>().Single();
+            Assert.Equal(frmChart.WorkbenchChartType.FrequencyDistribution, chart.ChartType);
+            Assert.Equal(3, chart.Chart.Categories.Count);
+            chart.Dispose();
+        }
+
+        [Fact]
+        public void QueryHistoryIsRecordedAndShown()
+        {
+            Open(TestSettings.PgCs);
+            string sql = "select 'history " + Guid.NewGuid().ToString("N") + "' as h";
+            Run(sql);
+            Assert.Contains(Config.Cfg.QueryHistory.Queries.Rows.Cast<Nordemex.MPP.Workbench.QryHistory.QryHistoryDataSet.QueriesRow>(), q => q.Statement == sql);
+            Call("AddNewTab");
+            WhenShown<frmUserQueryHistory>(f => ((Button)f.AcceptButton).PerformClick());
+            Click("mnuViewQueryHistory");
+            Assert.Equal(sql, SQLEditor.GetSelectionOrText(Edit, true));
+        }
+
+        [Fact]
+        public void QuerySetIsSavedAndReopened()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + ".nqs");
+            Open(TestSettings.PgCs);
+            SQLEditor.SetText(Edit, "select 1 as first");
+            Call("AddNewTab");
+            SQLEditor.SetText(Edit, "select 2 as second");
+            Call("SaveQuerySet", file, SaveOperationType.SaveOperation);
+            Assert.True(File.Exists(file));
+            CloseQa();
+
+            qa = new frmQueryAnalyzer(TestSettings.PgCs, null, null, null, file) { MdiParent = host };
+            qa.Show();
+            Pump(() => false, 300);
+            var texts = ((System.Collections.Generic.List<Control>)Call("GetAllQueryEdit")).Select(c => SQLEditor.GetSelectionOrText(c, true)).ToList();
+            Assert.Equal(new[] { "select 1 as first", "select 2 as second" }, texts);
+        }
+
+        [Fact]
+        public void FindAndReplaceWorkInTheQuery()
+        {
+            Open(TestSettings.PgCs);
+            SQLEditor.SetText(Edit, "select a, a + 1 from t");
+            Edit.Focus();
+            Application.DoEvents();
+            Call("mnuEditReplace_Click", this, EventArgs.Empty);
+            frmFind find = Application.OpenForms.OfType<frmFind>().Single();
+            Find<TextBox>(find, "txtFind").Text = "a";
+            Find<TextBox>(find, "txtReplace").Text = "qty";
+            Find<CheckBox>(find, "chkWord").Checked = true;
+            Find<Button>(find, "btnReplaceAll").PerformClick();
+            find.Hide();
+            Assert.Equal("select qty, qty + 1 from t", SQLEditor.GetSelectionOrText(Edit, true));
+        }
+
+        [Fact]
+        public void ResultsAreCopiedAndExported()
+        {
+            Open(TestSettings.PgCs);
+            Run("select 1 as a, 'x' as b");
+            Results.SelectedIndex = Results.TabPages.Cast<TabPage>().ToList().FindIndex(p => p.Text.StartsWith("Result"));
+            Application.DoEvents();
+            Click("mnuEditCopyWithHeaders");
+            string copied = Clipboard.GetText();
+            Assert.Contains("a\tb", copied);
+            Assert.Contains("1\tx", copied);
+            string file = Path.Combine(Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + ".csv");
+            Call("ExportResults", file);
+            string[] lines = File.ReadAllLines(file).Where(l => l.Length > 0).ToArray();
+            Assert.Equal(2, lines.Length);
+            Assert.Contains("a", lines[0]);
+            Assert.Contains("x", lines[1]);
+        }
+
+        [Fact]
+        public void GlobalOptionsAreChangedAndKept()
+        {
+            Open(TestSettings.PgCs);
+            bool before = Config.Cfg.QAShowLineNumbers;
+            WhenShown<frmOptions>(f =>
+            {
+                CheckBox chk = Find<CheckBox>(f, "chkShowLineNumbers");
+                chk.Checked = !chk.Checked;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+            Click("mnuGlobalOptions");
+            Assert.Equal(!before, Config.Cfg.QAShowLineNumbers);
+            Assert.Equal(!before, new TestConfig().QAShowLineNumbers);
+        }
+
+        [Fact]
+        public void FacebookPluginIsLoadedIntoTheMenus()
+        {
+            var info = new ExtensionInfo
+            {
+                Title = "Facebook", Enabled = true, ClassName = "Nordemex.MPP.SocialMedia.FB.FBQAPlugin",
+                FileName = typeof(Nordemex.MPP.SocialMedia.FB.FBQAPlugin).Assembly.Location,
+            };
+            Config.Cfg.Extensions.QAExtensions.Add(info);
+            try
+            {
+                Open(TestSettings.PgCs);
+                ToolStripMenuItem plugins = Get<ToolStripMenuItem>("mnuPlugins");
+                ToolStripItem item = plugins.DropDownItems.Cast<ToolStripItem>().Single();
+                Assert.IsType<Nordemex.MPP.SocialMedia.FB.FBQAPlugin>(item.Tag);
+            }
+            finally
+            {
+                Config.Cfg.Extensions.QAExtensions.Remove(info);
+            }
+        }
+    }
+}
