@@ -30,9 +30,10 @@ namespace Nordemex.MPP.Workbench
             Utilities.RegisterSchemaHelper(DataProviderType.ParAccelNative, typeof(ParAccel.ParAccelSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.ParAccelODBC, typeof(ParAccel.ParAccelSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.Redshift, typeof(ParAccel.ParAccelSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.NetezzaOleDb, typeof(Netezza.NetezzaSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.NetezzaODBC, typeof(Netezza.NetezzaSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.CompositeODBC, typeof(Composite.CompositeSchemaHelper));
             // Still to come, as their parts build:
-            //   NetezzaOleDb, NetezzaODBC        -> Netezza.NetezzaSchemaHelper (008)
-            //   CompositeODBC                    -> Composite.CompositeSchemaHelper (023)
             //   HUGEdataUsingMySql               -> (no helper class in the tree yet)
         }
     }

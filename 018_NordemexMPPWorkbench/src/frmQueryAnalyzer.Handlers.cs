@@ -31,6 +31,7 @@ namespace Nordemex.MPP.Workbench
         /// </summary>
         private void frmQueryAnalyzer_Load(object sender, EventArgs e)
         {
+            Disposed += UnhookSharedEvents;
             PrepareServerNode();
             LoadPlugins();
             RebindEntityFilters();
@@ -55,6 +56,16 @@ namespace Nordemex.MPP.Workbench
             if (ActiveQueryEdit == null)
                 AddNewTab();
             CheckControls();
+        }
+
+        /// <summary>The shared objects the window listens to forget it once it is gone.</summary>
+        private void UnhookSharedEvents(object sender, EventArgs e)
+        {
+            frmFind.Hidden -= FindFormHidden;
+            Config.Cfg.ConfigChanged -= Cfg_ConfigChanged;
+            Config.Cfg.QAMRUList.Changed -= MRUList_Changed;
+            Config.Cfg.QAToolStripConfig.Modified -= QAToolStripConfig_Modified;
+            EventDispatcher.PasswordChanged -= EventDispatcher_PasswordChanged;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
             {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
                 if (f == null) return;
                 t.Stop();
                 act(f);
@@ -89,13 +89,13 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         {
             Open(TestSettings.PgCs);
             SQLEditor.SetText(Edit, "select a, a + 1 from t");
-            Edit.Focus();
-            Application.DoEvents();
-            Call("mnuEditReplace_Click", this, EventArgs.Empty);
+            // What Edit > Replace does for the focused editor (Xvfb gives the window no focus)
+            frmFind.ShowReplace(qa, Edit);
             frmFind find = Application.OpenForms.OfType<frmFind>().Single();
             Find<TextBox>(find, "txtFind").Text = "a";
             Find<TextBox>(find, "txtReplace").Text = "qty";
             Find<CheckBox>(find, "chkWord").Checked = true;
+            WhenShown<Form>(f => f.Close());   // "2 occurrence(s) replaced."
             Find<Button>(find, "btnReplaceAll").PerformClick();
             find.Hide();
             Assert.Equal("select qty, qty + 1 from t", SQLEditor.GetSelectionOrText(Edit, true));
@@ -108,11 +108,17 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Run("select 1 as a, 'x' as b");
             Results.SelectedIndex = Results.TabPages.Cast<TabPage>().ToList().FindIndex(p => p.Text.StartsWith("Result"));
             Application.DoEvents();
+            // All cells selected, as Ctrl+A in the grid does
+            Get<Control>("ActiveResultsGrid").Controls.OfType<DataGridView>().Single().SelectAll();
             Click("mnuEditCopyWithHeaders");
             string copied = Clipboard.GetText();
             Assert.Contains("a\tb", copied);
             Assert.Contains("1\tx", copied);
             string file = Path.Combine(Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + ".csv");
+            Config.Cfg.QACsvFieldSeparator = ',';
+            Config.Cfg.QACsvLineSeparator = "\r\n";
+            // "Open the file now?" is answered No
+            WhenShown<Form>(f => { if (f.Text == "Export Complete") { f.DialogResult = DialogResult.No; f.Close(); } });
             Call("ExportResults", file);
             string[] lines = File.ReadAllLines(file).Where(l => l.Length > 0).ToArray();
             Assert.Equal(2, lines.Length);
@@ -149,8 +155,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             {
                 Open(TestSettings.PgCs);
                 ToolStripMenuItem plugins = Get<ToolStripMenuItem>("mnuPlugins");
-                ToolStripItem item = plugins.DropDownItems.Cast<ToolStripItem>().Single();
-                Assert.IsType<Nordemex.MPP.SocialMedia.FB.FBQAPlugin>(item.Tag);
+                ToolStripItem item = plugins.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag is Nordemex.MPP.SocialMedia.FB.FBQAPlugin);
+                Assert.Equal(((Nordemex.MPP.SocialMedia.FB.FBQAPlugin)item.Tag).Title, item.Text);
             }
             finally
             {
