@@ -16,10 +16,12 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | 
   su postgres -c "psql -qc \"create role nmtest login superuser password 'nmtest'\""
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nmtest'\"" | grep -q 1 ||
   su postgres -c "createdb -O nmtest nmtest"
-# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat), found through nmtest's search_path
-cat "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" - <<'SQL' | su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d nmtest" >/dev/null
-ALTER ROLE nmtest SET search_path = "$user", public, pgcompat;
-SQL
+# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat) in every database it may browse,
+# found through nmtest's search_path
+for db in $(su postgres -c "psql -qtAc \"select datname from pg_database where datallowconn\""); do
+  su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d $db" < "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" >/dev/null
+done
+su postgres -c "psql -qc 'ALTER ROLE nmtest SET search_path = \"\$user\", public, pgcompat'"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
@@ -27,6 +29,12 @@ if ! mysqladmin ping >/dev/null 2>&1; then
   for i in $(seq 1 30); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
 fi
 mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtest'@'127.0.0.1' IDENTIFIED BY 'nmtest'; CREATE USER IF NOT EXISTS 'nmtest'@'localhost' IDENTIFIED BY 'nmtest'; GRANT ALL ON *.* TO 'nmtest'@'127.0.0.1' WITH GRANT OPTION; GRANT ALL ON *.* TO 'nmtest'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
+
+# unixODBC driver for the generic ODBC browser tests (003): MariaDB through odbc-mariadb
+if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
+  printf '[MariaDB Unicode]\nDriver=%s\n' "$(dpkg -L odbc-mariadb 2>/dev/null | grep 'libmaodbc.so$' | head -1)" > /tmp/maodbc.ini
+  odbcinst -i -d -f /tmp/maodbc.ini >/dev/null
+fi
 
 # OpenSSH
 if [ -f "$(dirname "$0")/../ssh/start-sshd.sh" ]; then bash "$(dirname "$0")/../ssh/start-sshd.sh"; fi
