@@ -67,6 +67,7 @@ namespace Nordemex.MPP.Common {
 			UDRF,
 			UDRA,
 			UDWF,
+			SP = 8,
 		}
 
 		#region Split Connection String
@@ -437,9 +438,10 @@ namespace Nordemex.MPP.Common {
 					} else if (driver.IndexOf("netezza", StringComparison.OrdinalIgnoreCase) > -1
 						|| driver.IndexOf("puredata", StringComparison.OrdinalIgnoreCase) > -1) {
 					    providerType = DataProviderType.NetezzaODBC;
+				    } else if (string.Compare(driver, "{hive}", true) == 0) {
+				            providerType = DataProviderType.HiveNative; // the native form ConnectionInfo writes
 				    } else if (driver.IndexOf(" hive ", StringComparison.OrdinalIgnoreCase) > -1
-				               || driver.EndsWith(" hive}", StringComparison.OrdinalIgnoreCase)
-				               || string.Compare(driver, "{hive}", true) == 0) {
+				               || driver.EndsWith(" hive}", StringComparison.OrdinalIgnoreCase)) {
 				            providerType = DataProviderType.HiveODBC;
 					} else {
 						providerType = DataProviderType.GenericODBC;
@@ -597,7 +599,7 @@ namespace Nordemex.MPP.Common {
 			}
 		}
 
-		public static object GetValueFromReader(IDataReader reader, int fieldIndex, object defaultValue) {
+		public static object GetValueFromReader(this IDataReader reader, int fieldIndex, object defaultValue) {
 			try {
 				return reader[fieldIndex];
 			} catch {
@@ -626,7 +628,7 @@ namespace Nordemex.MPP.Common {
 		/// the default, which goes through ToString and the parse below and usually comes back
 		/// unchanged.
 		/// </summary>
-		public static string GetString(IDataReader reader, string fieldName, string defaultValue) {
+		public static string GetString(IDataReader reader, string fieldName, string defaultValue = "") {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -692,7 +694,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, string fieldName, int defaultValue) {
+		public static int GetInt(IDataReader reader, string fieldName, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -756,7 +758,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, string fieldName, long defaultValue) {
+		public static long GetLong(IDataReader reader, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -772,7 +774,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLongFromBytes(IDataReader reader, int fieldIndex, long defaultValue) {
+		public static long GetLongFromBytes(this IDataReader reader, int fieldIndex, long defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null && result is byte[]) {
 				return ArrayToLong((byte[])result);
@@ -846,7 +848,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static decimal GetDecimal(IDataReader reader, int fieldIndex, decimal defaultValue) {
+		public static decimal GetDecimal(this IDataReader reader, int fieldIndex, decimal defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToDecimal(result.ToString(), defaultValue);

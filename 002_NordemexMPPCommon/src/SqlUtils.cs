@@ -59,8 +59,11 @@ namespace Nordemex.MPP.Common
             Drop = 16,
             Rename = 32,
             AllDML = Select | Insert | Update | Delete,
-            AllDDL = Drop | Rename
+            AllDDL = Drop | Rename,
+            Create = 64
         }
+
+        public const long DML_Kind_Select = (long)SqlStatementKind.Select, DML_Kind_Insert = (long)SqlStatementKind.Insert, DML_Kind_Create = (long)SqlStatementKind.Create;
 
         /// <summary>
         /// GetQuotedIdentifier always quotes an identifier that contains any of these characters.
@@ -1339,7 +1342,7 @@ namespace Nordemex.MPP.Common
         /// colLen starts at 80, so the first column always begins on a new, tab-indented line.
         /// Empty or blank entries are skipped.
         /// </summary>
-        public static void JoinColumnsForSQL(StringBuilder sb, string[] columns, bool encodeNames,
+        public static void JoinColumnsForSQL(this StringBuilder sb, string[] columns, bool encodeNames,
             bool isLowerCaseSystem, bool isCaseSensitiveSystem)
         {
             int colLen = 80;
@@ -1800,7 +1803,7 @@ namespace Nordemex.MPP.Common
 
         #region Conversion
 
-        public static string DoubleStringQuotes(string s)
+        public static string DoubleStringQuotes(this string s)
         {
             if (!string.IsNullOrEmpty(s))
             {

@@ -163,7 +163,25 @@ namespace Nordemex.MPP.Common
 		WindowFunctionExpressions = 0x200000000UL,
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
-		TableDistribution = ShowDistribution
+		TableDistribution = ShowDistribution,
+        // The stream import of MySqlSchemaHelper
+        Import = StreamImport,
+        // Tools the SQL Server helper names
+        RedistKit = 0x800000000UL,
+        RuntimeStats = 0x1000000000UL,
+        Indexes = 0x2000000000UL,
+		// The whole workbench (no one tool) and the schema designer, as the connection dialog is asked for them
+		Workbench = None,
+		SchemaDesigner = EditSchema,
+        // ParAccel's tools
+        RestoreSpecificObjects = 0x4000000000UL,
+        BackupObject = 0x8000000000UL,
+        DdlToClipboard = 0x10000000000UL,
+        DdlToFile = 0x20000000000UL,
+        DdlToNewQuery = 0x40000000000UL,
+        DdlToProject = 0x80000000000UL,
+        RemapExternalSchema = 0x100000000000UL,
+        ProfileQueryExportToCsv = 0x200000000000UL
 	}
 
 }

@@ -37,6 +37,8 @@ namespace Nordemex.MPP.Common
 				additionalProviders[dbType] = type;
 		}
 
+		public static BaseDataProvider CreateDataProvider(string connectionString) { return CreateDataProvider(connectionString, Log); }
+
 		/// <summary>
 		/// Derives the provider type from the connection string itself.
 		/// </summary>
@@ -170,6 +172,7 @@ namespace Nordemex.MPP.Common
 				case DatabaseUtils.DataProviderType.Redshift:
 				case DatabaseUtils.DataProviderType.ParAccelNative:
 				case DatabaseUtils.DataProviderType.HiveODBC:
+				case DatabaseUtils.DataProviderType.HiveNative:
 					schemaHelperType = stdSchemaHelpers[providerType];
 					constructor = schemaHelperType.GetConstructor(new Type[0]);
 					schemaHelper = (ISchemaHelper)constructor.Invoke(new object[0]);
@@ -642,7 +645,7 @@ namespace Nordemex.MPP.Common
 		/// <summary>
 		/// Swallows exceptions from Dispose so that cleanup paths do not throw.
 		/// </summary>
-		public static void SafeDispose(this IDisposable o, bool logError)
+		public static void SafeDispose(this IDisposable o, bool logError = true)
 		{
 			if (o != null)
 			{
