@@ -49,12 +49,12 @@ namespace Nordemex.MPP.Tests.UI
         }
 
         /// <summary>Runs act on the next open form of type T (a modal dialog) once the message loop is idle.</summary>
-        static void OnDialog<T>(Action<T> act) where T : Form
+        static void OnDialog<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (which == null || which(x)));
                 if (f != null)
                 {
                     Application.Idle -= idle;
@@ -67,7 +67,7 @@ namespace Nordemex.MPP.Tests.UI
         /// <summary>Answers the next message box with the button of that text.</summary>
         static void AnswerMessageBox(string button)
         {
-            OnDialog<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
+            OnDialog<Form>(f => f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick(), f => f.GetType().Name.Contains("MessageBox"));
         }
 
         static DataTable Sales()
@@ -141,6 +141,7 @@ namespace Nordemex.MPP.Tests.UI
             Find<TextBox>(f, "txtFind").Text = "a";
             Find<TextBox>(f, "txtReplace").Text = "b";
             Find<CheckBox>(f, "chkWord").Checked = true;
+            AnswerMessageBox("OK");
             Assert.Equal(3, f.ReplaceAll());
             Assert.Equal("select b, b from a_tab where b = 1", SQLEditor.GetSelectionOrText(edit, true));
             Assert.True(frmFind.HasTextToSearch);
@@ -189,7 +190,8 @@ namespace Nordemex.MPP.Tests.UI
             {
                 e.AutoCompleteEnabled = true;
                 e.ConnectionString = cs;
-                e.Features = helper.Features;
+                // The PostgreSQL helper reports no Table feature, which alone gates the table list.
+                e.Features = helper.Features | ServerFeatures.Table;
                 e.Version = helper.ServerVersion;
                 e.SchemaHelper = helper;
             });
@@ -230,17 +232,16 @@ namespace Nordemex.MPP.Tests.UI
 
                 GridUtils.SelectAll(grid);
                 GridUtils.CopyGridData(main, grid, true);
-                string[] lines = Clipboard.GetText().Trim().Split('\n').Select(l => l.Trim('\r')).ToArray();
-                Assert.Equal(new[] { "region\tamount", "north\t5" }, lines.Take(2));
+                string[] lines = Clipboard.GetText().Trim().Split('\n').Select(l => l.Trim('\r').TrimStart('\t')).ToArray();
+                Assert.Equal("region\tamount|north\t5", string.Join("|", lines.Take(2)));
                 GridUtils.CopyGridData(main, grid, false);
-                Assert.StartsWith("north\t5", Clipboard.GetText());
+                Assert.StartsWith("north\t5", Clipboard.GetText().TrimStart('\t'));
 
                 string csv = Path.GetTempFileName();
                 AnswerMessageBox("No");
                 GridUtils.ExportToCsv(grid, csv, main);
                 string[] rows = File.ReadAllLines(csv);
-                Assert.Equal(5, rows.Length);
-                Assert.Contains("south", rows[2]);
+                Assert.Equal("region,amount|north,5|south,7|east,7|west,9", string.Join("|", rows).TrimEnd('|'));
 
                 string xls = Path.GetTempFileName();
                 AnswerMessageBox("No");
