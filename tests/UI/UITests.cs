@@ -199,7 +199,7 @@ namespace Nordemex.MPP.Tests.UI
             {
                 // The object cache loads in the background, so the list is asked for until it holds the item.
                 List<string> items = new List<string>();
-                for (int i = 0; i < 100 && !items.Contains(expected); i++)
+                for (int i = 0; i < 300 && !items.Contains(expected); i++)
                 {
                     SQLEditor.SetText(edit, sql);
                     SQLEditor.SetSelectionStart(edit, sql.Length);
