@@ -221,6 +221,8 @@ namespace Nordemex.MPP.Tests.UI
         public void GridsShowDataCopyAndExport()
         {
             Main();
+            BaseConfig.Cfg.QACsvFieldSeparator = ',';
+            BaseConfig.Cfg.QACsvLineSeparator = "\r\n";
             foreach (bool premium in new[] { false, true })
             {
                 BaseConfig.Cfg.UsePremiumGrid = premium;
