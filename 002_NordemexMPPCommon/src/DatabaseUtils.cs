@@ -68,6 +68,9 @@ namespace Nordemex.MPP.Common {
 			UDRA,
 			UDWF,
 			SP = 8,
+			Table = UDTF,
+			Scalar = UDF,
+			ProcessLanguage = 7,
 		}
 
 		#region Split Connection String
@@ -718,7 +721,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(DataRow row, string fieldName, long defaultValue) {
+		public static long GetLong(DataRow row, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -726,7 +729,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(DataRow row, string fieldName, string defaultValue) {
+		public static string GetString(DataRow row, string fieldName, string defaultValue = "") {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();

@@ -164,6 +164,14 @@ namespace Nordemex.MPP.Common
 		DataTransfer = 0x400000000UL,
 		// Other names callers use
 		TableDistribution = ShowDistribution,
+		DataImport = ImportData,
+		DataExport = ExportData,
+		TableGrooming = DBGrooming,
+		QueryPlanVisualizer = ExplainQuery,
+		UDXWizard = UDX,
+		DescribeTable = 0x8000000000000000UL,
+		QueryBuilder = 0x4000000000000000UL,
+		CreateFunctionABP = 0x2000000000000000UL,
         // The stream import of MySqlSchemaHelper
         Import = StreamImport,
         // Tools the SQL Server helper names

@@ -118,5 +118,11 @@ namespace Nordemex.MPP.Common
 		BypassWLM = 0x400000L,
 		Password = 0x800000L,
 		QueueOVerride = 0x1000000L,
+		CanCreateDbs = CanCreateDB,
+		CanCreateExtTables = CanCreateExtTable,
+		CanCreateRoles = CanCreateRole,
+		CanLogin = Login,
+		CanWriteCatalog = CanUpdateCatalog,
+		Inherits = InheritsPermissions,
 	}
 }

@@ -8,7 +8,7 @@ using Nordemex.MPP.Common;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Greenplum.Grooming;
 using Nordemex.MPP.Greenplum.UDXProperties;
-using Nordemex.MPP.UI.Charting.ctlTreeChart;
+using static Nordemex.MPP.UI.Charting.ctlTreeChart;
 using static Nordemex.MPP.Common.Utilities;
 using LONG = System.Int64;
 
@@ -86,7 +86,8 @@ namespace Nordemex.MPP.Greenplum
 						| ServerFeatures.ServerConfiguration
 						| ServerFeatures.Tablespaces
 						| ServerFeatures.UsersAndGroups
-						| ServerFeatures.UserSessions;
+						| ServerFeatures.UserSessions
+						| ServerFeatures.ExplicitTableDistribution;
 				}
 			}
 		}

@@ -24,10 +24,14 @@ namespace Nordemex.MPP.Workbench
             Utilities.RegisterSchemaHelper(DataProviderType.SqlServerNative, typeof(SqlServer.Utility.MSSQLSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.HUGEdataUsingMSSQL, typeof(SqlServer.Utility.MSSQLSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.TeradataNative, typeof(Teradata.TeradataSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GreenplumNative, typeof(Greenplum.GreenplumSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GreenplumODBC, typeof(Greenplum.GreenplumSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.GreenplumOleDb, typeof(Greenplum.GreenplumSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.ParAccelNative, typeof(ParAccel.ParAccelSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.ParAccelODBC, typeof(ParAccel.ParAccelSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.Redshift, typeof(ParAccel.ParAccelSchemaHelper));
             // Still to come, as their parts build:
             //   NetezzaOleDb, NetezzaODBC        -> Netezza.NetezzaSchemaHelper (008)
-            //   GreenplumNative/ODBC/OleDb       -> Greenplum.GreenplumSchemaHelper (004)
-            //   ParAccelNative/ODBC, Redshift    -> ParAccel.ParAccelSchemaHelper (010)
             //   CompositeODBC                    -> Composite.CompositeSchemaHelper (023)
             //   HUGEdataUsingMySql               -> (no helper class in the tree yet)
         }
