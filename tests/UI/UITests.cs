@@ -17,20 +17,29 @@ using DPT = Nordemex.MPP.Common.DatabaseUtils.DataProviderType;
 
 namespace Nordemex.MPP.Tests.UI
 {
+    /// <summary>Runs alone: the forms share BaseConfig.Cfg.MainForm, which other test classes also set.</summary>
+    [CollectionDefinition("WinForms", DisableParallelization = true)]
+    public class WinFormsCollection { }
+
     /// <summary>Part 017 under Xvfb (DISPLAY): editor, grids, exports, charts, card view, job monitor, toolbar editor, snippets.</summary>
+    [Collection("WinForms")]
     public class UITests
     {
         class TestConfig : BaseConfig { }
 
         static Form main;
+        static bool read;
 
+        // The main form lives on the test's thread, so calls marshalled to it are pumped by this test.
         static Form Main()
         {
             if (BaseConfig.Cfg == null)
                 new TestConfig();
-            if (main == null)
-            {
+            if (!read)
                 typeof(BaseConfig).GetMethod("Read", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(BaseConfig.Cfg, null);
+            read = true;
+            if (main == null || main.InvokeRequired)
+            {
                 main = new Form();
                 main.Show();
             }
@@ -326,11 +335,14 @@ namespace Nordemex.MPP.Tests.UI
             job.Start();
             var monitor = Application.OpenForms.OfType<frmJobMonitor>().Single();
             DataGridView gv = Find<DataGridView>(monitor, "gvMain");
-            Func<string> status = () => ((DataTable)gv.DataSource).Rows[0]["Status"].ToString();
+            // Other tests may have listed jobs too; this one is found by its row.
+            DataRow row = ((DataTable)gv.DataSource).Rows.Cast<DataRow>().Single(r => r["Job"] == job);
+            Func<string> status = () => row["Status"].ToString();
             for (int i = 0; i < 100 && status() != "working"; i++) { Application.DoEvents(); Thread.Sleep(20); }
-            Assert.Equal("job1", ((DataTable)gv.DataSource).Rows[0]["Name"]);
+            Assert.Equal("job1", row["Name"]);
             Assert.Equal("working", status());
-            gv.CurrentCell = gv.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            DataGridViewRow gvRow = gv.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem).Row == row);
+            gv.CurrentCell = gvRow.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             ToolStripItem abort = Field<ToolStripItem>(monitor, "btnAbort");
             Assert.True(abort.Enabled);
             abort.PerformClick();
