@@ -40,7 +40,7 @@ namespace Nordemex.MPP.Tests.UI
             read = true;
             if (main == null || main.InvokeRequired)
             {
-                main = new Form();
+                main = new Form { IsMdiContainer = true }; // as the program's main window
                 main.Show();
             }
             BaseConfig.Cfg.MainForm = main;
