@@ -193,6 +193,11 @@ namespace Nordemex.MPP.Tests.Greenplum
 			var done = new ManualResetEvent(false);
 			((IJob)form).JobFinished += (s, e) => { result = e; done.Set(); };
 			// The job monitor lives on the window thread, as the program's main window opens it.
+			if (BaseConfig.Cfg.MainForm == null || BaseConfig.Cfg.MainForm.IsDisposed || !BaseConfig.Cfg.MainForm.IsHandleCreated || BaseConfig.Cfg.MainForm.InvokeRequired)
+			{
+				BaseConfig.Cfg.MainForm = new Form { IsMdiContainer = true };
+				BaseConfig.Cfg.MainForm.Show();
+			}
 			Nordemex.MPP.UI.frmJobMonitor.ShowMonitor();
 			Call(form, "btnOk_Click", null, EventArgs.Empty);
 			// The worker hands its calls to the form's thread, as to the program's message loop.
