@@ -349,7 +349,7 @@ namespace Nordemex.MPP.Common
             List<ColumnInfo> columns, Dictionary<string,string> columnMapping,
             List<PKColumnInfo> pKeys,
             List<FKInfo> fKeys, List<UKColumnsInfo> uKeys, List<IndexInfo> indexes, List<CheckConstraintInfo> checks, List<TriggerInfo> triggers, char fieldDelimiter, string nullValue,
-            DataImportStreamRequiredDelegate onStreamRequired, string logDir, JobProgressDelegate jobProgress);
+            DataImportStreamRequiredDelegate onStreamRequired, string logDir, JobProgressDelegate jobProgress = null);
         long GetSessionID(BaseDataProvider provider);
         /// <summary>
         /// The session ID is a long, as returned by GetSessionID. beNice selects between the two

@@ -468,7 +468,7 @@ namespace Nordemex.MPP.Common
         /// later. With async clear, the load runs on the calling thread and the fresh list is
         /// returned.
         /// </summary>
-        public List<SchemaEntities.DBObjectInfo> GetDBObjects(long databaseID, NodeKind kind, NodeKind objType, string connectionString, bool async, VersionInfo version)
+        public List<SchemaEntities.DBObjectInfo> GetDBObjects(long databaseID, NodeKind kind, NodeKind objType, string connectionString, bool async = false, VersionInfo version = null)
         {
             List<SchemaEntities.DBObjectInfo> objectCollection = null;
             ObjectListInfo list = this[databaseID, kind];
@@ -582,7 +582,7 @@ namespace Nordemex.MPP.Common
         /// Synonyms are requested for the whole connection, not filtered by databaseID, yet they
         /// are stored under the given database.
         /// </summary>
-        public List<SchemaEntities.SynonymInfo> GetSynonyms(long databaseID, NodeKind kind, string connectionString, bool async, VersionInfo version)
+        public List<SchemaEntities.SynonymInfo> GetSynonyms(long databaseID, NodeKind kind, string connectionString, bool async = false, VersionInfo version = null)
         {
             List<SchemaEntities.SynonymInfo> objectCollection = null;
             List<SchemaEntities.OwnedNamedObject> list = this[databaseID, kind];

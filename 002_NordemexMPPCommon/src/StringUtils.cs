@@ -271,7 +271,7 @@ namespace Nordemex.MPP.Common
         /// <param name="s">A string.</param>
         /// <param name="def">The default value to return if s is out of the range of int.</param>
         /// <returns>The string converted to a primitive int.</returns>
-        public static int StrToInt(string s, int defaultValue)
+        public static int StrToInt(this string s, int defaultValue)
         {
             int i = defaultValue;
             if (!String.IsNullOrEmpty(s))

@@ -94,7 +94,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
       ImportHelperBase.FileKind afileKind = fileKind;
 
       if (FileArchiver.IsArchive(fileName))
-        fileKind = ImportHelperBase.FileKind.ArchiveZip;
+        fileKind = ImportHelperBase.FileKind.Archive;
 
       var doc = ImportHelperBase.OpenDocument(fileName, fileKind);
 
@@ -148,7 +148,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
     /// </summary>
     public static bool SelectSourceAndPage(ImportOptions options, ImportHelperBase.FileKind fileKind, string inputFileName, ref string inputFileNameHumanReadable)
     {
-      var sources = fileKind == ImportHelperBase.FileKind.ArchiveZip ? options.Importer.DataSourceNames : null;
+      var sources = fileKind == ImportHelperBase.FileKind.Archive ? options.Importer.DataSourceNames : null;
 
       var sourceSelected = true;
 
@@ -175,7 +175,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
             var cc = options.Importer as CompressedContainer;
 
             // strip archive extension 
-            cc.ChildFileKind = ImportHelperBase.FileKind.Auto;
+            cc.ChildFileKind = ImportHelperBase.FileKind.Unknown;
 
             // Setting SourceName throws ApplicationException when the entry's extension gives no
             // known type. The user is then asked for the type, and the assignment is retried.
@@ -201,10 +201,10 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                       cc.ChildFileKind = ImportHelperBase.FileKind.CSV;
                       break;
                     case 1:
-                      cc.ChildFileKind = ImportHelperBase.FileKind.XLS;
+                      cc.ChildFileKind = ImportHelperBase.FileKind.Excel;
                       break;
                     default:
-                      cc.ChildFileKind = ImportHelperBase.FileKind.FixedWidthColumns;
+                      cc.ChildFileKind = ImportHelperBase.FileKind.FixedWidth;
                       break;
                   }
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Jobs;
-using Nordemex.MPP.DataProviders.Data;
 using Nordemex.MPP.UI;
 
 namespace Nordemex.MPP.Workbench.ImportWizard

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Data;
 using static Nordemex.MPP.Common.SchemaEntities;
 using Nordemex.MPP.Common;
-using Nordemex.MPP.DataProviders.Destinations;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.Common.SerializationEntities;
-using Nordemex.MPP.DataProviders.Data;
 
 namespace Nordemex.MPP.Workbench.ImportWizard
 {
@@ -48,8 +45,8 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 
             using (ISchemaHelper schemaHelper = Utilities.CreateSchemaHelper(connectionString))
             {
-                supportsSynonyms = ServerFeatureEvaluator.SupportsFeature(schemaHelper, ServerFeatures.Synonyms);
-                schemaIsDB = ServerFeatureEvaluator.Supports(schemaHelper, ServerFeatures.SchemaEqualsDatabase);
+                supportsSynonyms = ServerFeatureEvaluator.SupportsFeature(schemaHelper, ServerFeatures.Synonym);
+                schemaIsDB = ServerFeatureEvaluator.Supports(schemaHelper, ServerFeatures.SchemaIsDB);
                 List<DatabaseInfo> databases = schemaHelper.GetDatabases(string.Empty);
 
                 if (databases != null)
@@ -77,7 +74,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 
             using (var schemaHelper = Utilities.CreateSchemaHelper(connectionString))
             {
-                lblDistribution.Visible = cbxDistribution.Visible = (ServerFeatureEvaluator.SupportsFeature(schemaHelper, ServerFeatures.Distribution));
+                lblDistribution.Visible = cbxDistribution.Visible = (ServerFeatureEvaluator.SupportsFeature(schemaHelper, ServerFeatures.DistributeOn));
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
 using static Nordemex.MPP.Common.SchemaEntities;
-using Nordemex.MPP.UI.Import;
 
 namespace Nordemex.MPP.Workbench.ImportWizard
 {
@@ -296,7 +295,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 
                 try
                 {
-                    using (var helper = ImportHelperBase.OpenDocument(entry.File.FullName, ImportHelperBase.FileKind.Import))
+                    using (var helper = ImportHelperBase.OpenDocument(entry.File.FullName, ImportHelperBase.FileKind.CSV))
                     {
                         // Only the first file in the list sets the global delimiter and encoding
                         // from what was detected. A later file whose detected delimiter or
@@ -618,7 +617,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 
                     var supportsSynonyms = false;
                     using (var helper = Utilities.CreateSchemaHelper(cs))
-                        supportsSynonyms = ServerFeatureEvaluator.SupportsFeature(helper,ServerFeatures.Synonyms);
+                        supportsSynonyms = ServerFeatureEvaluator.SupportsFeature(helper,ServerFeatures.Synonym);
 
                
                     // This comparison is case-sensitive. If no cached database matches the chosen
@@ -628,7 +627,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                     {
                         // Tables, views and, where the server supports them, synonyms are loaded,
                         // so a name taken by any of these counts as existing.
-                        cache.GetDBObjects(db.ID, NodeKind.BaseTable, NodeKind.View, cs);
+                        cache.GetDBObjects(db.ID, NodeKind.Table, NodeKind.View, cs);
                         if (supportsSynonyms)
                             cache.GetSynonyms(db.ID, NodeKind.Synonym, cs);
 
