@@ -27,9 +27,9 @@ namespace Nordemex.MPP.Workbench.ForeignSystemsSupport
         private readonly CheckBox chkLower = new CheckBox { Name = "chkLower", Text = "&Lower case names", AutoSize = true };
         private readonly CheckBox chkWhitespaces = new CheckBox { Name = "chkWhitespaces", Text = "Replace &whitespaces", AutoSize = true, Checked = true };
         private readonly CheckBox chkPascal = new CheckBox { Name = "chkPascal", Text = "&PascalCase to under_scores", AutoSize = true };
-        private readonly Button btnBack = new Button { Text = "< &Back" };
-        private readonly Button btnNext = new Button { Text = "&Next >" };
-        private readonly Button btnFinish = new Button { Text = "&Finish" };
+        private readonly Button btnBack = new Button { Name = "btnBack", Text = "< &Back" };
+        private readonly Button btnNext = new Button { Name = "btnNext", Text = "&Next >" };
+        private readonly Button btnFinish = new Button { Name = "btnFinish", Text = "&Finish" };
         private int current = -1;
 
         public frmForeignDDLWizard(Form owner, BaseDDLGenerator generator, bool dataLoadMode)

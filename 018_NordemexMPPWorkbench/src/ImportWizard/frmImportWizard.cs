@@ -16,9 +16,9 @@ namespace Nordemex.MPP.Workbench.ImportWizard
         private readonly List<IImportWizardControl> pages = new List<IImportWizardControl>();
         private readonly Label lblCaption = new Label { Dock = DockStyle.Top, Height = 30, TextAlign = ContentAlignment.MiddleLeft };
         private readonly Panel pnlPage = new Panel { Dock = DockStyle.Fill };
-        private readonly Button btnBack = new Button { Text = "< &Back" };
-        private readonly Button btnNext = new Button { Text = "&Next >" };
-        private readonly Button btnFinish = new Button { Text = "&Finish" };
+        private readonly Button btnBack = new Button { Name = "btnBack", Text = "< &Back" };
+        private readonly Button btnNext = new Button { Name = "btnNext", Text = "&Next >" };
+        private readonly Button btnFinish = new Button { Name = "btnFinish", Text = "&Finish" };
         private readonly Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
         private int current = -1;
 

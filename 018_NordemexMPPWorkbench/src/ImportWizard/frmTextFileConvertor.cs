@@ -36,7 +36,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
             AddRow("Destination e&ncoding:", cbxDestinationEncoding, ref y, false);
             AddRow("&Line endings:", cbxLineEndings, ref y, false);
             chkWriteBOM.SetBounds(140, y, 340, 22);
-            var ok = new Button { Text = "OK", Left = 332, Top = 214, Width = 75 };
+            var ok = new Button { Name = "btnOK", Text = "OK", Left = 332, Top = 214, Width = 75 };
             var cancel = new Button { Text = "Cancel", Left = 413, Top = 214, Width = 75, DialogResult = DialogResult.Cancel };
             ok.Click += (s, e) => { if (IsValid()) DialogResult = DialogResult.OK; };
             Controls.AddRange(new Control[] { chkWriteBOM, ok, cancel });

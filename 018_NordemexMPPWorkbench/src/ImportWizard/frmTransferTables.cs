@@ -69,7 +69,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
             cbxDB.SetBounds(120, 6, 250, 21);
             top.Controls.Add(cbxDB);
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
-            var ok = new Button { Text = "OK" };
+            var ok = new Button { Name = "btnOK", Text = "OK" };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             ok.Click += btnOK_Click;
             buttons.Controls.AddRange(new Control[] { cancel, ok });

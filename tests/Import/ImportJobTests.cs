@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.UI;
+using Nordemex.MPP.Workbench;
+using Nordemex.MPP.Workbench.ForeignSystemsSupport;
+using Nordemex.MPP.Workbench.ImportWizard;
+using Npgsql;
+using OfficeOpenXml;
+using Xunit;
+using FileKind = Nordemex.MPP.Common.Import.ImportHelperBase.FileKind;
+
+namespace Nordemex.MPP.Tests.Import
+{
+    /// <summary>
+    /// The import jobs as the menu starts them: the program's dialogs are answered as a user would
+    /// (fields filled, buttons clicked), then the job's row in the job monitor is awaited.
+    /// </summary>
+    public class ImportJobTests : IDisposable
+    {
+        readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nmij" + Guid.NewGuid().ToString("N"))).FullName;
+        readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+        readonly List<string> pgTables = new List<string>();
+
+        static ImportJobTests()
+        {
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
+            TestSettings.Init();
+            Engines.Register();
+        }
+
+        public void Dispose()
+        {
+            using (var cn = new NpgsqlConnection(TestSettings.PgCs))
+            {
+                cn.Open();
+                foreach (string t in pgTables)
+                    new NpgsqlCommand("DROP TABLE IF EXISTS " + t, cn).ExecuteNonQuery();
+            }
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Answers each modal form of a listed type once it shows; any other one fails the test.</summary>
+        sealed class Dialogs : IDisposable
+        {
+            readonly Dictionary<Type, Action<Form>> steps;
+            readonly HashSet<Form> seen = new HashSet<Form>();
+            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            public readonly List<string> Unexpected = new List<string>();
+
+            public Dialogs(Dictionary<Type, Action<Form>> steps)
+            {
+                this.steps = steps;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f.Visible && f.Modal && seen.Add(f))
+                        {
+                            Action<Form> step;
+                            if (steps.TryGetValue(f.GetType(), out step))
+                                f.BeginInvoke(step, f);
+                            else
+                            {
+                                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                                Unexpected.Add(f.Text + ": " + (text != null ? text.GetValue(f) : f.GetType().Name));
+                                f.BeginInvoke(new Action(f.Close));
+                            }
+                        }
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+                Assert.Empty(Unexpected);
+            }
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        static void Click(Button button)
+        {
+            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        static DataTable Jobs()
+        {
+            frmJobMonitor.ShowMonitor();
+            object monitor = typeof(frmJobMonitor).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            return (DataTable)typeof(frmJobMonitor).GetField("JobsTable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(monitor);
+        }
+
+        /// <summary>Runs start with the dialogs answered, then waits for the named job (started after it) to finish well.</summary>
+        static void RunJob(string jobName, Action start, Dictionary<Type, Action<Form>> steps)
+        {
+            DataTable jobs = Jobs();
+            int before = jobs.Rows.Count;
+            using (new Dialogs(steps))
+            {
+                start();
+                DataRow row = null;
+                for (int i = 0; i < 1200 && row == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                    row = jobs.Rows.Cast<DataRow>().Skip(before).FirstOrDefault(r => (string)r["Name"] == jobName && !r.IsNull("Finished"));
+                }
+                Assert.NotNull(row);
+                Assert.True(row.IsNull("Exception"), Convert.ToString(row["Status"]));
+            }
+        }
+
+        List<string> PgRows(string sql)
+        {
+            var result = new List<string>();
+            using (var cn = new NpgsqlConnection(TestSettings.PgCs))
+            {
+                cn.Open();
+                using (var rd = new NpgsqlCommand(sql, cn).ExecuteReader())
+                    while (rd.Read())
+                        result.Add(string.Join("|", Enumerable.Range(0, rd.FieldCount).Select(i => Convert.ToString(rd.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));
+            }
+            return result;
+        }
+
+        string PgTable(string name)
+        {
+            string t = "nmt_" + name + "_" + tag;
+            pgTables.Add(t);
+            return t;
+        }
+
+        [Fact]
+        public void CsvAndXlsxFilesImportIntoNewPostgreSQLTablesThroughTheWizard()
+        {
+            string csv = Path.Combine(dir, "people.csv");
+            File.WriteAllText(csv, "id,name,price\n1,Ann,1.5\n2,\"Smith, Bob\",22.25\n");
+            string xlsx = Path.Combine(dir, "people.xlsx");
+            using (var p = new ExcelPackage(new FileInfo(xlsx)))
+            {
+                p.Workbook.Worksheets.Add("Data").Cells["A1"].LoadFromArrays(new[] {
+                    new object[] { "id", "name", "price" }, new object[] { 1, "Ann", 1.5 }, new object[] { 2, "Smith, Bob", 22.25 } });
+                p.Save();
+            }
+            foreach (var source in new[] { Tuple.Create(csv, FileKind.CSV), Tuple.Create(xlsx, FileKind.Excel) })
+            {
+                string table = PgTable("imp_" + source.Item2.ToString().ToLower());
+                // Next through delimiter (CSV only), range and columns; name the new table; accept the types.
+                RunJob("Data import job", () => Importer.ImportFile(TestSettings.PgCs, source.Item1, source.Item2),
+                    new Dictionary<Type, Action<Form>> { { typeof(frmImportWizard), f =>
+                    {
+                        for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
+                            Click(Find<Button>(f, "btnNext"));
+                        Find<TextBox>(f, "edtTable").Text = table;
+                        Click(Find<Button>(f, "btnNext"));
+                        Click(Find<Button>(f, "btnFinish"));
+                    } } });
+                Assert.Equal(new[] { "1|Ann|1.50", "2|Smith, Bob|22.25" }, PgRows("select id, name, price from " + table + " order by id"));
+            }
+        }
+
+        [Fact]
+        public void SeveralCsvFilesImportAtOnceIntoTablesNamedAfterThem()
+        {
+            var files = new[] { "north", "south" }.Select(n => Path.Combine(dir, n + ".csv")).ToList();
+            File.WriteAllText(files[0], "code,city\nN1,Oslo\nN2,Tromsø\n");
+            File.WriteAllText(files[1], "code,city\nS1,Rome\n");
+            string north = PgTable("multi_north"), south = PgTable("multi_south");
+            RunJob("Multi-file data import", () => ImporterMulti.ImportFiles(TestSettings.PgCs),
+                new Dictionary<Type, Action<Form>> { { typeof(frmImportMany), f =>
+                {
+                    // The files as the open-file dialog adds them; tables are nmt_<file>_<tag>.
+                    foreach (string file in files)
+                        typeof(frmImportMany).GetMethod("AddEntry", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new FileInfo(file) });
+                    Find<TextBox>(f, "edtPrefix").Text = "nmt_multi";
+                    Find<TextBox>(f, "edtSuffix").Text = tag;
+                    Find<CheckBox>(f, "chkFirstRowHeaders").Checked = true;
+                    Click(Find<Button>(f, "btnOK"));
+                } } });
+            Assert.Equal(new[] { "N1|Oslo", "N2|Tromsø" }, PgRows("select code, city from " + north + " order by code"));
+            Assert.Equal(new[] { "S1|Rome" }, PgRows("select code, city from " + south));
+            // Every column is a VARCHAR of the default length.
+            Assert.Equal(new[] { "character varying|100", "character varying|100" },
+                PgRows("select data_type, character_maximum_length from information_schema.columns where table_name = '" + north + "'"));
+        }
+
+        [Fact]
+        public void TableTransfersFromMariaDBToPostgreSQL()
+        {
+            string table = PgTable("xfer");
+            using (var cn = new MySqlConnection(TestSettings.MySqlCs))
+            {
+                cn.Open();
+                foreach (string sql in new[] { "DROP TABLE IF EXISTS " + table,
+                    "CREATE TABLE " + table + " (id INT PRIMARY KEY, name VARCHAR(20), amount DECIMAL(8,2), created DATE)",
+                    "INSERT INTO " + table + " VALUES (1, 'Ann', 10.5, '2024-02-29'), (2, NULL, -3.25, NULL)" })
+                    new MySqlCommand(sql, cn).ExecuteNonQuery();
+            }
+            try
+            {
+                var mcs = new MySqlConnectionStringBuilder(TestSettings.MySqlCs);
+                RunJob("Database transfer", () => ImporterDB.Import(TestSettings.PgCs), new Dictionary<Type, Action<Form>> {
+                    { typeof(frmSelectDBType), f =>
+                    {
+                        var types = (ListBox)typeof(frmSelectDBType).GetField("lstTypes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        types.SelectedItem = types.Items.Cast<object>().Single(g => g is VALRILIN.Generators.MySql.MySqlDDLGenerator);
+                        f.DialogResult = DialogResult.OK;
+                    } },
+                    { typeof(frmConnect), f =>
+                    {
+                        Find<TextBox>(f, "edtServer").Text = mcs.Server;
+                        Find<TextBox>(f, "edtPort").Text = mcs.Port.ToString();
+                        Find<TextBox>(f, "edtDatabase").Text = mcs.Database;
+                        Find<TextBox>(f, "edtUid").Text = mcs.UserID;
+                        Find<TextBox>(f, "edtPwd").Text = mcs.Password;
+                        Click(f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Connect"));
+                    } },
+                    { typeof(frmForeignDDLWizard), f =>
+                    {
+                        // Only this table of the source database.
+                        foreach (TreeNode group in Find<TreeView>(f, "trvObjects").Nodes)
+                        {
+                            group.Checked = false;
+                            foreach (TreeNode node in group.Nodes)
+                                node.Checked = node.Text.EndsWith(table);
+                        }
+                        Click(Find<Button>(f, "btnNext"));
+                        Click(Find<Button>(f, "btnFinish"));
+                    } },
+                    { typeof(frmTransferTables), f => Click(Find<Button>(f, "btnOK")) } });
+                Assert.Equal(new[] { "1|Ann|10.50|02/29/2024 00:00:00", "2||-3.25|" }, PgRows("select id, name, amount, created from " + table + " order by id"));
+                Assert.Equal(new[] { "PRIMARY KEY" }, PgRows("select constraint_type from information_schema.table_constraints where table_name = '" + table + "'"));
+            }
+            finally
+            {
+                using (var cn = new MySqlConnection(TestSettings.MySqlCs))
+                {
+                    cn.Open();
+                    new MySqlCommand("DROP TABLE IF EXISTS " + table, cn).ExecuteNonQuery();
+                }
+            }
+        }
+
+        [Fact]
+        public void TextFileRecodesToAnotherEncodingAndLineEndings()
+        {
+            string source = Path.Combine(dir, "latin1.txt"), target = Path.Combine(dir, "utf8.txt");
+            File.WriteAllBytes(source, Encoding.GetEncoding("iso-8859-1").GetBytes("Zoë\r\nÅse\r\n"));
+            RunJob("File re-code job", () => FileRecoder.RecodeFile(), new Dictionary<Type, Action<Form>> { { typeof(frmTextFileConvertor), f =>
+            {
+                Find<TextBox>(f, "edtSource").Text = source;
+                Find<TextBox>(f, "edtDestination").Text = target;
+                Find<EncodingsComboBox>(f, "cbxSourceEncoding").Selected = "iso-8859-1";
+                Find<EncodingsComboBox>(f, "cbxDestinationEncoding").Selected = "utf-8";
+                Find<ComboBox>(f, "cbxLineEndings").SelectedItem = FileUtils.LineEndingToString(FileUtils.LineEnding.Unix);
+                Find<CheckBox>(f, "chkWriteBOM").Checked = true;
+                Click(Find<Button>(f, "btnOK"));
+            } } });
+            // The separator goes between lines only.
+            Assert.Equal(new byte[] { 0xEF, 0xBB, 0xBF }.Concat(Encoding.UTF8.GetBytes("Zoë\nÅse")), File.ReadAllBytes(target));
+        }
+    }
+}
