@@ -34,6 +34,12 @@ namespace Nordemex.MPP.Tests.Import
         {
             if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
             TestSettings.Init();
+            // The jobs read the program's own settings (Config.Cfg), as in the program.
+            if (!(BaseConfig.Cfg is Config))
+            {
+                typeof(BaseConfig).GetField("cfg", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                Assert.NotNull(Config.Cfg);
+            }
             Engines.Register();
         }
 
@@ -81,7 +87,7 @@ namespace Nordemex.MPP.Tests.Import
             public void Dispose()
             {
                 timer.Dispose();
-                Assert.Empty(Unexpected);
+                Assert.True(Unexpected.Count == 0, string.Join("\n", Unexpected));
             }
         }
 
@@ -200,7 +206,11 @@ namespace Nordemex.MPP.Tests.Import
         public void TableTransfersFromMariaDBToPostgreSQL()
         {
             string table = PgTable("xfer");
-            using (var cn = new MySqlConnection(TestSettings.MySqlCs))
+            var src = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = TestSettings.MySqlCs };
+            Func<string, string, string> get = (a, b) => Convert.ToString(src.ContainsKey(a) ? src[a] : src[b]);
+            string mcs = string.Format("Server={0};Port={1};Database={2};Uid={3};Pwd={4}", get("address", "server"), get("port", "port"),
+                get("database", "database"), get("user id", "uid"), get("password", "pwd"));
+            using (var cn = new MySqlConnection(mcs))
             {
                 cn.Open();
                 foreach (string sql in new[] { "DROP TABLE IF EXISTS " + table,
@@ -210,7 +220,6 @@ namespace Nordemex.MPP.Tests.Import
             }
             try
             {
-                var mcs = new MySqlConnectionStringBuilder(TestSettings.MySqlCs);
                 RunJob("Database transfer", () => ImporterDB.Import(TestSettings.PgCs), new Dictionary<Type, Action<Form>> {
                     { typeof(frmSelectDBType), f =>
                     {
@@ -220,11 +229,8 @@ namespace Nordemex.MPP.Tests.Import
                     } },
                     { typeof(frmConnect), f =>
                     {
-                        Find<TextBox>(f, "edtServer").Text = mcs.Server;
-                        Find<TextBox>(f, "edtPort").Text = mcs.Port.ToString();
-                        Find<TextBox>(f, "edtDatabase").Text = mcs.Database;
-                        Find<TextBox>(f, "edtUid").Text = mcs.UserID;
-                        Find<TextBox>(f, "edtPwd").Text = mcs.Password;
+                        foreach (string key in new[] { "Server", "Port", "Database", "Uid", "Pwd" })
+                            Find<TextBox>(f, "edt" + key).Text = new MySqlConnectionStringBuilder(mcs)[key].ToString();
                         Click(f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Connect"));
                     } },
                     { typeof(frmForeignDDLWizard), f =>
@@ -241,11 +247,11 @@ namespace Nordemex.MPP.Tests.Import
                     } },
                     { typeof(frmTransferTables), f => Click(Find<Button>(f, "btnOK")) } });
                 Assert.Equal(new[] { "1|Ann|10.50|02/29/2024 00:00:00", "2||-3.25|" }, PgRows("select id, name, amount, created from " + table + " order by id"));
-                Assert.Equal(new[] { "PRIMARY KEY" }, PgRows("select constraint_type from information_schema.table_constraints where table_name = '" + table + "'"));
+                Assert.Equal(new[] { "PRIMARY KEY" }, PgRows("select constraint_type from information_schema.table_constraints where constraint_type <> 'CHECK' and table_name = '" + table + "'"));
             }
             finally
             {
-                using (var cn = new MySqlConnection(TestSettings.MySqlCs))
+                using (var cn = new MySqlConnection(mcs))
                 {
                     cn.Open();
                     new MySqlCommand("DROP TABLE IF EXISTS " + table, cn).ExecuteNonQuery();

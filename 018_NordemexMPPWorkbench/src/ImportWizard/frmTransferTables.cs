@@ -55,7 +55,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
             objects.Columns.Add("Primary Key", typeof(bool));
             objects.Columns.Add("Unique Keys", typeof(bool));
             objects.Columns.Add("Row", typeof(DataRow));
-            foreach (DBSchemaDataSet.TablesRow row in ds.Tables)
+            foreach (DBSchemaDataSet.TablesRow row in ds._Tables)
             {
                 string schema = Convert.ToString(row["Schema"]), name = Convert.ToString(row["Name"]);
                 objects.Rows.Add(true, string.IsNullOrEmpty(schema) ? name : schema + "." + name,
