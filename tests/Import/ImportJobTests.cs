@@ -148,6 +148,59 @@ namespace Nordemex.MPP.Tests.Import
             return t;
         }
 
+        /// <summary>Next through delimiter (CSV only), range and columns; names the new table; accepts the types.</summary>
+        static void ImportThroughWizard(string file, FileKind kind, string table)
+        {
+            RunJob("Data import job", () => Importer.ImportFile(TestSettings.PgCs, file, kind),
+                new Dictionary<Type, Action<Form>> { { typeof(frmImportWizard), f =>
+                {
+                    for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
+                        Click(Find<Button>(f, "btnNext"));
+                    Find<TextBox>(f, "edtTable").Text = table;
+                    Click(Find<Button>(f, "btnNext"));
+                    Click(Find<Button>(f, "btnFinish"));
+                } } });
+        }
+
+        /// <summary>A loader that reads its data as a file, from the pipe it is given by name (as ParAccel's and Netezza's do).</summary>
+        public class PipeReadingHelper : Nordemex.MPP.PostgreSQL.PostgreSQLSchemaHelper
+        {
+            public static string Read;
+
+            public override void ImportStream(string streamName, SchemaEntities.DBObjectInfo table, bool createTable, bool dropTable, bool truncateTable,
+                List<SchemaEntities.ColumnInfo> columns, Dictionary<string, string> columnMapping, List<SchemaEntities.PKColumnInfo> pKeys,
+                List<SchemaEntities.FKInfo> fKeys, List<SchemaEntities.UKColumnsInfo> uKeys, List<SchemaEntities.IndexInfo> indexes,
+                List<SchemaEntities.CheckConstraintInfo> checks, List<SchemaEntities.TriggerInfo> triggers, char fieldDelimiter, string nullValue,
+                DataImportStreamRequiredDelegate onStreamRequired, string logDir, Nordemex.MPP.Common.Jobs.JobProgressDelegate jobProgress)
+            {
+                onStreamRequired(this, new DataImportStreamRequiredEventArgs('|', "NULL", "\n", '\\', true, false, false, null, null));
+                using (var pipe = new System.IO.Pipes.NamedPipeClientStream(".", Path.GetFileName(streamName), System.IO.Pipes.PipeDirection.In))
+                {
+                    pipe.Connect(3000);
+                    Read = new StreamReader(pipe).ReadToEnd();
+                }
+            }
+        }
+
+        [Fact]
+        public void ALoaderReadingAFileGetsTheRowsThroughANamedPipe()
+        {
+            string csv = Path.Combine(dir, "pipe.csv");
+            File.WriteAllText(csv, "id,name\n1,Ann\n2,\n");
+            var helpers = (Dictionary<DatabaseUtils.DataProviderType, Type>)typeof(Utilities).GetField("stdSchemaHelpers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Type pg = helpers[DatabaseUtils.DataProviderType.PostgreSQLNative];
+            helpers[DatabaseUtils.DataProviderType.PostgreSQLNative] = typeof(PipeReadingHelper);
+            try
+            {
+                ImportThroughWizard(csv, FileKind.CSV, "nmt_pipe_" + tag);
+            }
+            finally
+            {
+                helpers[DatabaseUtils.DataProviderType.PostgreSQLNative] = pg;
+            }
+            Assert.Equal("1|Ann\n2|NULL", PipeReadingHelper.Read);
+        }
+
         [Fact]
         public void CsvAndXlsxFilesImportIntoNewPostgreSQLTablesThroughTheWizard()
         {
@@ -164,15 +217,7 @@ namespace Nordemex.MPP.Tests.Import
             {
                 string table = PgTable("imp_" + source.Item2.ToString().ToLower());
                 // Next through delimiter (CSV only), range and columns; name the new table; accept the types.
-                RunJob("Data import job", () => Importer.ImportFile(TestSettings.PgCs, source.Item1, source.Item2),
-                    new Dictionary<Type, Action<Form>> { { typeof(frmImportWizard), f =>
-                    {
-                        for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
-                            Click(Find<Button>(f, "btnNext"));
-                        Find<TextBox>(f, "edtTable").Text = table;
-                        Click(Find<Button>(f, "btnNext"));
-                        Click(Find<Button>(f, "btnFinish"));
-                    } } });
+                ImportThroughWizard(source.Item1, source.Item2, table);
                 Assert.Equal(new[] { "1|Ann|1.50", "2|Smith, Bob|22.25" }, PgRows("select id, name, price from " + table + " order by id"));
             }
         }
