@@ -4,7 +4,7 @@ using Nordemex.MPP.Workbench.ImportWizard;
 
 namespace Nordemex.MPP.Workbench
 {
-    // frmMain's import jobs (out of the build until ImportWizard's Importer and host forms build).
+    // frmMain's import jobs: import files, transfer tables, re-code a text file, convert a data file.
     public partial class frmMain
     {
         partial void ImportFiles(string connectionString, ref bool started)
