@@ -16,7 +16,7 @@ namespace Nordemex.MPP.Scheduler
         private TextBox txtName = new TextBox(), txtDescription = new TextBox { Multiline = true };
         private CheckBox chkStartNow = new CheckBox { Text = "Start immediately", Checked = true };
         private DateTimePicker dtpStart = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = DateFormat };
-        private ComboBox cmbRecurrence = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(RecurrencyType)) };
+        private ComboBox cmbRecurrence = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private NumericUpDown nudInterval = new NumericUpDown { Minimum = 1, Maximum = 1000 };
         private CheckBox chkExpire = new CheckBox { Text = "Expires on" };
         private DateTimePicker dtpExpire = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = DateFormat };
@@ -35,6 +35,9 @@ namespace Nordemex.MPP.Scheduler
             chkExpire.Bounds = new Rectangle(100, 143, 130, 20);
             dtpExpire.Bounds = new Rectangle(235, 143, 160, 20);
             Controls.AddRange(new Control[] { txtName, txtDescription, chkStartNow, dtpStart, nudInterval, cmbRecurrence, chkExpire, dtpExpire });
+            foreach (RecurrencyType rt in Enum.GetValues(typeof(RecurrencyType)))
+                cmbRecurrence.Items.Add(rt);
+            cmbRecurrence.SelectedIndex = 0;
             dtpStart.Value = dtpExpire.Value = DateTime.Now;
             chkStartNow.CheckedChanged += delegate { CheckControls(); };
             chkExpire.CheckedChanged += delegate { CheckControls(); };
