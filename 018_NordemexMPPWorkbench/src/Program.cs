@@ -49,6 +49,8 @@ namespace Nordemex.MPP.Workbench
 
             frmMain main = new frmMain(args);
             cfg.MainForm = main;
+            // Polls its queue on a thread of its own and stops when the main window closes.
+            Scheduler = Nordemex.MPP.Scheduler.WBScheduler.WorkbenchScheduler.GetInstance(new System.Collections.Generic.Dictionary<string, object>());
             StartRecovery(main);
             Application.Run(main);
 
@@ -57,6 +59,9 @@ namespace Nordemex.MPP.Workbench
             FinishRecovery();
             return 0;
         }
+
+        /// <summary>Runs queued tasks as jobs in the job monitor.</summary>
+        internal static Nordemex.MPP.Scheduler.IScheduler Scheduler { get; private set; }
 
         private static string Setting(string name, string defaultValue)
         {
