@@ -8,6 +8,7 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
     /// Base for the seven pieces. A piece never changes its orientation; Rotate returns a new
     /// figure, and only X and Y can be moved in place.
     /// </summary>
+    [Serializable]
     public abstract class Figure
     {
         /// <summary>

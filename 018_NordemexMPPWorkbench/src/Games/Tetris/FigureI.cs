@@ -6,6 +6,7 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
     /// <summary>
     /// Only two distinct shapes: vertical at Rotated0 and horizontal for every other orientation.
     /// </summary>
+    [System.Serializable]
     public class FigureI : Figure
     {
         public FigureI(int x, int y) : base(FigureKind.Min, FigureOrientation.Rotated0, x, y)

@@ -5,6 +5,7 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
     /// <summary>
     /// Rotation cycles 0 to 90 to 180 to 270 and back to 0.
     /// </summary>
+    [System.Serializable]
     public class FigureJ : Figure
     {
         public FigureJ(int x, int y) : base(FigureKind.J, FigureOrientation.Rotated0, x, y)

@@ -5,6 +5,7 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
     /// <summary>
     /// A single 2x2 shape with no orientation beyond Rotated0.
     /// </summary>
+    [System.Serializable]
     public class FigureO : Figure
     {
         public FigureO(int x, int y) : base(FigureKind.O, FigureOrientation.Rotated0, x, y)

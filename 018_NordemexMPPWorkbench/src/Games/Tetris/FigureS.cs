@@ -6,6 +6,7 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
     /// Rotated0 and Rotated180 share a grid, as do Rotated90 and Rotated270, but Orientation still
     /// cycles through all four.
     /// </summary>
+    [System.Serializable]
     public class FigureS : Figure
     {
         public FigureS(int x, int y) : base(FigureKind.S, FigureOrientation.Rotated0, x, y)

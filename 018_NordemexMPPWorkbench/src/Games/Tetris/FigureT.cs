@@ -5,6 +5,7 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
     /// <summary>
     /// Rotation cycles 0 to 90 to 180 to 270 and back to 0.
     /// </summary>
+    [System.Serializable]
     public class FigureT : Figure
     {
         public FigureT(int x, int y) : base(FigureKind.T, FigureOrientation.Rotated0, x, y)

@@ -5,6 +5,7 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
     /// Rotated0 and Rotated180 share a grid, as do Rotated90 and Rotated270, but Orientation still
     /// cycles through all four.
     /// </summary>
+    [System.Serializable]
     public class FigureZ : Figure
     {
         public FigureZ(int x, int y) : base(FigureKind.Z, FigureOrientation.Rotated0, x, y)
