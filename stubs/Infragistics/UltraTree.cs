@@ -327,11 +327,37 @@ namespace Infragistics.Win.UltraWinTree
         /// <summary>Shows the rows of the list as root nodes; rows of child relations become child nodes when expanded.</summary>
         public void SetDataBinding(object dataSource, string dataMember)
         {
+            if (boundList != null)
+                boundList.ListChanged -= BoundList_ListChanged;
             view.Nodes.Clear();
             Nodes.items.Clear();
             if (dataSource == null)
                 return;
-            AddNodes(null, ListBindingHelper.GetList(dataSource, dataMember) as IList);
+            var list = ListBindingHelper.GetList(dataSource, dataMember) as IList;
+            boundList = list as IBindingList;
+            if (boundList != null)
+                boundList.ListChanged += BoundList_ListChanged;
+            AddNodes(null, list);
+        }
+
+        IBindingList boundList;
+
+        /// <summary>Rows added to or deleted from the bound list come and go as root nodes, as in a bound tree.</summary>
+        void BoundList_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0 && e.NewIndex < boundList.Count)
+                AddNodes(null, new[] { boundList[e.NewIndex] });
+            else if (e.ListChangedType == ListChangedType.ItemDeleted)
+                foreach (UltraTreeNode gone in Nodes.items.Where(n => n.ListObject is DataRowView &&
+                    (((DataRowView)n.ListObject).Row.RowState & (DataRowState.Deleted | DataRowState.Detached)) != 0).ToList())
+                {
+                    gone.tn.Remove();
+                    Nodes.items.Remove(gone);
+                }
+            else if (e.ListChangedType == ListChangedType.Reset)
+                SetDataBinding(boundList, null);
+            else
+                view.Invalidate();
         }
 
         void AddNodes(UltraTreeNode parent, IList list)

@@ -622,9 +622,11 @@ namespace Nordemex.MPP.Workbench.Forums {
 				if (Login()) {
 					ForumIngegrationSoapClient service = null;
 					try {
-						using (service = new ForumIngegrationSoapClient()) {
+						// Closed when the answer is in, not on leaving the block: Mono's client aborts a call still under way when closed.
+						service = new ForumIngegrationSoapClient(); {
 							tabLeft.SelectedTab = pageSearchResults;
 							service.SearchCompleted += new EventHandler<SearchCompletedEventArgs>(delegate(object snd, SearchCompletedEventArgs evt) {
+								((ForumIngegrationSoapClient)snd).Close();
 								if (evt.Error == null) {
 									try {
 										if (evt.results != null) {
