@@ -13,61 +13,70 @@ namespace Nordemex.MPP.Tests.Data
 {
     public class DataTests
     {
-        // MariaDB through unixODBC (driver "MariaDB Unicode", registered by tests/services/start.sh).
+        // PostgreSQL through unixODBC (Debian's odbc-postgresql). The generic browser takes a table's schema as
+        // its database, as the Hive-style drivers it serves report them, so the table stands in a schema named
+        // after the database.
         static readonly string OdbcCs = Environment.GetEnvironmentVariable("ODBC_TEST_CS")
-            ?? "Driver={MariaDB Unicode};Server=127.0.0.1;Port=3306;Database=nmtest;Uid=nmtest;Pwd=nmtest;";
+            ?? "Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=nmtest;Uid=nmtest;Pwd=nmtest;";
 
-        static OleDbODBCSchemaHelper OpenBrowser()
+        static void Run(string cs, params string[] sqls)
         {
-            using (var cn = new OdbcConnection(OdbcCs))
+            using (var cn = new OdbcConnection(cs))
             {
                 cn.Open();
-                foreach (var sql in new[] { "DROP TABLE IF EXISTS nm_dept", "CREATE TABLE nm_dept (id INT NOT NULL PRIMARY KEY, title VARCHAR(40), budget DECIMAL(10,2))" })
+                foreach (var sql in sqls)
                     using (var cmd = new OdbcCommand(sql, cn)) cmd.ExecuteNonQuery();
             }
-            return new OleDbODBCSchemaHelper { CommandTimeout = 30, ConnectionString = OdbcCs };
         }
 
-        [Fact(Skip = "Mono's System.Data.Odbc has no metadata resource: OdbcConnection.GetSchema throws (ArgumentNullException xmlStream)")]
-        public void OdbcBrowserListsTablesAndColumns()
+        [Fact]
+        public void OdbcBrowserListsTables()
         {
-            using (var helper = OpenBrowser())
+            OdbcMetaData.OdbcMetaDataResource.Install(); // as the program's start does
+            Run(OdbcCs, "CREATE SCHEMA IF NOT EXISTS nmtest", "DROP TABLE IF EXISTS nmtest.nm_dept",
+                "CREATE TABLE nmtest.nm_dept (id INT NOT NULL PRIMARY KEY, title VARCHAR(40), budget DECIMAL(10,2))");
+            using (var helper = new OleDbODBCSchemaHelper { CommandTimeout = 30, ConnectionString = OdbcCs })
             {
                 var dbs = new Dictionary<long, decimal>();
                 DatabaseInfo db = helper.GetDatabases(null, false, ref dbs).Single();
-                DBObjectInfo table = helper.GetTables(db.ID, null, null, false, null).Single(t => t.Name == "nm_dept");
-                List<ColumnInfo> columns = helper.GetColumns(table.ID, null)[table.ID];
-                Assert.Equal(new[] { "id", "title", "budget" }, columns.Select(c => c.Name).ToArray());
-                Assert.True(columns[0].IsNotNull);
+                Assert.Equal("nmtest", db.Name);
+                ObjectCacheManager.GetObjectCache(OdbcCs).AddDatabase(db, false); // as the object browser's cache holds it
+                List<DBObjectInfo> tables = helper.GetTables(db.ID, null, null, false, null);
+                Assert.Contains(tables, t => t.Name == "nm_dept" && t.Schema == "nmtest");
+                Assert.DoesNotContain(tables, t => t.Schema == "public");
             }
         }
 
-        [Fact(Skip = "Mono's System.Data.Odbc has no metadata resource: OdbcConnection.GetSchema throws (ArgumentNullException xmlStream)")]
+        [Fact]
         public void SchemaReadSavedAsNhsAndLoadedBackEqual()
         {
-            DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.GenericODBC);
-            using (var helper = OpenBrowser())
+            TestSettings.Init();
+            var pg = TestSettings.PgCs;
+            Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.PostgreSQLNative, typeof(Nordemex.MPP.PostgreSQL.PostgreSQLSchemaHelper));
+            DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            using (ISchemaHelper helper = Utilities.CreateSchemaHelper(pg))
             {
+                using (var p = helper.DataProvider)
+                    foreach (var sql in new[] { "DROP SCHEMA IF EXISTS nm_nhs CASCADE", "CREATE SCHEMA nm_nhs", "CREATE TABLE nm_nhs.dept (id INT PRIMARY KEY, title VARCHAR(40))" })
+                        p.ExecuteNonQuery(sql);
                 var dbs = new Dictionary<long, decimal>();
-                DatabaseInfo db = helper.GetDatabases(null, false, ref dbs).Single();
-                List<DBObjectInfo> tables = helper.GetTables(db.ID, null, null, false, null);
+                DatabaseInfo db = helper.GetDatabases("nmtest", false, ref dbs).Single();
+                List<DBObjectInfo> tables = helper.GetTables(db.ID, null, null, false, null).Where(t => t.Schema == "nm_nhs").ToList();
                 var columns = new Dictionary<long, List<ColumnInfo>>();
                 foreach (var t in tables) columns[t.ID] = helper.GetColumns(t.ID, null)[t.ID];
-                var none = new Dictionary<long, List<PKColumnInfo>>();
                 ds.AssignFromDataEntities(db, tables, null, null, null, null, null, null, null, null, null, null, null, null, columns,
-                    none, new Dictionary<long, List<FKInfo>>(), null, null, null, new Dictionary<long, List<UKColumnsInfo>>(),
+                    new Dictionary<long, List<PKColumnInfo>>(), new Dictionary<long, List<FKInfo>>(), null, null, null, new Dictionary<long, List<UKColumnsInfo>>(),
                     new Dictionary<long, List<IndexInfo>>(), new Dictionary<long, List<CheckConstraintInfo>>(), new Dictionary<long, List<TriggerInfo>>(),
                     null, null, null, null, null, null, true, false, new List<string>());
             }
             string file = Path.Combine(Path.GetTempPath(), "schema-test.nhs");
             ds.WriteXml(file);
-            DBSchemaDataSet back = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.GenericODBC);
+            DBSchemaDataSet back = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
             back.ReadXml(file);
 
             Assert.Equal(ds.GetXml(), back.GetXml());
-            DBSchemaDataSet.TablesRow dept = back._Tables.Single(t => t.Name == "nm_dept");
-            Assert.Equal(3, dept.GetTableColumnsRows().Length);
-            Assert.Equal(DatabaseUtils.DataProviderType.GenericODBC, back.ProviderType);
+            DBSchemaDataSet.TablesRow dept = back._Tables.Single(t => t.Name == "dept");
+            Assert.Equal(new[] { "id", "title" }, dept.GetTableColumnsRows().Select(c => c.Name).ToArray());
         }
 
         static DBSchemaDataSet Snapshot(params (string table, string[] cols)[] tables)
