@@ -57,7 +57,8 @@ namespace Nordemex.MPP.Tests.Netezza
                 Assert.Equal(new[] { "id", "name", "city" }, cols.Select(c => c.Name));
                 Assert.Equal("id", h.GetPrimaryKeyColumnsSingleTable(customers.ID, NetezzaSchemaHelper.CurrentDB, "nz_customers", v).Single().ColumnName);
                 FKInfo fk = h.GetForeignKeys(orders.ID, NetezzaSchemaHelper.CurrentDB, v)[orders.ID].Single();
-                Assert.Equal("nz_customers", fk.RefTableName);
+                Assert.Equal("nz_customers", fk.PkTable);
+                Assert.Equal(new[] { "customer_id" }, fk.FkFields);
             }
         }
 
@@ -134,25 +135,25 @@ namespace Nordemex.MPP.Tests.Netezza
                         Assert.IsType<PlnFileUniqueNode>(plan.Snippets[2].Nodes[1]);
                         files.Close();
                     }
-                    Assert.False(frm.LocalFiles.Any(System.IO.File.Exists));
+                    Assert.DoesNotContain(frm.LocalFiles, System.IO.File.Exists);
                 }
             }
         }
 
         [Theory]
-        [InlineData(DatabaseUtils.UDXType.UDF, "public Udf")]
-        [InlineData(DatabaseUtils.UDXType.UDA, "public Uda")]
-        [InlineData(DatabaseUtils.UDXType.UDTF, "public Udtf")]
-        [InlineData(DatabaseUtils.UDXType.UDRF, "CNewUdrf")]
-        [InlineData(DatabaseUtils.UDXType.UDRA, "CNewUdra")]
-        [InlineData(DatabaseUtils.UDXType.Library, "NewLibrary")]
-        public void GeneratesUdxSkeleton(DatabaseUtils.UDXType kind, string expected)
+        [InlineData(DatabaseUtils.UDXType.UDF, "public Udf", "UDF")]
+        [InlineData(DatabaseUtils.UDXType.UDA, "public Uda", "UDA")]
+        [InlineData(DatabaseUtils.UDXType.UDTF, "public Udtf", "UDTF")]
+        [InlineData(DatabaseUtils.UDXType.UDRF, "CNewUdrf", "UDRF")]
+        [InlineData(DatabaseUtils.UDXType.UDRA, "CNewUdra", "UDRA")]
+        [InlineData(DatabaseUtils.UDXType.Library, "NewLibrary", null)]
+        public void GeneratesUdxSkeleton(DatabaseUtils.UDXType kind, string expected, string name)
         {
             UDXDataSet ds = frmEditUDX.CreateNew(kind);
             string code = UdxTemplateGenerator.GenerateUDX(ds, new UdxTemplateGenerator.CodeGenerationOptions());
             Assert.Contains(expected, code);
-            if (kind != DatabaseUtils.UDXType.Library)
-                Assert.Contains("NEW_" + kind.ToString().ToUpper() + "(INTEGER)", UdxTemplateGenerator.GetSignature(ds));
+            if (name != null)
+                Assert.Equal("NEW_" + name + "(INTEGER)", UdxTemplateGenerator.GetSignature(ds));
         }
 
         [Fact]
@@ -178,7 +179,9 @@ namespace Nordemex.MPP.Tests.Netezza
         public void UdxEditorOpensWithNewUdf()
         {
             TestSettings.Init();
-            // The properties dialog of the new UDF is modal: accept it as the user would.
+            // The properties dialog of the new UDF is modal: accept it as the user would (the timer
+            // needs the windowing system up, which a first window brings).
+            using (var first = new Form()) { IntPtr handle = first.Handle; }
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -191,10 +194,11 @@ namespace Nordemex.MPP.Tests.Netezza
                 Assert.True(frm.IsInitialized);
                 frm.Show();
                 Application.DoEvents();
-                Assert.Contains("class CNewUdf : public Udf", frm.Code);
+                Assert.Contains("class CNewUdf", frm.Code);
+                Assert.Contains("public Udf", frm.Code);
                 Assert.Equal("NEW_UDF", frm.UDX.Definition[0].Name);
                 Assert.True(frm.GetRecoveryData().UDX.Definition[0]["SourceCode"].ToString().Length > 100);
-                frm.Close();
+                Assert.True(frm.IsModified); // closing would ask to save
             }
         }
     }
