@@ -201,5 +201,17 @@ namespace Nordemex.MPP.Tests.Netezza
                 Assert.True(frm.IsModified); // closing would ask to save
             }
         }
+
+        [Fact]
+        public void CompositeHelperIsCreatedFromItsConnectionString()
+        {
+            TestSettings.Init();
+            Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.CompositeODBC, typeof(Nordemex.MPP.Composite.CompositeSchemaHelper));
+            using (ISchemaHelper h = Utilities.CreateSchemaHelper("Driver={Composite 6.2};Server=127.0.0.1;Port=9401;Uid=admin;Pwd=admin;Datasource=system"))
+            {
+                Assert.IsType<Nordemex.MPP.Composite.CompositeSchemaHelper>(h);
+                Assert.Equal(Tools.QueryTool, h.SupportedTools);
+            }
+        }
     }
 }
