@@ -105,6 +105,11 @@ namespace Nordemex.MPP.Tests.Netezza
             {
                 var slices = NetezzaServerInfo.GetDataSlices(h.DataProvider, h.ServerVersion);
                 Assert.True(slices.ContainsKey(1001));
+                using (Form frm = h.GetShowDiskUsageForm(CS, h.ServerVersion, false, false))
+                {
+                    var grid = (DataGridView)frm.Controls.Find("gvMain", true).Single();
+                    Assert.Equal(1001, ((DataTable)grid.DataSource).Rows[0]["Hardware ID"]);
+                }
                 Dictionary<long, decimal> sizes = NetezzaSchemaHelper.GetDbSizes(h.DataProvider);
                 Assert.Single(sizes);
                 Assert.True(sizes.Values.Single() > 0);
