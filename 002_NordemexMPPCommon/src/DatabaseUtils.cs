@@ -68,11 +68,9 @@ namespace Nordemex.MPP.Common {
 			UDRA,
 			UDWF,
 			Function = UDF,
-			Scalar = UDF,
 			Udf = UDF,
 			Aggregate = UDA,
 			Uda = UDA,
-			Table = UDTF,
 			TableFunction = UDTF,
 			Udtf = UDTF,
 			Row = UDRF,
@@ -81,6 +79,10 @@ namespace Nordemex.MPP.Common {
 			Udra = UDRA,
 			Window = UDWF,
 			WindowedRowFunction = UDWF,
+			SP = 8,
+			Table = UDTF,
+			Scalar = UDF,
+			ProcessLanguage = 7,
 		}
 
 		#region Split Connection String
@@ -612,7 +614,7 @@ namespace Nordemex.MPP.Common {
 			}
 		}
 
-		public static object GetValueFromReader(IDataReader reader, int fieldIndex, object defaultValue) {
+		public static object GetValueFromReader(this IDataReader reader, int fieldIndex, object defaultValue) {
 			try {
 				return reader[fieldIndex];
 			} catch {
@@ -641,7 +643,7 @@ namespace Nordemex.MPP.Common {
 		/// the default, which goes through ToString and the parse below and usually comes back
 		/// unchanged.
 		/// </summary>
-		public static string GetString(IDataReader reader, string fieldName, string defaultValue) {
+		public static string GetString(IDataReader reader, string fieldName, string defaultValue = "") {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -707,7 +709,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static int GetInt(IDataReader reader, string fieldName, int defaultValue) {
+		public static int GetInt(IDataReader reader, string fieldName, int defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToInt(result.ToString(), defaultValue);
@@ -731,7 +733,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(DataRow row, string fieldName, long defaultValue) {
+		public static long GetLong(DataRow row, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -739,7 +741,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static string GetString(DataRow row, string fieldName, string defaultValue) {
+		public static string GetString(DataRow row, string fieldName, string defaultValue = "") {
 			object result = GetValueFromRow(row, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return result.ToString();
@@ -771,7 +773,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLong(IDataReader reader, string fieldName, long defaultValue) {
+		public static long GetLong(IDataReader reader, string fieldName, long defaultValue = -1) {
 			object result = GetValueFromReader(reader, fieldName, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToLong(result.ToString(), defaultValue);
@@ -787,7 +789,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static long GetLongFromBytes(IDataReader reader, int fieldIndex, long defaultValue) {
+		public static long GetLongFromBytes(this IDataReader reader, int fieldIndex, long defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null && result is byte[]) {
 				return ArrayToLong((byte[])result);
@@ -861,7 +863,7 @@ namespace Nordemex.MPP.Common {
 			return defaultValue;
 		}
 
-		public static decimal GetDecimal(IDataReader reader, int fieldIndex, decimal defaultValue) {
+		public static decimal GetDecimal(this IDataReader reader, int fieldIndex, decimal defaultValue) {
 			object result = GetValueFromReader(reader, fieldIndex, defaultValue);
 			if (result != DBNull.Value && result != null) {
 				return StringUtils.StrToDecimal(result.ToString(), defaultValue);

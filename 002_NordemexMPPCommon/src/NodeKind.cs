@@ -332,8 +332,8 @@ namespace Nordemex.MPP.Common
         MView = MaterializedView,
         ManView = ManagementView,
         Plugin = Library,
-        Function = UDF,
         UDA = Aggregate,
         StProc = SP,
+        Function = ScalarFunction,
 	}
 }

@@ -1272,6 +1272,13 @@ namespace Nordemex.MPP.Common
 			InputOutput = InOut,
 			Output = Out,
 			Undefined = None,
+			Parameter = Self + 1,
+			Local = Parameter,
+			ParameterInputOutput = InOut,
+			RETURNS = Out,
+			ReturnTable = ReturnColumn,
+			TableOutput = ReturnColumn,
+			TableReturn = Self + 2,
 		}
 
 		public class ProcedureArgInfo

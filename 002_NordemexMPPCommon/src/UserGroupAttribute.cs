@@ -114,13 +114,24 @@ namespace Nordemex.MPP.Common
 		Audit = 0x200000L,
 		// Other names callers use
 		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable,
+		// ParAccel's user attributes
+		BypassWLM = 0x400000L,
+		Password = 0x800000L,
+		QueueOVerride = 0x1000000L,
+		CanCreateDbs = CanCreateDB,
+		CanCreateExtTables = CanCreateExtTable,
+		CanCreateRoles = CanCreateRole,
+		CanLogin = Login,
+		CanWriteCatalog = CanUpdateCatalog,
+		Inherits = InheritsPermissions,
+		// Netezza user attributes
 		CreateGroup = CanCreateRole,
 		AccountExpires = ValidUntil,
 		CreateDatabase = CanCreateDB,
 		CreateExternalTable = CanCreateExtTable,
 		ObjectSecurity = SecurityLevel,
-		GRoom = 0x400000L,
-		LoadFrom = 0x800000L,
-		UnloadExternalTable = 0x1000000L,
+		GRoom = 0x2000000L,
+		LoadFrom = 0x4000000L,
+		UnloadExternalTable = 0x8000000L,
 	}
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Threading;
 using System.Linq;
-using Nordemex.MPP.Common.DTO;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Import;
 using Nordemex.MPP.Common.Jobs;
@@ -14,7 +13,6 @@ using static Nordemex.MPP.Common.SchemaEntities;
 using static Nordemex.MPP.Common.Utilities;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.UI;
-using Nordemex.MPP.UI.Dialogs;
 using Nordemex.MPP.UI.Controls;
 using Nordemex.MPP.SqlServer.Properties;
 
@@ -677,10 +675,10 @@ select {2}, count(1), 0, count(distinct {2}), min({2}), max({2}), avg({2})
         /// </summary>
         protected void OnScriptCreated(NodeKind objectKind, long objectID, ScriptGenerationStage stage, StringBuilder sb)
         {
-            if (b != null)
+            if (_script_created != null)
             {
                 EntityScriptCreatedEventArgs args = new EntityScriptCreatedEventArgs(objectKind, objectID, stage, sb);
-                b(this, args);
+                _script_created(this, args);
             }
         }
         #endregion
