@@ -17,6 +17,7 @@ namespace Nordemex.MPP.Tests.Netezza
     /// Needs tests/services/start.sh: database nzsystem with stubs/nzcompat, the ODBC driver name
     /// NetezzaSQL, sshd on 127.0.0.1:2222 with the /nz/kit stand-ins (plan 4242), Xvfb on :99.
     /// </summary>
+    [Collection("WinForms")]
     public class NetezzaTests
     {
         static readonly string CS = Environment.GetEnvironmentVariable("NZ_TEST_CS")
@@ -109,6 +110,8 @@ namespace Nordemex.MPP.Tests.Netezza
                 {
                     var grid = (DataGridView)frm.Controls.Find("gvMain", true).Single();
                     Assert.Equal(1001, ((DataTable)grid.DataSource).Rows[0]["Hardware ID"]);
+                    frm.Show();
+                    frm.Close(); // leaves the window list as closing it in the program does
                 }
                 Dictionary<long, decimal> sizes = NetezzaSchemaHelper.GetDbSizes(h.DataProvider);
                 Assert.Single(sizes);
