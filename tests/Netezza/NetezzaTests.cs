@@ -207,6 +207,16 @@ namespace Nordemex.MPP.Tests.Netezza
                 Assert.Equal("NEW_UDF", frm.UDX.Definition[0].Name);
                 Assert.True(frm.GetRecoveryData().UDX.Definition[0]["SourceCode"].ToString().Length > 100);
                 Assert.True(frm.IsModified); // closing would ask to save
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nz_test.nwudx");
+                frm.Save(file);
+                Assert.False(frm.IsModified);
+                using (var reopened = new frmEditUDX(CS, file, DatabaseUtils.UDXType.UDF, null))
+                {
+                    Assert.True(reopened.IsInitialized);
+                    Assert.Equal(frm.Code, reopened.Code);
+                    Assert.Equal("ARG1", reopened.UDX.Definition[0].GetArgsRows().Single().Name);
+                }
+                System.IO.File.Delete(file);
             }
         }
 
