@@ -349,5 +349,19 @@ namespace Nordemex.MPP.Common
         Sessions = None,
         ExecutionPlan = None,
         IndividualBackups = None,
+        // Netezza and Composite names: the same things under their 002 names, or none where no bit is left
+        UseCommand = CurrentDatabaseCommand,
+        SystemEntities = SystemTable,
+        SystemLabels = SystemView,
+        SchemaEntities = Schema,
+        SchemasClarification = RequiresSchemaName,
+        ControlledGroupPrivileges = Security,
+        MasterEntity = SystemTable,
+        DefinitionSchema = SystemView,
+        DbRestrictions = None,
+        AddCommand = DbRestrictions,
+        RestrictCommand = DbRestrictions,
+        EntityOwners = None,
+        Composite = None,
 	}
 }

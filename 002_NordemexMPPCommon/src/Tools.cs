@@ -189,7 +189,13 @@ namespace Nordemex.MPP.Common
         DdlToNewQuery = 0x40000000000UL,
         DdlToProject = 0x80000000000UL,
         RemapExternalSchema = 0x100000000000UL,
-        ProfileQueryExportToCsv = 0x200000000000UL
+        ProfileQueryExportToCsv = 0x200000000000UL,
+		// Netezza and Composite tools
+		Plan = QueryPlan,
+		Netezza = 0x400000000000UL,
+		Lister = 0x800000000000UL,
+		Statistics = 0x1000000000000UL,
+		QueryTool = 0x2000000000000UL,
 	}
 
 }

@@ -124,5 +124,14 @@ namespace Nordemex.MPP.Common
 		CanLogin = Login,
 		CanWriteCatalog = CanUpdateCatalog,
 		Inherits = InheritsPermissions,
+		// Netezza user attributes
+		CreateGroup = CanCreateRole,
+		AccountExpires = ValidUntil,
+		CreateDatabase = CanCreateDB,
+		CreateExternalTable = CanCreateExtTable,
+		ObjectSecurity = SecurityLevel,
+		GRoom = 0x2000000L,
+		LoadFrom = 0x4000000L,
+		UnloadExternalTable = 0x8000000L,
 	}
 }
