@@ -323,7 +323,10 @@ namespace Nordemex.MPP.PostgreSQL
 			get
 			{
 				var result = ServerFeatures.RoleActiveStatement | ServerFeatures.RoleCost | ServerFeatures.RoleOvercommit | ServerFeatures.RoleIgnoreCost | ServerFeatures.RolePriority |
-					ServerFeatures.SchemaOwner | ServerFeatures.ExternalTables | ServerFeatures.TableColumnsStatistics | ServerFeatures.Domains | ServerFeatures.TypesWithoutInternalLength | ServerFeatures.TableExternal;
+					ServerFeatures.SchemaOwner | ServerFeatures.ExternalTables | ServerFeatures.TableColumnsStatistics | ServerFeatures.Domains | ServerFeatures.TypesWithoutInternalLength | ServerFeatures.TableExternal |
+					// the objects the helper reads and scripts, as the schema designer, compare and script DB ask for them
+					ServerFeatures.Tables | ServerFeatures.Views | ServerFeatures.Sequences | ServerFeatures.PrimaryKeys | ServerFeatures.ForeignKeys |
+					ServerFeatures.UniqueKeys | ServerFeatures.Indexes | ServerFeatures.CheckConstraints | ServerFeatures.Triggers | ServerFeatures.Schemas;
 
 				return result;
 			}
@@ -335,7 +338,7 @@ namespace Nordemex.MPP.PostgreSQL
 		/// <value>The supported tools.</value>
 		public virtual Tools SupportedTools
 		{
-			get { return Tools.AggregateExpressions | Tools.WindowFunctionExpressions | Tools.DataTransfer | Tools.TableDistribution; }
+			get { return Tools.AggregateExpressions | Tools.WindowFunctionExpressions | Tools.DataTransfer | Tools.TableDistribution | Tools.EditSchema | Tools.CompareSchema; }
 		}
 
 		/// <summary>

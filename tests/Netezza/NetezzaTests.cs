@@ -57,7 +57,7 @@ namespace Nordemex.MPP.Tests.Netezza
                 Assert.Equal(new[] { "id", "name", "city" }, cols.Select(c => c.Name));
                 Assert.Equal("id", h.GetPrimaryKeyColumnsSingleTable(customers.ID, NetezzaSchemaHelper.CurrentDB, "nz_customers", v).Single().ColumnName);
                 FKInfo fk = h.GetForeignKeys(orders.ID, NetezzaSchemaHelper.CurrentDB, v)[orders.ID].Single();
-                Assert.Equal("nz_customers", fk.RefTableName);
+                Assert.Equal("nz_customers", fk.PkTable);
             }
         }
 
