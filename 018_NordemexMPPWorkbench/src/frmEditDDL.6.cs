@@ -472,6 +472,7 @@ namespace Nordemex.MPP.Workbench
             {
                 if (frm.ShowDialog(MdiParent) == DialogResult.OK)
                 {
+                    newItem = frm.Sequence;
                     // The row is added only on OK, using the ID computed before the dialog opened.
                     DBSchemaDataSet.SequencesRow rowSeq = ds.Sequences.AddSequencesRow(newItem.ID, ds.Databases[0], newItem.Owner, newItem.Name, newItem.Description,
                         newItem.StartWith, newItem.IncrementBy, newItem.MinValue, newItem.MaxValue, newItem.Cycle, newItem.DataTypeName, newItem.Schema, 1, 

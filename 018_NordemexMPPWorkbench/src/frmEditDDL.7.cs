@@ -446,12 +446,12 @@ namespace Nordemex.MPP.Workbench
                     // Shown modeless under the same MDI parent, so the compare form stays open
                     // after the connection dialog is disposed.
                     frmCompareSchema frmTest = new frmCompareSchema(
-                        string.Empty,   // existingDB = string.Empty;
+                        form.ConnectionString,   // existingDB
                         string.Empty,   // existingFile = string.Empty;
                         null,   // existingDDLMru
                         null,   // existingDBMru
                         string.Empty,   // newDB = string.Empty;
-                        form.ConnectionString,   // newFile = string.Empty;
+                        string.Empty,   // newFile = string.Empty;
                         ds,   // newDDLStream
                         null)   // newDBDataset
                     { MdiParent = this.MdiParent };
