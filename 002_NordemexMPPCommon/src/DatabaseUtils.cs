@@ -70,11 +70,9 @@ namespace Nordemex.MPP.Common {
 			UDRA,
 			UDWF,
 			Function = UDF,
-			Scalar = UDF,
 			Udf = UDF,
 			Aggregate = UDA,
 			Uda = UDA,
-			Table = UDTF,
 			TableFunction = UDTF,
 			Udtf = UDTF,
 			Row = UDRF,
@@ -84,6 +82,8 @@ namespace Nordemex.MPP.Common {
 			Window = UDWF,
 			WindowedRowFunction = UDWF,
 			SP = 8,
+			Table = UDTF,
+			Scalar = UDF,
 			ProcessLanguage = 7,
 		}
 

@@ -193,6 +193,7 @@ namespace Nordemex.MPP.Common
         DdlToProject = 0x80000000000UL,
         RemapExternalSchema = 0x100000000000UL,
         ProfileQueryExportToCsv = 0x200000000000UL,
+		// Netezza and Composite tools
 		Plan = QueryPlan,
 		Netezza = 0x400000000000UL,
 		Lister = 0x800000000000UL,

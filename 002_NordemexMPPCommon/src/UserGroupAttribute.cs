@@ -114,6 +114,17 @@ namespace Nordemex.MPP.Common
 		Audit = 0x200000L,
 		// Other names callers use
 		Expire = ValidUntil, CreateRole = CanCreateRole, CreateDB = CanCreateDB, CatalogUpdate = CanUpdateCatalog, ExternalTable = CanCreateExtTable,
+		// ParAccel's user attributes
+		BypassWLM = 0x400000L,
+		Password = 0x800000L,
+		QueueOVerride = 0x1000000L,
+		CanCreateDbs = CanCreateDB,
+		CanCreateExtTables = CanCreateExtTable,
+		CanCreateRoles = CanCreateRole,
+		CanLogin = Login,
+		CanWriteCatalog = CanUpdateCatalog,
+		Inherits = InheritsPermissions,
+		// Netezza user attributes
 		CreateGroup = CanCreateRole,
 		AccountExpires = ValidUntil,
 		CreateDatabase = CanCreateDB,
@@ -126,15 +137,5 @@ namespace Nordemex.MPP.Common
         CanCreateUsers = CanCreateUser,
         GRORSGPercent = GRA,
         SecurityLabel = SecurityLevel,
-		// ParAccel's user attributes
-		BypassWLM = 0x400000L,
-		Password = 0x800000L,
-		QueueOVerride = 0x1000000L,
-		CanCreateDbs = CanCreateDB,
-		CanCreateExtTables = CanCreateExtTable,
-		CanCreateRoles = CanCreateRole,
-		CanLogin = Login,
-		CanWriteCatalog = CanUpdateCatalog,
-		Inherits = InheritsPermissions,
 	}
 }

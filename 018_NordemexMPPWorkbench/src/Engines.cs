@@ -30,8 +30,8 @@ namespace Nordemex.MPP.Workbench
             Utilities.RegisterSchemaHelper(DataProviderType.ParAccelNative, typeof(ParAccel.ParAccelSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.ParAccelODBC, typeof(ParAccel.ParAccelSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.Redshift, typeof(ParAccel.ParAccelSchemaHelper));
-            Utilities.RegisterSchemaHelper(DataProviderType.NetezzaOleDb, typeof(Netezza.NetezzaSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.NetezzaODBC, typeof(Netezza.NetezzaSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.NetezzaOleDb, typeof(Netezza.NetezzaSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.CompositeODBC, typeof(Composite.CompositeSchemaHelper));
             // Still to come, as their parts build:
             //   HUGEdataUsingMySql               -> (no helper class in the tree yet)

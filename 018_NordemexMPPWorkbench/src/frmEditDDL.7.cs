@@ -446,7 +446,7 @@ namespace Nordemex.MPP.Workbench
                     // Shown modeless under the same MDI parent, so the compare form stays open
                     // after the connection dialog is disposed.
                     frmCompareSchema frmTest = new frmCompareSchema(
-                        form.ConnectionString,   // existingDB: the database chosen, compared with this designer's dataset
+                        form.ConnectionString,   // existingDB
                         string.Empty,   // existingFile = string.Empty;
                         null,   // existingDDLMru
                         null,   // existingDBMru

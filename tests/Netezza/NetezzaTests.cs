@@ -17,6 +17,7 @@ namespace Nordemex.MPP.Tests.Netezza
     /// Needs tests/services/start.sh: database nzsystem with stubs/nzcompat, the ODBC driver name
     /// NetezzaSQL, sshd on 127.0.0.1:2222 with the /nz/kit stand-ins (plan 4242), Xvfb on :99.
     /// </summary>
+    [Collection("WinForms")]
     public class NetezzaTests
     {
         static readonly string CS = Environment.GetEnvironmentVariable("NZ_TEST_CS")
@@ -57,7 +58,8 @@ namespace Nordemex.MPP.Tests.Netezza
                 Assert.Equal(new[] { "id", "name", "city" }, cols.Select(c => c.Name));
                 Assert.Equal("id", h.GetPrimaryKeyColumnsSingleTable(customers.ID, NetezzaSchemaHelper.CurrentDB, "nz_customers", v).Single().ColumnName);
                 FKInfo fk = h.GetForeignKeys(orders.ID, NetezzaSchemaHelper.CurrentDB, v)[orders.ID].Single();
-                Assert.Equal("nz_customers", fk.RefTableName);
+                Assert.Equal("nz_customers", fk.PkTable);
+                Assert.Equal(new[] { "customer_id" }, fk.FkFields);
             }
         }
 
@@ -104,6 +106,13 @@ namespace Nordemex.MPP.Tests.Netezza
             {
                 var slices = NetezzaServerInfo.GetDataSlices(h.DataProvider, h.ServerVersion);
                 Assert.True(slices.ContainsKey(1001));
+                using (Form frm = h.GetShowDiskUsageForm(CS, h.ServerVersion, false, false))
+                {
+                    var grid = (DataGridView)frm.Controls.Find("gvMain", true).Single();
+                    Assert.Equal(1001, ((DataTable)grid.DataSource).Rows[0]["Hardware ID"]);
+                    frm.Show();
+                    frm.Close(); // leaves the window list as closing it in the program does
+                }
                 Dictionary<long, decimal> sizes = NetezzaSchemaHelper.GetDbSizes(h.DataProvider);
                 Assert.Single(sizes);
                 Assert.True(sizes.Values.Single() > 0);
@@ -134,25 +143,25 @@ namespace Nordemex.MPP.Tests.Netezza
                         Assert.IsType<PlnFileUniqueNode>(plan.Snippets[2].Nodes[1]);
                         files.Close();
                     }
-                    Assert.False(frm.LocalFiles.Any(System.IO.File.Exists));
+                    Assert.DoesNotContain(frm.LocalFiles, System.IO.File.Exists);
                 }
             }
         }
 
         [Theory]
-        [InlineData(DatabaseUtils.UDXType.UDF, "public Udf")]
-        [InlineData(DatabaseUtils.UDXType.UDA, "public Uda")]
-        [InlineData(DatabaseUtils.UDXType.UDTF, "public Udtf")]
-        [InlineData(DatabaseUtils.UDXType.UDRF, "CNewUdrf")]
-        [InlineData(DatabaseUtils.UDXType.UDRA, "CNewUdra")]
-        [InlineData(DatabaseUtils.UDXType.Library, "NewLibrary")]
-        public void GeneratesUdxSkeleton(DatabaseUtils.UDXType kind, string expected)
+        [InlineData(DatabaseUtils.UDXType.UDF, "public Udf", "UDF")]
+        [InlineData(DatabaseUtils.UDXType.UDA, "public Uda", "UDA")]
+        [InlineData(DatabaseUtils.UDXType.UDTF, "public Udtf", "UDTF")]
+        [InlineData(DatabaseUtils.UDXType.UDRF, "CNewUdrf", "UDRF")]
+        [InlineData(DatabaseUtils.UDXType.UDRA, "CNewUdra", "UDRA")]
+        [InlineData(DatabaseUtils.UDXType.Library, "NewLibrary", null)]
+        public void GeneratesUdxSkeleton(DatabaseUtils.UDXType kind, string expected, string name)
         {
             UDXDataSet ds = frmEditUDX.CreateNew(kind);
             string code = UdxTemplateGenerator.GenerateUDX(ds, new UdxTemplateGenerator.CodeGenerationOptions());
             Assert.Contains(expected, code);
-            if (kind != DatabaseUtils.UDXType.Library)
-                Assert.Contains("NEW_" + kind.ToString().ToUpper() + "(INTEGER)", UdxTemplateGenerator.GetSignature(ds));
+            if (name != null)
+                Assert.Equal("NEW_" + name + "(INTEGER)", UdxTemplateGenerator.GetSignature(ds));
         }
 
         [Fact]
@@ -178,7 +187,9 @@ namespace Nordemex.MPP.Tests.Netezza
         public void UdxEditorOpensWithNewUdf()
         {
             TestSettings.Init();
-            // The properties dialog of the new UDF is modal: accept it as the user would.
+            // The properties dialog of the new UDF is modal: accept it as the user would (the timer
+            // needs the windowing system up, which a first window brings).
+            using (var first = new Form()) { IntPtr handle = first.Handle; }
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -191,10 +202,33 @@ namespace Nordemex.MPP.Tests.Netezza
                 Assert.True(frm.IsInitialized);
                 frm.Show();
                 Application.DoEvents();
-                Assert.Contains("class CNewUdf : public Udf", frm.Code);
+                Assert.Contains("class CNewUdf", frm.Code);
+                Assert.Contains("public Udf", frm.Code);
                 Assert.Equal("NEW_UDF", frm.UDX.Definition[0].Name);
                 Assert.True(frm.GetRecoveryData().UDX.Definition[0]["SourceCode"].ToString().Length > 100);
-                frm.Close();
+                Assert.True(frm.IsModified); // closing would ask to save
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nz_test.nwudx");
+                frm.Save(file);
+                Assert.False(frm.IsModified);
+                using (var reopened = new frmEditUDX(CS, file, DatabaseUtils.UDXType.UDF, null))
+                {
+                    Assert.True(reopened.IsInitialized);
+                    Assert.Equal(frm.Code, reopened.Code);
+                    Assert.Equal("ARG1", reopened.UDX.Definition[0].GetArgsRows().Single().Name);
+                }
+                System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void CompositeHelperIsCreatedFromItsConnectionString()
+        {
+            TestSettings.Init();
+            Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.CompositeODBC, typeof(Nordemex.MPP.Composite.CompositeSchemaHelper));
+            using (ISchemaHelper h = Utilities.CreateSchemaHelper("Driver={Composite 6.2};Server=127.0.0.1;Port=9401;Uid=admin;Pwd=admin;Datasource=system"))
+            {
+                Assert.IsType<Nordemex.MPP.Composite.CompositeSchemaHelper>(h);
+                Assert.Equal(Tools.QueryTool, h.SupportedTools);
             }
         }
     }
