@@ -89,7 +89,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         {
             Open(TestSettings.PgCs);
             SQLEditor.SetText(Edit, "select a, a + 1 from t");
-            // What Edit > Replace does for the focused editor (Xvfb gives the window no focus)
+            // What entering the editor and Edit > Replace do (Xvfb gives the window no focus)
+            Call("edtQuery_Enter", Edit, EventArgs.Empty);
             frmFind.ShowReplace(qa, Edit);
             frmFind find = Application.OpenForms.OfType<frmFind>().Single();
             Find<TextBox>(find, "txtFind").Text = "a";
@@ -98,6 +99,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             WhenShown<Form>(f => f.Close());   // "2 occurrence(s) replaced."
             Find<Button>(find, "btnReplaceAll").PerformClick();
             find.Hide();
+            Call("edtQuery_Leave", Edit, EventArgs.Empty);
             Assert.Equal("select qty, qty + 1 from t", SQLEditor.GetSelectionOrText(Edit, true));
         }
 
