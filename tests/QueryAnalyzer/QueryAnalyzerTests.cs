@@ -36,6 +36,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         {
             host.Show();
             qa = new frmQueryAnalyzer(cs, null, null, null, null) { MdiParent = host };
+            // The object cache is shared per server (other tests' windows too): it is read afresh here
+            Get<ObjectCache>("allObjects").Clear();
             qa.Show();
             Pump(() => false, 300);
             return qa;

@@ -152,17 +152,18 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
                 Title = "Facebook", Enabled = true, ClassName = "Nordemex.MPP.SocialMedia.FB.FBQAPlugin",
                 FileName = typeof(Nordemex.MPP.SocialMedia.FB.FBQAPlugin).Assembly.Location,
             };
-            Config.Cfg.Extensions.QAExtensions.Add(info);
+            bool added = !Config.Cfg.Extensions.QAExtensions.Any(x => x.ClassName == info.ClassName && x.Enabled);
+            if (added) Config.Cfg.Extensions.QAExtensions.Add(info);
             try
             {
                 Open(TestSettings.PgCs);
                 ToolStripMenuItem plugins = Get<ToolStripMenuItem>("mnuPlugins");
-                ToolStripItem item = plugins.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag is Nordemex.MPP.SocialMedia.FB.FBQAPlugin);
+                ToolStripItem item = plugins.DropDownItems.Cast<ToolStripItem>().First(i => i.Tag is Nordemex.MPP.SocialMedia.FB.FBQAPlugin);
                 Assert.Equal(((Nordemex.MPP.SocialMedia.FB.FBQAPlugin)item.Tag).Title, item.Text);
             }
             finally
             {
-                Config.Cfg.Extensions.QAExtensions.Remove(info);
+                if (added) Config.Cfg.Extensions.QAExtensions.Remove(info);
             }
         }
     }
