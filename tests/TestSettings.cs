@@ -23,7 +23,8 @@ namespace Nordemex.MPP.Tests
             BaseConfig.TargetApp = TargetApplication.ANWB;
             BaseConfig.AppSubkeyName = "NMTests";
             LicenseContainer.DefaultEvaluationLicense = "EVAL-CODE";
-            if (BaseConfig.Cfg == null) new TestConfig();
+            // The workbench's own configuration, as the program makes it (windows of 018 read Config.Cfg)
+            if (BaseConfig.Cfg == null) { var cfg = Nordemex.MPP.Workbench.Config.Cfg; }
         }
 
         /// <summary>Runs the static set-up once; call before code that reads BaseConfig.</summary>

@@ -30,6 +30,11 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             t.Start();
         }
 
+        static System.Collections.Generic.IEnumerable<Control> AllControls(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
+        }
+
         static T Find<T>(Control parent, string name) where T : Control
         {
             return parent.Controls.Find(name, true).OfType<T>().First();
@@ -60,7 +65,14 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Run(sql);
             Assert.Contains(Config.Cfg.QueryHistory.Queries.Rows.Cast<Nordemex.MPP.Workbench.QryHistory.QryHistoryDataSet.QueriesRow>(), q => q.Statement == sql);
             Call("AddNewTab");
-            WhenShown<frmUserQueryHistory>(f => ((Button)f.AcceptButton).PerformClick());
+            WhenShown<frmUserQueryHistory>(f =>
+            {
+                // the user picks the query's row
+                DataGridView grid = AllControls(f).OfType<DataGridView>().First();
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Statement"].Value) == sql);
+                grid.CurrentCell = row.Cells[0];
+                ((Button)f.AcceptButton).PerformClick();
+            });
             Click("mnuViewQueryHistory");
             Assert.Equal(sql, SQLEditor.GetSelectionOrText(Edit, true));
         }
