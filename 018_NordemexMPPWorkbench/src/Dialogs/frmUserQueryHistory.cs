@@ -48,7 +48,7 @@ namespace Nordemex.MPP.Workbench
         {
             view.Rows.Clear();
             QryHistoryDataSet history = Config.Cfg.QueryHistory;
-            foreach (QryHistoryDataSet.QueriesRow q in history.Queries.Rows.Cast<QryHistoryDataSet.QueriesRow>().OrderByDescending(q => q.RunOn))
+            foreach (QryHistoryDataSet.QueriesRow q in history.Queries.Rows.Cast<QryHistoryDataSet.QueriesRow>().Where(q => q.RowState != DataRowState.Deleted && q.RowState != DataRowState.Detached).OrderByDescending(q => q.RunOn))
                 view.Rows.Add(q.RunOn, q.ServersRow == null ? null : q.ServersRow.Name, q.DatabasesRow == null ? null : q.DatabasesRow.Name,
                     q.UsersRow == null ? null : q.UsersRow.Name, q.Duration, q.RowsAffected, q.Statement);
             ApplyFilter();
