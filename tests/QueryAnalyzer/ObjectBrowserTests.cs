@@ -74,17 +74,12 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Exec(TestSettings.PgCs, "drop table if exists qa_comment; create table qa_comment (id int)");
             Open(TestSettings.PgCs);
             Select(TableNode("qa_comment"));
-            var t = new Timer { Interval = 300 };
-            t.Tick += (s, e) =>
+            using (WhenShown<frmEditDescription>(f =>
             {
-                var f = Application.OpenForms.OfType<frmEditDescription>().FirstOrDefault();
-                if (f == null) return;
-                t.Stop();
                 f.Controls.OfType<TextBox>().First().Text = "the comment";
                 ((Button)f.AcceptButton).PerformClick();
-            };
-            t.Start();
-            Call("pmnuTableEditComment_Click", this, EventArgs.Empty);
+            }))
+                Call("pmnuTableEditComment_Click", this, EventArgs.Empty);
             using (BaseDataProvider p = Utilities.CreateDataProvider(TestSettings.PgCs))
                 Assert.Equal("the comment", p.ExecuteScalar("select obj_description('qa_comment'::regclass, 'pg_class')"));
         }

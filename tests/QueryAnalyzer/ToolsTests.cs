@@ -16,8 +16,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
     /// <summary>The analyzer's tools: charts, history, query sets, find, copy and export, options, plug-ins.</summary>
     public partial class QueryAnalyzerTests
     {
-        /// <summary>Acts on the first open form of type T once it shows (for modal dialogs).</summary>
-        static void WhenShown<T>(Action<T> act) where T : Form
+        /// <summary>Acts on the first modal form of type T once it shows; disposing the result stops waiting.</summary>
+        static Timer WhenShown<T>(Action<T> act) where T : Form
         {
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) =>
@@ -28,6 +28,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
                 act(f);
             };
             t.Start();
+            return t;
         }
 
         static System.Collections.Generic.IEnumerable<Control> AllControls(Control c)
@@ -48,8 +49,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             TreeNode columns = Child(TableNode("qa_freq"), "Columns");
             columns.Expand();
             Select(Child(columns, "v"));
-            WhenShown<frmFrequencyParams>(f => ((Button)f.AcceptButton).PerformClick());
-            Call("pmnuColumnChartsFreq_Click", this, EventArgs.Empty);
+            using (WhenShown<frmFrequencyParams>(f => ((Button)f.AcceptButton).PerformClick()))
+                Call("pmnuColumnChartsFreq_Click", this, EventArgs.Empty);
             Pump(() => Application.OpenForms.OfType<frmChart>().Any(), 5000);
             frmChart chart = Application.OpenForms.OfType<frmChart>().Single();
             Assert.Equal(frmChart.WorkbenchChartType.FrequencyDistribution, chart.ChartType);
@@ -65,15 +66,15 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Run(sql);
             Assert.Contains(Config.Cfg.QueryHistory.Queries.Rows.Cast<Nordemex.MPP.Workbench.QryHistory.QryHistoryDataSet.QueriesRow>(), q => q.Statement == sql);
             Call("AddNewTab");
-            WhenShown<frmUserQueryHistory>(f =>
+            using (WhenShown<frmUserQueryHistory>(f =>
             {
                 // the user picks the query's row
                 DataGridView grid = AllControls(f).OfType<DataGridView>().First();
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["Statement"].Value) == sql);
                 grid.CurrentCell = row.Cells[0];
                 ((Button)f.AcceptButton).PerformClick();
-            });
-            Click("mnuViewQueryHistory");
+            }))
+                Click("mnuViewQueryHistory");
             Assert.Equal(sql, SQLEditor.GetSelectionOrText(Edit, true));
         }
 
@@ -108,8 +109,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Find<TextBox>(find, "txtFind").Text = "a";
             Find<TextBox>(find, "txtReplace").Text = "qty";
             Find<CheckBox>(find, "chkWord").Checked = true;
-            WhenShown<Form>(f => f.Close());   // "2 occurrence(s) replaced."
-            Find<Button>(find, "btnReplaceAll").PerformClick();
+            using (WhenShown<Form>(f => f.Close()))   // "2 occurrence(s) replaced."
+                Find<Button>(find, "btnReplaceAll").PerformClick();
             find.Hide();
             Call("edtQuery_Leave", Edit, EventArgs.Empty);
             Assert.Equal("select qty, qty + 1 from t", SQLEditor.GetSelectionOrText(Edit, true));
@@ -132,8 +133,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Config.Cfg.QACsvFieldSeparator = ',';
             Config.Cfg.QACsvLineSeparator = "\r\n";
             // "Open the file now?" is answered No
-            WhenShown<Form>(f => { if (f.Text == "Export Complete") { f.DialogResult = DialogResult.No; f.Close(); } });
-            Call("ExportResults", file);
+            using (WhenShown<Form>(f => { if (f.Text == "Export Complete") { f.DialogResult = DialogResult.No; f.Close(); } }))
+                Call("ExportResults", file);
             string[] lines = File.ReadAllLines(file).Where(l => l.Length > 0).ToArray();
             Assert.Equal(2, lines.Length);
             Assert.Contains("a", lines[0]);
@@ -145,13 +146,13 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         {
             Open(TestSettings.PgCs);
             bool before = Config.Cfg.QAShowLineNumbers;
-            WhenShown<frmOptions>(f =>
+            using (WhenShown<frmOptions>(f =>
             {
                 CheckBox chk = Find<CheckBox>(f, "chkShowLineNumbers");
                 chk.Checked = !chk.Checked;
                 ((Button)f.AcceptButton).PerformClick();
-            });
-            Click("mnuGlobalOptions");
+            }))
+                Click("mnuGlobalOptions");
             Assert.Equal(!before, Config.Cfg.QAShowLineNumbers);
             Assert.Equal(!before, new TestConfig().QAShowLineNumbers);
         }
