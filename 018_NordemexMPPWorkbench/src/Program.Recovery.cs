@@ -4,7 +4,7 @@ using static Nordemex.MPP.Common.Utilities;
 
 namespace Nordemex.MPP.Workbench
 {
-    // Crash recovery (out of the build until RecoveryManager and the windows it reopens build).
+    // Crash recovery: the windows of a session that ended without closing them are opened again.
     public static partial class Program
     {
         static partial void StartRecovery(frmMain main)
@@ -20,6 +20,8 @@ namespace Nordemex.MPP.Workbench
                     frm = new frmQueryAnalyzer(qa.ConnectionString, qa.SQLs, null, null, qa.SolutionName);
                 else if (window is RecoveryManager.DDLToRecover ddl)
                     frm = new frmEditDDL(ddl.RecoveryData);
+                else if (window is RecoveryManager.UDXToRecover udx)
+                    frm = new frmEditUDX(udx.ConnectionString, null, Common.DatabaseUtils.UDXType.Unknown, udx.UDX);
                 if (frm != null)
                 {
                     frm.MdiParent = main;
