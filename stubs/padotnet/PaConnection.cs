@@ -63,7 +63,7 @@ namespace padotnet
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) { return Inner.BeginTransaction(isolationLevel); }
 
-        protected override DbCommand CreateDbCommand() { return new PaCommand(null, this); }
+        protected override DbCommand CreateDbCommand() { return new PaCommand(string.Empty, this); }
 
         protected override void Dispose(bool disposing)
         {
