@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Netezza;
 using Nordemex.MPP.Netezza.Monitoring;
+using Nordemex.MPP.Netezza.OutputControls;
 using Nordemex.MPP.UI;
 using static Nordemex.MPP.Workbench.Config;
 
