@@ -226,12 +226,16 @@ namespace Nordemex.MPP.Common
         private void Set(long databaseID, NodeKind kind, ObjectListInfo list)
         {
             ObjectList db = null;
-            this.entities.TryGetValue(databaseID, out db);
-
-            if (db == null)
+            // The loads run on threads of their own: two of them must not both add a database's list.
+            lock (this.entities)
             {
-                db = new ObjectList();
-                this.entities[databaseID] = db;
+                this.entities.TryGetValue(databaseID, out db);
+
+                if (db == null)
+                {
+                    db = new ObjectList();
+                    this.entities[databaseID] = db;
+                }
             }
 
             lock(db)
@@ -242,7 +246,10 @@ namespace Nordemex.MPP.Common
 
         private void SetColumns(long databaseID, ColumnList list)
         {
-            this.columns[databaseID] = list;
+            lock (this.columns)
+            {
+                this.columns[databaseID] = list;
+            }
         }
 
         /// <summary>
