@@ -35,11 +35,16 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
 
         void Select(TreeNode node) { Tree.SelectedNode = node; Application.DoEvents(); }
 
-        [Fact]
-        public void ObjectBrowserGoesFromDatabasesToColumnsAndRefreshes()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ObjectBrowserGoesFromDatabasesToColumnsAndRefreshes(bool pg)
         {
-            Exec(TestSettings.PgCs, "drop table if exists qa_cols; drop table if exists qa_cols2; create table qa_cols (id int primary key, name varchar(20))");
-            Open(TestSettings.PgCs);
+            string cs = pg ? TestSettings.PgCs : TestSettings.MySqlCs;
+            Exec(cs, "drop table if exists qa_cols");
+            Exec(cs, "drop table if exists qa_cols2");
+            Exec(cs, "create table qa_cols (id int primary key, name varchar(20))");
+            Open(cs);
             TreeNode table = TableNode("qa_cols");
             Assert.NotNull(table);
             TreeNode columns = Child(table, "Columns");
@@ -47,7 +52,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.Contains(columns.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("id"));
             Assert.Contains(columns.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("name"));
 
-            Exec(TestSettings.PgCs, "create table qa_cols2 (x int)");
+            Exec(cs, "create table qa_cols2 (x int)");
             Select(table.Parent);
             Call("pmnuEntitiesRefresh_Click", this, EventArgs.Empty);
             Assert.NotNull(TableNode("qa_cols2"));

@@ -35,9 +35,11 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         frmQueryAnalyzer Open(string cs)
         {
             host.Show();
+            // The object cache is shared per server (other tests' windows too): it is read afresh here,
+            // before the window connects and lists the databases into it
+            ObjectCacheManager.GetObjectCache(cs).Clear();
+            ObjectCacheManager.ReleaseObjectCache(cs);
             qa = new frmQueryAnalyzer(cs, null, null, null, null) { MdiParent = host };
-            // The object cache is shared per server (other tests' windows too): it is read afresh here
-            Get<ObjectCache>("allObjects").Clear();
             qa.Show();
             Pump(() => false, 300);
             return qa;
