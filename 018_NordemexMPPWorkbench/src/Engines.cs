@@ -5,8 +5,7 @@ namespace Nordemex.MPP.Workbench
 {
     /// <summary>
     /// Registers each engine's schema helper (and any data provider Common does not build itself)
-    /// for its DataProviderType; Utilities.CreateSchemaHelper finds them here. One line per engine:
-    /// an engine joins with its line once its part builds.
+    /// for its DataProviderType; Utilities.CreateSchemaHelper finds them here. One line per engine.
     /// </summary>
     public static class Engines
     {
@@ -33,8 +32,7 @@ namespace Nordemex.MPP.Workbench
             Utilities.RegisterSchemaHelper(DataProviderType.NetezzaODBC, typeof(Netezza.NetezzaSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.NetezzaOleDb, typeof(Netezza.NetezzaSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.CompositeODBC, typeof(Composite.CompositeSchemaHelper));
-            // Still to come, as their parts build:
-            //   HUGEdataUsingMySql               -> (no helper class in the tree yet)
+            // HUGEdataUsingMySql has no helper class in the tree.
         }
     }
 }

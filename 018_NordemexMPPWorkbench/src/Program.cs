@@ -69,7 +69,7 @@ namespace Nordemex.MPP.Workbench
             return value ?? defaultValue;
         }
 
-        // Crash recovery (Program.Recovery.cs, out of the build until RecoveryManager's windows build).
+        // Crash recovery (Program.Recovery.cs).
         static partial void StartRecovery(frmMain main);
         static partial void RecordFatalException(Exception ex);
         static partial void FinishRecovery();

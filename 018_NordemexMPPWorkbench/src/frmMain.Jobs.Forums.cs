@@ -2,7 +2,7 @@ using Nordemex.MPP.Workbench.Forums;
 
 namespace Nordemex.MPP.Workbench
 {
-    // frmMain's forums job (out of the build until Forums builds).
+    // frmMain's forums job.
     public partial class frmMain
     {
         partial void ShowForums(ref bool started)

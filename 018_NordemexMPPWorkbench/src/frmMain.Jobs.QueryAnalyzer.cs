@@ -3,7 +3,7 @@ using Nordemex.MPP.Common;
 
 namespace Nordemex.MPP.Workbench
 {
-    // frmMain's query-analyzer job (out of the build until frmQueryAnalyzer builds).
+    // frmMain's query-analyzer job.
     public partial class frmMain
     {
         partial void NewQueryAnalyzer(string connectionString, ConnectionInfo info, List<string> files, string querySetFile, ref bool started)

@@ -1,6 +1,6 @@
 namespace Nordemex.MPP.Workbench
 {
-    // frmMain's schema designer job: .nhs files in the DDL editor (out of the build until frmEditDDL builds).
+    // frmMain's schema designer job: .nhs files in the DDL editor.
     public partial class frmMain
     {
         partial void OpenSchemaFile(string fileName, ref bool started)

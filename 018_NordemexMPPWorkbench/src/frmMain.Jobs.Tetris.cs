@@ -4,7 +4,7 @@ using Nordemex.MPP.Workbench.Games.Tetris;
 
 namespace Nordemex.MPP.Workbench
 {
-    // The game (out of the build until Games/Tetris builds).
+    // The game.
     public partial class frmMain
     {
         static partial void ShowTetrisGame(ref bool started)

@@ -247,7 +247,7 @@ namespace Nordemex.MPP.Workbench
 
         #endregion
 
-        // The jobs' windows, in frmMain.Jobs.*.cs, each out of the build until its classes build.
+        // The jobs' windows, in frmMain.Jobs.*.cs.
         partial void NewQueryAnalyzer(string connectionString, ConnectionInfo info, List<string> files, string querySetFile, ref bool started);
         partial void OpenSchemaFile(string fileName, ref bool started);
         partial void OpenNetezzaFile(string connectionString, string fileName, ref bool started);
