@@ -23,6 +23,8 @@ namespace Nordemex.MPP.Tests
             BaseConfig.TargetApp = TargetApplication.ANWB;
             BaseConfig.AppSubkeyName = "NMTests";
             LicenseContainer.DefaultEvaluationLicense = "EVAL-CODE";
+            // As the program's .config: no licence service runs, the client's calls go to this machine
+            LicenseContainer.DefaultServiceURL = "http://127.0.0.1:18732/WorkbenchLicenseService/{0}.asmx";
             // The workbench's own configuration, as the program makes it (windows of 018 read Config.Cfg)
             if (BaseConfig.Cfg == null) { var cfg = Nordemex.MPP.Workbench.Config.Cfg; }
         }

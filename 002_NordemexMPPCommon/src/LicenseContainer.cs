@@ -11,6 +11,8 @@ namespace Nordemex.MPP.Common
         public static string DefaultValidationKey = string.Empty;
         public static string DefaultEvaluationLicense = string.Empty;
         public static string DefaultServiceName = string.Empty;
+        /// <summary>The licence service's address; {0} is DefaultServiceName.</summary>
+        public static string DefaultServiceURL = "http://www.licensing.example/WorkbenchLicenseService/{0}.asmx";
 
         private const string LicenseKeyName     = "License" ;
 
@@ -45,7 +47,7 @@ namespace Nordemex.MPP.Common
                 , string.Format("HKCU\\{0}\\{1}", BaseConfig.RootRegKeyName, LicenseKeyName)
                 , DefaultValidationKey);
 
-            license.LicenseServiceURL = string.Format("http://www.licensing.example/WorkbenchLicenseService/{0}.asmx", DefaultServiceName);
+            license.LicenseServiceURL = string.Format(DefaultServiceURL, DefaultServiceName);
 
             // A missing registry value, a failed load, or a loaded license that is not Valid all
             // fall back to the evaluation license, so the instance always holds some license code.

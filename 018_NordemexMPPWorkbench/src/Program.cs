@@ -25,6 +25,7 @@ namespace Nordemex.MPP.Workbench
             LicenseContainer.DefaultValidationKey = Setting("LicenseValidationKey", string.Empty);
             LicenseContainer.DefaultEvaluationLicense = Setting("EvaluationLicense", string.Empty);
             LicenseContainer.DefaultServiceName = Setting("LicenseServiceName", string.Empty);
+            LicenseContainer.DefaultServiceURL = Setting("LicenseServiceURL", LicenseContainer.DefaultServiceURL);
 
             // ODBC's schema description, where the runtime lacks its own (stubs/OdbcMetaData).
             OdbcMetaData.OdbcMetaDataResource.Install();
@@ -33,12 +34,17 @@ namespace Nordemex.MPP.Workbench
 
             if (UnattendedExecution.IsUnattendedRun(args))
             {
+                // The licence check: an expired evaluation copy runs nothing unattended.
                 using (var run = new UnattendedExecution())
-                    return run.Execute(args);
+                    return run.Execute(args, LicenseContainer.Instance.IsEvaluation && LicenseContainer.Instance.IsEvaluationExpired
+                        ? string.Format("This evaluation copy of the {0} has expired; it runs nothing unattended until it is registered.", BaseConfig.FullAppName)
+                        : null);
             }
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The licence check: an evaluation copy goes on only through the registration wizard; Cancel ends the program.
+            if (!frmRegistration.CheckLicense()) return 0;
             UsageReporting.Initialize();
             Application.ThreadException += (sender, e) =>
             {

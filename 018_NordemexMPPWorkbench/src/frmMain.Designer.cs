@@ -58,7 +58,8 @@ namespace Nordemex.MPP.Workbench
                 Item("Tile &Horizontally", this.mnuWindowTileHorizontal_Click),
                 Item("Tile &Vertically", this.mnuWindowTileVertical_Click) });
             this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                Item("&Forums", this.mnuHelpForums_Click) });
+                Item("&Forums", this.mnuHelpForums_Click),
+                Item("&Register...", this.mnuHelpRegister_Click) });
             this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFile, this.mnuTools, this.mnuWindow, this.mnuHelp });
             this.mnuMain.MdiWindowListItem = this.mnuWindow;
             this.mnuMain.Name = "mnuMain";

@@ -241,6 +241,12 @@ namespace Nordemex.MPP.Workbench
             NotStarted(started, "The forums");
         }
 
+        private void mnuHelpRegister_Click(object sender, EventArgs e)
+        {
+            using (var frm = new Common.Licensing.frmRegistration())
+                frm.ShowDialog(this);
+        }
+
         private void mnuWindowCascade_Click(object sender, EventArgs e) { LayoutMdi(MdiLayout.Cascade); }
         private void mnuWindowTileHorizontal_Click(object sender, EventArgs e) { LayoutMdi(MdiLayout.TileHorizontal); }
         private void mnuWindowTileVertical_Click(object sender, EventArgs e) { LayoutMdi(MdiLayout.TileVertical); }

@@ -1,10 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Workbench;
+using Nordemex.MPP.Workbench.CommandLine;
 using Xunit;
 
 namespace Nordemex.MPP.Tests.Workbench
@@ -13,8 +13,6 @@ namespace Nordemex.MPP.Tests.Workbench
     [Collection("Registry")]
     public class WorkbenchTests
     {
-        static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Nordemex.MPP.Workbench.exe");
-
         static WorkbenchTests()
         {
             TestSettings.Init();
@@ -23,22 +21,36 @@ namespace Nordemex.MPP.Tests.Workbench
             if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
         }
 
-        static Process Run(string dir, params string[] args)
+        /// <summary>The unattended run behind the licence check (the program's start refuses this evaluation copy).</summary>
+        static int Run(string dir, params string[] args)
         {
-            var psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
-            { UseShellExecute = false, WorkingDirectory = dir };
-            return Process.Start(psi);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try { using (var run = new UnattendedExecution()) return run.Execute(args); }
+            finally { Environment.CurrentDirectory = cwd; }
         }
 
+        /// <summary>
+        /// The program stops at the registration wizard (RegistrationTests); behind it, the main window opens as the
+        /// start opens it after the check. NM_TRY_SECONDS keeps it open that long, to be tried by hand.
+        /// </summary>
         [Fact]
-        public void ProgramStartsAndKeepsItsMainWindowOpen()
+        public void MainWindowOpensAsTheStartOpensItAfterTheLicenceCheck()
         {
-            using (Process p = Run(Path.GetTempPath()))
+            int seconds;
+            int.TryParse(Environment.GetEnvironmentVariable("NM_TRY_SECONDS"), out seconds);
+            Form mainForm = BaseConfig.Cfg.MainForm;
+            bool shown = false;
+            using (var main = new frmMain(new string[0]))
+            using (var timer = new Timer { Interval = Math.Max(seconds * 1000, 2000) })
             {
-                bool exited = p.WaitForExit(8000);
-                if (!exited) p.Kill();
-                Assert.False(exited, "the program ended by itself (exit code " + (exited ? p.ExitCode : 0) + ")");
+                BaseConfig.Cfg.MainForm = main;
+                timer.Tick += (s, e) => { timer.Stop(); main.Close(); };
+                main.Shown += (s, e) => { shown = true; timer.Start(); };
+                try { Application.Run(main); }
+                finally { BaseConfig.Cfg.MainForm = mainForm; }
             }
+            Assert.True(shown);
         }
 
         [Fact]
@@ -46,18 +58,10 @@ namespace Nordemex.MPP.Tests.Workbench
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nmwb" + Guid.NewGuid().ToString("N"))).FullName;
             string cs = "server=127.0.0.1;port=5432;User ID=nmtest;Password={0};Database=nmtest";
-            using (Process p = Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "nmtest"),
-                "--sql", "select 1 as a, 'x' as b", "--stdout", "out.txt"))
-            {
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
+            Assert.Equal(0, Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "nmtest"),
+                "--sql", "select 1 as a, 'x' as b", "--stdout", "out.txt"));
             Assert.Equal(new[] { "a|b", "1|x" }, File.ReadAllLines(Path.Combine(dir, "out.txt")).Where(l => l.Length > 0));
-            using (Process p = Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "wrong"), "--sql", "select 1", "--stdout", "bad.txt"))
-            {
-                p.WaitForExit();
-                Assert.NotEqual(0, p.ExitCode);
-            }
+            Assert.NotEqual(0, Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "wrong"), "--sql", "select 1", "--stdout", "bad.txt"));
         }
 
         [Fact]

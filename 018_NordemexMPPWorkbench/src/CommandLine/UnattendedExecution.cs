@@ -173,7 +173,8 @@ namespace Nordemex.MPP.Workbench.CommandLine
             }
         }
 
-        public int Execute(string[] args)
+        /// <param name="refusal">Why the run may not go on (the licence check's): written where the run's errors go, before it runs anything.</param>
+        public int Execute(string[] args, string refusal = null)
         {
             int retVal = 0;
             Exception outerEx = null;
@@ -188,6 +189,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
 
                 handler.InitializeOutputs();
                 ioIntialized = true;
+                if (refusal != null) throw new ApplicationException(refusal);
                 handler.Validate();
                 handler.Execute();
             }
