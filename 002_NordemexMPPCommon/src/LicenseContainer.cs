@@ -39,7 +39,7 @@ namespace Nordemex.MPP.Common
 
         private LicenseContainer()
         {
-            // DefaultValidationKey, DefaultEvaluationLicense and DefaultServiceName must be
+            // DefaultValidationKey, DefaultEvaluationLicense, DefaultServiceName and DefaultServiceURL must be
             // assigned before the first Instance access; the constructor reads them once and later
             // changes are ignored.
             license = new CryptoLicense(
