@@ -1154,12 +1154,15 @@ namespace Nordemex.MPP.Common
 						QAExcelFreezeRows = (int)SafeGetRegistryValue(key, "ExcelFreezeRows", 0);
 						QAExcelFreezeCols = (int)SafeGetRegistryValue(key, "ExcelFreezeCols", 0);
 
+						// The separators are stored escaped (%09, %0D%0A): Mono's registry gives a
+						// whitespace-only string back empty.
 						// Only the first character of the stored string is used. An empty value
 						// gives a comma.
-						string sep = (string)SafeGetRegistryValue(key, "CsvFieldSeparator", string.Empty);
+						string sep = Uri.UnescapeDataString((string)SafeGetRegistryValue(key, "CsvFieldSeparator", string.Empty));
 						QACsvFieldSeparator = sep.Length > 0 ? sep[0] : ',';
-						// The default line separator is CR LF.
-						QACsvLineSeparator = (string)SafeGetRegistryValue(key, "CsvLineSeparator", "\r\n");
+						// The default line separator is CR LF; so is an empty one.
+						sep = Uri.UnescapeDataString((string)SafeGetRegistryValue(key, "CsvLineSeparator", "\r\n"));
+						QACsvLineSeparator = sep.Length > 0 ? sep : "\r\n";
 
 						// History size is clamped to 1..3000.
 						QAHistorySize = (int)SafeGetRegistryValue(key, "HistorySize", 1000);
@@ -1657,8 +1660,8 @@ namespace Nordemex.MPP.Common
 					key.SetValue("EnableCustomOutput", QAEnableCustomOutput ? 1 : 0, RegistryValueKind.DWord);
 					key.SetValue("EnableTextOutput", QAEnableTextOutput ? 1 : 0, RegistryValueKind.DWord);
 					key.SetValue("EnableGridOutput", QAEnableGridOutput ? 1 : 0, RegistryValueKind.DWord);
-					key.SetValue("CsvFieldSeparator", QACsvFieldSeparator.ToString(), RegistryValueKind.String);
-					key.SetValue("CsvLineSeparator", QACsvLineSeparator, RegistryValueKind.String);
+					key.SetValue("CsvFieldSeparator", Uri.EscapeDataString(QACsvFieldSeparator.ToString()), RegistryValueKind.String);
+					key.SetValue("CsvLineSeparator", Uri.EscapeDataString(QACsvLineSeparator), RegistryValueKind.String);
 					key.SetValue("FlashInactiveWindow", QAFlashInactiveWindow ? 1 : 0, RegistryValueKind.DWord);
 					key.SetValue("MessageBeepOnInactiveWindow", QAMessageBeepOnInactiveWindow ? 1 : 0, RegistryValueKind.DWord);
 					key.SetValue("MonitorExtrernalFileChanges", QAMonitorExtrernalFileChanges ? 1 : 0, RegistryValueKind.DWord);

@@ -268,13 +268,7 @@ namespace Nordemex.MPP.Workbench
             {
                 if (IsClickOnceInstall)
                 {
-                    ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
-                    // A ClickOnce copy with no update location counts as not beta.
-                    if (ad.UpdateLocation != null)
-                    {
-                        string param = ad.UpdateLocation.AbsoluteUri.ToLower();
-                        return param.Contains("/beta/");
-                    }
+                    return ClickOnceBeta();
                 }
                 else
                 { // This is a "local install" (non-ClickOnce) copy. Get the stage from the compiled setting:
@@ -287,6 +281,20 @@ namespace Nordemex.MPP.Workbench
                     }
                 }
                 return false;
+
+                // A method of its own: a runtime without ClickOnce (Mono's System.Deployment) cannot
+                // compile a method that names ApplicationDeployment, so only a ClickOnce copy calls it.
+                bool ClickOnceBeta()
+                {
+                    ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
+                    // A ClickOnce copy with no update location counts as not beta.
+                    if (ad.UpdateLocation != null)
+                    {
+                        string param = ad.UpdateLocation.AbsoluteUri.ToLower();
+                        return param.Contains("/beta/");
+                    }
+                    return false;
+                }
             }
         }
 
@@ -297,12 +305,7 @@ namespace Nordemex.MPP.Workbench
             {
                 if (IsClickOnceInstall)
                 {
-                    ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
-                    if (ad.UpdateLocation != null)
-                    {
-                        string param = ad.UpdateLocation.AbsoluteUri.ToLower();
-                        return param.Contains("/stage/");
-                    }
+                    return ClickOnceStage();
                 }
                 else
                 { // This is a "local install" (non-ClickOnce) copy. Get the stage extension from the compiled setting:
@@ -315,12 +318,30 @@ namespace Nordemex.MPP.Workbench
                     }
                 }
                 return false;
+
+                bool ClickOnceStage()
+                {
+                    ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
+                    if (ad.UpdateLocation != null)
+                    {
+                        string param = ad.UpdateLocation.AbsoluteUri.ToLower();
+                        return param.Contains("/stage/");
+                    }
+                    return false;
+                }
             }
         }
 
         public static bool IsClickOnceInstall
         {
-            get { return ApplicationDeployment.IsNetworkDeployed; }
+            get
+            {
+                // Mono's System.Deployment holds no ClickOnce types (TypeLoadException): there no copy
+                // is ClickOnce-deployed.
+                try { return IsNetworkDeployed(); }
+                catch (TypeLoadException) { return false; }
+                bool IsNetworkDeployed() { return ApplicationDeployment.IsNetworkDeployed; }
+            }
         }
 
         public static bool IsLocalInstall

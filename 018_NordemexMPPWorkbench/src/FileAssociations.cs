@@ -44,12 +44,12 @@ namespace Nordemex.MPP.Workbench
 
         /// <summary>
         /// Per-user associations live under HKCU\Software\Classes; the machine-wide view is
-        /// HKEY_CLASSES_ROOT itself.
+        /// HKEY_CLASSES_ROOT itself. A registry without the per-user key (Mono's, when new) gets it to write in.
         /// </summary>
         private static RegistryKey GetRootKey(bool forThisUserOnly, bool writable)
         {
             return forThisUserOnly
-                ? Registry.CurrentUser.OpenSubKey(CurrentUserRoot, writable)
+                ? (writable ? Registry.CurrentUser.CreateSubKey(CurrentUserRoot) : Registry.CurrentUser.OpenSubKey(CurrentUserRoot, false))
                 : Registry.ClassesRoot.OpenSubKey(string.Empty, writable);
         }
 

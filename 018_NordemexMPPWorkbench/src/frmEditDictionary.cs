@@ -32,7 +32,7 @@ namespace Nordemex.MPP.Workbench
             };
             Button btnOK = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
             Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 36, Width = ClientSize.Width };
             btnOK.SetBounds(ClientSize.Width - 170, 6, 75, 24);
             btnCancel.SetBounds(ClientSize.Width - 88, 6, 75, 24);
             buttons.Controls.AddRange(new Control[] { btnOK, btnCancel });

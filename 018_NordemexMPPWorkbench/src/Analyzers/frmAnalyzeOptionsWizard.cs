@@ -31,7 +31,7 @@ namespace Nordemex.MPP.Workbench.Analyzers
             MinimizeBox = MaximizeBox = ShowInTaskbar = false;
             ClientSize = new Size(640, 460);
 
-            Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+            Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 40, Width = ClientSize.Width };
             btnBack.Text = "< Back";
             btnNext.Text = "Next >";
             btnCancel.Text = "Cancel";
