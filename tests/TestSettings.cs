@@ -29,5 +29,14 @@ namespace Nordemex.MPP.Tests
 
         /// <summary>Runs the static set-up once; call before code that reads BaseConfig.</summary>
         public static void Init() { }
+
+        /// <summary>The program's Main run in this process with a command line, as from a shell: the workbench is then
+        /// the entry assembly, as when it runs (its ClickOnce and stage checks read it). Gives Main's exit code.</summary>
+        public static int RunProgram(params string[] args)
+        {
+            string evaluation = LicenseContainer.DefaultEvaluationLicense;   // Main takes it from the .config, which has none
+            try { return AppDomain.CurrentDomain.ExecuteAssemblyByName(typeof(Nordemex.MPP.Workbench.Program).Assembly.FullName, args); }
+            finally { LicenseContainer.DefaultEvaluationLicense = evaluation; }
+        }
     }
 }
