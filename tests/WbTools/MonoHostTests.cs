@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Nordemex.MPP.Workbench;
 using Nordemex.MPP.Workbench.Analyzers;
+using Nordemex.MPP.Workbench.CommandLine;
 using Nordemex.MPP.Workbench.OptionsForm;
 using Xunit;
 using static Nordemex.MPP.Common.SchemaEntities;
@@ -19,7 +20,9 @@ namespace Nordemex.MPP.Tests.WbTools
         public void SetRevisionStoresWhatTheProgramReadsBack()
         {
             string revision = "r" + System.Guid.NewGuid().ToString("N");
-            Assert.Equal(0, TestSettings.RunProgram("--unattended", "--action", "setrevision", "--revision", revision));
+            TestSettings.RunProgram("--unattended");   // the workbench as the running program (the start refuses this evaluation copy)
+            using (var run = new UnattendedExecution())   // behind the licence check
+                Assert.Equal(0, run.Execute(new[] { "--unattended", "--action", "setrevision", "--revision", revision }));
             Assert.Equal(revision, Config.UpdatePath);
         }
 

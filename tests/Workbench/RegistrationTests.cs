@@ -104,7 +104,7 @@ namespace Nordemex.MPP.Tests.Workbench
         public void UnattendedRunOfTheProgramIsRefusedWithTheReason()
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nmwb" + Guid.NewGuid().ToString("N"))).FullName;
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Nordemex.MPP.Workbench.exe");
+            string exe = typeof(Program).Assembly.Location;
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" --unattended --action exec --connstr \"" + TestSettings.PgCs + "\" --sql \"select 1 as a\" --stdout out.txt --stderr err.txt")
             { UseShellExecute = false, WorkingDirectory = dir };
             using (Process p = Process.Start(psi))
