@@ -1,5 +1,5 @@
 // Stand-in: the NpgsqlCopyIn/NpgsqlCopyOut classes of Npgsql 2.x, which later Npgsql versions dropped,
-// written over Npgsql 4.1's text COPY (BeginTextImport/BeginTextExport). CopyStream is the raw stream under
+// written over Npgsql's text COPY (BeginTextImport/BeginTextExport). CopyStream is the raw stream under
 // their writer/reader, so it carries the COPY data bytes unchanged both ways.
 using System.IO;
 

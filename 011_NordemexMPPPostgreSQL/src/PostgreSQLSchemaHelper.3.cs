@@ -647,7 +647,7 @@ select i.indexrelid as IndexID,      -- 0
                     var unique = DatabaseUtils.GetBool(reader, 3);
                     bool bIndexPrimary = DatabaseUtils.GetBool(reader, 4);
                     var clustered = DatabaseUtils.GetBool(reader, 5);
-                    // Npgsql 4 returns int2vector as short[], older drivers as its text form.
+                    // Npgsql 4 and later return int2vector as short[], older drivers as its text form.
                     object attnums = reader.GetValue(6);
                     string index_attnum = attnums is short[] ? string.Join(" ", (short[])attnums) : DatabaseUtils.GetString(reader, 6);
                     // indkey is an int2vector whose text form is space separated; for example, "2

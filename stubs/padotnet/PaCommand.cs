@@ -1,5 +1,5 @@
 // Stand-in for ParAccel's .NET driver (padotnet, a fork of Npgsql 2): command, parameter and data adapter,
-// handed on to the served Npgsql 4.
+// handed on to the served Npgsql 5.
 using System.Data;
 using System.Data.Common;
 using Npgsql;

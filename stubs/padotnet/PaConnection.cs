@@ -1,5 +1,5 @@
 // Stand-in for ParAccel's .NET driver (padotnet, a fork of Npgsql 2): connection, notices and COPY FROM STDIN,
-// each handed on to the served Npgsql 4 (whose classes are sealed, so they are wrapped).
+// each handed on to the served Npgsql 5 (whose classes are sealed, so they are wrapped).
 using System;
 using System.Data;
 using System.Data.Common;
@@ -36,7 +36,7 @@ namespace padotnet
             Inner.StateChange += (s, e) => OnStateChange(e);
         }
 
-        /// <summary>Drops the Npgsql 2 keys that Npgsql 4 no longer knows; the rest is passed on as written.</summary>
+        /// <summary>Drops the Npgsql 2 keys that Npgsql 5 no longer knows; the rest is passed on as written.</summary>
         private static string Translate(string connectionString)
         {
             DbConnectionStringBuilder b = new DbConnectionStringBuilder { ConnectionString = connectionString ?? string.Empty };
