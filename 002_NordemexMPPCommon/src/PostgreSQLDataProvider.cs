@@ -50,6 +50,31 @@ namespace Nordemex.MPP.Common
             Utilities.Log.trace(e.Notice.MessageText);
 		}
 
+		/// <summary>
+		/// aclitem (the privileges in the catalogs' *acl columns) has no binary form, and Npgsql asks for
+		/// results in binary: a statement that names such a column is described first, and its aclitem
+		/// columns are asked for as text, as the older drivers read them.
+		/// </summary>
+		public override IDbCommand CreateCommand(string commandText, CommandType commandType = CommandType.Text, params IDataParameter[] commandParams)
+		{
+			NpgsqlCommand cmd = (NpgsqlCommand)base.CreateCommand(commandText, commandType, commandParams);
+			if (commandType == CommandType.Text && commandText != null && commandText.IndexOf("acl", StringComparison.OrdinalIgnoreCase) > -1)
+			{
+				try
+				{
+					bool[] asText = null;
+					using (NpgsqlDataReader reader = cmd.ExecuteReader(CommandBehavior.SchemaOnly))
+						for (int i = 0; i < reader.FieldCount; i++)
+							if (reader.GetDataTypeName(i).StartsWith("aclitem"))
+								(asText = asText ?? new bool[reader.FieldCount])[i] = true;
+					cmd.UnknownResultTypeList = asText;
+				}
+				// What can't be described fails as it runs.
+				catch (NpgsqlException e) { WriteLog(Logger.Action.Trace, "Not described: {0}", e.Message); }
+			}
+			return cmd;
+		}
+
 		protected override DbDataAdapter CreateDataAdapter(IDbCommand command)
 		{
 			NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(command as NpgsqlCommand);

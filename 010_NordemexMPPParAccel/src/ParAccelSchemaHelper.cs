@@ -587,7 +587,7 @@ select c.relname,      -- 0
 select a.attrelid, 
        count(1) as TotalCount,
        max(case when a.attisdistkey then 1 else 0 end) as DistribCount,
-       max(a.attsortkeyord) as OrderCount
+       max(attsortkeyord) as OrderCount
   from pg_catalog.pg_attribute a
   where a.attnum > 0 and not a.attisdropped
  group by a.attrelid";

@@ -284,7 +284,7 @@ select c.relname,      -- 0
        ts.spcname,     -- 5
        uo.rolname as ObjectOwner, -- 6
        c.relnatts,     -- 7
-       c.relacl::text  -- 8 (as text: Npgsql 4 reads results in binary, which aclitem lacks)
+       c.relacl        -- 8
   from pg_catalog.pg_class c
   join pg_catalog.pg_namespace u on u.oid = c.relnamespace
   join pg_catalog.pg_roles uo on uo.oid = c.relowner

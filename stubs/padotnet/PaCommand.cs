@@ -1,5 +1,6 @@
 // Stand-in for ParAccel's .NET driver (padotnet, a fork of Npgsql 2): command, parameter and data adapter,
 // handed on to the served Npgsql 5.
+using System;
 using System.Data;
 using System.Data.Common;
 using Npgsql;
@@ -45,8 +46,35 @@ namespace padotnet
         public override void Cancel() { Inner.Cancel(); }
         public override void Prepare() { Inner.Prepare(); }
         public override int ExecuteNonQuery() { return Inner.ExecuteNonQuery(); }
-        public override object ExecuteScalar() { return Inner.ExecuteScalar(); }
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return Inner.ExecuteReader(behavior); }
+        public override object ExecuteScalar() { ReadAclItemAsText(); return Inner.ExecuteScalar(); }
+
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
+        {
+            if ((behavior & CommandBehavior.SchemaOnly) == 0)
+                ReadAclItemAsText();
+            return Inner.ExecuteReader(behavior);
+        }
+
+        /// <summary>
+        /// The driver read results as text; Npgsql reads them in binary, which aclitem (the privileges in the
+        /// catalogs' *acl columns) lacks. A statement naming such a column is described first and its aclitem
+        /// columns are asked for as text.
+        /// </summary>
+        private void ReadAclItemAsText()
+        {
+            if (CommandType != CommandType.Text || CommandText == null || CommandText.IndexOf("acl", StringComparison.OrdinalIgnoreCase) < 0)
+                return;
+            try
+            {
+                bool[] asText = null;
+                using (NpgsqlDataReader reader = Inner.ExecuteReader(CommandBehavior.SchemaOnly))
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        if (reader.GetDataTypeName(i).StartsWith("aclitem"))
+                            (asText = asText ?? new bool[reader.FieldCount])[i] = true;
+                Inner.UnknownResultTypeList = asText;
+            }
+            catch (NpgsqlException) { } // what can't be described fails as it runs
+        }
         protected override DbParameter CreateDbParameter() { return new PaParameter(); }
 
         protected override void Dispose(bool disposing)

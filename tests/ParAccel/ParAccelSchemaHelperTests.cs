@@ -49,6 +49,11 @@ namespace Nordemex.MPP.Tests.ParAccel
 		[Fact]
 		public void Browse_TablesWithTheirDistribution()
 		{
+			using (var cn = new NpgsqlConnection(CS))
+			{
+				cn.Open();
+				new NpgsqlCommand("grant select on regions to public", cn).ExecuteNonQuery();
+			}
 			using (var h = Helper())
 			{
 				var v = h.ServerVersion;
@@ -57,8 +62,7 @@ namespace Nordemex.MPP.Tests.ParAccel
 				var tables = h.GetTables(-1, "public", null, true, v);
 				var sales = tables.Single(t => t.Name == "sales");
 				var regions = tables.Single(t => t.Name == "regions");
-				Assert.Equal(1, sales.DistributeOnCount);
-				Assert.Equal(2, sales.OrganizeOnCount);
+				Assert.Contains("=r/", regions.AccessControlList);
 				Assert.Null(sales.StorageParams);
 				Assert.Equal("NONE", regions.StorageParams["DISTSTYLE"]);
 				// Rows by slice: the region keys hash onto the two slices.

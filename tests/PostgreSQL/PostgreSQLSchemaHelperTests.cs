@@ -77,7 +77,7 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 		[Fact]
 		public void Browse_ListsTablesKeysIndexViewAndFunction()
 		{
-			WithSchema("nmt_pg_browse", Setup("nmt_pg_browse", DeptEmp), (h, v) =>
+			WithSchema("nmt_pg_browse", Setup("nmt_pg_browse", DeptEmp.Concat(new[] { "GRANT SELECT ON {0}.dept TO PUBLIC" }).ToArray()), (h, v) =>
 			{
 				Assert.True(v.IsPostgreSQL);
 				Assert.True(v.Major >= 9);
@@ -85,6 +85,8 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				Assert.Contains(h.GetSchemas(-1), s => s.Name == "nmt_pg_browse");
 				Assert.Equal(new[] { "dept", "emp" }, h.GetTables(-1, "nmt_pg_browse", null, v).Select(t => t.Name).ToArray());
 				var emp = Table(h, v, "nmt_pg_browse", "emp");
+				// Privileges (aclitem[]) read as the server writes them
+				Assert.Matches(@"^\{nmtest=arwdDxt/nmtest,=r/nmtest\}$", Table(h, v, "nmt_pg_browse", "dept").AccessControlList);
 				Assert.Equal(new[] { "id", "dept_id", "name", "salary" }, h.GetColumns(emp.ID, v)[emp.ID].Select(c => c.Name).ToArray());
 				Assert.Equal("id", h.GetPrimaryKeyColumns(emp.ID, -1, v)[emp.ID].Single().ColumnName);
 				Assert.Contains(h.GetIndexes(emp.ID, -1, v)[emp.ID], i => i.Name == "emp_name_ix");
