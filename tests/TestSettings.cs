@@ -16,6 +16,13 @@ namespace Nordemex.MPP.Tests
             ?? "Host=127.0.0.1;Port=5432;Username=nmtest;Password=nmtest;Database=nmtest";
         public static readonly string MySqlCs = Environment.GetEnvironmentVariable("MYSQL_TEST_CS")
             ?? "Address=127.0.0.1;Port=3306;User Id=nmtest;Password=nmtest;Database=nmtest";
+        // The stand-in engines (tests/services/start.sh): PostgreSQL clusters of their own, each engine's catalog in every database
+        public static readonly string GpCs = Environment.GetEnvironmentVariable("GP_TEST_CS")
+            ?? "Host=127.0.0.1;Port=5433;Username=nmtest;Password=nmtest;Database=gpstandin";
+        public static readonly string PaCs = Environment.GetEnvironmentVariable("PA_TEST_CS")
+            ?? "Host=127.0.0.1;Port=5439;Username=nmtest;Password=nmtest;Database=pastandin";
+        public static readonly string NzCs = Environment.GetEnvironmentVariable("NZ_TEST_CS")
+            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5480;UserName=nmtest;Password=nmtest;Database=nzsystem";
 
         static TestSettings()
         {

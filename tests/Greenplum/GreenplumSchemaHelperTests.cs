@@ -17,12 +17,12 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.Greenplum
 {
 	/// <summary>
-	/// Needs the Greenplum stand-in of tests/services/start.sh: database gpstandin with stubs/gpcompat
+	/// Needs the Greenplum stand-in of tests/services/start.sh: database gpstandin on port 5433 with stubs/gpcompat
 	/// (and DISPLAY for the forms). Each test works in its own schema and drops it.
 	/// </summary>
 	public class GreenplumSchemaHelperTests
 	{
-		static readonly string CS = DatabaseUtils.ReplaceConnectionStringDB(TestSettings.PgCs, "gpstandin");
+		static readonly string CS = TestSettings.GpCs;
 
 		// As the program's start registers them: a PostgreSQL connection whose server reports Greenplum gets the Greenplum helper.
 		static ISchemaHelper Helper()

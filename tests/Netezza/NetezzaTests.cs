@@ -14,14 +14,13 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.Netezza
 {
     /// <summary>
-    /// Needs tests/services/start.sh: database nzsystem with stubs/nzcompat, the ODBC driver name
+    /// Needs tests/services/start.sh: the Netezza stand-in on port 5480 (database nzsystem, stubs/nzcompat), the ODBC driver name
     /// NetezzaSQL, sshd on 127.0.0.1:2222 with the /nz/kit stand-ins (plan 4242), Xvfb on :99.
     /// </summary>
     [Collection("WinForms")]
     public class NetezzaTests
     {
-        static readonly string CS = Environment.GetEnvironmentVariable("NZ_TEST_CS")
-            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5432;UserName=nmtest;Password=nmtest;Database=nzsystem";
+        static readonly string CS = TestSettings.NzCs;
 
         // The helper as the program creates it: registered for its provider type at start-up, made from a connection string.
         static NetezzaSchemaHelper Helper()

@@ -14,12 +14,12 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.ParAccel
 {
 	/// <summary>
-	/// Needs the ParAccel stand-in database pastandin of tests/services/start.sh (stubs/pacompat, with its
+	/// Needs the ParAccel stand-in of tests/services/start.sh: database pastandin on port 5439 (stubs/pacompat, with its
 	/// sample tables sales and regions) and DISPLAY for the forms.
 	/// </summary>
 	public class ParAccelSchemaHelperTests
 	{
-		static readonly string CS = new NpgsqlConnectionStringBuilder(TestSettings.PgCs) { Database = "pastandin" }.ConnectionString;
+		static readonly string CS = TestSettings.PaCs;
 
 		// As the start registers them; a PostgreSQL connection turns into the ParAccel helper by its server version.
 		static ParAccelSchemaHelper Helper()

@@ -105,6 +105,33 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.Equal("nmtest", Get<ToolStripComboBox>("cbxDatabases").Text);
         }
 
+        // With the default settings the analyzer counts the objects of every database on the server, one of
+        // them made after the set-up: the engine's catalog is in each (tests/services/start.sh).
+        [Theory]
+        [InlineData("pg")]
+        [InlineData("gp")]
+        [InlineData("pa")]
+        [InlineData("nz")]
+        public void OpensWithEntityCountsWhileOtherDatabasesExist(string engine)
+        {
+            string cs = engine == "pg" ? TestSettings.PgCs : engine == "gp" ? TestSettings.GpCs : engine == "pa" ? TestSettings.PaCs : TestSettings.NzCs;
+            string port = engine == "pg" ? "5432" : engine == "gp" ? "5433" : engine == "pa" ? "5439" : "5480";
+            using (var cn = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Username=nmtest;Password=nmtest;Database=postgres;Port=" + port))
+            {
+                cn.Open();
+                var cmd = new Npgsql.NpgsqlCommand("select count(*) from pg_database where datname = 'nmt_late'", cn);
+                if (Convert.ToInt32(cmd.ExecuteScalar()) == 0) { cmd.CommandText = "create database nmt_late"; cmd.ExecuteNonQuery(); }
+            }
+            Config.Cfg.QAObtainEntityCounts = true;
+            try
+            {
+                using (WhenShown<Form>(f => f.Close()))
+                    Open(cs);
+                Assert.Contains(Tree.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text.Contains("nmt_late"));
+            }
+            finally { Config.Cfg.QAObtainEntityCounts = false; }
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

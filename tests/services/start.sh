@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
-# Xvfb :99, PostgreSQL (role/db nmtest; database pastandin, the ParAccel stand-in), MariaDB (user/db nmtest, also as ODBC drivers "Hive", "Apache Hive"), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Xvfb :99, PostgreSQL on 5432 (role/db nmtest), the stand-in engines as PostgreSQL clusters of their own (ParAccel on 5439,
+# Greenplum on 5433, Netezza on 5480), MariaDB (user/db nmtest, also as ODBC drivers "Hive", "Apache Hive"), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -16,23 +17,39 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | 
   su postgres -c "psql -qc \"create role nmtest login superuser password 'nmtest'\""
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nmtest'\"" | grep -q 1 ||
   su postgres -c "createdb -O nmtest nmtest"
-# ParAccel stand-in database (stubs/pacompat), created before the loop below so that it gets pgcompat too
-su postgres -c "psql -qtAc \"select 1 from pg_database where datname='pastandin'\"" | grep -q 1 ||
-  su postgres -c "createdb -O nmtest pastandin"
-# Greenplum stand-in (stubs/gpcompat): its own database, so plain PostgreSQL tests are unaffected
-su postgres -c "psql -qtAc \"select 1 from pg_database where datname='gpstandin'\"" | grep -q 1 ||
-  su postgres -c "createdb -O nmtest gpstandin"
-# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat) in every database it may browse,
-# found through nmtest's search_path
-for db in $(su postgres -c "psql -qtAc \"select datname from pg_database where datallowconn\""); do
-  su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d $db" < "$(dirname "$0")/../../stubs/pgcompat/pgcompat.sql" >/dev/null
-done
-su postgres -c "psql -qc 'ALTER ROLE nmtest SET search_path = \"\$user\", public, pgcompat'"
-su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -v ON_ERROR_STOP=1 -d pastandin" < "$(dirname "$0")/../../stubs/pacompat/pacompat.sql" >/dev/null
-su postgres -c "psql -qc 'ALTER ROLE nmtest IN DATABASE pastandin SET search_path = \"\$user\", public, pacompat, pgcompat, pg_catalog'"
-# Greenplum catalogs in gpstandin; there gpcompat (its version()) comes before pg_catalog
-su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d gpstandin" < "$(dirname "$0")/../../stubs/gpcompat/gpcompat.sql" >/dev/null
-su postgres -c "psql -qc 'ALTER ROLE nmtest IN DATABASE gpstandin SET search_path = \"\$user\", public, gpcompat, pg_catalog, pgcompat'"
+# Older catalog columns the PostgreSQL helper reads (stubs/pgcompat) in every database it may browse and in
+# template1 (so databases made later have them too), found through nmtest's search_path
+pgsql() { su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -p $1 -d $2" >/dev/null; }
+dbs() { su postgres -c "psql -p $1 -qtAc \"select datname from pg_database where datallowconn\""; }
+STUBS="$(cd "$(dirname "$0")/../../stubs" && pwd)"
+for db in $(dbs 5432); do pgsql 5432 "$db" < "$STUBS/pgcompat/pgcompat.sql"; done
+echo 'ALTER ROLE nmtest SET search_path = "$user", public, pgcompat' | pgsql 5432 postgres
+
+# The stand-in engines, each a PostgreSQL cluster of its own on its own port, as a server of that engine
+# has its catalog in every database: the engine's catalog (after pgcompat) in template1 and in every
+# database, on nmtest's search_path in the whole cluster, plus the stand-in database the tests use.
+# standin CLUSTER PORT DATABASE SEARCH_PATH SQL-FILE
+standin() {
+  [ -d "/etc/postgresql/15/$1" ] || pg_createcluster 15 "$1" --port "$2" >/dev/null
+  pg_ctlcluster 15 "$1" start 2>/dev/null
+  for i in $(seq 1 30); do pg_isready -h 127.0.0.1 -p "$2" -q && break; sleep 1; done
+  su postgres -c "psql -p $2 -qtAc \"select 1 from pg_roles where rolname='nmtest'\"" | grep -q 1 ||
+    echo "create role nmtest login superuser password 'nmtest'" | pgsql "$2" postgres
+  pgsql "$2" template1 < <(cat "$STUBS/pgcompat/pgcompat.sql" "$5")
+  for db in nmtest "$3"; do
+    su postgres -c "psql -p $2 -qtAc \"select 1 from pg_database where datname='$db'\"" | grep -q 1 ||
+      su postgres -c "createdb -p $2 -O nmtest $db"
+  done
+  for db in $(dbs "$2"); do pgsql "$2" "$db" < <(cat "$STUBS/pgcompat/pgcompat.sql" "$5"); done
+  echo "ALTER ROLE nmtest SET search_path = $4" | pgsql "$2" postgres
+}
+# ParAccel (stubs/pacompat; ParAccel's port)
+standin pastandin 5439 pastandin '"$user", public, pacompat, pgcompat, pg_catalog' "$STUBS/pacompat/pacompat.sql"
+# Greenplum (stubs/gpcompat): gpcompat (its version()) comes before pg_catalog
+standin gpstandin 5433 gpstandin '"$user", public, gpcompat, pg_catalog, pgcompat' "$STUBS/gpcompat/gpcompat.sql"
+# Netezza (stubs/nzcompat; Netezza's port): the _v_* catalog views in schema nzcompat; ODBC driver name
+# NetezzaSQL registered to the PostgreSQL ODBC driver
+standin nzstandin 5480 nzsystem '"$user", public, nzcompat, pgcompat' "$STUBS/nzcompat/nzcompat.sql"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
@@ -55,13 +72,7 @@ if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
   odbcinst -i -d -f /tmp/maodbc.ini >/dev/null
 fi
 
-# Netezza stand-in (stubs/nzcompat): database nzsystem with the _v_* catalog views in schema nzcompat,
-# on nmtest's search_path there; ODBC driver name NetezzaSQL registered to the PostgreSQL ODBC driver
-su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nzsystem'\"" | grep -q 1 ||
-  su postgres -c "createdb -O nmtest nzsystem"
-cat "$(dirname "$0")/../../stubs/nzcompat/nzcompat.sql" - <<'SQL' | su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d nzsystem" >/dev/null
-ALTER ROLE nmtest IN DATABASE nzsystem SET search_path = "$user", public, nzcompat;
-SQL
+# ODBC driver name NetezzaSQL for the Netezza stand-in
 if ! odbcinst -q -d -n "NetezzaSQL" >/dev/null 2>&1; then
   printf '[NetezzaSQL]\nDriver=%s\n' "$(dpkg -L odbc-postgresql 2>/dev/null | grep 'psqlodbcw.so$' | head -1)" > /tmp/nzodbc.ini
   odbcinst -i -d -f /tmp/nzodbc.ini >/dev/null
