@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
 # Xvfb :99, PostgreSQL on 5432 (role/db nmtest), the stand-in engines as PostgreSQL clusters of their own (ParAccel on 5439,
-# Greenplum on 5433, Netezza on 5480), MariaDB (user/db nmtest, also as ODBC drivers "Hive", "Apache Hive"), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Greenplum on 5433, Netezza on 5480), MariaDB (user/db nmtest, also as the Hive ODBC drivers, database `default`), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -58,11 +58,13 @@ if ! mysqladmin ping >/dev/null 2>&1; then
 fi
 mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtest'@'127.0.0.1' IDENTIFIED BY 'nmtest'; CREATE USER IF NOT EXISTS 'nmtest'@'localhost' IDENTIFIED BY 'nmtest'; GRANT ALL ON *.* TO 'nmtest'@'127.0.0.1' WITH GRANT OPTION; GRANT ALL ON *.* TO 'nmtest'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
 
-# Hive over ODBC: the driver names Hive connection strings use, "Driver={Hive}" (native form) and "Driver={Apache Hive}"
-# (ODBC form), served by MariaDB's ODBC driver
-for d in "Hive" "Apache Hive"; do
+# Hive over ODBC: the driver names Hive connection strings use, "Driver={Hive}" (native form), "Driver={Apache Hive}"
+# (ODBC form) and "Driver={Hortonworks Hive ODBC Driver}" (the connection dialog's Hive ODBC engine), served by MariaDB's
+# ODBC driver; database `default`, which every Hive has and the Hive analyzer connects to first
+mysql -e 'CREATE DATABASE IF NOT EXISTS `default`'
+for d in "Hive" "Apache Hive" "Hortonworks Hive ODBC Driver"; do
   odbcinst -q -d -n "$d" >/dev/null 2>&1 && continue
-  printf '[%s]\nDescription=Hive stand-in: MariaDB Connector/ODBC\nDriver=/usr/lib/x86_64-linux-gnu/odbc/libmaodbc.so\n' "$d" >/tmp/nm-hive-odbc.ini
+  printf '[%s]\nDescription=Hive stand-in: MariaDB Connector/ODBC\nDriver=%s\n' "$d" "$(dpkg -L odbc-mariadb 2>/dev/null | grep 'libmaodbc.so$' | head -1)" >/tmp/nm-hive-odbc.ini
   odbcinst -i -d -f /tmp/nm-hive-odbc.ini >/dev/null
 done
 
