@@ -1,7 +1,8 @@
 // Stand-in for the ActiproSoftware SyntaxEditor library: printing the document (coloured by its
-// language, with the title on every page) through a print preview.
+// language, with the title on every page) through a print preview whose Print button prints it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -22,7 +23,19 @@ namespace ActiproSoftware.SyntaxEditor
             try
             {
                 using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = pd })
+                {
+                    // Mono's preview leaves its Print button (the tool bar button tagged 0) without work, and
+                    // its preview controller on the document: the document goes to the chosen printer here,
+                    // as the editor's own preview prints it
+                    foreach (ToolBar bar in dialog.Controls.OfType<ToolBar>())
+                        bar.ButtonClick += (s, e) =>
+                        {
+                            if (!Equals(e.Button.Tag, 0)) return;
+                            pd.PrintController = new StandardPrintController();
+                            pd.Print();
+                        };
                     dialog.ShowDialog(FindForm());
+                }
             }
             finally
             {

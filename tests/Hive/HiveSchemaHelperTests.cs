@@ -12,7 +12,8 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.Hive
 {
     /// <summary>
-    /// Hive over ODBC is MariaDB behind the unixODBC driver names "Hive" and "Apache Hive" (tests/services/start.sh);
+    /// Hive over ODBC is MariaDB (with database `default`, as every Hive has) behind the unixODBC driver names "Hive",
+    /// "Apache Hive" and "Hortonworks Hive ODBC Driver" (tests/services/start.sh);
     /// the metastore is the stand-in in stubs/HiveMetastoreStandIn.
     /// </summary>
     public class HiveSchemaHelperTests
@@ -50,6 +51,7 @@ namespace Nordemex.MPP.Tests.Hive
                 var sizes = new Dictionary<long, decimal>();
                 var dbs = helper.GetDatabases(string.Empty, false, ref sizes);
                 Assert.Contains(dbs, d => d.Name == "nmtest");
+                Assert.Contains(dbs, d => d.Name == "default");
                 Assert.Empty(helper.GetSchemas(dbs[0].ID));
                 string sql = helper.GetTopNSelect(1, "nmtest", string.Empty, "hive_logs", false, false, "url", true, false, false);
                 Assert.Equal("SELECT url FROM nmtest.hive_logs LIMIT 1;", sql);

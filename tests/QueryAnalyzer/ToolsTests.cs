@@ -179,5 +179,28 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
                 if (added) Config.Cfg.Extensions.QAExtensions.Remove(info);
             }
         }
+
+        // File > Print: the print dialog offers the set-up's printer (CUPS with cups-pdf), its OK opens the
+        // preview, whose Print button sends the query to the printer: one more PDF in ~/PDF.
+        [Fact]
+        public void QueryIsPrintedToAPdf()
+        {
+            string dir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            Func<int> pdfs = () => Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf").Length : 0;
+            int before = pdfs();
+            Open(TestSettings.PgCs);
+            SQLEditor.SetText(Edit, "select 'printed' as nm_print");
+            using (WhenShown<PrintPreviewDialog>(f =>
+            {
+                ToolBar bar = f.Controls.OfType<ToolBar>().Single();
+                typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
+                f.Close();
+            }))
+            using (WhenShown<Form>(f => AllControls(f).OfType<Button>().First(b => b.Text == "OK").PerformClick()))
+                Click("mnuFilePrint");
+            Pump(() => pdfs() > before, 30000);
+            Assert.Equal(before + 1, pdfs());
+        }
     }
 }

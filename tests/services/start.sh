@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
 # Xvfb :99, PostgreSQL on 5432 (role/db nmtest), the stand-in engines as PostgreSQL clusters of their own (ParAccel on 5439,
-# Greenplum on 5433, Netezza on 5480), MariaDB (user/db nmtest, also as the Hive ODBC drivers, database `default`), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Greenplum on 5433, Netezza on 5480), MariaDB (user/db nmtest, also as the Hive ODBC drivers, database `default`), CUPS (printer PDF), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -79,6 +79,11 @@ if ! odbcinst -q -d -n "NetezzaSQL" >/dev/null 2>&1; then
   printf '[NetezzaSQL]\nDriver=%s\n' "$(dpkg -L odbc-postgresql 2>/dev/null | grep 'psqlodbcw.so$' | head -1)" > /tmp/nzodbc.ini
   odbcinst -i -d -f /tmp/nzodbc.ini >/dev/null
 fi
+
+# Printing: CUPS with cups-pdf as the default printer "PDF", one PDF a job in the user's ~/PDF (/etc/cups/cups-pdf.conf)
+pgrep -x cupsd >/dev/null || cupsd
+for i in $(seq 1 30); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+lpstat -p PDF >/dev/null 2>&1 || { lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E 2>/dev/null && lpadmin -d PDF; }
 
 # OpenSSH
 if [ -f "$(dirname "$0")/../ssh/start-sshd.sh" ]; then bash "$(dirname "$0")/../ssh/start-sshd.sh"; fi
