@@ -1,11 +1,13 @@
 // Stand-in for a Hive metastore: serves an in-memory catalog (databases, tables, partitions, indexes) it is
 // given through thrift012's ThriftHiveMetastore.Processor on 127.0.0.1. It answers the calls the workbench
 // makes (get_database, get_all_tables, get_table_objects_by_name, get_table, get_partitions, get_indexes);
-// every other call fails with a MetaException.
+// every other call fails with a MetaException. Run alone it serves a catalog read from a JSON file.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 using Thrift.Server;
 using Thrift.Transport;
 using thrift012.org.apache.hadoop.hive.metastore.api;
@@ -102,6 +104,30 @@ namespace HiveMetastoreStandIn
     {
       server.Stop();
       if (thread != null) thread.Join(2000);
+    }
+
+    /// <summary>A catalog from JSON: "databases", "tables", "partitions" and "indexes", each a list of the metastore's
+    /// objects with their Thrift names (Name, DbName, TableName, Sd: { Cols: [ { Name, Type } ], Location }, ...).</summary>
+    public static MetastoreCatalog CatalogFromJson(string json)
+    {
+      var o = JObject.Parse(json);
+      var catalog = new MetastoreCatalog();
+      foreach (var db in (o["databases"] ?? new JArray()).ToObject<List<Database>>()) catalog.AddDatabase(db);
+      foreach (var table in (o["tables"] ?? new JArray()).ToObject<List<Table>>()) catalog.AddTable(table);
+      foreach (var part in (o["partitions"] ?? new JArray()).ToObject<List<Partition>>()) catalog.AddPartition(part);
+      foreach (var index in (o["indexes"] ?? new JArray()).ToObject<List<Index>>()) catalog.AddIndex(index);
+      return catalog;
+    }
+
+    /// <summary>mono HiveMetastoreStandIn.exe catalog.json [port]: serves the catalog on 127.0.0.1 (port 9083 unless given).</summary>
+    static void Main(string[] args)
+    {
+      using (var server = new MetastoreServer(CatalogFromJson(File.ReadAllText(args[0])), args.Length > 1 ? int.Parse(args[1]) : 9083))
+      {
+        server.Start();
+        Console.WriteLine("Hive metastore on 127.0.0.1:" + server.Port + ". Enter ends.");
+        Console.ReadLine();
+      }
     }
   }
 

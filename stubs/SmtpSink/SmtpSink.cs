@@ -1,5 +1,6 @@
 // Stand-in for a mail server: an SMTP sink on 127.0.0.1. It holds a real SMTP dialogue (HELO/EHLO, MAIL FROM,
-// RCPT TO, DATA with dot-unstuffing, RSET, NOOP, QUIT), delivers nothing and keeps each message for a test to read.
+// RCPT TO, DATA with dot-unstuffing, RSET, NOOP, QUIT), delivers nothing and keeps each message for a test to read;
+// run alone it writes each message to a folder as an .eml file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -131,6 +132,28 @@ namespace SmtpSink
         public void Dispose()
         {
             listener.Stop();
+        }
+
+        /// <summary>mono SmtpSink.exe [port] [folder]: listens on 127.0.0.1 (port 2525 unless given) and writes each
+        /// message to the folder (./mail unless given) as N.eml.</summary>
+        static void Main(string[] args)
+        {
+            string folder = Path.GetFullPath(args.Length > 1 ? args[1] : "mail");
+            Directory.CreateDirectory(folder);
+            using (var sink = new SmtpSink(args.Length > 0 ? int.Parse(args[0]) : 2525))
+            {
+                new Thread(() =>
+                {
+                    for (int n = 1; sink.WaitFor(n, int.MaxValue); n++)
+                    {
+                        SinkMessage m = sink.Messages[n - 1];
+                        File.WriteAllText(Path.Combine(folder, n + ".eml"), m.Data);
+                        Console.WriteLine("{0}.eml: from {1} to {2}", n, m.From, string.Join(", ", m.Recipients));
+                    }
+                }) { IsBackground = true }.Start();
+                Console.WriteLine("SMTP on 127.0.0.1:" + sink.Port + ", messages to " + folder + ". Enter ends.");
+                Console.ReadLine();
+            }
         }
     }
 }
