@@ -22,7 +22,7 @@ namespace Nordemex.MPP.Tests
         public static readonly string PaCs = Environment.GetEnvironmentVariable("PA_TEST_CS")
             ?? "Host=127.0.0.1;Port=5439;Username=nmtest;Password=nmtest;Database=pastandin";
         public static readonly string NzCs = Environment.GetEnvironmentVariable("NZ_TEST_CS")
-            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5480;UserName=nmtest;Password=nmtest;Database=nzsystem";
+            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5481;UserName=nmtest;Password=nmtest;Database=nzsystem";
 
         static TestSettings()
         {

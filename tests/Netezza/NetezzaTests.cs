@@ -14,7 +14,7 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.Netezza
 {
     /// <summary>
-    /// Needs tests/services/start.sh: the Netezza stand-in on port 5480 (database nzsystem, stubs/nzcompat), the ODBC driver name
+    /// Needs tests/services/start.sh: the Netezza stand-in on port 5481 (database nzsystem, stubs/nzcompat), the ODBC driver name
     /// NetezzaSQL, sshd on 127.0.0.1:2222 with the /nz/kit stand-ins (plan 4242), Xvfb on :99.
     /// </summary>
     [Collection("WinForms")]

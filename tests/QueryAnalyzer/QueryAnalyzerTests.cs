@@ -115,7 +115,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         public void OpensWithEntityCountsWhileOtherDatabasesExist(string engine)
         {
             string cs = engine == "pg" ? TestSettings.PgCs : engine == "gp" ? TestSettings.GpCs : engine == "pa" ? TestSettings.PaCs : TestSettings.NzCs;
-            string port = engine == "pg" ? "5432" : engine == "gp" ? "5433" : engine == "pa" ? "5439" : "5480";
+            string port = engine == "pg" ? "5432" : engine == "gp" ? "5433" : engine == "pa" ? "5439" : "5481";
             using (var cn = new Npgsql.NpgsqlConnection("Host=127.0.0.1;Username=nmtest;Password=nmtest;Database=postgres;Port=" + port))
             {
                 cn.Open();

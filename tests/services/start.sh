@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
 # Xvfb :99, PostgreSQL on 5432 (role/db nmtest), the stand-in engines as PostgreSQL clusters of their own (ParAccel on 5439,
-# Greenplum on 5433, Netezza on 5480), MariaDB (user/db nmtest, also as the Hive ODBC drivers, database `default`), CUPS (printer PDF), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Greenplum on 5433, Netezza on 5481), MariaDB (user/db nmtest, also as the Hive ODBC drivers, database `default`), CUPS (printer PDF), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -47,9 +47,9 @@ standin() {
 standin pastandin 5439 pastandin '"$user", public, pacompat, pgcompat, pg_catalog' "$STUBS/pacompat/pacompat.sql"
 # Greenplum (stubs/gpcompat): gpcompat (its version()) comes before pg_catalog
 standin gpstandin 5433 gpstandin '"$user", public, gpcompat, pg_catalog, pgcompat' "$STUBS/gpcompat/gpcompat.sql"
-# Netezza (stubs/nzcompat; Netezza's port): the _v_* catalog views in schema nzcompat; ODBC driver name
-# NetezzaSQL registered to the PostgreSQL ODBC driver
-standin nzstandin 5480 nzsystem '"$user", public, nzcompat, pgcompat' "$STUBS/nzcompat/nzcompat.sql"
+# Netezza (stubs/nzcompat): the _v_* catalog views in schema nzcompat; ODBC driver name NetezzaSQL registered to
+# the PostgreSQL ODBC driver. Not Netezza's 5480: a connection string leaves that port out, and that driver takes 5432
+standin nzstandin 5481 nzsystem '"$user", public, nzcompat, pgcompat' "$STUBS/nzcompat/nzcompat.sql"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
