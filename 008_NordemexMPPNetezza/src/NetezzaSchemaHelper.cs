@@ -178,28 +178,35 @@ namespace Nordemex.MPP.Netezza
                         string cachedValue = objectCache.GetProperty("supports_row_security", string.Empty).ToString();
                         if (string.IsNullOrEmpty(cachedValue))
                         {
-                            // As for schema support, the setting arrives as a message whose last
-                            // word is read as on/off.
-                            BaseDataProvider.DbInfoMessageDelegate warningCatch = new BaseDataProvider.DbInfoMessageDelegate(
-                                delegate (object sender, BaseDataProvider.DbInfoMessageEventArgs e)
-                                {
-                                    rowSecurityEnabled = NetezzaSchemaHelper.ExtractWarningBool(e.Message, false);
-                                }
-                                );
+                            // ENABLE_ROW_SECURITY is a setting from major version 7 on; below 7 row security
+                            // is taken as off with no query, as for the schema support level.
+                            if (ServerVersion.Major >= 7)
+                            {
+                                // As for schema support, the setting arrives as a message whose last
+                                // word is read as on/off.
+                                BaseDataProvider.DbInfoMessageDelegate warningCatch = new BaseDataProvider.DbInfoMessageDelegate(
+                                    delegate (object sender, BaseDataProvider.DbInfoMessageEventArgs e)
+                                    {
+                                        rowSecurityEnabled = NetezzaSchemaHelper.ExtractWarningBool(e.Message, false);
+                                    }
+                                    );
 
-                            DataProvider.DbInfoMessage += warningCatch;
-                            try
-                            {
-                                DataProvider.ExecuteNonQuery("SHOW ENABLE_ROW_SECURITY", CommandType.Text);
+                                DataProvider.DbInfoMessage += warningCatch;
+                                try
+                                {
+                                    DataProvider.ExecuteNonQuery("SHOW ENABLE_ROW_SECURITY", CommandType.Text);
+                                }
+                                catch (Exception xcpt)
+                                {
+                                    if (IsWarning(xcpt))
+                                        rowSecurityEnabled = NetezzaSchemaHelper.ExtractWarningBool(xcpt.Message, false);
+                                    else
+                                        throw;
+                                }
+                                DataProvider.DbInfoMessage -= warningCatch;
                             }
-                            catch (Exception xcpt)
-                            {
-                                if (IsWarning(xcpt))
-                                    rowSecurityEnabled = NetezzaSchemaHelper.ExtractWarningBool(xcpt.Message, false);
-                                else
-                                    throw;
-                            }
-                            DataProvider.DbInfoMessage -= warningCatch;
+                            else
+                                rowSecurityEnabled = false;
                             // If no message arrived, rowSecurityEnabled is still null here and
                             // Value throws.
                             objectCache.SetProperty("supports_row_security", rowSecurityEnabled.Value);

@@ -1,6 +1,6 @@
 -- Stand-in for a Netezza appliance's catalog (not the appliance): the _v_* / _vt_* views and the
 -- functions the Netezza helper's SQL reads, written over PostgreSQL's own catalogs, in schema
--- nzcompat of the database nzsystem (found through the role's search_path there). Every view
+-- nzcompat of the database NZSYSTEM (found through the role's search_path there). Every view
 -- also has a column current_db (the current database's OID), so "where OBJDB = current_db"
 -- works as the bare word does on the appliance. Columns are lower case: the helper's queries
 -- that quote upper-case names fail here and it retries with its lower-case copies.

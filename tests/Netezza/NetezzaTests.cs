@@ -14,14 +14,14 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.Netezza
 {
     /// <summary>
-    /// Needs tests/services/start.sh: database nzsystem with stubs/nzcompat, the ODBC driver name
+    /// Needs tests/services/start.sh: database NZSYSTEM with stubs/nzcompat, the ODBC driver name
     /// NetezzaSQL, sshd on 127.0.0.1:2222 with the /nz/kit stand-ins (plan 4242), Xvfb on :99.
     /// </summary>
     [Collection("WinForms")]
     public class NetezzaTests
     {
         static readonly string CS = Environment.GetEnvironmentVariable("NZ_TEST_CS")
-            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5432;UserName=nmtest;Password=nmtest;Database=nzsystem";
+            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5432;UserName=nmtest;Password=nmtest;Database=NZSYSTEM";
 
         // The helper as the program creates it: registered for its provider type at start-up, made from a connection string.
         static NetezzaSchemaHelper Helper()
@@ -50,7 +50,7 @@ namespace Nordemex.MPP.Tests.Netezza
             {
                 VersionInfo v = h.ServerVersion;
                 Assert.Equal(6, v.Major);
-                Assert.Contains(h.GetDatabases(string.Empty), d => d.Name == "nzsystem");
+                Assert.Contains(h.GetDatabases(string.Empty), d => d.Name == "NZSYSTEM");
                 DBObjectInfo orders = Table(h, "nz_orders"), customers = Table(h, "nz_customers");
                 Assert.Contains(h.GetViews(NetezzaSchemaHelper.CurrentDB, string.Empty, "nz_%", v), x => x.Name == "nz_big_customers");
                 long id = customers.ID;
@@ -92,10 +92,10 @@ namespace Nordemex.MPP.Tests.Netezza
             using (var h = Helper())
             {
                 string sid, db, user, addr, status, sql, plan;
-                DataSet ds = h.GetSessions("nzsystem", "nmtest", null, null, out sid, out db, out user, out addr, out status, out sql, out plan);
+                DataSet ds = h.GetSessions("NZSYSTEM", "nmtest", null, null, out sid, out db, out user, out addr, out status, out sql, out plan);
                 DataRow[] rows = ds.Tables[0].Select();
                 Assert.NotEmpty(rows);
-                Assert.All(rows, r => Assert.Equal("nzsystem", r[db]));
+                Assert.All(rows, r => Assert.Equal("NZSYSTEM", r[db]));
             }
         }
 

@@ -55,12 +55,12 @@ if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
   odbcinst -i -d -f /tmp/maodbc.ini >/dev/null
 fi
 
-# Netezza stand-in (stubs/nzcompat): database nzsystem with the _v_* catalog views in schema nzcompat,
-# on nmtest's search_path there; ODBC driver name NetezzaSQL registered to the PostgreSQL ODBC driver
-su postgres -c "psql -qtAc \"select 1 from pg_database where datname='nzsystem'\"" | grep -q 1 ||
-  su postgres -c "createdb -O nmtest nzsystem"
-cat "$(dirname "$0")/../../stubs/nzcompat/nzcompat.sql" - <<'SQL' | su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d nzsystem" >/dev/null
-ALTER ROLE nmtest IN DATABASE nzsystem SET search_path = "$user", public, nzcompat;
+# Netezza stand-in (stubs/nzcompat): database NZSYSTEM (an appliance names its databases in upper case) with the
+# _v_* catalog views in schema nzcompat, on nmtest's search_path there; ODBC driver name NetezzaSQL registered to the PostgreSQL ODBC driver
+su postgres -c "psql -qtAc \"select 1 from pg_database where datname='NZSYSTEM'\"" | grep -q 1 ||
+  su postgres -c "createdb -O nmtest NZSYSTEM"
+cat "$(dirname "$0")/../../stubs/nzcompat/nzcompat.sql" - <<'SQL' | su postgres -c "PGOPTIONS='-c client_min_messages=warning' psql -q -d NZSYSTEM" >/dev/null
+ALTER ROLE nmtest IN DATABASE "NZSYSTEM" SET search_path = "$user", public, nzcompat;
 SQL
 if ! odbcinst -q -d -n "NetezzaSQL" >/dev/null 2>&1; then
   printf '[NetezzaSQL]\nDriver=%s\n' "$(dpkg -L odbc-postgresql 2>/dev/null | grep 'psqlodbcw.so$' | head -1)" > /tmp/nzodbc.ini

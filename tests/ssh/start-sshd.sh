@@ -1,6 +1,7 @@
 #!/bin/bash
-# Starts OpenSSH on 127.0.0.1:2222 with password login for the Net tests (user nmssh, password nmssh).
-# Idempotent: the user, host keys and config are made once; a running server is left as it is.
+# Starts OpenSSH on 127.0.0.1:2222 with password login for the Net tests (user nmssh, password nmssh), and the same
+# server on 127.0.0.1:22, where the program looks for the database host's SSH server (system monitor, plan download,
+# UDX build). Idempotent: the user, host keys and config are made once; a running server is left as it is.
 set -e
 PORT=${SSH_TEST_PORT:-2222}
 USER_NAME=${SSH_TEST_USER:-nmssh}
@@ -24,7 +25,13 @@ UsePAM yes
 AllowUsers $USER_NAME
 Subsystem sftp internal-sftp
 CFG
-if [ -f "$DIR/sshd.pid" ] && kill -0 "$(cat "$DIR/sshd.pid")" 2>/dev/null; then exit 0; fi
-/usr/sbin/sshd -f "$DIR/sshd_config"
-for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$PORT) 2>/dev/null && exit 0; sleep 0.1; done
-echo "sshd did not start on port $PORT" >&2; exit 1
+# The second server: the same settings on port 22, its own pid file
+sed -e "s/^Port .*/Port 22/" -e "s/sshd.pid/sshd22.pid/" "$DIR/sshd_config" > "$DIR/sshd22_config"
+start() { # config, pid file, port
+  if [ -f "$2" ] && kill -0 "$(cat "$2")" 2>/dev/null; then return 0; fi
+  /usr/sbin/sshd -f "$1"
+  for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$3) 2>/dev/null && return 0; sleep 0.1; done
+  echo "sshd did not start on port $3" >&2; return 1
+}
+start "$DIR/sshd_config" "$DIR/sshd.pid" "$PORT"
+[ "$PORT" = 22 ] || start "$DIR/sshd22_config" "$DIR/sshd22.pid" 22
