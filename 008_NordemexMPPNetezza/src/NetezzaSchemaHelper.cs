@@ -398,7 +398,9 @@ namespace Nordemex.MPP.Netezza
                     | ServerFeatures.SystemLabels
                     | ServerFeatures.DbRestrictions
                     | ServerFeatures.SchemaEntities
-                    | ServerFeatures.SchemasClarification;
+                    | ServerFeatures.SchemasClarification
+                    // the server node: system information, SPA units and the system monitor (nzstats)
+                    | ServerFeatures.ServerInfo;
 
                 // Group privileges are offered only when the server reports schema support, which
                 // may run a query on first use.

@@ -24,6 +24,11 @@ namespace Nordemex.MPP.Workbench
             this.imlObjectTree = new System.Windows.Forms.ImageList(this.components);
             this.mnuMain = new System.Windows.Forms.MenuStrip();
             this.mnuFile = new System.Windows.Forms.ToolStripMenuItem("&File");
+            // Where the child windows' Edit, View, Query and Results menus go (their items replace these; hidden alone)
+            this.mnuEdit = new System.Windows.Forms.ToolStripMenuItem("&Edit") { Name = "mnuEdit", Visible = false };
+            this.mnuView = new System.Windows.Forms.ToolStripMenuItem("&View") { Name = "mnuView", Visible = false };
+            this.mnuQuery = new System.Windows.Forms.ToolStripMenuItem("&Query") { Name = "mnuQuery", Visible = false };
+            this.mnuResults = new System.Windows.Forms.ToolStripMenuItem("&Results") { Name = "mnuResults", Visible = false };
             this.mnuTools = new System.Windows.Forms.ToolStripMenuItem("&Tools");
             this.mnuWindow = new System.Windows.Forms.ToolStripMenuItem("&Window");
             this.mnuHelp = new System.Windows.Forms.ToolStripMenuItem("&Help");
@@ -59,7 +64,8 @@ namespace Nordemex.MPP.Workbench
                 Item("Tile &Vertically", this.mnuWindowTileVertical_Click) });
             this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 Item("&Forums", this.mnuHelpForums_Click) });
-            this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFile, this.mnuTools, this.mnuWindow, this.mnuHelp });
+            this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFile, this.mnuEdit, this.mnuView, this.mnuQuery, this.mnuResults, this.mnuTools, this.mnuWindow, this.mnuHelp });
+            this.mnuMain.AllowMerge = false;
             this.mnuMain.MdiWindowListItem = this.mnuWindow;
             this.mnuMain.Name = "mnuMain";
             //
@@ -95,6 +101,10 @@ namespace Nordemex.MPP.Workbench
         private System.Windows.Forms.ImageList imlObjectTree;
         private System.Windows.Forms.MenuStrip mnuMain;
         private System.Windows.Forms.ToolStripMenuItem mnuFile;
+        private System.Windows.Forms.ToolStripMenuItem mnuEdit;
+        private System.Windows.Forms.ToolStripMenuItem mnuView;
+        private System.Windows.Forms.ToolStripMenuItem mnuQuery;
+        private System.Windows.Forms.ToolStripMenuItem mnuResults;
         private System.Windows.Forms.ToolStripMenuItem mnuTools;
         private System.Windows.Forms.ToolStripMenuItem mnuWindow;
         private System.Windows.Forms.ToolStripMenuItem mnuHelp;

@@ -12,8 +12,8 @@ using static Nordemex.MPP.Common.Utilities;
 namespace Nordemex.MPP.Workbench
 {
     /// <summary>
-    /// The MDI main window. Child windows merge their tool strips into toolStripApplicationMain;
-    /// its menu starts the jobs nothing else starts.
+    /// The MDI main window. It merges the active child window's menu and toolbar into its own
+    /// (MergeChild); its menu starts the jobs nothing else starts.
     /// </summary>
     public partial class frmMain : Form
     {
@@ -28,6 +28,8 @@ namespace Nordemex.MPP.Workbench
             for (int i = 0; i < 64; i++)
                 imlObjectTree.Images.Add(new Bitmap(16, 16));
             Localizer.ObjectTreeImageList = imlObjectTree;
+            // The main window merges each child window's menu and toolbar itself (see MergeChild).
+            Controls.OfType<MdiClient>().First().ControlAdded += MdiClient_ControlAdded;
         }
 
         public frmMain() : this(null) { }
@@ -173,6 +175,113 @@ namespace Nordemex.MPP.Workbench
             job(connStr, ref started);
             NotStarted(started, name);
         }
+
+        #region Merging the child windows' menus and toolbars
+
+        private Form mergedChild;
+        /// <summary>The changes merging made to the main menu, undone in reverse order.</summary>
+        private readonly Stack<Action> menuMergeUndo = new Stack<Action>();
+
+        private void MdiClient_ControlAdded(object sender, ControlEventArgs e)
+        {
+            Form child = e.Control as Form;
+            if (child == null) return;
+            child.Activated += (s, a) => MergeChild(child);
+            child.Deactivate += (s, a) => RevertChild(child);
+            child.FormClosed += (s, a) => RevertChild(child);
+        }
+
+        /// <summary>
+        /// The active child's menu goes into the main menu by its items' MergeAction and MergeIndex (a match by text,
+        /// else by position, as ToolStripManager does on .NET; mnuMain.AllowMerge is off, so Mono's own merge, which
+        /// matches by text alone, stays out), its toolbar into toolStripApplicationMain (as the windows that merge their
+        /// own do).
+        /// </summary>
+        private void MergeChild(Form child)
+        {
+            if (mergedChild == child) return;
+            if (mergedChild != null) RevertChild(mergedChild);
+            mergedChild = child;
+            MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
+            if (menu != null && menu.AllowMerge)
+                MergeItems(menu.Items, mnuMain.Items, true);
+            ToolStrip toolbar = ChildToolbar(child);
+            if (toolbar != null)
+                ToolStripManager.Merge(toolbar, toolStripApplicationMain);
+        }
+
+        /// <summary>Takes the child's menu and toolbar out of the main window when it is left or closed.</summary>
+        private void RevertChild(Form child)
+        {
+            if (mergedChild != child) return;
+            mergedChild = null;
+            while (menuMergeUndo.Count > 0)
+                menuMergeUndo.Pop()();
+            ToolStrip toolbar = ChildToolbar(child);
+            if (toolbar != null)
+                ToolStripManager.RevertMerge(toolStripApplicationMain, toolbar);
+        }
+
+        private static ToolStrip ChildToolbar(Form child)
+        {
+            return child.Controls.OfType<ToolStrip>().FirstOrDefault(t => !(t is MenuStrip) && !(t is StatusStrip));
+        }
+
+        private void MergeItems(ToolStripItemCollection source, ToolStripItemCollection target, bool topLevel)
+        {
+            foreach (ToolStripItem item in source.Cast<ToolStripItem>().ToList())
+            {
+                switch (item.MergeAction)
+                {
+                    case MergeAction.Append:
+                        MoveItem(item, source, target, target.Count);
+                        break;
+                    case MergeAction.Insert:
+                        if (item.MergeIndex >= 0)
+                            MoveItem(item, source, target, Math.Max(0, Math.Min(target.Count, Position(item.MergeIndex, target, topLevel))));
+                        break;
+                    default:
+                        ToolStripItem match = target.Cast<ToolStripItem>().FirstOrDefault(t => string.Compare(t.Text, item.Text, true) == 0);
+                        int index = Position(item.MergeIndex, target, topLevel);
+                        if (match == null && item.MergeIndex >= 0 && index >= 0 && index < target.Count)
+                            match = target[index];
+                        if (match == null)
+                            break;
+                        if (item.MergeAction == MergeAction.MatchOnly)
+                        {
+                            if (item is ToolStripDropDownItem && match is ToolStripDropDownItem)
+                                MergeItems(((ToolStripDropDownItem)item).DropDownItems, ((ToolStripDropDownItem)match).DropDownItems, false);
+                            break;
+                        }
+                        int at = target.IndexOf(match);
+                        target.Remove(match);
+                        menuMergeUndo.Push(() => target.Insert(at, match));
+                        if (item.MergeAction == MergeAction.Replace)
+                            MoveItem(item, source, target, at);
+                        break;
+                }
+            }
+        }
+
+        private void MoveItem(ToolStripItem item, ToolStripItemCollection source, ToolStripItemCollection target, int at)
+        {
+            int from = source.IndexOf(item);
+            source.Remove(item);
+            target.Insert(at, item);
+            menuMergeUndo.Push(() => { target.Remove(item); source.Insert(from, item); });
+        }
+
+        /// <summary>
+        /// The child windows count their top-level merge positions as the main menu has them with a maximized child's
+        /// system menu first (File is 1).
+        /// </summary>
+        private static int Position(int mergeIndex, ToolStripItemCollection target, bool topLevel)
+        {
+            bool systemMenuFirst = target.Count > 0 && target[0].GetType().DeclaringType != null && target[0].GetType().DeclaringType.Name == "MdiControlStrip";
+            return topLevel && !systemMenuFirst ? mergeIndex - 1 : mergeIndex;
+        }
+
+        #endregion
 
         #region Menu
 

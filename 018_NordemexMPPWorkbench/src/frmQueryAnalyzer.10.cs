@@ -157,6 +157,8 @@ namespace Nordemex.MPP.Workbench
                     f.MdiParent = this.MdiParent;
                     f.Show();
                 }
+                else
+                    NotImplementedOrSupported();
             }
         }
 

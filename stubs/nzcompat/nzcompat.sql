@@ -15,7 +15,18 @@ CREATE OR REPLACE FUNCTION nzcompat.nz_current_db() RETURNS int4 LANGUAGE sql ST
 CREATE OR REPLACE VIEW nzcompat._v_system_info AS
 SELECT 'Release 6.0.8 [Build 16]'::varchar AS system_software_version,
        ('Release 6.0.8 (stand-in over ' || version() || ')')::varchar AS system_version_full,
-       nz_current_db() AS current_db;
+       nz_current_db() AS current_db,
+       'ONLINE'::varchar AS system_state, 1::int4 AS system_state_version, 1::int4 AS system_state_value,
+       (SELECT catalog_version_no FROM pg_control_system())::int4 AS system_cat_version;
+
+-- The server's environment (its log directory and instance: the plan history in /nz/kit/log/planshist/current)
+-- and its event rules (none)
+CREATE OR REPLACE VIEW nzcompat._v_environ AS
+SELECT v.name::varchar, v.val::varchar, nz_current_db() AS current_db
+  FROM (VALUES ('NZ_DIR', '/nz'), ('NZ_LOG_DIR', '/nz/kit/log'), ('NZ_INSTANCE', 'current')) v(name, val);
+CREATE OR REPLACE VIEW nzcompat._v_evrule AS
+SELECT NULL::varchar AS evr_name, NULL::boolean AS evr_enabled, NULL::varchar AS evr_evtype, NULL::varchar AS evr_evargs,
+       NULL::varchar AS evr_nttype, NULL::varchar AS evr_ntdest, NULL::varchar AS evr_ntccdest, nz_current_db() AS current_db WHERE false;
 
 -- User relations of the current database (and its databases), as Netezza names their kinds
 CREATE OR REPLACE VIEW nzcompat._v_object_data AS
