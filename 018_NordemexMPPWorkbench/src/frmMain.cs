@@ -186,8 +186,9 @@ namespace Nordemex.MPP.Workbench
         {
             Form child = e.Control as Form;
             if (child == null) return;
+            // What a child merged stays until another child is activated or it closes (as a window menu stays while
+            // a dialog of the child has the focus).
             child.Activated += (s, a) => MergeChild(child);
-            child.Deactivate += (s, a) => RevertChild(child);
             child.FormClosed += (s, a) => RevertChild(child);
         }
 
@@ -210,7 +211,7 @@ namespace Nordemex.MPP.Workbench
                 ToolStripManager.Merge(toolbar, toolStripApplicationMain);
         }
 
-        /// <summary>Takes the child's menu and toolbar out of the main window when it is left or closed.</summary>
+        /// <summary>Takes the child's menu and toolbar out of the main window.</summary>
         private void RevertChild(Form child)
         {
             if (mergedChild != child) return;
