@@ -208,7 +208,7 @@ SELECT t.TVMId,
                     string tableName = DatabaseUtils.GetString(reader, 4, string.Empty);
 
                     // The owner name is passed twice, the same way GetDBObjects fills
-                    // DBObjectInfo. The partition type is always NONE, and the text is kept in
+                    // DBObjectInfo. The partition type is always Unknown, and the text is kept in
                     // PartitionString.
                     PartitionInfo pi = new PartitionInfo(id, ownerName, ownerName, tableName, string.Empty,PartitionType.Unknown );
 

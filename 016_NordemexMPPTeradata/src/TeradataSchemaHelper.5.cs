@@ -383,8 +383,8 @@ select u.FunctionId,				-- 0
             {
                 foreach (var func in funcs.Values)
                 {
-                    // Only the shared UDF fields are carried over. Fields such as NumArgs,
-                    // ReturnTableSchema and Body are not copied into AggregateInfo.
+                    // Only the shared UDF fields and Body are carried over. Fields such as
+                    // NumArgs and ReturnTableSchema are not copied into AggregateInfo.
                     ret[func.ID] = new AggregateInfo(func.ID, func.Owner, func.Schema, func.Name
                         , func.Description
                         , func.Result

@@ -1253,7 +1253,7 @@ namespace Nordemex.MPP.UI
             if ((Common.BaseConfig.Cfg == null) || Common.BaseConfig.Cfg.UseSyntaxEditor)
             {
                 SyntaxLanguage lang = null;
-                // Undefined and non-ParAccel providers leave lang null, so the explain view has no
+                // None and non-ParAccel providers leave lang null, so the explain view has no
                 // highlighting language.
                 if (providerType != DataProviderType.None)
                     if (DatabaseUtils.IsParAccel(providerType))

@@ -991,7 +991,7 @@ namespace Nordemex.MPP.Workbench
                     {
                         bigViews = new Dictionary<long, ViewInfo>();
                         viewDefinitions = helper.GetViewDefinitions(-1, db.ID, ref bigViews);
-                        // The out dictionary replaces the empty one created above. It is then cut
+                        // The empty dictionary created above is filled through ref. It is then cut
                         // down to the views the user checked, so the SSH prompt count and the
                         // warnings cover only selected objects.
                         prm.RemoveNotSelectedViews(prm.views, bigViews);

@@ -189,7 +189,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     Control edtSQL;
 
     /// <summary>
-    /// Replaces the read-only preview editor so it is built for the current DB type. Undefined
+    /// Replaces the read-only preview editor so it is built for the current DB type. None
     /// falls back to the default provider type.
     /// </summary>
     private void CreateEditControl()
@@ -293,7 +293,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     }
 
     /// <summary>
-    /// Starts at the default type, which is the same one CreateEditControl uses for Undefined.
+    /// Starts at the default type, which is the same one CreateEditControl uses for None.
     /// Picking the default first therefore does not rebuild the editor.
     /// </summary>
     DatabaseUtils.DataProviderType lastDBType = DatabaseUtils.GetDefaultDataProviderType();
@@ -323,7 +323,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     }
 
     /// <summary>
-    /// Auto-detects only while the type is Undefined, so a type the user chose is never overridden.
+    /// Auto-detects only while the type is None, so a type the user chose is never overridden.
     /// </summary>
     private void edtConnectionString_Leave(object sender, EventArgs e)
     {
@@ -387,7 +387,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     }
 
     /// <summary>
-    /// Undefined is never written to handler. Picking it keeps the previous handler.dbType. The
+    /// None is never written to handler. Picking it keeps the previous handler.dbType. The
     /// editor is rebuilt only when the type really changes.
     /// </summary>
     private void cbxDBType_SelectedIndexChanged(object sender, EventArgs e)
@@ -405,7 +405,7 @@ namespace Nordemex.MPP.Workbench.CommandLine
     }
 
     /// <summary>
-    /// Any exception from detection means Undefined.
+    /// Any exception from detection means None.
     /// </summary>
     private DatabaseUtils.DataProviderType GuessDBType()
     {

@@ -623,52 +623,51 @@ namespace Nordemex.MPP.Workbench.Forums {
 					ForumIngegrationSoapClient service = null;
 					try {
 						// Closed when the answer is in, not on leaving the block: Mono's client aborts a call still under way when closed.
-						service = new ForumIngegrationSoapClient(); {
-							tabLeft.SelectedTab = pageSearchResults;
-							service.SearchCompleted += new EventHandler<SearchCompletedEventArgs>(delegate(object snd, SearchCompletedEventArgs evt) {
-								((ForumIngegrationSoapClient)snd).Close();
-								if (evt.Error == null) {
-									try {
-										if (evt.results != null) {
-											string resultsString = ProcessFormattedResult(evt.results, (DataFormat)evt.format);
-											DataTable dt = ResultsStringToTable(resultsString);
-											LoadTableFromResults(dt, ds.RawResults);
-											CurrentKeywords = evt.UserState as String;
-											gvSearch.DataSource = ds.RawResults;
-											UpdatePreview(true);
-											lblStatusSearch.Text = String.Format("{0} matches found.", evt.matchCount);
-										} else {
-											MethodInvoker del = delegate() {
-												MessageBox.Show(this,
-													"No topics found.", BaseConfig.FullAppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-											};
-											Invoke(del);
-											lblStatusSearch.Text = "0 matches found.";
-										}
-									} catch (Exception ex) {
-										Log.error(ex);
+						service = new ForumIngegrationSoapClient();
+						tabLeft.SelectedTab = pageSearchResults;
+						service.SearchCompleted += new EventHandler<SearchCompletedEventArgs>(delegate(object snd, SearchCompletedEventArgs evt) {
+							((ForumIngegrationSoapClient)snd).Close();
+							if (evt.Error == null) {
+								try {
+									if (evt.results != null) {
+										string resultsString = ProcessFormattedResult(evt.results, (DataFormat)evt.format);
+										DataTable dt = ResultsStringToTable(resultsString);
+										LoadTableFromResults(dt, ds.RawResults);
+										CurrentKeywords = evt.UserState as String;
+										gvSearch.DataSource = ds.RawResults;
+										UpdatePreview(true);
+										lblStatusSearch.Text = String.Format("{0} matches found.", evt.matchCount);
+									} else {
 										MethodInvoker del = delegate() {
-											MessageBox.Show(this, ex.Message, BaseConfig.FullAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+											MessageBox.Show(this,
+												"No topics found.", BaseConfig.FullAppName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 										};
 										Invoke(del);
+										lblStatusSearch.Text = "0 matches found.";
 									}
-								} else {
-									Log.error(evt.Error);
+								} catch (Exception ex) {
+									Log.error(ex);
 									MethodInvoker del = delegate() {
-										MessageBox.Show(this, 
-											evt.Error.Message, 
-											BaseConfig.FullAppName, 
-											MessageBoxButtons.OK, MessageBoxIcon.Error);
+										MessageBox.Show(this, ex.Message, BaseConfig.FullAppName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 									};
 									Invoke(del);
 								}
-							});
+							} else {
+								Log.error(evt.Error);
+								MethodInvoker del = delegate() {
+									MessageBox.Show(this, 
+										evt.Error.Message, 
+										BaseConfig.FullAppName, 
+										MessageBoxButtons.OK, MessageBoxIcon.Error);
+								};
+								Invoke(del);
+							}
+						});
 
-							lblStatusSearch.Text = "Searching...";
-							service.SearchAsync(ForumCreds.UserID,
-								ForumCreds.Password, (int)BaseConfig.TargetApp, Keywords, MatchType, SearchFields,
-								0, 1000, true, null, null, Keywords);
-						}
+						lblStatusSearch.Text = "Searching...";
+						service.SearchAsync(ForumCreds.UserID,
+							ForumCreds.Password, (int)BaseConfig.TargetApp, Keywords, MatchType, SearchFields,
+							0, 1000, true, null, null, Keywords);
 					} catch (Exception ex) {
 						Log.error(ex);
 						Utilities.ShowErrorDefault(ex.Message);
