@@ -179,6 +179,7 @@ namespace Nordemex.MPP.Workbench
         #region Merging the child windows' menus and toolbars
 
         private Form mergedChild;
+        private ToolStrip mergedToolbar;
         /// <summary>The changes merging made to the main menu, undone in reverse order.</summary>
         private readonly Stack<Action> menuMergeUndo = new Stack<Action>();
 
@@ -206,9 +207,9 @@ namespace Nordemex.MPP.Workbench
             MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
             if (menu != null && menu.AllowMerge)
                 MergeItems(menu.Items, mnuMain.Items, true);
-            ToolStrip toolbar = ChildToolbar(child);
-            if (toolbar != null)
-                ToolStripManager.Merge(toolbar, toolStripApplicationMain);
+            mergedToolbar = child.Controls.OfType<ToolStrip>().FirstOrDefault(t => !(t is MenuStrip) && !(t is StatusStrip));
+            if (mergedToolbar != null)
+                ToolStripManager.Merge(mergedToolbar, toolStripApplicationMain);
         }
 
         /// <summary>Takes the child's menu and toolbar out of the main window.</summary>
@@ -218,14 +219,8 @@ namespace Nordemex.MPP.Workbench
             mergedChild = null;
             while (menuMergeUndo.Count > 0)
                 menuMergeUndo.Pop()();
-            ToolStrip toolbar = ChildToolbar(child);
-            if (toolbar != null)
-                ToolStripManager.RevertMerge(toolStripApplicationMain, toolbar);
-        }
-
-        private static ToolStrip ChildToolbar(Form child)
-        {
-            return child.Controls.OfType<ToolStrip>().FirstOrDefault(t => !(t is MenuStrip) && !(t is StatusStrip));
+            if (mergedToolbar != null)
+                ToolStripManager.RevertMerge(toolStripApplicationMain, mergedToolbar);
         }
 
         private void MergeItems(ToolStripItemCollection source, ToolStripItemCollection target, bool topLevel)
@@ -269,7 +264,8 @@ namespace Nordemex.MPP.Workbench
             int from = source.IndexOf(item);
             source.Remove(item);
             target.Insert(at, item);
-            menuMergeUndo.Push(() => { target.Remove(item); source.Insert(from, item); });
+            // (a closed child's menu may have let its items go by then)
+            menuMergeUndo.Push(() => { target.Remove(item); source.Insert(Math.Min(from, source.Count), item); });
         }
 
         /// <summary>

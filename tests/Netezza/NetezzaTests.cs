@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Data;
 using Nordemex.MPP.Netezza;
+using Nordemex.MPP.Netezza.OutputControls;
 using Nordemex.MPP.Netezza.QryPlan;
 using Nordemex.MPP.Workbench;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 using static Nordemex.MPP.Common.SchemaEntities;
 
 namespace Nordemex.MPP.Tests.Netezza
@@ -24,11 +29,11 @@ namespace Nordemex.MPP.Tests.Netezza
             ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5432;UserName=nmtest;Password=nmtest;Database=NZSYSTEM";
 
         // The helper as the program creates it: registered for its provider type at start-up, made from a connection string.
-        static NetezzaSchemaHelper Helper()
+        static NetezzaSchemaHelper Helper(string cs = null)
         {
             TestSettings.Init();
             Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.NetezzaODBC, typeof(NetezzaSchemaHelper));
-            var h = (NetezzaSchemaHelper)Utilities.CreateSchemaHelper(CS);
+            var h = (NetezzaSchemaHelper)Utilities.CreateSchemaHelper(cs ?? CS);
             foreach (string sql in new[] {
                 "DROP VIEW IF EXISTS nz_big_customers", "DROP TABLE IF EXISTS nz_orders", "DROP TABLE IF EXISTS nz_customers",
                 "CREATE TABLE nz_customers (id int PRIMARY KEY, name varchar(40) NOT NULL, city varchar(30) DEFAULT 'Oslo')",
@@ -36,6 +41,44 @@ namespace Nordemex.MPP.Tests.Netezza
                 "CREATE VIEW nz_big_customers AS SELECT c.id, c.name FROM nz_customers c JOIN nz_orders o ON o.customer_id = c.id WHERE o.amount > 1000" })
                 h.DataProvider.ExecuteNonQuery(sql);
             return h;
+        }
+
+        /// <summary>Answers the modal dialogs a job raises while it lives: UDX Properties accepted, any other closed.</summary>
+        sealed class Dialogs : IDisposable
+        {
+            readonly Timer timer = new Timer { Interval = 100 };
+            public readonly List<string> Closed = new List<string>();
+
+            public Dialogs()
+            {
+                using (var first = new Form()) { IntPtr handle = first.Handle; } // the windowing system up, for the timer
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                        if (f.Text == "UDX Properties") ((Button)f.Controls.Find("btnOK", false)[0]).PerformClick();
+                        else { Closed.Add(f.Text); f.Close(); }
+                };
+                timer.Start();
+            }
+
+            public void Pump(Func<bool> done)
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(30); !done() && DateTime.Now < end; Thread.Sleep(20))
+                    Application.DoEvents();
+            }
+
+            public void Dispose() { timer.Dispose(); }
+        }
+
+        static frmMain MainWindow()
+        {
+            TestSettings.Init();
+            Engines.Register();
+            // the host's SSH login, as a user remembers it (the database's host, port 22)
+            ConnectionsConfig.Cfg.SSHConnections["127.0.0.1"] = new SSHConnectionInfo("nmssh", "nmssh", true);
+            var main = new frmMain();
+            main.Show();
+            return main;
         }
 
         static DBObjectInfo Table(NetezzaSchemaHelper h, string name)
@@ -100,6 +143,55 @@ namespace Nordemex.MPP.Tests.Netezza
         }
 
         [Fact]
+        public void DatabaseMenuListsSessionsAndDropsOne()
+        {
+            // Through the appliance's SQL front (stubs/NzStandIn), as a user connects to the stand-in
+            using (var front = new NzStandIn.NzServer(0, "127.0.0.1", int.Parse(Regex.Match(CS, @"port=(\d+)").Groups[1].Value)))
+            using (var h = Helper(Regex.Replace(CS, @"port=\d+", "port=" + front.Port)))
+            using (var other = Helper(Regex.Replace(CS, @"port=\d+", "port=" + front.Port)))
+            {
+                Assert.Equal(UserGroupAttribute.None, h.SupportedUserAttributes & UserGroupAttribute.ObjectSecurity); // read as the menu opens
+                long otherSession = other.GetSessionID(other.DataProvider);
+                Func<bool> listed = () =>
+                {
+                    string sid, db, user, addr, status, sql, plan;
+                    DataSet ds = h.GetSessions("NZSYSTEM", null, null, null, out sid, out db, out user, out addr, out status, out sql, out plan);
+                    return ds.Tables[0].Select().Any(r => Convert.ToInt64(r[sid]) == otherSession);
+                };
+                Assert.True(listed());
+                h.KillSession(otherSession, false);
+                for (int i = 0; i < 50 && listed(); i++) Thread.Sleep(100);
+                Assert.False(listed());
+            }
+        }
+
+        [Fact]
+        public void SystemMonitorShowsTheHostWithNzstats()
+        {
+            using (var h = Helper())
+            using (var dialogs = new Dialogs())
+            using (var main = MainWindow())
+            {
+                Assert.True(ServerFeatureEvaluator.Supports(h, ServerFeatures.ServerInfo)); // the server node, where the monitor is
+                var frm = new Nordemex.MPP.Workbench.Monitoring.frmSystemMonitor(CS, h.ServerVersion) { MdiParent = main };
+                frm.Show();
+                Control output = frm.Controls.Find("edtOutput", true).Single();
+                var monitors = (ToolStripComboBox)frm.GetType().GetField("cbxMonitors", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm);
+                Func<string, string> show = title =>
+                {
+                    monitors.SelectedIndex = monitors.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(title);
+                    return output.Text;
+                };
+                dialogs.Pump(() => show("Processes").Contains("PID")); // the last one read
+                Assert.Contains("PID", show("Processes")); // top
+                Assert.Contains("Filesystem", show("Disk Free Space")); // df
+                Assert.Contains("Load Average", show("NZ Stats"));
+                frm.Close();
+                Assert.Empty(dialogs.Closed);
+            }
+        }
+
+        [Fact]
         public void ReadsDiskUsage()
         {
             using (var h = Helper())
@@ -124,7 +216,8 @@ namespace Nordemex.MPP.Tests.Netezza
         {
             using (var h = Helper())
             {
-                string host = "127.0.0.1:2222";
+                // the database's host: its SSH server on port 22
+                string host = DatabaseUtils.GetConnectionStringHost(CS);
                 ConnectionsConfig.Cfg.SSHConnections[host] = new SSHConnectionInfo("nmssh", "nmssh", true);
                 using (var frm = new frmDownloadPlan(CS, host, 4242, false, h.ServerVersion))
                 {
@@ -217,6 +310,85 @@ namespace Nordemex.MPP.Tests.Netezza
                     Assert.Equal("ARG1", reopened.UDX.Definition[0].GetArgsRows().Single().Name);
                 }
                 System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void UdxEditorMergedIntoTheMainWindowBuildsOverSsh()
+        {
+            using (var dialogs = new Dialogs())
+            using (var main = MainWindow())
+            {
+                var frm = new frmEditUDX(CS, string.Empty, DatabaseUtils.UDXType.UDF, null) { MdiParent = main };
+                frm.Show();
+                ToolStripMenuItem udx = null;
+                dialogs.Pump(() => (udx = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Text == "&UDX")) != null);
+                ToolStrip toolbar = main.Controls.OfType<ToolStrip>().Single(t => t.Name == "toolStripApplicationMain");
+                Assert.Contains(toolbar.Items.Cast<ToolStripItem>(), i => i.Name == "btnGo");
+                Control code = frm.Controls.Find("edtCode", true).Single(), errors = frm.Controls.Find("edtStdErr", true).Single();
+                Func<string, string> build = source =>
+                {
+                    Nordemex.MPP.UI.SQLEditor.SetText(code, source);
+                    udx.DropDownItems["mnuCompile"].PerformClick();
+                    dialogs.Pump(() => frm.GetType().GetField("execThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm) == null);
+                    return frm.Controls.Find("edtStdOut", true).Single().Text + errors.Text;
+                };
+                string skeleton = frm.Code;
+                Assert.Contains("nzudxcompile: compiling", build(skeleton));
+                Assert.Equal(string.Empty, errors.Text);
+                Assert.Contains("error: expected ';'", build(skeleton.Replace("NZ_UDX_RETURN_NULL();", "NZ_UDX_RETURN_NULL()")));
+                Assert.Contains("(exit code 1)", errors.Text);
+                frm.Save(Path.Combine(Path.GetTempPath(), "nz_build.nwudx"));
+                frm.Close();
+                dialogs.Pump(() => frm.IsDisposed);
+                Assert.DoesNotContain(main.MainMenuStrip.Items.Cast<ToolStripItem>(), i => i.Text == "&UDX");
+                Assert.DoesNotContain(toolbar.Items.Cast<ToolStripItem>(), i => i.Name == "btnGo");
+                Assert.Empty(dialogs.Closed);
+            }
+        }
+
+        [Fact]
+        public void NetezzaFilesOpenFromFileOpen()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nzfiles" + Guid.NewGuid().ToString("N"))).FullName;
+            string pln = Path.Combine(dir, "4242.pln"), spu = Path.Combine(dir, "run.nwspu"), udx = Path.Combine(dir, "f.nwudx");
+            File.Copy("/nz/kit/log/planshist/current/4242/4242.pln", pln);
+            frmEditUDX.CreateNew(DatabaseUtils.UDXType.UDA).WriteXml(udx);
+            using (var info = new ctlRespondersInfo())
+            using (var stream = File.Create(spu))
+            {
+                info.Data.Tables.Add("4242").Columns.Add("Snippet");
+                info.Data.Tables[0].Rows.Add("1");
+                info.SaveToStream(stream);
+            }
+            using (var dialogs = new Dialogs())
+            using (var main = MainWindow())
+            {
+                main.OpenFiles(new[] { pln, spu, udx });
+                Assert.Equal(4242, main.MdiChildren.OfType<frmQueryPlanFiles>().Single().Plan.PlanID);
+                Assert.Equal("1", main.MdiChildren.OfType<frmResponders>().Single().Info.Data.Tables["4242"].Rows[0][0]);
+                Assert.Equal("NEW_UDA", main.MdiChildren.OfType<frmEditUDX>().Single().UDX.Definition[0].Name);
+                Assert.StartsWith("Connect", dialogs.Closed.Single()); // the UDX asked for its connection
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void UdxIsSentByEmailWithItsFiles()
+        {
+            SimpleMAPI.OutboxFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nzoutbox" + Guid.NewGuid().ToString("N"))).FullName;
+            using (var dialogs = new Dialogs())
+            using (var frm = new frmEditUDX(CS, string.Empty, DatabaseUtils.UDXType.UDF, null))
+            {
+                frm.Show();
+                ((ToolStripMenuItem)frm.GetType().GetField("mnuFileSendEmail", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(frm)).PerformClick();
+                string sent = Directory.GetFiles(SimpleMAPI.OutboxFolder).Single();
+                Assert.EndsWith("NEW_UDF.nwudx", sent);
+                var back = new UDXDataSet();
+                back.ReadXml(sent);
+                Assert.Equal(frm.Code, back.Definition[0]["SourceCode"]);
+                Assert.Empty(dialogs.Closed);
+                frm.Save(sent);
             }
         }
 
