@@ -47,9 +47,10 @@ standin() {
 standin pastandin 5439 pastandin '"$user", public, pacompat, pgcompat, pg_catalog' "$STUBS/pacompat/pacompat.sql"
 # Greenplum (stubs/gpcompat): gpcompat (its version()) comes before pg_catalog
 standin gpstandin 5433 gpstandin '"$user", public, gpcompat, pg_catalog, pgcompat' "$STUBS/gpcompat/gpcompat.sql"
-# Netezza (stubs/nzcompat): the _v_* catalog views in schema nzcompat; ODBC driver name NetezzaSQL registered to
+# Netezza (stubs/nzcompat): the _v_* catalog views in schema nzcompat, database NZSYSTEM (an appliance names its
+# databases in upper case); ODBC driver name NetezzaSQL registered to
 # the PostgreSQL ODBC driver. Not Netezza's 5480: a connection string leaves that port out, and that driver takes 5432
-standin nzstandin 5481 nzsystem '"$user", public, nzcompat, pgcompat' "$STUBS/nzcompat/nzcompat.sql"
+standin nzstandin 5481 NZSYSTEM '"$user", public, nzcompat, pgcompat' "$STUBS/nzcompat/nzcompat.sql"
 
 # MariaDB
 if ! mysqladmin ping >/dev/null 2>&1; then
