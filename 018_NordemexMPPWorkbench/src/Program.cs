@@ -66,8 +66,13 @@ namespace Nordemex.MPP.Workbench
             return 0;
         }
 
-        /// <summary>Runs queued tasks as jobs in the job monitor.</summary>
-        internal static Nordemex.MPP.Scheduler.IScheduler Scheduler { get; private set; }
+        /// <summary>Runs queued tasks as jobs in the job monitor: made at the start, or on first use by a main window opened without it.</summary>
+        internal static Nordemex.MPP.Scheduler.IScheduler Scheduler
+        {
+            get { return scheduler ?? (scheduler = Nordemex.MPP.Scheduler.WBScheduler.WorkbenchScheduler.GetInstance(new System.Collections.Generic.Dictionary<string, object>())); }
+            private set { scheduler = value; }
+        }
+        private static Nordemex.MPP.Scheduler.IScheduler scheduler;
 
         private static string Setting(string name, string defaultValue)
         {

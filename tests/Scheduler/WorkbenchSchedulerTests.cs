@@ -1,11 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Common.Jobs;
 using Nordemex.MPP.Scheduler.Data;
 using Nordemex.MPP.Scheduler.WBScheduler;
+using Nordemex.MPP.UI;
 using Xunit;
 
 namespace Nordemex.MPP.Tests.Scheduler
@@ -29,7 +34,7 @@ namespace Nordemex.MPP.Tests.Scheduler
         }
 
         /// <summary>As the program does: the main form (its thread serves the job monitor), then the scheduler.</summary>
-        private static WorkbenchScheduler Scheduler()
+        internal static WorkbenchScheduler Scheduler()
         {
             TestSettings.Init();
             if (BaseConfig.Cfg.MainForm == null || BaseConfig.Cfg.MainForm.InvokeRequired)
@@ -70,6 +75,30 @@ namespace Nordemex.MPP.Tests.Scheduler
             Pump(10000, () => task.Runs.Count > 1);
             Assert.Equal(new[] { start, start.AddMinutes(1) }, task.Runs);
             Assert.False(task.Early);
+        }
+
+        [Fact]
+        public void CommandScheduledInTheWindowRunsAtItsTimeAsAJob()
+        {
+            string dir = Nordemex.MPP.Tests.WbTools.ToolsSetup.TempDir(), script = Path.Combine(dir, "job.sql"), output = Path.Combine(dir, "job.txt");
+            File.WriteAllText(script, "select 6 * 7 as n");
+            DateTime start = DateTime.Now.AddSeconds(2);
+            string name = "command " + Guid.NewGuid().ToString("N");
+            DataRow job = null;
+            using (var frm = Nordemex.MPP.Tests.WbTools.CommandLineTests.CommandWindow(script, output, Path.Combine(dir, "job.awbcmd")))
+            {
+                var options = (Nordemex.MPP.Scheduler.IScheduleTaskOptions)Nordemex.MPP.Tests.WbTools.ToolsSetup.Get(frm, "ctlSchedule");
+                options.TaskName = name;
+                options.StartTime = start;
+                ((Button)Nordemex.MPP.Tests.WbTools.ToolsSetup.Get(frm, "btnSchedule")).PerformClick();
+                // listed in the job monitor, run there at its time
+                var monitor = typeof(frmJobMonitor).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var jobs = (DataTable)Nordemex.MPP.Tests.WbTools.ToolsSetup.Get(monitor, "JobsTable");
+                Pump(15000, () => (job = jobs.Select().FirstOrDefault(r => (string)r["Name"] == name)) != null && !job.IsNull("Finished"));
+            }
+            Assert.Equal("Finished successfully.", job["Status"]);
+            Assert.Equal(new[] { "n", "42" }, File.ReadAllLines(output));
+            Assert.True(File.GetLastWriteTime(output) >= start);
         }
     }
 }
