@@ -195,7 +195,10 @@ namespace Nordemex.MPP.Common
         ProfileQueryExportToCsv = 0x200000000000UL,
 		// Netezza and Composite tools
 		Plan = QueryPlan,
-		Netezza = 0x400000000000UL,
+		// The Netezza helper's tools: the appliance's tools of this list (its analyzers, grooming, UDX, responders, disk
+		// usage, system monitor, sessions, history, table sizes, reclaim, distribution and organization, storage)
+		Netezza = DBAnalyzer | SchemaAnalyzer | DBGrooming | UDX | Responders | DiskUsage | SystemMonitor | UserSessions
+			| QueryHistory | TableSizes | Reclaim | ChangeDistrib | ChangeOrganize | ShowDistribution | TableStorage,
 		Lister = 0x800000000000UL,
 		Statistics = 0x1000000000000UL,
 		QueryTool = 0x2000000000000UL,

@@ -309,6 +309,12 @@ namespace Nordemex.MPP.Workbench
 					this.pmnuTableGenerateInserts.Visible =
 						Nordemex.MPP.Common.ToolEvaluator.SupportsTool(
 							internalSchemaHelper, Nordemex.MPP.Common.Tools.DataInsertScriptGeneration);
+					// The analyzers are offered where the helper serves them: the database's checks (frmAnalyzeDB) and
+					// the tables' data (frmAnalyzeSchema)
+					this.pmnuDatabaseAnalyzeDB.Visible = this.mnuObjectDBAnalyzeDB.Visible =
+						Nordemex.MPP.Common.ToolEvaluator.Supports(internalSchemaHelper, Nordemex.MPP.Common.Tools.DBAnalyzer);
+					this.pmnuTableAnalyzeTable.Visible = this.mnuObjectTablesItem7.Visible = this.mnuObjectDBAnalyzeDBData.Visible =
+						Nordemex.MPP.Common.ToolEvaluator.Supports(internalSchemaHelper, Nordemex.MPP.Common.Tools.SchemaAnalyzer);
 
 					// Tune up tree for server capabilities
 					if (!ServerFeatureEvaluator.Supports(internalSchemaHelper, ServerFeatures.UserSecurity))

@@ -125,3 +125,10 @@ SELECT o.objid AS tblid, 1::int4 AS dsid, 1001::int4 AS hwid,
        pg_total_relation_size(o.objid::oid)::int8 AS allocated_bytes, pg_relation_size(o.objid::oid)::int8 AS used_bytes,
        0::int8 AS sorted_blocks, 0::int8 AS sorted_bytes, o.current_db
   FROM _v_object_data o WHERE o.objtype = 'TABLE';
+
+-- Functions the table data analysis (018 Analyzers/AnalyzeQueries) calls: NVL2(x, a, b) (a where x is not NULL, else
+-- b), and TRIM(TRAILING '0' FROM numeric), which PostgreSQL parses as pg_catalog.rtrim(numeric, text): the appliance
+-- trims the number's text (12.3400 gives '12.34').
+CREATE OR REPLACE FUNCTION nzcompat.nvl2(anyelement, anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE
+    AS 'select case when $1 is null then $3 else $2 end';
+CREATE OR REPLACE FUNCTION pg_catalog.rtrim(numeric, text) RETURNS text LANGUAGE sql IMMUTABLE STRICT AS 'select pg_catalog.rtrim($1::text, $2)';

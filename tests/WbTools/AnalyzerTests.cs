@@ -3,62 +3,81 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
+using Nordemex.MPP.Workbench;
 using Nordemex.MPP.Workbench.Analyzers;
 using Xunit;
 
 namespace Nordemex.MPP.Tests.WbTools
 {
-    /// <summary>Table data analysis: the wizard picks a table, frmAnalyzeSchema analyzes its data (PostgreSQL).</summary>
+    /// <summary>Table data analysis as the query analyzer runs it (confirmation, wizard, frmAnalyzeSchema), where a helper serves it.</summary>
     [Collection("Registry")]
     public class AnalyzerTests
     {
-        static readonly string Cs = DatabaseUtils.ReplaceConnectionStringToken(TestSettings.PgCs, "Database", "nmtools_an");
+        // The Netezza stand-in (stubs/nzcompat); a table is named OWNER.TABLE there, as on an appliance before 7
+        static readonly string NzCs = Environment.GetEnvironmentVariable("NZ_TEST_CS")
+            ?? "Driver={NetezzaSQL};server=127.0.0.1;port=5432;UserName=nmtest;Password=nmtest;Database=nzsystem";
 
         static AnalyzerTests() { ToolsSetup.Init(); }
 
         [Fact]
-        public void TableDataIsAnalyzed()
+        public void TableDataIsAnalyzedWhereTheHelperServesIt()
         {
-            using (BaseDataProvider p = Utilities.CreateDataProvider(TestSettings.PgCs, Utilities.Log, DatabaseUtils.DataProviderType.PostgreSQLNative))
-                if (p.ExecuteScalar("select count(*) from pg_database where datname = 'nmtools_an'", System.Data.CommandType.Text).ToString() == "0")
-                    p.ExecuteNonQuery("create database nmtools_an", System.Data.CommandType.Text);
-            using (BaseDataProvider p = Utilities.CreateDataProvider(Cs, Utilities.Log, DatabaseUtils.DataProviderType.PostgreSQLNative))
-                // The script is written for Netezza, whose NVL2 PostgreSQL lacks: the fixture gives it one
-                p.ExecuteNonQuery("create or replace function nvl2(anyelement, int, int) returns int language sql as 'select case when $1 is null then $3 else $2 end';" +
-                    "drop table if exists an_data; create table an_data (id bigint not null, name varchar(200) null, note varchar(50) null);" +
-                    "insert into an_data values (1, 'ab', null), (2, ' abc ', 'x'), (3, 'a', null)", System.Data.CommandType.Text);
-            var toolStrip = new ToolStrip { Name = "toolStripApplicationMain" };
-            using (ISchemaHelper sh = Utilities.CreateSchemaHelper(Cs))
+            using (ISchemaHelper pg = Utilities.CreateSchemaHelper(TestSettings.PgCs))
+                Assert.False(ToolEvaluator.Supports(pg, Tools.SchemaAnalyzer));
+            using (ISchemaHelper sh = Utilities.CreateSchemaHelper(NzCs))
             {
-                var tables = sh.GetTables(-777, string.Empty, string.Empty, sh.ServerVersion).Where(t => t.Name == "an_data").ToList();
-                var table = tables.Single();
-                var options = new AnalyzerOptions(false, tables);
-                using (var wizard = new frmAnalyzeOptionsWizard(tables, table.ID, false, Cs, options, 1, AnalyzerCheckKind.DataAnalysis, sh.IsLowerCaseServer(), sh.IsCaseSensitiveServer()))
+                Assert.True(ToolEvaluator.Supports(sh, Tools.SchemaAnalyzer));
+                foreach (string sql in new[] { "create schema if not exists nmtest", "drop table if exists nmtest.an_data",
+                    "create table nmtest.an_data (id bigint not null, name varchar(200), note varchar(50), amount numeric(18,4), qty integer, flag smallint)",
+                    "insert into nmtest.an_data values (1, 'ab', null, 12.34, 100, 1), (2, ' abc ', 'x', 100.5, 30000, 0), (3, 'a', null, -3.25, -5, null)" })
+                    sh.DataProvider.ExecuteNonQuery(sql);
+                try
                 {
-                    wizard.Show();
-                    Assert.Equal(1, wizard.PageIndex);
-                    Assert.Equal(new[] { table.ID }, options.TablesToCheck.Select(t => t.ID));
-                    Assert.Equal(TableColumnsCheckKind.All, options.ColumnChecks);
-                }
-                // The numeric check's TRIM(TRAILING '0' FROM numeric) is Netezza's; PostgreSQL has no such form
-                options.ColumnChecks &= ~TableColumnsCheckKind.NumericData;
-                using (var frm = new frmAnalyzeSchema(Cs, tables, options, false))
-                {
-                    frm.Show();
-                    var watch = Stopwatch.StartNew();
-                    while (((bool)ToolsSetup.Get(frm, "isExecuting")) && watch.ElapsedMilliseconds < 30000)
-                        Application.DoEvents();
+                    var table = sh.GetTables(-777, string.Empty, string.Empty, sh.ServerVersion).Single(t => t.Name == "an_data");
+                    var main = new frmMain();
+                    main.Show();
+                    Application.DoEvents();
+                    // The user confirms, goes through the wizard to Finish and closes any message
+                    frmAnalyzeSchema frm;
+                    using (var timer = new Timer { Interval = 200 })
+                    {
+                        timer.Tick += delegate
+                        {
+                            Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
+                            if (f is frmAnalyzeOptionsWizard) ((Button)ToolsSetup.Get(f, "btnNext")).PerformClick();
+                            else if (f != null) f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes" || b.Text == "OK").PerformClick();
+                        };
+                        timer.Start();
+                        frmQueryAnalyzer.AnalyzeDBData(main, main, NzCs, false, table.ID, sh.ServerVersion);
+                        frm = main.MdiChildren.OfType<frmAnalyzeSchema>().Single();
+                        for (var watch = Stopwatch.StartNew(); (bool)ToolsSetup.Get(frm, "isExecuting") && watch.ElapsedMilliseconds < 30000; )
+                            Application.DoEvents();
+                    }
                     var ds = (TableAnalyzeResultsDataSet)ToolsSetup.Get(frm, "ds");
-                    var found = ds.Checks.Rows.Cast<AnalyzerResultsDataSetBase.ChecksRow>().Select(r => r.CheckTypeID + ":" + r.ColumnName.Trim('"')).ToList();
-                    // name holds no NULLs, is declared far longer than its data and has surrounding spaces;
-                    // id fits a smaller integer; note holds NULLs
-                    Assert.Contains("1:name", found);
-                    Assert.Equal(2, found.Count(f => f == "2:name"));
-                    Assert.Contains("4:id", found);
-                    Assert.DoesNotContain("1:note", found);
+                    var found = ds.Checks.Rows.Cast<AnalyzerResultsDataSetBase.ChecksRow>().ToLookup(r => r.CheckTypeID + ":" + r.ColumnName.Trim('"'), r => r.DetailsMessage);
+                    // name, amount and qty hold no NULLs; note does
+                    Assert.Equal(new[] { "amount", "name", "qty" }, found.Where(g => g.Key.StartsWith("1:")).Select(g => g.Key.Substring(2)).OrderBy(n => n));
+                    // the figures are the server's
+                    using (var r = sh.DataProvider.ExecuteReader("select max(length(name)), max(length(trim(name))), max(length(note)), min(id), max(id), min(qty), max(qty), min(flag), max(flag)," +
+                        " max(length(rtrim(amount::text, '0'))) - 1, max(length(rtrim(amount::text, '0')) - position('.' in rtrim(amount::text, '0'))) from nmtest.an_data"))
+                    {
+                        Assert.True(r.Read());
+                        Assert.Contains("column is " + r[0] + ".", found["2:name"].First());
+                        Assert.Contains("column is " + r[1] + ".", found["2:name"].Last());
+                        Assert.Contains("column is " + r[2] + ".", found["2:note"].Single());
+                        Assert.Contains("(" + r[3] + " and " + r[4] + " respectively)", found["4:id"].Single());
+                        Assert.Contains("(" + r[5] + " and " + r[6] + " respectively)", found["4:qty"].Single());
+                        Assert.Contains("(" + r[7] + " and " + r[8] + " respectively)", found["4:flag"].Single());
+                        Assert.Contains("type BYTEINT", found["4:id"].Single());
+                        Assert.Contains(string.Format("NUMERIC({0},{1})", r[9], r[10]), found["8:amount"].Single());
+                    }
+                    main.Dispose();
+                }
+                finally
+                {
+                    sh.DataProvider.ExecuteNonQuery("drop schema nmtest cascade");
                 }
             }
-            GC.KeepAlive(toolStrip);
         }
     }
 }

@@ -31,7 +31,8 @@ namespace Nordemex.MPP.Workbench.Analyzers
             MinimizeBox = MaximizeBox = ShowInTaskbar = false;
             ClientSize = new Size(640, 460);
 
-            Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+            // sized as the form before its anchored buttons are placed
+            Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Size = new Size(ClientSize.Width, 40) };
             btnBack.Text = "< Back";
             btnNext.Text = "Next >";
             btnCancel.Text = "Cancel";
