@@ -96,7 +96,7 @@ namespace Nordemex.MPP.Common
 		protected IDbTransaction transaction;
         protected DatabaseUtils.DataProviderType providerType;
 
-		public object CommandCreatedTag { get; set; }
+		public object CommandCreatedTag { get { return Tag; } set { Tag = value; } }
 		public object Tag { get; set; }
 
 		public event DbInfoMessageDelegate DbInfoMessage;

@@ -25,7 +25,7 @@ namespace Nordemex.MPP.MySql
 
 		public override CommentableObjects CommentableObjectTypes
 		{
-			get { return CommentableObjects.Table; }
+			get { return CommentableObjects.Table | CommentableObjects.TableColumn; }
 		}
 
 		/// <summary>
@@ -501,15 +501,31 @@ select {1}, count(1), 0, count(distinct {1}), min({1}), max({1}), avg({1})
 		}
 
 		/// <summary>
-		/// Only tables take comments in MySQL without restating the object; the comment is sent as a
-		/// parameter.
+		/// Tables take comments in MySQL without restating the object; a column ("table.column") only
+		/// re-stated whole: its definition as SHOW CREATE TABLE gives it, without its old comment, then
+		/// the new one. The comment is sent as a parameter.
 		/// </summary>
 		public override void CommentOnObject(string objectName, CommentableObjects objectType, string comment)
 		{
+			IDataParameter prm = DataProvider.CreateParameter("@comment", DbType.String, false, ParameterDirection.Input, comment ?? string.Empty);
+			if (objectType == CommentableObjects.TableColumn)
+			{
+				int dot = objectName.LastIndexOf('.');
+				string table = objectName.Substring(0, dot);
+				string column = "`" + objectName.Substring(dot + 1).Replace("`", "``") + "` ";
+				string create;
+				using (IDataReader reader = DataProvider.ExecuteReader("SHOW CREATE TABLE " + table))
+					create = reader.Read() ? reader.GetString(1) : string.Empty;
+				string definition = create.Split('\n').Select(l => l.Trim().TrimEnd(',')).FirstOrDefault(l => l.StartsWith(column, StringComparison.OrdinalIgnoreCase));
+				if (definition == null)
+					throw new ApplicationException("Column not found: " + objectName);
+				definition = System.Text.RegularExpressions.Regex.Replace(definition, @" COMMENT '(?:[^'\\]|\\.|'')*'", string.Empty);
+				DataProvider.ExecuteScalar(string.Format("ALTER TABLE {0} MODIFY COLUMN {1} COMMENT @comment", table, definition), CommandType.Text, prm);
+				return;
+			}
 			if (objectType != CommentableObjects.Table)
 				throw new ApplicationException("Cannot edit comment for this object type.");
-			DataProvider.ExecuteScalar(string.Format("ALTER TABLE {0} COMMENT = @comment", objectName), CommandType.Text,
-				DataProvider.CreateParameter("@comment", DbType.String, false, ParameterDirection.Input, comment ?? string.Empty));
+			DataProvider.ExecuteScalar(string.Format("ALTER TABLE {0} COMMENT = @comment", objectName), CommandType.Text, prm);
 		}
 
 		#endregion

@@ -541,7 +541,12 @@ namespace Nordemex.MPP.MySql
 		public override string GetColumnsRowCountSelect(int top, string db, string owner, string name, bool includeSchema,
 			bool useQuotes, List<string> columns, bool isLowerCaseServer, bool isCaseSensitiveServer)
 		{
-			return string.Empty;
+			// The most frequent values of the columns first, qualified as in GetTopNSelect.
+			string format = @"SELECT {2}, COUNT(1) FROM {0} GROUP BY {2} ORDER BY COUNT(1) DESC LIMIT {1};";
+			return string.Format(format
+				, SqlUtils.GetDBAndEntityName(String.Empty, db, name, true, useQuotes, isLowerCaseServer, isCaseSensitiveServer)
+				, top
+				, string.Join(", ", columns.ToArray()));
 		}
 		public override string GetTopNDublicatesSelect(int top, string db, string owner, string name, bool includeSchema, bool useQuotes,
 			Dictionary<long, string> columns, bool isLowerCaseServer, bool isCaseSensitiveServer, bool showWholeRecords)

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Nordemex.MPP.Common;
 
@@ -13,7 +16,7 @@ namespace Nordemex.MPP.UI
     /// through CellFormatting, data-bar columns (used by the Excel export) and, on a numeric column
     /// header, the numeric-column menu with the frequency-distribution and Pareto charts.
     /// </summary>
-    public class MyUltraGrid : UltraGrid, IMyGrid
+    public class MyUltraGrid : UltraGrid, IMyGrid, IUIElementDrawFilter
     {
         public List<int> DataBarColumns { get; private set; }
         public bool ColumnSizesAdjusted { get; set; }
@@ -28,10 +31,12 @@ namespace Nordemex.MPP.UI
         private ToolStripMenuItem pmnuGridColumnDataBars;
         // MyGrid holds the chart code; this one is never shown, it only builds the charts.
         private MyGrid charts;
+        private Dictionary<int, MyGridDataDescriptor> descriptors = new Dictionary<int, MyGridDataDescriptor>();
 
         public MyUltraGrid(GridUtils.MyGridColumnMenuOpening columnMenuOpeningHandler)
         {
             DataBarColumns = new List<int>();
+            DrawFilter = this;
             if (columnMenuOpeningHandler != null)
                 ColumnMenuOpening = columnMenuOpeningHandler;
             pmnuGridColumnDataBars = new ToolStripMenuItem("Data Bars", null, delegate { ToggleDataBars(contextMenuHitTest); });
@@ -82,6 +87,49 @@ namespace Nordemex.MPP.UI
                     DataBarColumns.Add(ht.ColumnIndex);
                 Invalidate(true);
             }
+        }
+
+        DrawPhase IUIElementDrawFilter.GetPhasesToFilter(ref UIElementDrawParams drawParams)
+        {
+            CellUIElement cell = drawParams.Element as CellUIElement;
+            return cell != null && DataBarColumns.Contains(cell.Column.Index) ? DrawPhase.BeforeDrawElement : DrawPhase.None;
+        }
+
+        /// <summary>
+        /// Paints a data bar in a cell of a data-bar column, as MyGrid does: the bar's width is the
+        /// value's place between the column's minimum and maximum; selected and null cells are left
+        /// to the grid.
+        /// </summary>
+        bool IUIElementDrawFilter.DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams)
+        {
+            UltraGridCell cell = ((CellUIElement)drawParams.Element).Cell;
+            DataTable tbl = DataSource as DataTable;
+            object value = cell.Value;
+            if (cell.Selected || value == null || Convert.IsDBNull(value) || tbl == null || cell.Column.Index >= tbl.Columns.Count)
+                return false;
+            MyGridDataDescriptor desc;
+            if (!descriptors.TryGetValue(cell.Column.Index, out desc))
+            {
+                DataColumn column = tbl.Columns[cell.Column.Index];
+                desc = new MyGridDataDescriptor(column.DataType.SysIsNumericType(), column.DataType == typeof(DateTime), false, false);
+                desc.Calculate(tbl, column.Ordinal);
+                descriptors[cell.Column.Index] = desc;
+            }
+            Rectangle bounds = drawParams.Element.Rect;
+            double perCent = desc.GetPerCent(desc.GetAsDouble(value));
+            int width = (int)(((float)bounds.Width) * perCent);
+            if (perCent <= 0 || width <= 0)
+                return false;
+            Graphics g = drawParams.Graphics;
+            Rectangle rect = new Rectangle(bounds.X, bounds.Y, width, bounds.Height);
+            g.FillRectangle(SystemBrushes.Window, bounds);
+            using (Brush brush = new LinearGradientBrush(rect, Color.LightGreen, Color.YellowGreen, LinearGradientMode.Horizontal))
+                g.FillRectangle(brush, rect);
+            using (Pen shadowPen = new Pen(SystemColors.ControlDark))
+                g.DrawLines(shadowPen, new[] { new Point(bounds.Left, bounds.Bottom - 1), new Point(bounds.Right - 1, bounds.Bottom - 1), new Point(bounds.Right - 1, bounds.Top) });
+            using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center })
+                g.DrawString(cell.Text, Font, SystemBrushes.WindowText, new Rectangle(bounds.X + 1, bounds.Y, bounds.Width - 2, bounds.Height), sf);
+            return true;
         }
 
         private MyGrid Charts

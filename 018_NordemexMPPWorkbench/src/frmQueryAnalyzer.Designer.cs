@@ -181,6 +181,7 @@ namespace Nordemex.MPP.Workbench
 		private System.Windows.Forms.ToolStripMenuItem pmnuGridCopy;
 		private System.Windows.Forms.ToolStripMenuItem pmnuGridWithHeaders;
 		private System.Windows.Forms.ToolStripMenuItem pmnuGridExport;
+		private System.Windows.Forms.ToolStripMenuItem pmnuGridOpenInExcel;
 		private System.Windows.Forms.ToolStripMenuItem pmnuGridShowSingleRowGrid;
 		private System.Windows.Forms.ToolStripMenuItem pmnuGridColumnPropertiesDataBars;
 		private System.Windows.Forms.ToolStripMenuItem pmnuGridColumnPropertiesFreqDistrib;
@@ -574,6 +575,7 @@ namespace Nordemex.MPP.Workbench
 			this.pmnuGridCopy = new System.Windows.Forms.ToolStripMenuItem();
 			this.pmnuGridWithHeaders = new System.Windows.Forms.ToolStripMenuItem();
 			this.pmnuGridExport = new System.Windows.Forms.ToolStripMenuItem();
+			this.pmnuGridOpenInExcel = new System.Windows.Forms.ToolStripMenuItem();
 			this.pmnuGridShowSingleRowGrid = new System.Windows.Forms.ToolStripMenuItem();
 			this.pmnuGridColumnPropertiesDataBars = new System.Windows.Forms.ToolStripMenuItem();
 			this.pmnuGridColumnPropertiesFreqDistrib = new System.Windows.Forms.ToolStripMenuItem();
@@ -1377,6 +1379,9 @@ namespace Nordemex.MPP.Workbench
 			// pmnuGridExport
 			this.pmnuGridExport.Name = "pmnuGridExport";
 			this.pmnuGridExport.Text = "&Export...";
+			// pmnuGridOpenInExcel
+			this.pmnuGridOpenInExcel.Name = "pmnuGridOpenInExcel";
+			this.pmnuGridOpenInExcel.Text = "Open in Excel";
 			// pmnuGridShowSingleRowGrid
 			this.pmnuGridShowSingleRowGrid.Name = "pmnuGridShowSingleRowGrid";
 			this.pmnuGridShowSingleRowGrid.Text = "Show &Single Row";
@@ -1477,7 +1482,7 @@ namespace Nordemex.MPP.Workbench
 			this.btnAggsCountDistinct.Text = "Count Distinct";
 			// pmnuGrid
 			this.toolStripSeparator14.Name = "toolStripSeparator14";
-			this.pmnuGrid.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.pmnuGridCopy, this.pmnuGridWithHeaders, this.pmnuGridExport, this.toolStripSeparator14, this.pmnuGridShowSingleRowGrid, this.pmnuGridColumnProperties});
+			this.pmnuGrid.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.pmnuGridCopy, this.pmnuGridWithHeaders, this.pmnuGridExport, this.pmnuGridOpenInExcel, this.toolStripSeparator14, this.pmnuGridShowSingleRowGrid, this.pmnuGridColumnProperties});
 			this.pmnuGrid.Name = "pmnuGrid";
 			// pmnuSQL
 			this.toolStripSeparator15.Name = "toolStripSeparator15";
@@ -1859,6 +1864,7 @@ namespace Nordemex.MPP.Workbench
 			this.imlInfo.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
 			this.imlInfo.ImageSize = new System.Drawing.Size(16, 16);
 			this.imlInfo.TransparentColor = System.Drawing.Color.Transparent;
+			this.imlInfo.Images.Add(global::Nordemex.MPP.Workbench.Properties.Resources.Info);
 			// tmrClose
 			this.tmrClose.Interval = 10;
 			// tmrExecTime
@@ -2090,6 +2096,7 @@ namespace Nordemex.MPP.Workbench
 			this.pmnuGridCopy.Click += new System.EventHandler(this.mnuEditCopy_Click);
 			this.pmnuGridWithHeaders.Click += new System.EventHandler(this.mnuEditCopyWithHeaders_Click);
 			this.pmnuGridExport.Click += new System.EventHandler(this.pmnuGridExport_Click);
+			this.pmnuGridOpenInExcel.Click += new System.EventHandler(this.pmnuGridOpenInExcel_Click);
 			this.pmnuGridShowSingleRowGrid.Click += new System.EventHandler(this.pmnuGridShowSingleRowGrid_Click);
 			this.pmnuGridColumnPropertiesDataBars.Click += new System.EventHandler(this.pmnuGridColumnPropertiesDataBars_Click);
 			this.pmnuGridColumnPropertiesFreqDistrib.Click += new System.EventHandler(this.pmnuGridColumnPropertiesFreqDistrib_Click);

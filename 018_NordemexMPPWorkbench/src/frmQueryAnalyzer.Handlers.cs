@@ -462,9 +462,14 @@ namespace Nordemex.MPP.Workbench
             Control grid = ActiveResultsGrid;
             if (grid == null)
                 return;
-            using (SaveFileDialog dlg = new SaveFileDialog { Filter = "CSV files (*.csv)|*.csv|Excel workbooks (*.xlsx)|*.xlsx", FileName = "results.csv" })
+            using (SaveFileDialog dlg = new SaveFileDialog { Filter = "CSV files (*.csv)|*.csv|MS Excel Files|*.xls", FileName = "results.csv" })
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                     ExportResults(dlg.FileName);
+        }
+
+        private void pmnuGridOpenInExcel_Click(object sender, EventArgs e)
+        {
+            GridUtils.OpenInExcel(ActiveResultsGrid, this);
         }
 
         /// <summary>Writes the active result grid to a file: an Excel workbook for .xls/.xlsx, else CSV.</summary>

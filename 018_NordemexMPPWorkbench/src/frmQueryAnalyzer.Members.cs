@@ -211,6 +211,7 @@ namespace Nordemex.MPP.Workbench
             edit.ContextMenuStrip = pmnuSQL;
             SQLEditor.ShowLineNumbers(edit, Config.Cfg.QAShowLineNumbers);
             SQLEditor.EnableDragDrop(edit, Config.Cfg.QAEnableDragDrop);
+            SQLEditor.EnableInternalAutocomplete(edit, BeforeAutoCompleteInvokedHandler);
 
             MyTabControl results = new MyTabControl { Dock = DockStyle.Bottom, Height = Math.Max(120, splitContainer1.Panel1.Height / 2), ImageList = imlTree };
             results.ContextMenuStrip = pmnuResultsTabs;
@@ -221,6 +222,9 @@ namespace Nordemex.MPP.Workbench
             page.Controls.Add(new Splitter { Dock = DockStyle.Bottom });
             page.Controls.Add(results);
 
+            // A page put in the selected page's place shows only once the selection moves (Mono).
+            if (tabQueries.SelectedTab == tabNewQuery)
+                tabQueries.SelectedIndex = -1;
             tabQueries.TabPages.Insert(Math.Max(0, tabQueries.TabPages.IndexOf(tabNewQuery)), page);
             ctlQuerySetTree1.Queries.AddEntry(tag);
             tabQueries.SelectedTab = page;

@@ -2,6 +2,7 @@
 // the caret from which a chosen item's text replaces the word being typed.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -72,12 +73,16 @@ namespace ActiproSoftware.SyntaxEditor
             if (list != null) list.Visible = false;
         }
 
-        /// <summary>Selects the first item that starts with the text typed since the list opened.</summary>
+        /// <summary>
+        /// Selects the first item that starts with the text typed since the list opened; a typed
+        /// character that is no part of a name (space, quote, semicolon...) closes the list.
+        /// </summary>
         internal void Filter()
         {
             int caret = editor.Caret.Offset;
             if (caret < offset) { Hide(); return; }
             string typed = editor.Document.Text.Substring(offset, caret - offset);
+            if (typed.Any(c => !char.IsLetterOrDigit(c) && c != '_' && c != '$')) { Hide(); return; }
             int index = FindIndex(i => i.Text.StartsWith(typed, StringComparison.OrdinalIgnoreCase));
             if (index >= 0) list.SelectedIndex = index;
         }

@@ -182,6 +182,12 @@ namespace ActiproSoftware.SyntaxEditor
             box.Focus();
         }
 
+        /// <summary>The control's text area is part of it: the control has focus while the text area has it.</summary>
+        public override bool Focused
+        {
+            get { return base.Focused || box.Focused; }
+        }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);

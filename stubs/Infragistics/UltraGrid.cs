@@ -41,6 +41,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event FilterRowEventHandler FilterRow;
 
         public UltraGridLayout DisplayLayout { get; private set; }
+        /// <summary>Asked before each data cell is drawn (as a CellUIElement).</summary>
+        public IUIElementDrawFilter DrawFilter { get; set; }
         public RowsCollection Rows { get; private set; }
         public Selected Selected { get; private set; }
         public ColScrollRegion ActiveColScrollRegion { get; private set; }
@@ -390,6 +392,18 @@ namespace Infragistics.Win.UltraWinGrid
                     va.ResolveAppearance(ref data, ref flags, cell.Value, cell);
                     SetColors(e.CellStyle, data.BackColor, data.ForeColor);
                 }
+            }
+
+            protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+            {
+                base.OnCellPainting(e);
+                IUIElementDrawFilter filter = grid.DrawFilter;
+                if (filter == null || e.Handled || e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= grid.shown.Count)
+                    return;
+                var p = new UIElementDrawParams { Graphics = e.Graphics,
+                    Element = new CellUIElement(null, grid.shown[e.RowIndex].Cells[e.ColumnIndex]) { Rect = e.CellBounds } };
+                if ((filter.GetPhasesToFilter(ref p) & DrawPhase.BeforeDrawElement) != 0 && filter.DrawElement(DrawPhase.BeforeDrawElement, ref p))
+                    e.Handled = true;
             }
 
             static void SetColors(DataGridViewCellStyle style, Color back, Color fore)

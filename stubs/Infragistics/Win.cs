@@ -85,6 +85,16 @@ namespace Infragistics.Win
         public UIElement Element;
     }
 
+    [Flags]
+    public enum DrawPhase { None = 0, BeforeDrawElement = 1 }
+
+    /// <summary>Draws elements in a control's stead: a phase it asks for and answers true for is not drawn by the control.</summary>
+    public interface IUIElementDrawFilter
+    {
+        DrawPhase GetPhasesToFilter(ref UIElementDrawParams drawParams);
+        bool DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams);
+    }
+
     /// <summary>A part of a control's surface; the grid builds them on demand for hit tests.</summary>
     public class UIElement
     {
