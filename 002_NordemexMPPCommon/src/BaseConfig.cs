@@ -1158,8 +1158,11 @@ namespace Nordemex.MPP.Common
 						// gives a comma.
 						string sep = (string)SafeGetRegistryValue(key, "CsvFieldSeparator", string.Empty);
 						QACsvFieldSeparator = sep.Length > 0 ? sep[0] : ',';
-						// The default line separator is CR LF.
-						QACsvLineSeparator = (string)SafeGetRegistryValue(key, "CsvLineSeparator", "\r\n");
+						// The default line separator is CR LF; as with the field separator, an empty
+						// value (Mono's registry reads a whitespace-only string back empty) gives it.
+						QACsvLineSeparator = (string)SafeGetRegistryValue(key, "CsvLineSeparator", string.Empty);
+						if (QACsvLineSeparator.Length == 0)
+							QACsvLineSeparator = "\r\n";
 
 						// History size is clamped to 1..3000.
 						QAHistorySize = (int)SafeGetRegistryValue(key, "HistorySize", 1000);

@@ -447,16 +447,17 @@ namespace Nordemex.MPP.Common
         /// <summary>
         /// A 64-bit process, or a 32-bit one under WOW64 (PROCESSOR_ARCHITEW6432 set), reads the
         /// x86 folder. Otherwise this is 32-bit Windows, where ProgramFiles is the only folder.
+        /// Where the environment names no such folder (not Windows), the system's x86 folder is given.
         /// </summary>
         public static string ProgramFilesx86()
         {
             if ((8 == IntPtr.Size)
                 || (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432"))))
             {
-                return Environment.GetEnvironmentVariable("ProgramFiles(x86)");
+                return Environment.GetEnvironmentVariable("ProgramFiles(x86)") ?? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
             }
 
-            return Environment.GetEnvironmentVariable("ProgramFiles");
+            return Environment.GetEnvironmentVariable("ProgramFiles") ?? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86);
 
         }
 

@@ -487,6 +487,8 @@ namespace Nordemex.MPP.Workbench
             {
                 allObjects.GetDBObjects(dbID, NodeKind.Tables, NodeKind.Table, connStr, true, Version);
                 allObjects.GetDBObjects(dbID, NodeKind.Views, NodeKind.View, connStr, true, Version);
+                // The database's columns, which autocomplete lists after a table's name and a dot
+                allObjects.GetColumns(dbID, -1, connStr, true, Version);
             }
             catch (Exception ex)
             {
