@@ -237,7 +237,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal SelectedCellsCollection SelectedCellsSnapshot()
         {
-            if (selection == null)
+            // Mono's DataGridView.SelectAll raises no SelectionChanged: a snapshot of another size is stale.
+            if (selection == null || selection.Count != view.SelectedCells.Count)
             {
                 var list = new List<UltraGridCell>();
                 selectedKeys = new HashSet<long>();

@@ -118,22 +118,31 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             var output = (ctlOutputPanel)pages[0].Controls[0];
             var messages = output.Controls.Find("grdMain", true).OfType<DataGridView>().Single();
             Assert.True(messages.Rows.Count >= 2);
+            // The first query tab's editor is on view (to type in), each result's info button has its image
+            Assert.True(Edit.Visible);
+            Assert.NotNull(pages[1].Controls.OfType<Button>().Single().Image);
         }
 
-        [Fact]
-        public void AbortStopsARunningQuery()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void AbortStopsTheQueryOnTheServer(bool pg)
         {
-            Open(TestSettings.PgCs);
-            SQLEditor.SetText(Edit, "select pg_sleep(30)");
+            string cs = pg ? TestSettings.PgCs : TestSettings.MySqlCs;
+            string sql = (pg ? "select pg_sleep(30)" : "select sleep(30)") + " as qa_abort";
+            Open(cs);
+            SQLEditor.SetText(Edit, sql);
             Click("mnuExecuteAll");
             Pump(() => false, 1500);
             Assert.True(Executing);
-            var sw = Stopwatch.StartNew();
             Click("btnAbort");
             Pump(() => !Executing, 10000);
             Assert.False(Executing);
-            Assert.True(sw.ElapsedMilliseconds < 10000);
             Assert.True(Get<QueryAnalyzerHelpers.QueryEditTag>("ActiveQueryTag").AbortedByUser);
+            using (BaseDataProvider p = Utilities.CreateDataProvider(cs))
+                Assert.Equal(0L, Convert.ToInt64(p.ExecuteScalar(pg
+                    ? "select count(*) from pg_stat_activity where state = 'active' and query like 'select pg_sleep(30) as qa_abort%'"
+                    : "select count(*) from information_schema.processlist where info like 'select sleep(30) as qa_abort%'")));
         }
     }
 }

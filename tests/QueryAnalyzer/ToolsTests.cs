@@ -101,11 +101,11 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         public void FindAndReplaceWorkInTheQuery()
         {
             Open(TestSettings.PgCs);
+            // The user types in the editor and chooses Edit > Replace
+            Edit.Focus();
             SQLEditor.SetText(Edit, "select a, a + 1 from t");
-            // What entering the editor and Edit > Replace do (Xvfb gives the window no focus)
-            Call("edtQuery_Enter", Edit, EventArgs.Empty);
-            frmFind.ShowReplace(qa, Edit);
-            frmFind find = Application.OpenForms.OfType<frmFind>().Single();
+            Click("mnuEditReplace");
+            frmFind find = Application.OpenForms.OfType<frmFind>().Single(f => f.Visible);
             Find<TextBox>(find, "txtFind").Text = "a";
             Find<TextBox>(find, "txtReplace").Text = "qty";
             Find<CheckBox>(find, "chkWord").Checked = true;
@@ -139,20 +139,45 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.Equal(2, lines.Length);
             Assert.Contains("a", lines[0]);
             Assert.Contains("x", lines[1]);
+            // A line separator the registry gives back empty reads as CR LF
+            Config.Cfg.QACsvLineSeparator = string.Empty;
+            Config.Cfg.Save();
+            Assert.Equal("\r\n", new TestConfig().QACsvLineSeparator);
+            Config.Cfg.QACsvLineSeparator = "\r\n";
+            // Excel 2003 XML, and Open in Excel from the grid's menu (Excel's stand-in keeps the workbook)
+            string xls = Path.ChangeExtension(file, ".xls");
+            using (WhenShown<Form>(f => { if (f.Text == "Export Complete") { f.DialogResult = DialogResult.No; f.Close(); } }))
+                Call("ExportResults", xls);
+            Assert.Contains("<Data ss:Type=\"String\">x</Data>", File.ReadAllText(xls));
+            var books = Microsoft.Office.Interop.Excel.Workbooks.Created;
+            int before = books.Count;
+            Form main = Config.Cfg.MainForm;
+            Config.Cfg.MainForm = host;   // as the program sets it: Excel's thread reports to the main window
+            try
+            {
+                Click("pmnuGridOpenInExcel");
+                Pump(() => books.Count > before && books.Last().Application.Visible, 5000);
+            }
+            finally { Config.Cfg.MainForm = main; }
+            Assert.Equal("x", ((Microsoft.Office.Interop.Excel.Range)books.Last().Worksheets.Single().Cells[2, 2]).Value2);
         }
 
         [Fact]
         public void GlobalOptionsAreChangedAndKept()
         {
             Open(TestSettings.PgCs);
-            bool before = Config.Cfg.QAShowLineNumbers;
+            // As on Linux: the environment names no x86 program folder
+            Environment.SetEnvironmentVariable("ProgramFiles(x86)", null);
+            bool before = Config.Cfg.QAShowLineNumbers, okInView = false;
             using (WhenShown<frmOptions>(f =>
             {
+                okInView = ((Control)f.AcceptButton).Right <= f.ClientSize.Width;
                 CheckBox chk = Find<CheckBox>(f, "chkShowLineNumbers");
                 chk.Checked = !chk.Checked;
                 ((Button)f.AcceptButton).PerformClick();
             }))
                 Click("mnuGlobalOptions");
+            Assert.True(okInView);
             Assert.Equal(!before, Config.Cfg.QAShowLineNumbers);
             Assert.Equal(!before, new TestConfig().QAShowLineNumbers);
         }

@@ -28,7 +28,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
             MinimizeBox = MaximizeBox = ShowInTaskbar = false;
             ClientSize = new Size(820, 560);
 
-            Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+            Panel pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 40, Width = ClientSize.Width };
             btnOK.Text = "OK";
             btnCancel.Text = "Cancel";
             btnCancel.DialogResult = DialogResult.Cancel;
