@@ -107,6 +107,11 @@ namespace Nordemex.MPP.Common
 
                 this.databases.Add(db);
             }
+            else if (db.ID == 0)
+            {
+                // listed again: it takes the ID the cache knows it by
+                db.ID = existing.ID;
+            }
         }
 
         public SchemaEntities.DatabaseInfo GetDatabase(long databaseID)

@@ -91,6 +91,20 @@ select cs.TABLE_NAME, cs.CONSTRAINT_NAME, cu.COLUMN_NAME, cu.ORDINAL_POSITION
 			return map;
 		}
 
+		/// <summary>
+		/// With objectID -1, every table's foreign keys in the database (the base reads one table's).
+		/// </summary>
+		public override Dictionary<long, List<FKInfo>> GetForeignKeys(long objectID, long dbID, VersionInfo version)
+		{
+			if (objectID > 0 || dbID <= 0)
+				return base.GetForeignKeys(objectID, dbID, version);
+			var map = new Dictionary<long, List<FKInfo>>();
+			foreach (DBObjectInfo table in objectCache.GetDBObjects(dbID, NodeKind.Tables, NodeKind.Table, ConnectionString, false, version) ?? new List<DBObjectInfo>())
+				foreach (KeyValuePair<long, List<FKInfo>> fks in base.GetForeignKeys(table.ID, dbID, version) ?? new Dictionary<long, List<FKInfo>>())
+					map[fks.Key] = fks.Value;
+			return map;
+		}
+
 		public override List<UKColumnsInfo> GetUniqueKeyColumnsSingleTable(long objectID, long databaseID, VersionInfo version)
 		{
 			List<UKColumnsInfo> list;
@@ -408,7 +422,7 @@ select {1}, count(1), 0, count(distinct {1}), min({1}), max({1}), avg({1})
 		{
 			Func<List<string>, string> cols = l => string.Join(", ", l.Select(c => Q(c, quote, lower, caseSensitive)).ToArray());
 			sb.AppendFormat("ALTER TABLE {0}\r\nADD CONSTRAINT {1} FOREIGN KEY ({2})\r\nREFERENCES {3} ({4})", table.FormatName(scriptOwner, quote, lower, caseSensitive),
-				Q(fk.FkName, quote, lower, caseSensitive), cols(fk.FkFields), QName(fk.PkDB, fk.PkTable, scriptOwner, quote, lower, caseSensitive), cols(fk.PkFields));
+				Q(fk.FkName, quote, lower, caseSensitive), cols(fk.FkFields), QName(fk.PkOwner, fk.PkTable, scriptOwner, quote, lower, caseSensitive), cols(fk.PkFields));
 			if (!string.IsNullOrEmpty(fk.OnUpdate))
 				sb.Append(" ON UPDATE ").Append(fk.OnUpdate);
 			if (!string.IsNullOrEmpty(fk.OnDelete))

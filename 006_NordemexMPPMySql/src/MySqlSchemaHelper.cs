@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 using System.Text;
 using System.Threading;
 
@@ -231,13 +232,12 @@ namespace Nordemex.MPP.MySql
 			for (int i = 0; i < columns.Count; i++)
 			{
 				ColumnInfo column = columns[i];
-				string ai = GetAutoincrementSpecification(column);
+				// AUTO_INCREMENT needs a key on its column (ERROR 1075): it is added once the keys stand, below.
 				sb.AppendFormat(
-					"\t{0} {1}{2}{3}{4}"
+					"\t{0} {1}{2}{3}"
 					, SqlUtils.GetQuotedIdentifier(column.Name, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)
 					, column.Type
 					, column.IsNotNull ? " NOT NULL" : string.Empty
-					, ai
 					, string.IsNullOrEmpty(column.DefaultValue) ? string.Empty : " DEFAULT " + column.DefaultValue
 					);
 				// Every column line but the last ends in a comma, so the column list stays valid
@@ -248,6 +248,14 @@ namespace Nordemex.MPP.MySql
 
 			GetPrimaryKeyDDL(sb, table, pKeys, scriptOwner, useQuotedIdentifiers, scriptComments, isLowerCaseSystem, isCaseSensitiveSystem);
 			GetUniqueKeysDDL(sb, table, uKeys, scriptOwner, useQuotedIdentifiers, scriptComments, isLowerCaseSystem, isCaseSensitiveSystem);
+			foreach (ColumnInfo column in columns.Where(c => c.IsAutoIncrement))
+				sb.AppendFormat("ALTER TABLE {0} MODIFY {1} {2} NOT NULL{3};", table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
+					SqlUtils.GetQuotedIdentifier(column.Name, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), column.Type, GetAutoincrementSpecification(column)).AppendLine().AppendLine();
+			// Indexes other than the unique keys' own, and the foreign keys
+			foreach (IndexInfo index in indexes ?? new List<IndexInfo>())
+				if (uKeys == null || !uKeys.Any(u => u.Name == index.Name))
+					GetIndexDDL(sb, table, index, scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
+			(fKeys ?? new List<FKInfo>()).ForEach(fk => GetForeignKeyDDL(sb, table, fk, scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
 
 			return sb.AppendLine().ToString();
 

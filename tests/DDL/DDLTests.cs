@@ -15,7 +15,7 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.DDL
 {
     /// <summary>Script DB, the DDL editor, schema compare and sessions on a database of their own (PostgreSQL), under Xvfb.</summary>
-    public class DDLTests
+    public partial class DDLTests
     {
         static readonly string Cs = new NpgsqlConnectionStringBuilder(TestSettings.PgCs) { Database = "nmtest_ddl", Pooling = false }.ToString();
         static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nmddl" + Guid.NewGuid().ToString("N"))).FullName;
@@ -85,17 +85,21 @@ namespace Nordemex.MPP.Tests.DDL
 
         static List<frmEditDDL> EditorsOpened;
 
-        static string ScriptDB(SqlUtils.SqlOuputFileType type, string file)
+        static string ScriptDB(SqlUtils.SqlOuputFileType type, string file, string conn = null)
         {
             DatabaseInfo db;
             bool lc, cs;
-            using (ISchemaHelper h = Utilities.CreateSchemaHelper(Cs))
+            conn = conn ?? Cs;
+            using (ISchemaHelper h = Utilities.CreateSchemaHelper(conn))
             {
-                db = h.GetDatabases("nmtest_ddl")[0];
+                db = h.GetDatabases(DatabaseUtils.GetConnectionStringToken(conn, "Database"))[0];
+                // as the object browser does when the database is opened (MySQL finds objects by name there)
+                foreach (NodeKind k in new[] { NodeKind.Tables, NodeKind.Views })
+                    ObjectCacheManager.GetObjectCache(conn).GetDBObjects(db.ID, k, NodeTag.GetSingularKind(k), conn);
                 lc = h.IsLowerCaseServer();
                 cs = h.IsCaseSensitiveServer();
             }
-            using (var frm = new frmScriptDB(Cs, db, 60, true, false, lc, cs, null))
+            using (var frm = new frmScriptDB(conn, db, 60, true, false, lc, cs, null))
             {
                 frm.Show();
                 FieldInfo thread = typeof(frmScriptDB).GetField("execThread", BindingFlags.Instance | BindingFlags.NonPublic);
