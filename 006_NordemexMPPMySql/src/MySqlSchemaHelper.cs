@@ -28,7 +28,7 @@ namespace Nordemex.MPP.MySql
 					| ServerFeatures.PrimaryKeys | ServerFeatures.ForeignKeys | ServerFeatures.UniqueKeys
 					| ServerFeatures.Indexes | ServerFeatures.TableChecks | ServerFeatures.Triggers
 					| ServerFeatures.SystemViews
-					| ServerFeatures.ProcedureText
+					| ServerFeatures.ProcedureText | ServerFeatures.ScalarFunctions
 					| ServerFeatures.MultipleVersions | ServerFeatures.MultipleSchemas
 					;
 			}

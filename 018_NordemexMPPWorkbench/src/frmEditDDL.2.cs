@@ -521,7 +521,7 @@ namespace Nordemex.MPP.Workbench
                         Utilities.Tree_SortChildren(trvObjects.Handle, fncs.Handle, /*reverse*/false);
                     }
 
-                    var aggs = FindParentNode(NodeKind.Aggregate);
+                    var aggs = FindParentNode(NodeKind.UDAs);
                     if (aggs != null)
                     {
                         rows = ds.Aggregates.Select(filter, sortOder, DataViewRowState.CurrentRows);

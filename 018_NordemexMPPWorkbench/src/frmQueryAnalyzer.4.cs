@@ -287,7 +287,7 @@ public partial class frmQueryAnalyzer : Form {
 
 					// The fetch kind depends on both flags: system or user, and table-valued or
 					// all.
-					NodeKind kind = isSystemFunctions ? (getTableValued ? NodeKind.systemFunctionsTable : NodeKind.systemFunctionsAll) : (getTableValued ? NodeKind.FunctionsTable : NodeKind.Functions);
+					NodeKind kind = isSystemFunctions ? (getTableValued ? NodeKind.systemFunctionsTable : NodeKind.systemFunctionsAll) : (getTableValued ? NodeKind.FunctionsTable : NodeKind.ScalarFunction);
                     string connString = dbNode == null ? this.ConnectionString : GetConnectionString((dbNode.Tag as DBNodeTag).GetName(false, IsLowerCaseServer, IsCaseSensitiveServer));
 					Dictionary<long, ProcedureInfo> funObjectsCol = allObjects.GetSPObjects(dbId, kind, connString, false);
 
@@ -317,8 +317,8 @@ public partial class frmQueryAnalyzer : Form {
 									SPNodeTag nodeTag = new SPNodeTag(funObject.ID, funObject.Owner, funObject.Schema, funObject.Name, funObject.Description, funObject.Result, funObject.NumArgs, funObject.Arguments, funObject.Signature, isSystemFunctions);
 									// The tag kind is set separately from the fetch kind.
 									// Non-system, non-table-valued functions keep
-									// NodeKind.Functions, the same value used for fetching.
-									nodeTag.kind = isSystemFunctions ? (getTableValued ? NodeKind.systemFunctionTable : NodeKind.systemFunction) : (getTableValued ? NodeKind.FunctionTable : NodeKind.Functions);
+									// NodeKind.ScalarFunction, the same value used for fetching.
+									nodeTag.kind = isSystemFunctions ? (getTableValued ? NodeKind.systemFunctionTable : NodeKind.systemFunction) : (getTableValued ? NodeKind.FunctionTable : NodeKind.ScalarFunction);
 									funNode.Tag = nodeTag;
 									funNode.ImageIndex = EntityImageIndexes.ContainsKey(NodeKind.StoredProcedure) ? EntityImageIndexes[NodeKind.StoredProcedure] : -1;
 									funNode.SelectedImageIndex = funNode.ImageIndex;

@@ -107,7 +107,9 @@ namespace Nordemex.MPP.Tests.MySql
         {
             const string dbName = "nm_my_ddl";
             Run(dbName,
-                "CREATE TABLE t1 (id INT NOT NULL, name VARCHAR(40) NOT NULL DEFAULT 'x', PRIMARY KEY (id), CONSTRAINT uq_name UNIQUE (name))",
+                "CREATE TABLE t0 (id INT NOT NULL AUTO_INCREMENT PRIMARY KEY)",
+                "CREATE TABLE t1 (id INT NOT NULL AUTO_INCREMENT, t0_id INT, name VARCHAR(40) NOT NULL DEFAULT 'x', PRIMARY KEY (id), CONSTRAINT uq_name UNIQUE (name), " +
+                    "INDEX ix_t0 (t0_id, name), CONSTRAINT fk_t0 FOREIGN KEY (t0_id) REFERENCES t0 (id))",
                 "CREATE VIEW v1 AS SELECT id, name FROM t1 WHERE id > 1");
             string cs = HelperCS(dbName);
             try
@@ -116,24 +118,31 @@ namespace Nordemex.MPP.Tests.MySql
                 {
                     VersionInfo ver = helper.ServerVersion;
                     DatabaseInfo db = helper.GetDatabases(dbName).Single();
-                    DBObjectInfo t1 = Find(helper, cs, db, NodeKind.Tables, NodeKind.Table, "t1");
                     DBObjectInfo v1 = Find(helper, cs, db, NodeKind.Views, NodeKind.View, "v1");
-                    long id = t1.ID;
-                    string tableDDL = helper.GetTableDDL(t1, helper.GetColumnsSingleTable(ref id, string.Empty, "t1", ver, NodeKind.Table),
-                        helper.GetPrimaryKeyColumnsSingleTable(t1.ID, db.ID, "t1", ver), null, helper.GetUniqueKeyColumnsSingleTable(t1.ID, db.ID, ver),
-                        null, null, null, true, false, false, true, false);
+                    // each table's script as the analyzer asks for it, with its keys and indexes
+                    string tableDDL = string.Concat(new[] { "t0", "t1" }.Select(name =>
+                    {
+                        DBObjectInfo t = Find(helper, cs, db, NodeKind.Tables, NodeKind.Table, name);
+                        long id = t.ID;
+                        return helper.GetTableDDL(t, helper.GetColumnsSingleTable(ref id, string.Empty, name, ver, NodeKind.Table),
+                            helper.GetPrimaryKeyColumnsSingleTable(t.ID, db.ID, name, ver), helper.GetForeignKeysSingleTable(t.ID, db.ID, ver),
+                            helper.GetUniqueKeyColumnsSingleTable(t.ID, db.ID, ver), helper.GetIndexesSingleTable(t.ID, db.ID, ver), null, null, true, false, false, true, false);
+                    }));
                     bool big;
                     string viewDDL = helper.GetViewDDL(v1, helper.GetViewDefinition(v1.ID, db.ID, out big), null, null, true, false, false, true, false);
-                    Assert.StartsWith("CREATE TABLE t1", tableDDL);
+                    Assert.StartsWith("CREATE TABLE t0", tableDDL);
                     Assert.StartsWith("CREATE OR REPLACE VIEW v1 AS", viewDDL);
 
-                    helper.DataProvider.ExecuteNonQuery("DROP VIEW v1; DROP TABLE t1;", CommandType.Text);
+                    // on an empty database
+                    helper.DataProvider.ExecuteNonQuery("DROP VIEW v1; DROP TABLE t1; DROP TABLE t0;", CommandType.Text);
                     helper.DataProvider.ExecuteNonQuery(tableDDL + viewDDL, CommandType.Text);
-                    helper.DataProvider.ExecuteNonQuery("INSERT INTO t1 (id) VALUES (2);", CommandType.Text);
-                    Assert.Equal("x", helper.DataProvider.ExecuteScalar("SELECT name FROM v1", CommandType.Text));
+                    helper.DataProvider.ExecuteNonQuery("INSERT INTO t0 VALUES (); INSERT INTO t1 (t0_id) VALUES (1); INSERT INTO t1 (t0_id, name) VALUES (1, 'y');", CommandType.Text);
+                    Assert.Equal("y", helper.DataProvider.ExecuteScalar("SELECT name FROM v1", CommandType.Text));
                     var keys = helper.DataProvider.ExecuteScalar("SELECT group_concat(CONSTRAINT_TYPE ORDER BY CONSTRAINT_TYPE) FROM information_schema.TABLE_CONSTRAINTS " +
                         "WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = 't1'", CommandType.Text);
-                    Assert.Equal("PRIMARY KEY,UNIQUE", keys);
+                    Assert.Equal("FOREIGN KEY,PRIMARY KEY,UNIQUE", keys);
+                    Assert.Equal("t0_id,name", helper.DataProvider.ExecuteScalar("SELECT group_concat(COLUMN_NAME ORDER BY SEQ_IN_INDEX) FROM information_schema.STATISTICS " +
+                        "WHERE TABLE_SCHEMA = DATABASE() AND INDEX_NAME = 'ix_t0'", CommandType.Text));
                 }
             }
             finally

@@ -43,7 +43,11 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             string cs = pg ? TestSettings.PgCs : TestSettings.MySqlCs;
             Exec(cs, "drop table if exists qa_cols");
             Exec(cs, "drop table if exists qa_cols2");
-            Exec(cs, "create table qa_cols (id int primary key, name varchar(20))");
+            Exec(cs, "create table qa_cols (id int primary key, name varchar(20), constraint qa_uq unique (name))");
+            Exec(cs, "drop procedure if exists qa_proc");
+            Exec(cs, pg ? "create procedure qa_proc() language sql as 'select 1'" : "create procedure qa_proc() select 1");
+            Exec(cs, "drop function if exists qa_fn");
+            Exec(cs, pg ? "create function qa_fn() returns int language sql as 'select 1'" : "create function qa_fn() returns int deterministic return 1");
             Open(cs);
             TreeNode table = TableNode("qa_cols");
             Assert.NotNull(table);
@@ -51,6 +55,12 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             columns.Expand();
             Assert.Contains(columns.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("id"));
             Assert.Contains(columns.Nodes.Cast<TreeNode>(), n => n.Text.StartsWith("name"));
+            // folders that load when expanded
+            Assert.NotNull(Child(Child(table, "Unique Constraints"), "qa_uq"));
+            // PostgreSQL's procedures are read with its functions
+            TreeNode db = Child(Tree.Nodes[0], "nmtest");
+            Assert.NotNull(Child(Child(db, pg ? "Functions" : "Procedures"), "qa_proc"));
+            Assert.NotNull(Child(Child(db, pg ? "Functions" : "Scalar Functions"), "qa_fn"));
 
             Exec(cs, "create table qa_cols2 (x int)");
             Select(table.Parent);
@@ -58,19 +68,33 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.NotNull(TableNode("qa_cols2"));
         }
 
-        [Fact]
-        public void TableDdlIsScriptedIntoANewTab()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void TableDdlWithItsKeysAndIndexesRunsOnAnEmptyDatabase(bool pg)
         {
-            Exec(TestSettings.PgCs, "drop table if exists qa_ddl; create table qa_ddl (id int primary key, note varchar(30))");
-            Open(TestSettings.PgCs);
-            Select(TableNode("qa_ddl"));
-            int tabs = Get<TabControl>("tabQueries").TabCount;
-            Call("pmnuObjectScriptDDLToQueryNew_Click", this, EventArgs.Empty);
-            Assert.Equal(tabs + 1, Get<TabControl>("tabQueries").TabCount);
-            string ddl = SQLEditor.GetSelectionOrText(Edit, true);
-            Assert.Contains("CREATE TABLE", ddl.ToUpper());
-            Assert.Contains("qa_ddl", ddl);
-            Assert.Contains("note", ddl);
+            string cs = pg ? TestSettings.PgCs : TestSettings.MySqlCs;
+            Exec(cs, "drop table if exists qa_child");
+            Exec(cs, "drop table if exists qa_parent");
+            Exec(cs, "create table qa_parent (id " + (pg ? "int" : "int auto_increment") + " primary key, code varchar(10) unique, name varchar(20))");
+            Exec(cs, "create index ix_qa_name on qa_parent (name)");
+            Exec(cs, "create table qa_child (id int primary key, parent_id int, constraint fk_qa foreign key (parent_id) references qa_parent (id))");
+            Open(cs);
+            string ddl = string.Empty;
+            foreach (string table in new[] { "qa_parent", "qa_child" })
+            {
+                Select(TableNode(table));
+                int tabs = Get<TabControl>("tabQueries").TabCount;
+                Call("pmnuObjectScriptDDLToQueryNew_Click", this, EventArgs.Empty);
+                Assert.Equal(tabs + 1, Get<TabControl>("tabQueries").TabCount);
+                ddl += SQLEditor.GetSelectionOrText(Edit, true);
+            }
+            Assert.Contains("ix_qa_name", ddl);
+            Assert.Contains("fk_qa", ddl);
+            string empty = DatabaseUtils.ReplaceConnectionStringToken(cs, "Database", "nmtest_qa_empty");
+            Exec(cs, "drop database if exists nmtest_qa_empty");
+            Exec(cs, "create database nmtest_qa_empty");
+            Exec(empty, ddl);
         }
 
         [Fact]
