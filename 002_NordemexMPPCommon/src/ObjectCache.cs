@@ -573,7 +573,7 @@ namespace Nordemex.MPP.Common
             return objectCollection;
         }
 
-        private void AddDBObjects(long databaseID, NodeKind kind, List<SchemaEntities.DBObjectInfo> list, string connectionString)
+        public void AddDBObjects(long databaseID, NodeKind kind, List<SchemaEntities.DBObjectInfo> list, string connectionString)
         {
             if (list != null)
             {

@@ -847,6 +847,8 @@ namespace Nordemex.MPP.Common
 				ConstraintID = constraintID;
 				IsDescending = isDescending;
 				IsIncluded = isIncluded;
+				// as an object's: no tablespace named
+				TableSpace = string.Empty;
 			}
 		}
 

@@ -157,8 +157,6 @@ namespace Nordemex.MPP.Common
         /// Generate Insert Statements
         /// </summary>
         GenerateInserts    = 0x20000000UL,
-        AlterDialog = 0x40000000UL,
-        CreateDDL = 0x80000000UL,
 		AggregateExpressions = 0x100000000UL,
 		WindowFunctionExpressions = 0x200000000UL,
 		DataTransfer = 0x400000000UL,
@@ -184,6 +182,9 @@ namespace Nordemex.MPP.Common
 		// The schema designer: editing it (SQLEditor) and comparing it with a database (Synchronize)
 		SQLEditor = EditSchema,
 		Synchronize = CompareSchema,
+		// The same two tools as the INFORMATION_SCHEMA helpers declare them: alter scripts (compare) and DDL
+		AlterDialog = CompareSchema,
+		CreateDDL = EditSchema,
         // ParAccel's tools
         RestoreSpecificObjects = 0x4000000000UL,
         BackupObject = 0x8000000000UL,

@@ -547,6 +547,11 @@ select t.TABLE_CATALOG,	-- 0
             infos.Add(info);
           }
         }
+        // The other reads find a table or view by name in the object cache, so a whole list goes there
+        if (string.IsNullOrEmpty(nameMask) && databaseID > 0 && (objType == NodeKind.Table || objType == NodeKind.View))
+        {
+          objectCache.AddDBObjects(databaseID, NodeTag.GetPluralKind(objType), infos, ConnectionString);
+        }
         // Column counts need the finished list, because GetColumnCounts matches its rows against
         // these objects.
         if (getColumnCounts)
@@ -730,11 +735,10 @@ SELECT c.TABLE_SCHEMA, -- 0
               var nullable = DatabaseUtils.GetBool(reader, 5, true);
               var type = DatabaseUtils.GetString(reader, 7, string.Empty);
               var comment = DatabaseUtils.GetString(reader, 8, string.Empty);
-              // -1 means the column is not part of the primary key; otherwise it gives the
-              // column's 1-based position in the key.
-              var ordPK = DatabaseUtils.GetShort(reader, 9, -1);
+              // The column's 1-based position in the table (ORDINAL_POSITION)
+              var ordinal = DatabaseUtils.GetInt(reader, 3, -1);
               var extra = DatabaseUtils.GetString(reader, 10, string.Empty);
-              var col = new ColumnInfo(colName, type, !nullable, defValue, comment, -1, ordPK, -1, false, -1L, -1L);
+              var col = new ColumnInfo(colName, type, !nullable, defValue, comment, -1, ordinal, -1, false, -1L, -1L);
               // This is an exact, case-sensitive match on the whole EXTRA text.
               col.IsAutoIncrement = ("auto_increment" == extra);
               var cols = map.ContainsKey(parent.ID) ? map[parent.ID] : null;

@@ -129,7 +129,8 @@ select v.TABLE_SCHEMA, v.TABLE_NAME, v.VIEW_DEFINITION
 				{
 					DBObjectInfo view = objectCache.FindDBObject(databaseID, string.Empty, string.Empty, reader.GetString(1));
 					if (view != null)
-						map[view.ID] = new ViewInfo(view.ID, view.Owner, view.Schema, view.Name, DatabaseUtils.GetString(reader, 2, string.Empty));
+						// without the qualifier of its own database, so that its script serves another one
+						map[view.ID] = new ViewInfo(view.ID, view.Owner, view.Schema, view.Name, DatabaseUtils.GetString(reader, 2, string.Empty).Replace("`" + reader.GetString(0) + "`.", string.Empty));
 				}
 			}
 			return map;
@@ -550,6 +551,14 @@ select {1}, count(1), 0, count(distinct {1}), min({1}), max({1}), avg({1})
 				List<TriggerInfo> srcTrg, dstTrg;
 				diff.AssignTablesInfo(i, !firstToSecond, out src, out srcCols, out srcPK, out srcFK, out srcUK, out srcIdx, out srcChk, out srcTrg,
 					out dst, out dstCols, out dstPK, out dstFK, out dstUK, out dstIdx, out dstChk, out dstTrg);
+				// An index stays when the other side has it alike (the unique keys' own are theirs)
+				Func<IndexInfo, List<IndexInfo>, List<UKColumnsInfo>, bool> kept = (ix, other, uks) => uks != null && uks.Any(u => u.Name == ix.Name) || other != null && other.Any(o =>
+					o.Name == ix.Name && o.IsUnique == ix.IsUnique && string.Join(",", o.Columns.Select(c => c.ColumnName).ToArray()) == string.Join(",", ix.Columns.Select(c => c.ColumnName).ToArray()));
+				if (src != null && dst != null)
+					foreach (IndexInfo ix in dstIdx ?? new List<IndexInfo>())
+						if (!kept(ix, srcIdx, dstUK))
+							sb.AppendFormat("DROP INDEX {0} ON {1};", Q(ix.Name, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
+								dst.FormatName(showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine().AppendLine();
 				if (src != null && dst == null)
 					sb.Append(GetTableDDL(src, srcCols, srcPK, srcFK, srcUK, srcIdx, srcChk, srcTrg, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem));
 				else
@@ -575,6 +584,9 @@ select {1}, count(1), 0, count(distinct {1}), min({1}), max({1}), avg({1})
 					foreach (FKInfo fk in srcFK ?? new List<FKInfo>())
 						if (dstFK == null || !dstFK.Any(f => f.FkName == fk.FkName && !SqlUtils.FKsDiffer(f, fk)))
 							GetForeignKeyDDL(sb, src, fk, showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
+					foreach (IndexInfo ix in srcIdx ?? new List<IndexInfo>())
+						if (!kept(ix, dstIdx, srcUK))
+							GetIndexDDL(sb, src, ix, showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
 				}
 			}
 			for (int i = 0; i < diff.ViewCount; i++)

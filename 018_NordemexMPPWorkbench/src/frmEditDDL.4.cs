@@ -408,6 +408,14 @@ namespace Nordemex.MPP.Workbench {
                                 }
                             }
                         }
+                        // and so are the table's index columns
+                        foreach (DBSchemaDataSet.IndexesRow ixRow in dataRow.GetIndexesRows()) {
+                            foreach (DBSchemaDataSet.IndexColumnsRow ixColumn in ixRow.GetIndexColumnsRows()) {
+                                if (string.Compare(ixColumn.Name, str2) == 0) {
+                                    ixColumn.Name = row7.Name;
+                                }
+                            }
+                        }
                     }
                 }
             }
