@@ -328,13 +328,13 @@ namespace Nordemex.MPP.Workbench {
                 trvObjects.Nodes[3].Tag = NodeKind.ExtTables;
                 trvObjects.Nodes[4].Tag = NodeKind.Sequences;
                 trvObjects.Nodes[5].Tag = NodeKind.Procedures;
-                trvObjects.Nodes[6].Tag = NodeKind.ScalarFunctions;
-                trvObjects.Nodes[7].Tag = NodeKind.TableFunctions;
-                trvObjects.Nodes[8].Tag = NodeKind.UDFs;
-                trvObjects.Nodes[9].Tag = NodeKind.UDAs;
-				trvObjects.Nodes[10].Tag = NodeKind.WindowFunctions;
-				trvObjects.Nodes[11].Tag = NodeKind.Dictionaries;
-				trvObjects.Nodes[12].Tag = NodeKind.Synonyms;
+                trvObjects.Nodes[8].Tag = NodeKind.ScalarFunctions;
+                trvObjects.Nodes[9].Tag = NodeKind.TableFunctions;
+                trvObjects.Nodes[10].Tag = NodeKind.UDFs;
+                trvObjects.Nodes[11].Tag = NodeKind.UDAs;
+				trvObjects.Nodes[12].Tag = NodeKind.WindowFunctions;
+				trvObjects.Nodes[6].Tag = NodeKind.Dictionaries;
+				trvObjects.Nodes[7].Tag = NodeKind.Synonyms;
 
                 // Each unsupported object kind loses its top-level node. The matching lists stay,
                 // but nothing shows them in the tree.

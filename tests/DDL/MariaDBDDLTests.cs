@@ -56,8 +56,9 @@ namespace Nordemex.MPP.Tests.DDL
             {
                 frm.Show();
                 var tree = (TreeView)typeof(frmEditDDL).GetField("trvObjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
-                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
-                    .First(n => n.Tag is DBSchemaDataSet.TablesRow && ((DBSchemaDataSet.TablesRow)n.Tag).Name == "parent");
+                var objects = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).ToList();
+                Assert.Equal("Scalar Functions", tree.Nodes.Cast<TreeNode>().Single(n => NodeKind.ScalarFunctions.Equals(n.Tag)).Text);
+                tree.SelectedNode = objects.First(n => n.Tag is DBSchemaDataSet.TablesRow && ((DBSchemaDataSet.TablesRow)n.Tag).Name == "parent");
                 var cols = (ColumnsDataSet)Call(frm, "GenerateColumnsDataset");
                 cols.Columns.First(c => c.Name == "name").Name = "title";
                 var row = cols.Columns.NewColumnsRow();

@@ -14,7 +14,7 @@ namespace Nordemex.MPP.Workbench
             form.MinimizeBox = form.MaximizeBox = false;
             form.ShowInTaskbar = false;
             form.StartPosition = FormStartPosition.CenterParent;
-            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 40 };
+            Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 40, Width = width };
             Button ok = new Button { Text = "OK", Name = "btnOK", DialogResult = DialogResult.OK, Size = new Size(80, 26), Anchor = AnchorStyles.Right | AnchorStyles.Top };
             Button cancel = new Button { Text = "Cancel", Name = "btnCancel", DialogResult = DialogResult.Cancel, Size = new Size(80, 26), Anchor = AnchorStyles.Right | AnchorStyles.Top };
             ok.Location = new Point(width - 176, 7);
