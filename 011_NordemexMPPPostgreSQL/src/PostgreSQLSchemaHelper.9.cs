@@ -69,6 +69,13 @@ namespace Nordemex.MPP.PostgreSQL
                 }
             }
 
+            // Sequences before the tables, whose column defaults may draw on them
+            if (sequences != null && sequences.Count > 0)
+                foreach (SequenceInfo sequence in sequences)
+                {
+                    writer.WriteLine(GetSequenceDDL(sequence, scriptOwner, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem));
+                }
+
             List<ColumnInfo> tableColumns;
             List<PKColumnInfo> tablePKeys;
             List<UKColumnsInfo> tableUKeys;
@@ -157,12 +164,6 @@ namespace Nordemex.MPP.PostgreSQL
                     }
                 }
             }
-
-            if (sequences != null && sequences.Count > 0)
-                foreach (SequenceInfo sequence in sequences)
-                {
-                    writer.WriteLine(GetSequenceDDL(sequence, scriptOwner, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem));
-                }
 
             string dictInsert;
             // Dictionary data comes last because its inserts target tables created above. An empty

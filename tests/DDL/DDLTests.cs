@@ -29,7 +29,7 @@ namespace Nordemex.MPP.Tests.DDL
             Engines.Register();
             if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
             Sql(TestSettings.PgCs, "drop database if exists nmtest_ddl", "create database nmtest_ddl");
-            Sql(Cs, "create table dept (id int primary key, name varchar(30))",
+            Sql(Cs, "create table dept (id serial primary key, name varchar(30))",
                 "create table emp (id int primary key, dept_id int references dept(id), name varchar(40) not null)",
                 "create view v_emp as select e.name, d.name as dept from emp e join dept d on d.id = e.dept_id",
                 "create sequence s_emp");
@@ -119,6 +119,9 @@ namespace Nordemex.MPP.Tests.DDL
             Assert.Contains("CREATE TABLE", sql, StringComparison.OrdinalIgnoreCase);
             Assert.Contains("emp", sql);
             Assert.Contains("v_emp", sql);
+            // the script makes the schema again in an empty database
+            Sql(TestSettings.PgCs, "drop database if exists nmtest_ddl_copy", "create database nmtest_ddl_copy");
+            Sql(new NpgsqlConnectionStringBuilder(Cs) { Database = "nmtest_ddl_copy" }.ToString(), sql);
 
             ScriptDB(SqlUtils.SqlOuputFileType.XML, Path.Combine(Dir, "db.nhs"));
             DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance();
