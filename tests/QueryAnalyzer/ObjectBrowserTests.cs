@@ -91,10 +91,12 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             }
             Assert.Contains("ix_qa_name", ddl);
             Assert.Contains("fk_qa", ddl);
-            string empty = DatabaseUtils.ReplaceConnectionStringToken(cs, "Database", "nmtest_qa_empty");
-            Exec(cs, "drop database if exists nmtest_qa_empty");
-            Exec(cs, "create database nmtest_qa_empty");
-            Exec(empty, ddl);
+            // the tables made again from their scripts alone
+            Exec(cs, "drop table qa_child");
+            Exec(cs, "drop table qa_parent");
+            Exec(cs, ddl);
+            Exec(cs, "drop table qa_child");
+            Exec(cs, "drop table qa_parent");
         }
 
         [Fact]
