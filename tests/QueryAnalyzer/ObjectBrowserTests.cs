@@ -71,7 +71,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
-        public void TableDdlWithItsKeysAndIndexesRunsOnAnEmptyDatabase(bool pg)
+        public void TableDdlWithItsKeysAndIndexesMakesTheTablesAgain(bool pg)
         {
             string cs = pg ? TestSettings.PgCs : TestSettings.MySqlCs;
             Exec(cs, "drop table if exists qa_child");
