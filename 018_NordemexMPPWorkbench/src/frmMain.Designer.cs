@@ -47,7 +47,9 @@ namespace Nordemex.MPP.Workbench
                 Item("E&xit", this.mnuFileExit_Click) });
             this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 Item("&Import Files...", this.mnuToolsImportFiles_Click),
+                Item("Import &File...", this.mnuToolsImportFile_Click),
                 Item("&Transfer Tables from Another Database...", this.mnuToolsTransferTables_Click),
+                Item("Convert &DDL from Another Database...", this.mnuToolsConvertDDL_Click),
                 Item("&Recode Text File...", this.mnuToolsRecodeFile_Click),
                 Item("&Convert File...", this.mnuToolsConvertFile_Click),
                 new System.Windows.Forms.ToolStripSeparator(),

@@ -202,9 +202,21 @@ namespace Nordemex.MPP.Workbench
             RunOnNewConnection((string cs, ref bool started) => ImportFiles(cs, ref started), "The import");
         }
 
+        private void mnuToolsImportFile_Click(object sender, EventArgs e)
+        {
+            RunOnNewConnection((string cs, ref bool started) => ImportFile(cs, ref started), "The import");
+        }
+
         private void mnuToolsTransferTables_Click(object sender, EventArgs e)
         {
             RunOnNewConnection((string cs, ref bool started) => TransferTables(cs, ref started), "The transfer");
+        }
+
+        private void mnuToolsConvertDDL_Click(object sender, EventArgs e)
+        {
+            bool started = false;
+            ConvertForeignDDL(ref started);
+            NotStarted(started, "The DDL conversion");
         }
 
         private void mnuToolsRecodeFile_Click(object sender, EventArgs e)
@@ -252,6 +264,8 @@ namespace Nordemex.MPP.Workbench
         partial void OpenSchemaFile(string fileName, ref bool started);
         partial void OpenNetezzaFile(string connectionString, string fileName, ref bool started);
         partial void ImportFiles(string connectionString, ref bool started);
+        partial void ImportFile(string connectionString, ref bool started);
+        partial void ConvertForeignDDL(ref bool started);
         partial void TransferTables(string connectionString, ref bool started);
         partial void RecodeFile(ref bool started);
         partial void ConvertFile(string fileName, ref bool started);

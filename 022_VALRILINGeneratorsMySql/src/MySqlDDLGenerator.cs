@@ -308,6 +308,8 @@ SELECT c.TABLE_NAME, -- 0
                             int sPrecision = -1;
                             string tp = string.Empty;
                             DataTypesHelper.ExtractPrecionsAndScale(newCol.NativeType, out precision, out sPrecision, out tp);
+                            // MySQL's BOOL is TINYINT(1), and its reader hands such a column on as a Boolean.
+                            if (string.Compare(newCol.NativeType, "tinyint(1)", true) == 0) { tp = "boolean"; precision = -1; }
                             bool isVarchar = DataTypesHelper.IsVarchar(tp);
 
                             int intPrecision = -1;

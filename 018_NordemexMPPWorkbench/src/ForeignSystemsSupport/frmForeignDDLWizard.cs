@@ -80,6 +80,11 @@ namespace Nordemex.MPP.Workbench.ForeignSystemsSupport
         /// </summary>
         public DBSchemaDataSet DS { get; private set; }
 
+        /// <summary>
+        /// The selected objects after Finish as the generator scripted them (partitions, indexes, checks of the source).
+        /// </summary>
+        public Dictionary<TargetObjectType, ScriptableEntityList> ForeignEntities { get; private set; }
+
         public bool GenerateUpperCase { get { return chkUpper.Checked; } }
         public bool GenerateLowerCase { get { return chkLower.Checked; } }
         public bool ReplaceWhitespaces { get { return chkWhitespaces.Checked; } }
@@ -149,6 +154,7 @@ namespace Nordemex.MPP.Workbench.ForeignSystemsSupport
                 ds.AssignFromForeignDataEntities(list(TargetObjectType.Table), list(TargetObjectType.View), list(TargetObjectType.MaterializedView),
                     list(TargetObjectType.Sequence), list(TargetObjectType.Synonym));
                 DS = ds;
+                ForeignEntities = selected;
                 DialogResult = DialogResult.OK;
             }
             catch (Exception ex)

@@ -268,11 +268,11 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 			this.gvWidths.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.gvWidths.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
 			this.gvWidths.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colID,
             this.colWidth,
             this.colTrim});
+			this.gvWidths.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
 			this.gvWidths.Location = new System.Drawing.Point(1, 3);
 			this.gvWidths.Name = "gvWidths";
 			this.gvWidths.RowHeadersWidth = 32;

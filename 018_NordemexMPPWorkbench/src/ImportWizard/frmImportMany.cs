@@ -56,7 +56,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                                                        StringUtils.Coalesce(portString, string.Empty));
 
                 var cache = ObjectCacheManager.GetObjectCache(this.connectionString);
-                foreach (var dbInfo in cache.Databases)
+                foreach (var dbInfo in cache.GetDatabases(this.connectionString))
                     this.cbxDB.Items.Add(dbInfo.Name);
                 // cbxDB is a drop-down list, so setting Text selects the database named in the
                 // connection string.
@@ -627,7 +627,8 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                     {
                         // Tables, views and, where the server supports them, synonyms are loaded,
                         // so a name taken by any of these counts as existing.
-                        cache.GetDBObjects(db.ID, NodeKind.Table, NodeKind.View, cs);
+                        cache.GetDBObjects(db.ID, NodeKind.Tables, NodeKind.Table, cs);
+                        cache.GetDBObjects(db.ID, NodeKind.Views, NodeKind.View, cs);
                         if (supportsSynonyms)
                             cache.GetSynonyms(db.ID, NodeKind.Synonym, cs);
 
@@ -677,6 +678,8 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                         entry.Options = new ImpOptions();
                         AssignOptions(entry, this.globalOptions);
                     }
+                    // The job loads into the database picked in the list.
+                    entry.Options.TargetDB = this.cbxDB.Text;
                 }
                 DialogResult = DialogResult.OK;
             }
