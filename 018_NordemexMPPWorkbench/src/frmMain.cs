@@ -214,9 +214,7 @@ namespace Nordemex.MPP.Workbench
 
         private void mnuToolsConvertDDL_Click(object sender, EventArgs e)
         {
-            bool started = false;
-            ConvertForeignDDL(ref started);
-            NotStarted(started, "The DDL conversion");
+            RunOnNewConnection((string cs, ref bool started) => ConvertForeignDDL(cs, ref started), "The DDL conversion");
         }
 
         private void mnuToolsRecodeFile_Click(object sender, EventArgs e)
@@ -265,7 +263,7 @@ namespace Nordemex.MPP.Workbench
         partial void OpenNetezzaFile(string connectionString, string fileName, ref bool started);
         partial void ImportFiles(string connectionString, ref bool started);
         partial void ImportFile(string connectionString, ref bool started);
-        partial void ConvertForeignDDL(ref bool started);
+        partial void ConvertForeignDDL(string connectionString, ref bool started);
         partial void TransferTables(string connectionString, ref bool started);
         partial void RecodeFile(ref bool started);
         partial void ConvertFile(string fileName, ref bool started);

@@ -85,6 +85,11 @@ namespace Nordemex.MPP.Workbench.ForeignSystemsSupport
         /// </summary>
         public Dictionary<TargetObjectType, ScriptableEntityList> ForeignEntities { get; private set; }
 
+        /// <summary>
+        /// The target's own provider, when the caller knows it; the data set is then typed for it.
+        /// </summary>
+        public DatabaseUtils.DataProviderType TargetProviderType { get; set; }
+
         public bool GenerateUpperCase { get { return chkUpper.Checked; } }
         public bool GenerateLowerCase { get { return chkLower.Checked; } }
         public bool ReplaceWhitespaces { get { return chkWhitespaces.Checked; } }
@@ -146,8 +151,8 @@ namespace Nordemex.MPP.Workbench.ForeignSystemsSupport
                 List<TargetObjectType> types = selectPage.SelectedEntityTypes;
                 Dictionary<TargetObjectType, ScriptableEntityList> selected = readyPage.GetSelectedEntities(types, selectPage.AllEntities, selectPage.SelectedEntities);
                 Func<TargetObjectType, ScriptableEntityList> list = t => selected.ContainsKey(t) ? selected[t] : null;
-                // The data set is typed for the target: a native provider of the generator's target kind first.
-                DatabaseUtils.DataProviderType providerType = Enum.GetValues(typeof(DatabaseUtils.DataProviderType)).Cast<DatabaseUtils.DataProviderType>()
+                // The data set is typed for the target: its own provider, else a native provider of the generator's target kind first.
+                DatabaseUtils.DataProviderType providerType = TargetProviderType != DatabaseUtils.DataProviderType.None ? TargetProviderType : Enum.GetValues(typeof(DatabaseUtils.DataProviderType)).Cast<DatabaseUtils.DataProviderType>()
                     .Where(p => p != DatabaseUtils.DataProviderType.None && GeneratorUtils.ProviderTypeToTargetDBType(p) == generator.TargetDB)
                     .OrderBy(p => p.ToString().EndsWith("Native") ? 0 : 1).FirstOrDefault();
                 DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(providerType);
