@@ -29,6 +29,7 @@ namespace Nordemex.MPP.Tests.Import
         readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "nmij" + Guid.NewGuid().ToString("N"))).FullName;
         readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
         readonly List<string> pgTables = new List<string>();
+        readonly List<string> myTables = new List<string>();
 
         static ImportJobTests()
         {
@@ -50,6 +51,12 @@ namespace Nordemex.MPP.Tests.Import
                 cn.Open();
                 foreach (string t in pgTables)
                     new NpgsqlCommand("DROP TABLE IF EXISTS " + t, cn).ExecuteNonQuery();
+            }
+            using (var cn = new MySqlConnection(MyCs))
+            {
+                cn.Open();
+                foreach (string t in myTables)
+                    new MySqlCommand("DROP TABLE IF EXISTS " + t, cn).ExecuteNonQuery();
             }
             Directory.Delete(dir, true);
         }
@@ -113,7 +120,7 @@ namespace Nordemex.MPP.Tests.Import
         {
             DataTable jobs = Jobs();
             int before = jobs.Rows.Count;
-            using (new Dialogs(steps))
+            using (var dialogs = new Dialogs(steps))
             {
                 start();
                 DataRow row = null;
@@ -123,23 +130,69 @@ namespace Nordemex.MPP.Tests.Import
                     Thread.Sleep(50);
                     row = jobs.Rows.Cast<DataRow>().Skip(before).FirstOrDefault(r => (string)r["Name"] == jobName && !r.IsNull("Finished"));
                 }
-                Assert.NotNull(row);
+                Assert.True(row != null, "no job; dialogs: " + string.Join("\n", dialogs.Unexpected));
                 Assert.True(row.IsNull("Exception"), Convert.ToString(row["Status"]));
             }
         }
 
-        List<string> PgRows(string sql)
+        static List<string> PgRows(string sql, string cs = null)
+        {
+            return Rows(new NpgsqlConnection(cs ?? TestSettings.PgCs), sql);
+        }
+
+        /// <summary>The rows, each as its values joined by '|' (a fixed-width field's padding trimmed).</summary>
+        static List<string> Rows(System.Data.Common.DbConnection connection, string sql)
         {
             var result = new List<string>();
-            using (var cn = new NpgsqlConnection(TestSettings.PgCs))
+            using (var cn = connection)
             {
                 cn.Open();
-                using (var rd = new NpgsqlCommand(sql, cn).ExecuteReader())
+                var cmd = cn.CreateCommand();
+                cmd.CommandText = sql;
+                using (var rd = cmd.ExecuteReader())
                     while (rd.Read())
-                        result.Add(string.Join("|", Enumerable.Range(0, rd.FieldCount).Select(i => Convert.ToString(rd.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));
+                        result.Add(string.Join("|", Enumerable.Range(0, rd.FieldCount).Select(i => Convert.ToString(rd.GetValue(i), System.Globalization.CultureInfo.InvariantCulture).TrimEnd())));
             }
             return result;
         }
+
+        /// <summary>MYSQL_TEST_CS in MySql.Data's own key names.</summary>
+        static string MyCs
+        {
+            get
+            {
+                var src = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = TestSettings.MySqlCs };
+                Func<string, string, string> get = (a, b) => Convert.ToString(src.ContainsKey(a) ? src[a] : src[b]);
+                return string.Format("Server={0};Port={1};Database={2};Uid={3};Pwd={4}", get("address", "server"), get("port", "port"),
+                    get("database", "database"), get("user id", "uid"), get("password", "pwd"));
+            }
+        }
+
+        /// <summary>Fills the connection dialog for the engine from the test's connection string and connects.</summary>
+        static Action<Form> Connect(DatabaseUtils.DataProviderType engine, string cs)
+        {
+            return f =>
+            {
+                var b = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = cs };
+                Func<string, string, string> get = (a, c) => Convert.ToString(b.ContainsKey(a) ? b[a] : b[c]);
+                var frm = (frmEditConnection)f;
+                frm.Engine = engine;
+                frm.Server = get("host", "server");
+                frm.Database = get("database", "database");
+                frm.User = get("username", "uid");
+                frm.Password = get("password", "pwd");
+                ((Button)frm.AcceptButton).PerformClick();
+            };
+        }
+
+        /// <summary>The main window's Tools menu item, clicked.</summary>
+        static void Menu(frmMain main, string item)
+        {
+            main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().Single(i => i.Text == "&Tools").DropDownItems.Find(item, false).Single().PerformClick();
+        }
+
+        static readonly Type FileDialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+        static readonly Type MessageBoxForm = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
 
         string PgTable(string name)
         {
@@ -248,6 +301,109 @@ namespace Nordemex.MPP.Tests.Import
         }
 
         [Fact]
+        public void ImportFileMenuLoadsCsvFixedWidthExcelAndZippedFilesIntoNewTablesOnPostgreSQLAndMariaDB()
+        {
+            var files = new[] { "people.csv", "people.txt", "people.xlsx", "people.zip" }.Select(n => Path.Combine(dir, n)).ToList();
+            File.WriteAllText(files[0], "id,name,price\n1,Ann,1.5\n2,\"Smith, Bob\",22.25\n");
+            File.WriteAllText(files[1], "ID  NAME       PRICE\n1   Ann        1.50\n2   Smith, Bob 22.25\n");
+            using (var p = new ExcelPackage(new FileInfo(files[2])))
+            {
+                p.Workbook.Worksheets.Add("Data").Cells["A1"].LoadFromArrays(new[] {
+                    new object[] { "id", "name", "price" }, new object[] { 1, "Ann", 1.5 }, new object[] { 2, "Smith, Bob", 22.25 } });
+                p.Save();
+            }
+            new FileArchiver().CreateZIP(files[3], new List<string> { files[0] }, null, false);
+            using (var main = new frmMain())
+            {
+                var dlg = (FileDialog)typeof(frmMain).GetField("dlgConvert", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                dlg.InitialDirectory = dir;
+                foreach (bool my in new[] { false, true })
+                    foreach (string file in files)
+                    {
+                        string table = "nmt_file_" + Path.GetExtension(file).Substring(1) + "_" + tag;
+                        (my ? myTables : pgTables).Add(table);
+                        RunJob("Data import job", () => Menu(main, "mnuImportFile"), new Dictionary<Type, Action<Form>> {
+                            { typeof(frmEditConnection), my ? Connect(DatabaseUtils.DataProviderType.MySqlNative, MyCs) : Connect(DatabaseUtils.DataProviderType.PostgreSQLNative, TestSettings.PgCs) },
+                            // The file's name typed once the dialog has listed its folder, then Open.
+                            { FileDialogForm, f =>
+                            {
+                                Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                                timer.Tick += (s, e) =>
+                                {
+                                    if (!f.Visible) timer.Dispose();
+                                    else if (((ListView)field("mwfFileView")).Items.Count > 0)
+                                    {
+                                        ((ListView)field("mwfFileView")).SelectedItems.Clear();
+                                        ((ComboBox)field("fileNameComboBox")).Text = file;
+                                        Click((Button)field("openSaveButton"));
+                                    }
+                                };
+                                timer.Start();
+                            } },
+                            // A .txt file: its fields are of fixed width.
+                            { typeof(frmSelectValue), f =>
+                            {
+                                f.Controls.OfType<ListBox>().Single().SelectedItem = "Fixed Width Columns File";
+                                Click(f.Controls.OfType<Button>().Single(b => b.Text == "OK"));
+                            } },
+                            { typeof(frmImportWizard), f =>
+                            {
+                                for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
+                                    Click(Find<Button>(f, "btnNext"));
+                                Find<TextBox>(f, "edtTable").Text = table;
+                                Click(Find<Button>(f, "btnNext"));
+                                Click(Find<Button>(f, "btnFinish"));
+                            } } });
+                        string sql = "select * from " + table + " order by 1";
+                        Assert.Equal(new[] { "1|Ann|1.50", "2|Smith, Bob|22.25" }, my ? Rows(new MySqlConnection(MyCs), sql) : PgRows(sql));
+                    }
+            }
+        }
+
+        [Fact]
+        public void ImportFilesMenuLoadsIntoTheDatabasePickedAndRefusesATableThatExistsThere()
+        {
+            string db = "nmt_many_" + tag, dbCs = new NpgsqlConnectionStringBuilder(TestSettings.PgCs) { Database = db, Pooling = false }.ToString();
+            PgRows("create database " + db);
+            var files = new[] { "north", "south" }.Select(n => Path.Combine(dir, n + ".csv")).ToList();
+            File.WriteAllText(files[0], "code,city\nN1,Oslo\nN2,Tromsø\n");
+            File.WriteAllText(files[1], "code,city\nS1,Rome\n");
+            string north = PgTable("many_north"), south = PgTable("many_south"), north2 = PgTable("many2_north"), south2 = PgTable("many2_south");
+            var boxes = new List<string>();
+            try
+            {
+                PgRows("create table " + north + " (x int)", dbCs);
+                // The server's databases as a fresh start lists them (another test may have cached them before this one was made).
+                ObjectCacheManager.GetObjectCache(TestSettings.PgCs).Clear();
+                using (var main = new frmMain())
+                    RunJob("Multi-file data import", () => Menu(main, "mnuImportFiles"), new Dictionary<Type, Action<Form>> {
+                        { typeof(frmEditConnection), Connect(DatabaseUtils.DataProviderType.PostgreSQLNative, TestSettings.PgCs) },
+                        { MessageBoxForm, f => { boxes.Add((string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)); f.Close(); } },
+                        { typeof(frmImportMany), f =>
+                        {
+                            foreach (string file in files)
+                                typeof(frmImportMany).GetMethod("AddEntry", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new FileInfo(file) });
+                            Find<ComboBox>(f, "cbxDB").SelectedItem = db;
+                            Find<TextBox>(f, "edtPrefix").Text = "nmt_many";
+                            Find<TextBox>(f, "edtSuffix").Text = tag;
+                            Find<CheckBox>(f, "chkFirstRowHeaders").Checked = true;
+                            Click(Find<Button>(f, "btnOK"));
+                            // Refused: the first table exists in the database picked.
+                            Find<TextBox>(f, "edtPrefix").Text = "nmt_many2";
+                            Click(Find<Button>(f, "btnOK"));
+                        } } });
+                Assert.Equal(new[] { "There were one or more validation errors:\r\n\r\nTable `" + north + "` exists in target database." }, boxes);
+                Assert.Equal(new[] { "N1|Oslo", "N2|Tromsø" }, PgRows("select code, city from " + north2 + " order by code", dbCs));
+                Assert.Equal(new[] { "S1|Rome" }, PgRows("select code, city from " + south2, dbCs));
+            }
+            finally
+            {
+                PgRows("drop database " + db + " with (force)");
+            }
+        }
+
+        [Fact]
         public void TableTransfersFromMariaDBToPostgreSQL()
         {
             string table = PgTable("xfer");
@@ -259,8 +415,8 @@ namespace Nordemex.MPP.Tests.Import
             {
                 cn.Open();
                 foreach (string sql in new[] { "DROP TABLE IF EXISTS " + table,
-                    "CREATE TABLE " + table + " (id INT PRIMARY KEY, name VARCHAR(20), amount DECIMAL(8,2), created DATE)",
-                    "INSERT INTO " + table + " VALUES (1, 'Ann', 10.5, '2024-02-29'), (2, NULL, -3.25, NULL)" })
+                    "CREATE TABLE " + table + " (id INT PRIMARY KEY, name VARCHAR(20), amount DECIMAL(8,2), created DATE, active TINYINT(1))",
+                    "INSERT INTO " + table + " VALUES (1, 'Ann', 10.5, '2024-02-29', 1), (2, NULL, -3.25, NULL, 0)" })
                     new MySqlCommand(sql, cn).ExecuteNonQuery();
             }
             try
@@ -291,7 +447,7 @@ namespace Nordemex.MPP.Tests.Import
                         Click(Find<Button>(f, "btnFinish"));
                     } },
                     { typeof(frmTransferTables), f => Click(Find<Button>(f, "btnOK")) } });
-                Assert.Equal(new[] { "1|Ann|10.50|02/29/2024 00:00:00", "2||-3.25|" }, PgRows("select id, name, amount, created from " + table + " order by id"));
+                Assert.Equal(new[] { "1|Ann|10.50|02/29/2024 00:00:00|True", "2||-3.25||False" }, PgRows("select id, name, amount, created, active from " + table + " order by id"));
                 Assert.Equal(new[] { "PRIMARY KEY" }, PgRows("select constraint_type from information_schema.table_constraints where constraint_type <> 'CHECK' and table_name = '" + table + "'"));
             }
             finally
@@ -301,6 +457,49 @@ namespace Nordemex.MPP.Tests.Import
                     cn.Open();
                     new MySqlCommand("DROP TABLE IF EXISTS " + table, cn).ExecuteNonQuery();
                 }
+            }
+        }
+
+        [Fact]
+        public void ConvertDDLMenuShowsAMariaDBTableAsPostgreSQLDDLInTheDDLEditor()
+        {
+            string table = "nmt_ddl_" + tag;
+            myTables.Add(table);
+            Rows(new MySqlConnection(MyCs), "CREATE TABLE " + table + " (id INT PRIMARY KEY, active TINYINT(1), name VARCHAR(20))");
+            using (var main = new frmMain())
+            {
+                using (new Dialogs(new Dictionary<Type, Action<Form>> {
+                    { typeof(frmEditConnection), Connect(DatabaseUtils.DataProviderType.PostgreSQLNative, TestSettings.PgCs) },
+                    { typeof(frmSelectDBType), f =>
+                    {
+                        var types = (ListBox)typeof(frmSelectDBType).GetField("lstTypes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        types.SelectedItem = types.Items.Cast<object>().Single(g => g is VALRILIN.Generators.MySql.MySqlDDLGenerator);
+                        f.DialogResult = DialogResult.OK;
+                    } },
+                    { typeof(frmConnect), f =>
+                    {
+                        foreach (string key in new[] { "Server", "Port", "Database", "Uid", "Pwd" })
+                            Find<TextBox>(f, "edt" + key).Text = new MySqlConnectionStringBuilder(MyCs)[key].ToString();
+                        Click(f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Connect"));
+                    } },
+                    { typeof(frmForeignDDLWizard), f =>
+                    {
+                        foreach (TreeNode group in Find<TreeView>(f, "trvObjects").Nodes)
+                        {
+                            group.Checked = false;
+                            foreach (TreeNode node in group.Nodes)
+                                node.Checked = node.Text.EndsWith(table);
+                        }
+                        Click(Find<Button>(f, "btnNext"));
+                        Click(Find<Button>(f, "btnFinish"));
+                    } } }))
+                    Menu(main, "mnuConvertDDLfromAnotherDatabase");
+                var editor = main.MdiChildren.OfType<frmEditDDL>().Single();
+                var tree = (TreeView)typeof(frmEditDDL).GetField("trvObjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == table);
+                string ddl = SQLEditor.GetSelectionOrText((Control)typeof(frmEditDDL).GetField("edtScript", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor), true);
+                Assert.Matches(@"(?s)CREATE TABLE " + table + @".*id\s+INTEGER NOT NULL.*active\s+BOOLEAN.*name\s+VARCHAR\(20\)", ddl);
+                Assert.Equal(DatabaseUtils.DataProviderType.PostgreSQLNative, ((Nordemex.MPP.Data.DBSchemaDataSet)typeof(frmEditDDL).GetField("ds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor)).ProviderType);
             }
         }
 
