@@ -13,6 +13,7 @@ namespace Nordemex.MPP.Workbench
         {
             Utilities.RegisterSchemaHelper(DataProviderType.PostgreSQLNative, typeof(PostgreSQL.PostgreSQLSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.MySqlNative, typeof(MySql.MySqlSchemaHelper));
+            Utilities.RegisterSchemaHelper(DataProviderType.HUGEdataUsingMySql, typeof(MySql.MySqlSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.HiveODBC, typeof(Hive.HiveODBCSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.HiveNative, typeof(Hive.HiveThriftSchemaHelper));
             Utilities.RegisterDataProvider(DataProviderType.HiveNative, typeof(BaseODBCDataProvider));
@@ -32,7 +33,6 @@ namespace Nordemex.MPP.Workbench
             Utilities.RegisterSchemaHelper(DataProviderType.NetezzaODBC, typeof(Netezza.NetezzaSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.NetezzaOleDb, typeof(Netezza.NetezzaSchemaHelper));
             Utilities.RegisterSchemaHelper(DataProviderType.CompositeODBC, typeof(Composite.CompositeSchemaHelper));
-            // HUGEdataUsingMySql has no helper class in the tree.
         }
     }
 }
