@@ -30,6 +30,11 @@ namespace Nordemex.MPP.Tests.Workbench
             finally { Environment.CurrentDirectory = cwd; }
         }
 
+        static void Recovery(string method, params object[] args)
+        {
+            typeof(Program).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
+        }
+
         /// <summary>
         /// The program stops at the registration wizard (RegistrationTests); behind it, the main window opens as the
         /// start opens it after the check. NM_TRY_SECONDS keeps it open that long, to be tried by hand.
@@ -39,6 +44,7 @@ namespace Nordemex.MPP.Tests.Workbench
         {
             int seconds;
             int.TryParse(Environment.GetEnvironmentVariable("NM_TRY_SECONDS"), out seconds);
+            TestSettings.RunProgram("--unattended");   // the workbench as the running program: crash recovery keeps its store
             Form mainForm = BaseConfig.Cfg.MainForm;
             bool shown = false;
             using (var main = new frmMain(new string[0]))
@@ -47,8 +53,9 @@ namespace Nordemex.MPP.Tests.Workbench
                 BaseConfig.Cfg.MainForm = main;
                 timer.Tick += (s, e) => { timer.Stop(); main.Close(); };
                 main.Shown += (s, e) => { shown = true; timer.Start(); };
+                Recovery("StartRecovery", main);   // the windows a killed session left open again (Program.Recovery.cs)
                 try { Application.Run(main); }
-                finally { BaseConfig.Cfg.MainForm = mainForm; }
+                finally { BaseConfig.Cfg.MainForm = mainForm; Recovery("FinishRecovery"); }
             }
             Assert.True(shown);
         }

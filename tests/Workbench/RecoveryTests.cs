@@ -1,0 +1,99 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Nordemex.MPP.Common;
+using Nordemex.MPP.Data;
+using Nordemex.MPP.UI;
+using Nordemex.MPP.Workbench;
+using Xunit;
+
+namespace Nordemex.MPP.Tests.Workbench
+{
+    /// <summary>Crash recovery as the program's start runs it after the licence check (Program.Recovery.cs).</summary>
+    [Collection("Registry")]
+    public class RecoveryTests
+    {
+        static RecoveryTests()
+        {
+            TestSettings.Init();
+            OdbcMetaData.OdbcMetaDataResource.Install();
+            Engines.Register();
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
+        }
+
+        static object Recovery(string method, params object[] args)
+        {
+            return typeof(Program).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        }
+
+        static FieldInfo Field(string name) { return typeof(RecoveryManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static); }
+
+        /// <summary>RecoveryManager's static state as a new process of the program starts with it.</summary>
+        static void NewProcess()
+        {
+            Field("indicatorStream").SetValue(null, null);
+            ((IList)Field("windows").GetValue(null)).Clear();
+            string folder = Guid.NewGuid().ToString();
+            Field("instanceFolder").SetValue(null, folder);
+            Field("indicatorFileName").SetValue(null, folder + "/NWBHealth");
+        }
+
+        static void Pump(int ms)
+        {
+            var sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(15); }
+        }
+
+        [Fact]
+        public void AnAnalyzerAndADDLEditorReopenWithTheirTextAfterAKill()
+        {
+            TestSettings.RunProgram("--unattended");   // the workbench as the running program (its store is the program's)
+            NewProcess();
+            string nhs = Path.Combine(Path.GetTempPath(), "h27recovery.nhs");
+            DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            var db = ds.Databases.AddDatabasesRow(1, "o", "nmtest", "", "", "", (int)DatabaseUtils.DataProviderType.PostgreSQLNative, true, false);
+            ds._Tables.AddTablesRow(10, db, "o", "recovered_t", "", "", "", "", "public", "", "", "", "", "", "", false);
+            ds.WriteXml(nhs);
+            Config.Cfg.QAPromptToSaveSQL = false;
+            int interval = Config.Cfg.RecoverySaveTimeMS;
+            Form mainForm = Config.Cfg.MainForm;
+            Config.Cfg.RecoverySaveTimeMS = 100;
+            try
+            {
+                var main = new frmMain(new string[0]);
+                Config.Cfg.MainForm = main;
+                Recovery("StartRecovery", main);
+                main.Show();
+                var qa = new frmQueryAnalyzer(TestSettings.PgCs, null, null, null, null) { MdiParent = main };
+                qa.Show();
+                new frmEditDDL(nhs) { MdiParent = main }.Show();
+                SQLEditor.SetText(qa.Controls.Find("edtQuery", true).First(), "select 'unsaved' as kept");
+                Pump(1500);   // checkpoints
+
+                // kill -9: no Done, the checkpoint thread and the health file end with the process
+                ((Thread)Field("checkpointThread").GetValue(null)).Abort();
+                ((IDisposable)Field("indicatorStream").GetValue(null)).Dispose();
+                NewProcess();
+                main.Dispose();
+
+                using (var next = new frmMain(new string[0]))
+                {
+                    Config.Cfg.MainForm = next;
+                    Recovery("StartRecovery", next);
+                    next.Show();
+                    Pump(500);
+                    var edits = next.MdiChildren.OfType<frmQueryAnalyzer>().Select(f => f.Controls.Find("edtQuery", true).First());
+                    Assert.Contains(edits, e => SQLEditor.GetSelectionOrText(e, true) == "select 'unsaved' as kept");
+                    Assert.Contains(next.MdiChildren.OfType<frmEditDDL>(), f => ((DBSchemaDataSet)typeof(frmEditDDL)
+                        .GetField("ds", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))._Tables.Any(t => t.Name == "recovered_t"));
+                }
+            }
+            finally { Recovery("FinishRecovery"); Config.Cfg.RecoverySaveTimeMS = interval; Config.Cfg.MainForm = mainForm; }
+        }
+    }
+}
