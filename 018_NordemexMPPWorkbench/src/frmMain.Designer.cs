@@ -59,6 +59,7 @@ namespace Nordemex.MPP.Workbench
                 Item("Tile &Vertically", this.mnuWindowTileVertical_Click) });
             this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 Item("&Forums", this.mnuHelpForums_Click),
+                Item("&News", this.mnuHelpNews_Click),
                 Item("&Register...", this.mnuHelpRegister_Click) });
             this.mnuMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.mnuFile, this.mnuTools, this.mnuWindow, this.mnuHelp });
             this.mnuMain.MdiWindowListItem = this.mnuWindow;
