@@ -32,8 +32,9 @@ namespace Nordemex.MPP.Tests.Misc
                     frmNews frm = main.MdiChildren.OfType<frmNews>().Single();
                     Func<string, object> field = n => typeof(frmNews).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
                     var items = ((ListView)field("lvNews")).Items.Cast<ListViewItem>().ToList();
-                    Assert.Contains(items, i => i.Text == "Maintenance window");
-                    items.Single(i => i.Text == "Release 9 is out").Selected = true;
+                    Func<long, ListViewItem> item = id => items.Single(i => ((NewsDataSet.NewsRow)i.Tag).ID == id);
+                    Assert.Equal("Maintenance window", item(unread).Text);
+                    item(read).Selected = true;
                     Assert.Equal("A new analyzer&more", ((TextBox)field("txtBody")).Text);
                 }
             }
