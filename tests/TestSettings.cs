@@ -34,6 +34,12 @@ namespace Nordemex.MPP.Tests
             LicenseContainer.DefaultServiceURL = "http://127.0.0.1:18732/WorkbenchLicenseService/{0}.asmx";
             // The workbench's own configuration, as the program makes it (windows of 018 read Config.Cfg)
             if (BaseConfig.Cfg == null) { var cfg = Nordemex.MPP.Workbench.Config.Cfg; }
+            // The workbench as the running program (its entry assembly, which its stage checks and crash recovery's
+            // store read); the start refuses this evaluation copy's unattended run, so nothing else runs
+            RunProgram("--unattended");
+            // Crash recovery as the start runs it (the windows register with it), finished when the process ends
+            Nordemex.MPP.Workbench.RecoveryManager.Initialize();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => Nordemex.MPP.Workbench.RecoveryManager.Done();
         }
 
         /// <summary>Runs the static set-up once; call before code that reads BaseConfig.</summary>

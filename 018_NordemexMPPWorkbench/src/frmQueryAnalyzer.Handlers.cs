@@ -56,10 +56,8 @@ namespace Nordemex.MPP.Workbench
             if (ActiveQueryEdit == null)
                 AddNewTab();
             CheckControls();
-            // Registers this analyzer with crash recovery, with callbacks that supply and acknowledge its unsaved queries;
-            // where recovery has no store (not started), the window works without it.
-            try { RecoveryManager.AddQueryAnalyzer(this, connectionString, querySetFileName, GetModifiedQueries, QueriesRecoverySaved); }
-            catch (Exception ex) { Utilities.Log.error(ex); }
+            // Registers this analyzer with crash recovery, with callbacks that supply and acknowledge its unsaved queries.
+            RecoveryManager.AddQueryAnalyzer(this, connectionString, querySetFileName, GetModifiedQueries, QueriesRecoverySaved);
         }
 
         /// <summary>The shared objects the window listens to forget it once it is gone.</summary>

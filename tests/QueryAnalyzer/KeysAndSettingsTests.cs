@@ -34,7 +34,6 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         {
             // A new user, who has not found the game: each key is checked against its secret word
             Registry.CurrentUser.DeleteSubKeyTree(Config.Cfg.TetrisKeyName, false);
-            TestSettings.RunProgram("--unattended");   // the workbench as the running program (an unattended start with no action)
             Open(TestSettings.PgCs);
             const string sql = "select 42 as answer";
             foreach (char c in sql)

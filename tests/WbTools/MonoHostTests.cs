@@ -20,7 +20,6 @@ namespace Nordemex.MPP.Tests.WbTools
         public void SetRevisionStoresWhatTheProgramReadsBack()
         {
             string revision = "r" + System.Guid.NewGuid().ToString("N");
-            TestSettings.RunProgram("--unattended");   // the workbench as the running program (the start refuses this evaluation copy)
             using (var run = new UnattendedExecution())   // behind the licence check
                 Assert.Equal(0, run.Execute(new[] { "--unattended", "--action", "setrevision", "--revision", revision }));
             Assert.Equal(revision, Config.UpdatePath);

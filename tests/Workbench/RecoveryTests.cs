@@ -52,7 +52,6 @@ namespace Nordemex.MPP.Tests.Workbench
         [Fact]
         public void AnAnalyzerAndADDLEditorReopenWithTheirTextAfterAKill()
         {
-            TestSettings.RunProgram("--unattended");   // the workbench as the running program (its store is the program's)
             NewProcess();
             string nhs = Path.Combine(Path.GetTempPath(), "h27recovery.nhs");
             DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);

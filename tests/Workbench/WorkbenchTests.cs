@@ -44,7 +44,6 @@ namespace Nordemex.MPP.Tests.Workbench
         {
             int seconds;
             int.TryParse(Environment.GetEnvironmentVariable("NM_TRY_SECONDS"), out seconds);
-            TestSettings.RunProgram("--unattended");   // the workbench as the running program: crash recovery keeps its store
             Form mainForm = BaseConfig.Cfg.MainForm;
             bool shown = false;
             using (var main = new frmMain(new string[0]))
