@@ -37,8 +37,10 @@ namespace Nordemex.MPP.Tests
             // The workbench as the running program (its entry assembly, which its stage checks and crash recovery's
             // store read); the start refuses this evaluation copy's unattended run, so nothing else runs
             RunProgram("--unattended");
-            // Crash recovery as the start runs it (the windows register with it), finished when the process ends
+            // Crash recovery as the start runs it (the windows register with it), finished when the process ends; what
+            // earlier test processes left is theirs, not this run's to reopen
             Nordemex.MPP.Workbench.RecoveryManager.Initialize();
+            Nordemex.MPP.Workbench.RecoveryManager.GetOrphanData(out string fatal, out int fatalCount);
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Nordemex.MPP.Workbench.RecoveryManager.Done();
         }
 
@@ -49,9 +51,7 @@ namespace Nordemex.MPP.Tests
         /// the entry assembly, as when it runs (its ClickOnce and stage checks read it). Gives Main's exit code.</summary>
         public static int RunProgram(params string[] args)
         {
-            string evaluation = LicenseContainer.DefaultEvaluationLicense;   // Main takes it from the .config, which has none
-            try { return AppDomain.CurrentDomain.ExecuteAssemblyByName(typeof(Nordemex.MPP.Workbench.Program).Assembly.FullName, args); }
-            finally { LicenseContainer.DefaultEvaluationLicense = evaluation; }
+            return AppDomain.CurrentDomain.ExecuteAssemblyByName(typeof(Nordemex.MPP.Workbench.Program).Assembly.FullName, args);
         }
     }
 }
