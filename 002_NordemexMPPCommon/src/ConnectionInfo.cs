@@ -303,6 +303,7 @@ namespace Nordemex.MPP.Common
                             break;
                         case "password":
                         case "pwd":
+                        case "accesstoken": // Facebook's
                             // The password is decoded unless the connection is both Netezza and
                             // ODBC, in which case the raw text is kept as written.
                             if (!IsNetezza || !IsODBC)
@@ -404,6 +405,10 @@ namespace Nordemex.MPP.Common
                 else if (IsHive)
                 {
                     CreateConnectionStringHive(sb, ProviderString, Host, Port, User, Password, DB, Timeout);
+                }
+                else if (ProviderType == DatabaseUtils.DataProviderType.Facebook)
+                {
+                    CreateConnectionStringFacebook(sb, User, Password, null);
                 }
                 else
                 {

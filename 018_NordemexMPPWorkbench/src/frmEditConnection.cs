@@ -17,16 +17,30 @@ namespace Nordemex.MPP.Workbench
     /// </summary>
     public class frmEditConnection : Form
     {
-        /// <summary>The engines the dialog offers, each with a builder in ConnectionInfo.</summary>
+        /// <summary>
+        /// The engines with a builder in ConnectionInfo (DB2 has no data provider or schema helper: it is only a
+        /// foreign source of the generators). The dialog offers those the target application serves (Served).
+        /// </summary>
         public static readonly DatabaseUtils.DataProviderType[] Engines = {
             DatabaseUtils.DataProviderType.NetezzaOleDb, DatabaseUtils.DataProviderType.NetezzaODBC,
             DatabaseUtils.DataProviderType.PostgreSQLNative, DatabaseUtils.DataProviderType.GreenplumNative,
             DatabaseUtils.DataProviderType.GreenplumODBC, DatabaseUtils.DataProviderType.ParAccelNative,
             DatabaseUtils.DataProviderType.ParAccelODBC, DatabaseUtils.DataProviderType.Redshift,
             DatabaseUtils.DataProviderType.MySqlNative, DatabaseUtils.DataProviderType.SqlServerNative,
-            DatabaseUtils.DataProviderType.TeradataNative, DatabaseUtils.DataProviderType.DB2Native,
+            DatabaseUtils.DataProviderType.TeradataNative,
             DatabaseUtils.DataProviderType.HUGEdataUsingMySql, DatabaseUtils.DataProviderType.HUGEdataUsingMSSQL,
-            DatabaseUtils.DataProviderType.CompositeODBC, DatabaseUtils.DataProviderType.HiveODBC };
+            DatabaseUtils.DataProviderType.CompositeODBC, DatabaseUtils.DataProviderType.HiveODBC,
+            DatabaseUtils.DataProviderType.HiveNative, DatabaseUtils.DataProviderType.Facebook };
+
+        /// <summary>
+        /// Only Test and Connect use the picked engine: every later step (helper, driver, saved connection) reads
+        /// it back from the string (DatabaseUtils.GetDataProviderType), which for strings with no engine key
+        /// follows the configured target application. So an engine is served where its string reads back as itself.
+        /// </summary>
+        public static bool Served(DatabaseUtils.DataProviderType type)
+        {
+            return DatabaseUtils.GetDataProviderType(BuildConnectionString(type, "localhost", ConnectionInfo.GetDefaultPort(type), "user", "password", "db", null)) == type;
+        }
 
         private class EngineItem
         {
@@ -40,6 +54,7 @@ namespace Nordemex.MPP.Workbench
         private readonly ComboBox cbxEngine = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly NumericUpDown edtPort = new NumericUpDown { Minimum = 0, Maximum = ushort.MaxValue };
         private readonly CheckBox chkSavePassword = new CheckBox { Text = "Save password", Checked = true, AutoSize = true };
+        private Dictionary<string, string> facebookCookies;
 
         public frmEditConnection(Tools tool)
         {
@@ -66,10 +81,10 @@ namespace Nordemex.MPP.Workbench
             var btnSave = new Button { Text = "Save" };
             var btnDelete = new Button { Text = "Delete" };
             var btnTest = new Button { Text = "Test" };
-            btnConnect.Click += (s, e) => { if (TestConnection(true)) { SaveConnection(); DialogResult = DialogResult.OK; } };
+            btnConnect.Click += (s, e) => { if (SignIn() && TestConnection(true)) { SaveConnection(); DialogResult = DialogResult.OK; } };
             btnSave.Click += (s, e) => SaveConnection();
             btnDelete.Click += (s, e) => DeleteConnection();
-            btnTest.Click += (s, e) => { if (TestConnection(true)) MessageBox.Show(this, "Connected.", Text); };
+            btnTest.Click += (s, e) => { if (SignIn() && TestConnection(true)) MessageBox.Show(this, "Connected.", Text); };
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
             buttons.Controls.AddRange(new Control[] { btnCancel, btnConnect, btnTest, btnDelete, btnSave });
             Controls.Add(grid);
@@ -79,7 +94,7 @@ namespace Nordemex.MPP.Workbench
             CancelButton = btnCancel;
 
             // A tool narrows the list to the engines whose schema helper offers it.
-            foreach (var type in Engines.Where(t => tool == Tools.Workbench || Supports(t, tool)))
+            foreach (var type in Engines.Where(t => Served(t) && (tool == Tools.Workbench || Supports(t, tool))))
                 cbxEngine.Items.Add(new EngineItem { Type = type });
             cbxEngine.SelectedIndexChanged += (s, e) => { if (Engine != DatabaseUtils.DataProviderType.None) Port = ConnectionInfo.GetDefaultPort(Engine); };
 
@@ -143,57 +158,65 @@ namespace Nordemex.MPP.Workbench
         /// <summary>The connection string of the chosen engine, built from the fields.</summary>
         public string ConnectionString
         {
-            get
+            get { return BuildConnectionString(Engine, Server, Port, User, Password, Database, facebookCookies); }
+        }
+
+        /// <summary>The connection string of an engine, built by its builder in ConnectionInfo.</summary>
+        private static string BuildConnectionString(DatabaseUtils.DataProviderType engine, string server, ushort port,
+            string user, string password, string database, Dictionary<string, string> cookies)
+        {
+            var sb = new StringBuilder();
+            int timeout = ConnectionInfo.DefaultTimeout;
+            BaseConfig cfg = BaseConfig.Cfg;
+            switch (engine)
             {
-                var sb = new StringBuilder();
-                int timeout = ConnectionInfo.DefaultTimeout;
-                BaseConfig cfg = BaseConfig.Cfg;
-                switch (Engine)
-                {
-                    case DatabaseUtils.DataProviderType.NetezzaOleDb:
-                    case DatabaseUtils.DataProviderType.NetezzaODBC:
-                        ConnectionInfo.CreateConnectionStringNetezza(sb, Engine == DatabaseUtils.DataProviderType.NetezzaODBC, Server, Port, User, Password, Database, timeout, cfg.OleDbServices);
-                        break;
-                    case DatabaseUtils.DataProviderType.PostgreSQLNative:
-                    case DatabaseUtils.DataProviderType.GreenplumNative:
-                        ConnectionInfo.CreateConnectionStringGreenplum(sb, string.Empty, true, false, Server, Port, false, User, Password, Database, timeout, cfg.OleDbServices, cfg.DisableConnectionPooling, string.Empty);
-                        break;
-                    case DatabaseUtils.DataProviderType.GreenplumODBC:
-                        ConnectionInfo.CreateConnectionStringGreenplum(sb, "PostgreSQL Unicode", false, true, Server, Port, false, User, Password, Database, timeout, cfg.OleDbServices, cfg.DisableConnectionPooling, string.Empty);
-                        break;
-                    case DatabaseUtils.DataProviderType.ParAccelNative:
-                    case DatabaseUtils.DataProviderType.ParAccelODBC:
-                        ConnectionInfo.CreateConnectionStringParAccel(sb, Server, Port, User, Password, Database, timeout,
-                            Engine == DatabaseUtils.DataProviderType.ParAccelODBC ? "ParAccel" : string.Empty, string.Empty);
-                        break;
-                    case DatabaseUtils.DataProviderType.Redshift:
-                        ConnectionInfo.CreateConnectionStringRedshift(sb, string.Empty, true, false, Server, Port, false, User, Password, Database, timeout, cfg.OleDbServices, cfg.DisableConnectionPooling, string.Empty);
-                        break;
-                    case DatabaseUtils.DataProviderType.MySqlNative:
-                        ConnectionInfo.CreateConnectionStringMySql(sb, Server, Port, User, Password, Database);
-                        break;
-                    case DatabaseUtils.DataProviderType.SqlServerNative:
-                        ConnectionInfo.CreateConnectionStringMSSQL(sb, Server, Port, false, User, Password, Database);
-                        break;
-                    case DatabaseUtils.DataProviderType.TeradataNative:
-                        ConnectionInfo.CreateConnectionStringTeradata(sb, Server, Port, false, User, Password, Database);
-                        break;
-                    case DatabaseUtils.DataProviderType.DB2Native:
-                        ConnectionInfo.CreateConnectionStringDB2(sb, Server, Port, User, Password, Database);
-                        break;
-                    case DatabaseUtils.DataProviderType.HUGEdataUsingMySql:
-                    case DatabaseUtils.DataProviderType.HUGEdataUsingMSSQL:
-                        ConnectionInfo.CreateConnectionStringHUGEdata(sb, Server, Port, false, User, Password, Database, Engine);
-                        break;
-                    case DatabaseUtils.DataProviderType.CompositeODBC:
-                        ConnectionInfo.CreateConnectionStringComposite(sb, string.Empty, new ConnectionInfo().Domain, Server, Port, User, Password, Database, timeout);
-                        break;
-                    case DatabaseUtils.DataProviderType.HiveODBC:
-                        ConnectionInfo.CreateConnectionStringHive(sb, "Hortonworks Hive ODBC Driver", Server, Port, User, Password, Database, timeout);
-                        break;
-                }
-                return sb.ToString();
+                case DatabaseUtils.DataProviderType.NetezzaOleDb:
+                case DatabaseUtils.DataProviderType.NetezzaODBC:
+                    ConnectionInfo.CreateConnectionStringNetezza(sb, engine == DatabaseUtils.DataProviderType.NetezzaODBC, server, port, user, password, database, timeout, cfg.OleDbServices);
+                    break;
+                case DatabaseUtils.DataProviderType.PostgreSQLNative:
+                case DatabaseUtils.DataProviderType.GreenplumNative:
+                    ConnectionInfo.CreateConnectionStringGreenplum(sb, string.Empty, true, false, server, port, false, user, password, database, timeout, cfg.OleDbServices, cfg.DisableConnectionPooling, string.Empty);
+                    break;
+                case DatabaseUtils.DataProviderType.GreenplumODBC:
+                    ConnectionInfo.CreateConnectionStringGreenplum(sb, "PostgreSQL Unicode", false, true, server, port, false, user, password, database, timeout, cfg.OleDbServices, cfg.DisableConnectionPooling, string.Empty);
+                    break;
+                case DatabaseUtils.DataProviderType.ParAccelNative:
+                case DatabaseUtils.DataProviderType.ParAccelODBC:
+                    ConnectionInfo.CreateConnectionStringParAccel(sb, server, port, user, password, database, timeout,
+                        engine == DatabaseUtils.DataProviderType.ParAccelODBC ? "ParAccel" : string.Empty, string.Empty);
+                    break;
+                case DatabaseUtils.DataProviderType.Redshift:
+                    ConnectionInfo.CreateConnectionStringRedshift(sb, string.Empty, true, false, server, port, false, user, password, database, timeout, cfg.OleDbServices, cfg.DisableConnectionPooling, string.Empty);
+                    break;
+                case DatabaseUtils.DataProviderType.MySqlNative:
+                    ConnectionInfo.CreateConnectionStringMySql(sb, server, port, user, password, database);
+                    break;
+                case DatabaseUtils.DataProviderType.SqlServerNative:
+                    ConnectionInfo.CreateConnectionStringMSSQL(sb, server, port, false, user, password, database);
+                    break;
+                case DatabaseUtils.DataProviderType.TeradataNative:
+                    ConnectionInfo.CreateConnectionStringTeradata(sb, server, port, false, user, password, database);
+                    break;
+                case DatabaseUtils.DataProviderType.HUGEdataUsingMySql:
+                case DatabaseUtils.DataProviderType.HUGEdataUsingMSSQL:
+                    ConnectionInfo.CreateConnectionStringHUGEdata(sb, server, port, false, user, password, database, engine);
+                    break;
+                case DatabaseUtils.DataProviderType.CompositeODBC:
+                    ConnectionInfo.CreateConnectionStringComposite(sb, string.Empty, new ConnectionInfo().Domain, server, port, user, password, database, timeout);
+                    break;
+                case DatabaseUtils.DataProviderType.HiveODBC:
+                    ConnectionInfo.CreateConnectionStringHive(sb, "Hortonworks Hive ODBC Driver", server, port, user, password, database, timeout);
+                    break;
+                case DatabaseUtils.DataProviderType.HiveNative:
+                    ConnectionInfo.CreateConnectionStringHive(sb, "Hive", server, port, user, password, database, timeout);
+                    break;
+                case DatabaseUtils.DataProviderType.Facebook:
+                    // the user and the access token of the token dialog (SignIn)
+                    ConnectionInfo.CreateConnectionStringFacebook(sb, user, password, cookies);
+                    break;
             }
+            return sb.ToString();
         }
 
         /// <summary>The fields as a connection entry, under the chosen engine.</summary>
@@ -209,13 +232,35 @@ namespace Nordemex.MPP.Workbench
             }
         }
 
-        /// <summary>Opens (and closes) a connection with the fields; reports the error when asked.</summary>
+        /// <summary>
+        /// Facebook signs in through its token dialog, which gives the user and the access token (the User and
+        /// Password fields); asked while there is no token. False when cancelled.
+        /// </summary>
+        private bool SignIn()
+        {
+            if (Engine != DatabaseUtils.DataProviderType.Facebook || Password.Length > 0)
+                return true;
+            using (var logon = new SocialMedia.UI.Frm.frmFBLogon(true))
+            {
+                if (logon.ShowDialog(this) != DialogResult.OK)
+                    return false;
+                User = logon.UserID;
+                Password = logon.AccessToken;
+                facebookCookies = logon.Cookies;
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Opens (and closes) a connection with the fields; reports the error when asked. A web service's
+        /// provider (Facebook) has no connection to open.
+        /// </summary>
         public bool TestConnection(bool showError)
         {
             try
             {
                 using (BaseDataProvider provider = CreateDataProvider(ConnectionString, Log, Engine))
-                    return provider.Connection.State == System.Data.ConnectionState.Open;
+                    return provider.Connection == null || provider.Connection.State == System.Data.ConnectionState.Open;
             }
             catch (Exception ex)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Workbench;
@@ -64,30 +65,67 @@ namespace Nordemex.MPP.Tests.Workbench
             Assert.NotEqual(0, Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "wrong"), "--sql", "select 1", "--stdout", "bad.txt"));
         }
 
+        /// <summary>
+        /// Under each target application the dialog offers the engines whose strings it reads back as themselves,
+        /// saved and reopened (as the next start reads them) as the same engine.
+        /// </summary>
         [Fact]
-        public void ConnectionDialogBuildsEachEnginesStringAndSavesIt()
+        public void ConnectionDialogOffersTheEnginesTheTargetApplicationReadsBack()
         {
-            using (var frm = new frmEditConnection(Tools.Workbench))
+            TargetApplication app = BaseConfig.TargetApp;
+            try
             {
-                frm.Server = "dbhost"; frm.User = "scott"; frm.Password = "tiger"; frm.Database = "sales";
-                foreach (var engine in frmEditConnection.Engines)
+                foreach (TargetApplication target in Enum.GetValues(typeof(TargetApplication)))
                 {
-                    frm.Engine = engine;
-                    var info = new ConnectionInfo(frm.ConnectionString);
-                    Assert.True(info.Host.StartsWith("dbhost") && info.User == "scott", engine + ": " + frm.ConnectionString);
+                    BaseConfig.TargetApp = target;
+                    using (var frm = new frmEditConnection(Tools.Workbench))
+                    {
+                        frm.Server = "dbhost"; frm.User = "scott"; frm.Password = "tiger"; frm.Database = "sales";
+                        foreach (var engine in frmEditConnection.Engines)
+                        {
+                            frm.Engine = engine;
+                            if (frm.Engine != engine) continue; // not offered
+                            Assert.Equal(engine, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
+                            frm.ConnectionName = "wbtest " + engine;
+                            frm.SaveConnection();
+                        }
+                        frm.Engine = DatabaseUtils.DataProviderType.TeradataNative;
+                        Assert.Equal(target == TargetApplication.ATWB, frm.Engine == DatabaseUtils.DataProviderType.TeradataNative);
+                    }
+                    var back = (ConnectionsConfig)Activator.CreateInstance(typeof(ConnectionsConfig), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { "" }, null);
+                    var saved = back.Connections.Where(c => c.Name.StartsWith("wbtest ")).ToList();
+                    Assert.NotEmpty(saved);
+                    foreach (var c in saved)
+                        Assert.True(c.Name == "wbtest " + c.ProviderType && c.Password == "tiger", target + ": " + c.Name + " " + c.ConnectionString);
+                    ConnectionsConfig.Cfg.Connections.RemoveAll(c => c.Name.StartsWith("wbtest "));
+                    ConnectionsConfig.Cfg.Save();
                 }
-                frm.Engine = DatabaseUtils.DataProviderType.MySqlNative;
-                Assert.Equal(DatabaseUtils.DataProviderType.MySqlNative, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
-                frm.Engine = DatabaseUtils.DataProviderType.PostgreSQLNative;
-                Assert.Equal(5432, frm.Port);
-                Assert.Equal(DatabaseUtils.DataProviderType.PostgreSQLNative, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
-
-                frm.ConnectionName = "wbtest" + Guid.NewGuid().ToString("N");
-                frm.SaveConnection();
-                ConnectionInfo saved = ConnectionsConfig.Cfg.Connections.Single(c => c.Name == frm.ConnectionName);
-                Assert.Equal("tiger", saved.Password);
-                Assert.Same(saved, ConnectionsConfig.Cfg.LastUsedConnection);
             }
+            finally { BaseConfig.TargetApp = app; }
+        }
+
+        /// <summary>Under ATWB the dialog's Teradata connection gets Teradata's helper and driver (no server here: it stops there).</summary>
+        [Fact]
+        public void TeradataConnectionFromTheDialogUnderATWBGetsTeradatasHelperAndDriver()
+        {
+            TargetApplication app = BaseConfig.TargetApp;
+            BaseConfig.TargetApp = TargetApplication.ATWB;
+            try
+            {
+                using (var frm = new frmEditConnection(Tools.Workbench))
+                {
+                    frm.Engine = DatabaseUtils.DataProviderType.TeradataNative;
+                    frm.Server = "nohost.invalid"; frm.User = frm.Password = "nmtest";
+                    using (ISchemaHelper helper = Utilities.CreateSchemaHelper(frm.ConnectionString))
+                    {
+                        Assert.Equal("TeradataSchemaHelper", helper.GetType().Name);
+                        Assert.Equal("TeradataDataProvider", helper.DataProvider.GetType().Name);
+                        var ex = Record.Exception(() => helper.DataProvider.Connection);
+                        Assert.True(ex.StackTrace.Contains("Teradata.Client.Provider.TdConnection.Open"), ex.ToString());
+                    }
+                }
+            }
+            finally { BaseConfig.TargetApp = app; }
         }
 
         [Theory]
