@@ -67,7 +67,8 @@ namespace Nordemex.MPP.SocialMedia.FB
         /// </summary>
         public VersionInfo ServerVersion => new VersionInfo("1.0.0.0", "1.0.0.0", ConnectionString);
         
-        public ServerFeatures Features => ServerFeatures.CurrentDatabaseCommand;
+        // Its tables are system tables (GetSystemTables; GetTables is empty), which the object browser lists by this feature.
+        public ServerFeatures Features => ServerFeatures.CurrentDatabaseCommand | ServerFeatures.SystemTable;
         
 
         public Tools SupportedTools => Tools.None;

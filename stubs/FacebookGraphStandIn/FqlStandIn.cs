@@ -2,7 +2,8 @@
 // the tables it is given from memory on 127.0.0.1 and evaluates simple FQL for real:
 //   SELECT col, ... FROM table [WHERE col = value AND col IN (value, ... | SELECT ...) ...]
 // with values 123, 'text', "text" or me() (the user the access token belongs to). A reply is {"data":[rows]};
-// an unknown token gets 400 with WWW-Authenticate "invalid_token", a bad query 400 with an error object.
+// an unknown token gets 400 with WWW-Authenticate "invalid_token", a bad query 400 with an error object and, as the
+// Graph API answers errors, the message in WWW-Authenticate ("invalid_request").
 // Run alone: FacebookGraphStandIn.exe data.json [port], data.json = {"tokens":{"token":"uid"},"tables":{"user":[{...}]}}.
 using System;
 using System.Collections.Generic;
@@ -94,7 +95,11 @@ namespace FacebookGraphStandIn
             else
             {
                 try { reply = new JObject(new JProperty("data", Query(args["q"] ?? string.Empty, uid))); }
-                catch (FqlException e) { reply = Error(status = "400 Bad Request", e.Message, 601); }
+                catch (FqlException e)
+                {
+                    extra = string.Format("WWW-Authenticate: OAuth \"Facebook Platform\" \"invalid_request\" \"(#601) {0}\"\r\n", e.Message.Replace("\"", "'"));
+                    reply = Error(status = "400 Bad Request", e.Message, 601);
+                }
             }
             var body = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
             var head = Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0}\r\nContent-Type: application/json; charset=UTF-8\r\nContent-Length: {1}\r\n{2}Connection: close\r\n\r\n", status, body.Length, extra));

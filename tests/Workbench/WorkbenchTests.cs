@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -40,6 +41,8 @@ namespace Nordemex.MPP.Tests.Workbench
         {
             int seconds;
             int.TryParse(Environment.GetEnvironmentVariable("NM_TRY_SECONDS"), out seconds);
+            TargetApplication target; // NM_TRY_TARGET: the .config's TargetApp to try under
+            if (Enum.TryParse(Environment.GetEnvironmentVariable("NM_TRY_TARGET"), out target)) BaseConfig.TargetApp = target;
             Form mainForm = BaseConfig.Cfg.MainForm;
             bool shown = false;
             using (var main = new frmMain(new string[0]))
@@ -124,6 +127,41 @@ namespace Nordemex.MPP.Tests.Workbench
                         Assert.True(ex.StackTrace.Contains("Teradata.Client.Provider.TdConnection.Open"), ex.ToString());
                     }
                 }
+            }
+            finally { BaseConfig.TargetApp = app; }
+        }
+
+        /// <summary>
+        /// ParAccel's native engine and Redshift where the dialog offers them (ANWB reads their strings as PostgreSQL, APWB as
+        /// themselves): tables browsed and a table's DDL with distribution and sort keys and encodings, on the stand-in.
+        /// </summary>
+        [Fact]
+        public void ParAccelEnginesTheDialogOffersBrowseAndScriptTheirDDL()
+        {
+            TargetApplication app = BaseConfig.TargetApp;
+            var tried = new List<string>();
+            try
+            {
+                foreach (var target in new[] { TargetApplication.ANWB, TargetApplication.APWB })
+                {
+                    BaseConfig.TargetApp = target;
+                    using (var frm = new frmEditConnection(Tools.Workbench))
+                        foreach (var engine in new[] { DatabaseUtils.DataProviderType.ParAccelNative, DatabaseUtils.DataProviderType.Redshift })
+                        {
+                            frm.Engine = engine;
+                            if (frm.Engine != engine) continue; // not offered
+                            frm.Server = "127.0.0.1"; frm.Port = 5439; frm.User = frm.Password = "nmtest"; frm.Database = "pastandin";
+                            using (ISchemaHelper h = Utilities.CreateSchemaHelper(frm.ConnectionString))
+                            {
+                                var v = h.ServerVersion;
+                                var sales = h.GetTables(-1, "public", "sales", v).Single();
+                                string ddl = h.GetTableDDL(sales, h.GetColumns(sales.ID, v)[sales.ID], null, null, null, null, null, null, true, false, false, true, false);
+                                Assert.True(ddl.Contains(" DISTKEY") && ddl.Contains("SORTKEY") && ddl.Contains("ENCODE "), ddl);
+                            }
+                            tried.Add(target + " " + engine);
+                        }
+                }
+                Assert.Equal(new[] { "APWB ParAccelNative", "APWB Redshift" }, tried);
             }
             finally { BaseConfig.TargetApp = app; }
         }
