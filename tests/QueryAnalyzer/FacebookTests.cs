@@ -23,9 +23,14 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
                 BaseConfig.Cfg.FacebookGraphURL = graph.Start();
                 ConnectionInfo info;
                 string cs;
-                using (WhenShown<frmEditConnection>(f => { f.Engine = DatabaseUtils.DataProviderType.Facebook; f.Password = ""; ((Button)f.AcceptButton).PerformClick(); }))
+                using (WhenShown<frmEditConnection>(f =>
+                {
+                    f.ConnectionName = "wbtest facebook"; f.Engine = DatabaseUtils.DataProviderType.Facebook; f.Password = "";
+                    if (f.Engine == DatabaseUtils.DataProviderType.Facebook) ((Button)f.AcceptButton).PerformClick(); else f.Close();
+                }))
                 using (WhenShown<frmFBLogon>(f => { var t = f.Controls.OfType<TextBox>().ToList(); t[0].Text = "1"; t[1].Text = "tok1"; ((Button)f.AcceptButton).PerformClick(); }))
                     cs = frmMain.GetNewConnectionString(Tools.Workbench, out info);
+                Assert.Equal(DatabaseUtils.DataProviderType.Facebook, DatabaseUtils.GetDataProviderType(cs));
                 Open(cs);
                 Assert.NotNull(Child(Child(Tree.Nodes[0].Nodes[0], "System Tables"), "friend"));
                 Run("select name from user where uid = me()");

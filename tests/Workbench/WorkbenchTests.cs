@@ -169,6 +169,7 @@ namespace Nordemex.MPP.Tests.Workbench
         [Theory]
         [InlineData(DatabaseUtils.DataProviderType.PostgreSQLNative, 5432)]
         [InlineData(DatabaseUtils.DataProviderType.MySqlNative, 3306)]
+        [InlineData(DatabaseUtils.DataProviderType.NetezzaODBC, 5481)]
         public void GetNewConnectionStringReturnsAWorkingConnection(DatabaseUtils.DataProviderType engine, int port)
         {
             // The dialog is filled in and confirmed from a timer while it runs modally.
