@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Workbench;
@@ -44,6 +46,8 @@ namespace Nordemex.MPP.Tests.Workbench
         {
             int seconds;
             int.TryParse(Environment.GetEnvironmentVariable("NM_TRY_SECONDS"), out seconds);
+            TargetApplication target; // NM_TRY_TARGET: the .config's TargetApp to try under
+            if (Enum.TryParse(Environment.GetEnvironmentVariable("NM_TRY_TARGET"), out target)) BaseConfig.TargetApp = target;
             Form mainForm = BaseConfig.Cfg.MainForm;
             bool shown = false;
             using (var main = new frmMain(new string[0]))
@@ -70,35 +74,108 @@ namespace Nordemex.MPP.Tests.Workbench
             Assert.NotEqual(0, Run(dir, "--unattended", "--action", "exec", "--connstr", string.Format(cs, "wrong"), "--sql", "select 1", "--stdout", "bad.txt"));
         }
 
+        /// <summary>
+        /// Under each target application the dialog offers the engines whose strings it reads back as themselves,
+        /// saved and reopened (as the next start reads them) as the same engine.
+        /// </summary>
         [Fact]
-        public void ConnectionDialogBuildsEachEnginesStringAndSavesIt()
+        public void ConnectionDialogOffersTheEnginesTheTargetApplicationReadsBack()
         {
-            using (var frm = new frmEditConnection(Tools.Workbench))
+            TargetApplication app = BaseConfig.TargetApp;
+            try
             {
-                frm.Server = "dbhost"; frm.User = "scott"; frm.Password = "tiger"; frm.Database = "sales";
-                foreach (var engine in frmEditConnection.Engines)
+                foreach (TargetApplication target in Enum.GetValues(typeof(TargetApplication)))
                 {
-                    frm.Engine = engine;
-                    var info = new ConnectionInfo(frm.ConnectionString);
-                    Assert.True(info.Host.StartsWith("dbhost") && info.User == "scott", engine + ": " + frm.ConnectionString);
+                    BaseConfig.TargetApp = target;
+                    using (var frm = new frmEditConnection(Tools.Workbench))
+                    {
+                        frm.Server = "dbhost"; frm.User = "scott"; frm.Password = "tiger"; frm.Database = "sales";
+                        foreach (var engine in frmEditConnection.Engines)
+                        {
+                            frm.Engine = engine;
+                            if (frm.Engine != engine) continue; // not offered
+                            Assert.Equal(engine, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
+                            frm.ConnectionName = "wbtest " + engine;
+                            frm.SaveConnection();
+                        }
+                        frm.Engine = DatabaseUtils.DataProviderType.TeradataNative;
+                        Assert.Equal(target == TargetApplication.ATWB, frm.Engine == DatabaseUtils.DataProviderType.TeradataNative);
+                    }
+                    var back = (ConnectionsConfig)Activator.CreateInstance(typeof(ConnectionsConfig), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { "" }, null);
+                    var saved = back.Connections.Where(c => c.Name.StartsWith("wbtest ")).ToList();
+                    Assert.NotEmpty(saved);
+                    foreach (var c in saved)
+                        Assert.True(c.Name == "wbtest " + c.ProviderType && c.Password == "tiger", target + ": " + c.Name + " " + c.ConnectionString);
+                    ConnectionsConfig.Cfg.Connections.RemoveAll(c => c.Name.StartsWith("wbtest "));
+                    ConnectionsConfig.Cfg.Save();
                 }
-                frm.Engine = DatabaseUtils.DataProviderType.MySqlNative;
-                Assert.Equal(DatabaseUtils.DataProviderType.MySqlNative, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
-                frm.Engine = DatabaseUtils.DataProviderType.PostgreSQLNative;
-                Assert.Equal(5432, frm.Port);
-                Assert.Equal(DatabaseUtils.DataProviderType.PostgreSQLNative, DatabaseUtils.GetDataProviderType(frm.ConnectionString));
-
-                frm.ConnectionName = "wbtest" + Guid.NewGuid().ToString("N");
-                frm.SaveConnection();
-                ConnectionInfo saved = ConnectionsConfig.Cfg.Connections.Single(c => c.Name == frm.ConnectionName);
-                Assert.Equal("tiger", saved.Password);
-                Assert.Same(saved, ConnectionsConfig.Cfg.LastUsedConnection);
             }
+            finally { BaseConfig.TargetApp = app; }
+        }
+
+        /// <summary>Under ATWB the dialog's Teradata connection gets Teradata's helper and driver (no server here: it stops there).</summary>
+        [Fact]
+        public void TeradataConnectionFromTheDialogUnderATWBGetsTeradatasHelperAndDriver()
+        {
+            TargetApplication app = BaseConfig.TargetApp;
+            BaseConfig.TargetApp = TargetApplication.ATWB;
+            try
+            {
+                using (var frm = new frmEditConnection(Tools.Workbench))
+                {
+                    frm.Engine = DatabaseUtils.DataProviderType.TeradataNative;
+                    frm.Server = "nohost.invalid"; frm.User = frm.Password = "nmtest";
+                    using (ISchemaHelper helper = Utilities.CreateSchemaHelper(frm.ConnectionString))
+                    {
+                        Assert.Equal("TeradataSchemaHelper", helper.GetType().Name);
+                        Assert.Equal("TeradataDataProvider", helper.DataProvider.GetType().Name);
+                        var ex = Record.Exception(() => helper.DataProvider.Connection);
+                        Assert.True(ex.StackTrace.Contains("Teradata.Client.Provider.TdConnection.Open"), ex.ToString());
+                    }
+                }
+            }
+            finally { BaseConfig.TargetApp = app; }
+        }
+
+        /// <summary>
+        /// ParAccel's native engine and Redshift where the dialog offers them (ANWB reads their strings as PostgreSQL, APWB as
+        /// themselves): tables browsed and a table's DDL with distribution and sort keys and encodings, on the stand-in.
+        /// </summary>
+        [Fact]
+        public void ParAccelEnginesTheDialogOffersBrowseAndScriptTheirDDL()
+        {
+            TargetApplication app = BaseConfig.TargetApp;
+            var tried = new List<string>();
+            try
+            {
+                foreach (var target in new[] { TargetApplication.ANWB, TargetApplication.APWB })
+                {
+                    BaseConfig.TargetApp = target;
+                    using (var frm = new frmEditConnection(Tools.Workbench))
+                        foreach (var engine in new[] { DatabaseUtils.DataProviderType.ParAccelNative, DatabaseUtils.DataProviderType.Redshift })
+                        {
+                            frm.Engine = engine;
+                            if (frm.Engine != engine) continue; // not offered
+                            frm.Server = "127.0.0.1"; frm.Port = 5439; frm.User = frm.Password = "nmtest"; frm.Database = "pastandin";
+                            using (ISchemaHelper h = Utilities.CreateSchemaHelper(frm.ConnectionString))
+                            {
+                                var v = h.ServerVersion;
+                                var sales = h.GetTables(-1, "public", "sales", v).Single();
+                                string ddl = h.GetTableDDL(sales, h.GetColumns(sales.ID, v)[sales.ID], null, null, null, null, null, null, true, false, false, true, false);
+                                Assert.True(ddl.Contains(" DISTKEY") && ddl.Contains("SORTKEY") && ddl.Contains("ENCODE "), ddl);
+                            }
+                            tried.Add(target + " " + engine);
+                        }
+                }
+                Assert.Equal(new[] { "APWB ParAccelNative", "APWB Redshift" }, tried);
+            }
+            finally { BaseConfig.TargetApp = app; }
         }
 
         [Theory]
         [InlineData(DatabaseUtils.DataProviderType.PostgreSQLNative, 5432)]
         [InlineData(DatabaseUtils.DataProviderType.MySqlNative, 3306)]
+        [InlineData(DatabaseUtils.DataProviderType.NetezzaODBC, 5481)]
         public void GetNewConnectionStringReturnsAWorkingConnection(DatabaseUtils.DataProviderType engine, int port)
         {
             // The dialog is filled in and confirmed from a timer while it runs modally.
