@@ -20,13 +20,17 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Exec(TestSettings.MySqlCs, "drop table if exists qa_ac");
             Exec(TestSettings.MySqlCs, "create table qa_ac (id int, city varchar(20))");
             Open(TestSettings.MySqlCs);
-            Pump(() => false, 3000);
-            SQLEditor.SetText(Edit, "select * from qa_ac");
-            SQLEditor.SetSelectionStart(Edit, SQLEditor.GetTextLength(Edit));
-            // The key press reaches the editor's text area, as typing does
-            Control box = Edit.Controls.OfType<RichTextBox>().Single();
-            box.GetType().GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('.') });
             var list = ((ActiproSoftware.SyntaxEditor.SyntaxEditor)Edit).IntelliPrompt.MemberList;
+            // The dot is typed once the analyzer's background load has the table's columns (as a user waits for it)
+            Pump(() =>
+            {
+                SQLEditor.SetText(Edit, "select * from qa_ac");
+                SQLEditor.SetSelectionStart(Edit, SQLEditor.GetTextLength(Edit));
+                // The key press reaches the editor's text area, as typing does
+                Control box = Edit.Controls.OfType<RichTextBox>().Single();
+                box.GetType().GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs('.') });
+                return list.Visible;
+            });
             Assert.True(list.Visible);
             Assert.Equal(new[] { "city", "id" }, list.Select(i => i.Text).OrderBy(t => t));
         }
