@@ -31,6 +31,43 @@ namespace Nordemex.MPP.PostgreSQL
             List<IndexInfo> srcIndexes = null, dstIndexes = null;
             List<CheckConstraintInfo> srcChecks = null, dstChecks = null;
             List<TriggerInfo> srcTriggers = null, dstTriggers = null;
+            DBObjectInfo view;
+            ViewInfo viewInfo;
+
+            // A table that can't be altered in place is rebuilt and its old copy dropped, which
+            // PostgreSQL refuses while views or other tables' foreign keys depend on it: those are
+            // dropped first and made again after the tables, and the rebuilt table gets all its
+            // keys, checks and indexes anew.
+            List<DBObjectInfo> rebuilt = new List<DBObjectInfo>();
+            DBSchemaDataSet srcSchema = null, dstSchema = null;
+            for (int index = 0; index < diff.TableCount; index++)
+            {
+                diff.AssignTablesInfo(index, !firstToSecond, out srcTable, out srcColumns, out srcPKeys, out srcFKeys, out srcUKeys, out srcIndexes,
+                                      out srcChecks, out srcTriggers, out dstTable, out dstColumns, out dstPKeys, out dstFKeys, out dstUKeys, out dstIndexes,
+                                      out dstChecks, out dstTriggers);
+                if (srcTable != null && dstTable != null && !CanBeAlteredInPlace(srcTable, srcColumns, dstTable, dstColumns))
+                {
+                    rebuilt.Add(srcTable);
+                    DBSchemaDataSet.TablesRow srcRow, dstRow;
+                    diff.GetTables(index, !firstToSecond, out srcRow, out dstRow);
+                    srcSchema = (DBSchemaDataSet)srcRow.Table.DataSet;
+                    dstSchema = (DBSchemaDataSet)dstRow.Table.DataSet;
+                }
+            }
+            if (rebuilt.Count > 0)
+            {
+                foreach (DBSchemaDataSet.ViewsRow row in dstSchema.Views)
+                {
+                    dstSchema.AssignViewInfo(row.ID, out view, out viewInfo, out dstIndexes, out dstTriggers);
+                    sb.AppendFormat("DROP VIEW IF EXISTS {0} CASCADE;", view.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine().AppendLine();
+                }
+                foreach (DBSchemaDataSet.TablesRow row in dstSchema._Tables)
+                {
+                    dstSchema.AssignTableInfo(row.ID, out dstTable, out dstColumns, out dstPKeys, out dstFKeys, out dstUKeys, out dstIndexes, out dstChecks, out dstTriggers);
+                    foreach (FKInfo fk in ReferencingKeys(dstFKeys, rebuilt, true))
+                        sb.AppendFormat("ALTER TABLE {0} DROP CONSTRAINT {1};", dstTable.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem), fk.FkName).AppendLine().AppendLine();
+                }
+            }
 
             for (int index = 0; index < diff.TableCount; index++)
             {
@@ -56,18 +93,37 @@ namespace Nordemex.MPP.PostgreSQL
                 // skipped here.
                 if (srcTable != null)
                 {
-                    GetAlterTableConstraintsScript(sb, srcTable, srcPKeys, srcFKeys, srcUKeys, srcIndexes, srcTriggers, srcChecks,
-                                                   dstPKeys, dstFKeys, dstUKeys, dstIndexes, dstTriggers, dstChecks,
+                    // A rebuilt table has none of its keys, checks and indexes left, and no table has
+                    // its foreign keys to a rebuilt one.
+                    bool isRebuilt = rebuilt.Exists(t => SameTable(t, srcTable.Schema, srcTable.Name));
+                    GetAlterTableConstraintsScript(sb, srcTable, srcPKeys, ReferencingKeys(srcFKeys, rebuilt, false), srcUKeys, srcIndexes, srcTriggers, srcChecks,
+                                                   isRebuilt ? null : dstPKeys, isRebuilt ? null : ReferencingKeys(dstFKeys, rebuilt, false),
+                                                   isRebuilt ? null : dstUKeys, isRebuilt ? null : dstIndexes, dstTriggers, isRebuilt ? null : dstChecks,
                                                    showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
                 }
             }
+            // the foreign keys that point at a rebuilt table come last, when its keys are there
+            if (rebuilt.Count > 0)
+                foreach (DBSchemaDataSet.TablesRow row in srcSchema._Tables)
+                {
+                    srcSchema.AssignTableInfo(row.ID, out srcTable, out srcColumns, out srcPKeys, out srcFKeys, out srcUKeys, out srcIndexes, out srcChecks, out srcTriggers);
+                    foreach (FKInfo fk in ReferencingKeys(srcFKeys, rebuilt, true))
+                        GetForeignKeyDDL(sb, srcTable, fk, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem);
+                }
 
             DBObjectInfo srcView = null, dstView = null;
             ViewInfo srcVinfo = null, dstVinfo = null;
             List<IndexInfo> viewSrcIndexes = null, viewDstIndexes = null;
             List<TriggerInfo> viewSrcTriggers = null, viewDstTriggers = null;
 
-            for (int index = 0; index < diff.ViewCount; index++)
+            // the views dropped before the tables were rebuilt are all made again
+            if (rebuilt.Count > 0)
+                foreach (DBSchemaDataSet.ViewsRow row in srcSchema.Views)
+                {
+                    srcSchema.AssignViewInfo(row.ID, out view, out viewInfo, out viewSrcIndexes, out viewSrcTriggers);
+                    sb.Append(GetViewDDL(view, viewInfo, null, null, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem));
+                }
+            for (int index = 0; rebuilt.Count == 0 && index < diff.ViewCount; index++)
             {
                 diff.AssignViewsInfo(index, !firstToSecond, out srcView, out srcVinfo, out viewSrcIndexes, out viewSrcTriggers,
                                      out dstView, out dstVinfo, out viewDstIndexes, out viewDstTriggers);
@@ -127,6 +183,17 @@ namespace Nordemex.MPP.PostgreSQL
             }
 
             return sb.ToString();
+        }
+
+        static bool SameTable(DBObjectInfo table, string schema, string name)
+        {
+            return string.Compare(table.Schema, schema, true) == 0 && string.Compare(table.Name, name, true) == 0;
+        }
+
+        /// <summary>The foreign keys of the list that point (or, with referencing false, don't point) at one of the tables.</summary>
+        static List<FKInfo> ReferencingKeys(List<FKInfo> keys, List<DBObjectInfo> tables, bool referencing)
+        {
+            return keys == null ? new List<FKInfo>() : keys.FindAll(fk => tables.Exists(t => SameTable(t, fk.PkOwner, fk.PkTable)) == referencing);
         }
 
         protected void GetAlterViewConstraintsScript(StringBuilder sb, DBObjectInfo srcView,
@@ -234,6 +301,38 @@ namespace Nordemex.MPP.PostgreSQL
                     sb.AppendLine();
                 }
             }
+
+            // indexes and checks are matched by name too; one whose DDL differs is dropped and made again
+            AlterByName(sb, srcIndexes, dstIndexes, i => i.Name, i =>
+            {
+                var ddl = new StringBuilder();
+                GetIndexDDL(ddl, srcTable, i, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem, false);
+                return ddl.ToString();
+            }, i => string.Format("DROP INDEX {0};", SqlUtils.GetQualifiedName(srcTable.Schema, i.Name, false, isLowerCaseSystem, isCaseSensitiveSystem)));
+            AlterByName(sb, srcChecks, dstChecks, c => c.Name, c =>
+            {
+                var ddl = new StringBuilder();
+                GetCheckConstraintDDL(ddl, srcTable, c, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem);
+                return ddl.ToString();
+            }, c => string.Format("ALTER TABLE {0} DROP CONSTRAINT {1};", srcTable.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem), c.Name));
+        }
+
+        static void AlterByName<T>(StringBuilder sb, List<T> srcItems, List<T> dstItems, Func<T, string> name, Func<T, string> ddl, Func<T, string> drop) where T : class
+        {
+            srcItems = srcItems ?? new List<T>();
+            dstItems = dstItems ?? new List<T>();
+            foreach (T dst in dstItems)
+            {
+                T src = srcItems.Find(i => name(i) == name(dst));
+                if (src == null || ddl(src) != ddl(dst))
+                    sb.AppendLine(drop(dst)).AppendLine();
+            }
+            foreach (T src in srcItems)
+            {
+                T dst = dstItems.Find(i => name(i) == name(src));
+                if (dst == null || ddl(src) != ddl(dst))
+                    sb.Append(ddl(src));
+            }
         }
 
         protected virtual void CreateAlterDBScript(DiffContainer diff, bool firstToSecond, StringBuilder sb, bool isLowerCaseSystem, bool isCaseSensitiveSystem)
@@ -243,15 +342,9 @@ namespace Nordemex.MPP.PostgreSQL
                 DBSchemaDataSet.DatabasesRow srcRow = null, dstRow = null;
                 diff.GetDBs(!firstToSecond, out srcRow, out dstRow);
 
-                // Names and owners are compared case-insensitively, so a change only in letter
-                // case yields no statement.
-                if (String.Compare(srcRow.Name, dstRow.Name, true) != 0)
-                {
-                    // The rename is run against the dst name. The owner statement that follows
-                    // also uses dstRow.Name, so if both change it refers to the name from before
-                    // the rename.
-                    sb.AppendFormat("ALTER DATABASE {0} RENAME TO {1};", dstRow.Name, srcRow.Name).AppendLine().AppendLine();
-                }
+                // Owners are compared case-insensitively, so a change only in letter case yields no
+                // statement. The script runs in the database it alters, which PostgreSQL can't
+                // rename, so another name is no change to script.
                 if (String.Compare(srcRow.Owner, dstRow.Owner, true) != 0)
                 {
                     sb.AppendFormat("ALTER DATABASE {0} OWNER TO {1};", dstRow.Name, srcRow.Owner).AppendLine().AppendLine();

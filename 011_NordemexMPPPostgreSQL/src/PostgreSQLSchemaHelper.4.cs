@@ -417,7 +417,9 @@ select d.objid as ""Sequence ID"",
                 sb.AppendFormat("select {0}::bigint,* from {1}", info.ID, info.FormatName(true, false, IsLowerCaseServer(), IsCaseSensitiveServer())).AppendLine();
             }
 
-            // With an empty infos list the statement text is empty.
+            // With an empty infos list there is no statement to run (the driver refuses an empty one).
+            if (sb.Length == 0)
+                return true;
             using (IDataReader reader = DataProvider.ExecuteReader(sb.ToString()))
             {
                 // True once the query runs, even if no row matches.

@@ -213,6 +213,9 @@ where ", includeBody ? "p.prosrc" : "NULL::text")
           int argCount = reader.GetInt(8, 0);
           string result = reader.GetString(10, string.Empty);
           List<long> argTypesExt = reader.GetLongArray(11, null);
+          // Npgsql 4 and later return oid[] and oidvector as uint[], older drivers as long[] and text.
+          if (reader.GetValue(11) is uint[])
+            argTypesExt = new List<long>(Array.ConvertAll((uint[])reader.GetValue(11), t => (long)t));
           List<string> argModes = reader.GetStringArray(12, null);
           List<string> argNames = reader.GetStringArray(13, null);
           // With includeBody false the query selects NULL::text in column 14, so the body is set
@@ -242,7 +245,8 @@ where ", includeBody ? "p.prosrc" : "NULL::text")
             }
           }
 
-          string argTypesStr = reader.GetString(16, string.Empty);
+          object argTypesValue = reader.GetValue(16);
+          string argTypesStr = argTypesValue is uint[] ? string.Join(" ", (uint[])argTypesValue) : reader.GetString(16, string.Empty);
           // The all-types array is null when every argument is an input; the space-separated
           // proargtypes list is then parsed instead. One token that does not parse as a number
           // drops the whole list, so every argument prints as "<unknown type>" rather than a

@@ -457,8 +457,9 @@ namespace Nordemex.MPP.PostgreSQL {
             {
                 case "sql":
                 case "plpgsql":
-                    // A body that itself contains $BODY$ would end the dollar quote early.
-                    body = string.Format("$BODY$\r\n{0}\r\n$BODY$", body);
+                    // A body that itself contains $BODY$ would end the dollar quote early. The
+                    // line breaks put back are the ones stripped above, so the body reads back the same.
+                    body = string.Format("$BODY$\n{0}\n$BODY$", body);
                     break;
                 case "c":
                     body = string.Format("'{1}', '{0}'", SqlUtils.DoubleStringQuotes(body), SqlUtils.DoubleStringQuotes(udf.ExternalName));

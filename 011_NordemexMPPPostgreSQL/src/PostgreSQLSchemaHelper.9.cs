@@ -45,6 +45,10 @@ namespace Nordemex.MPP.PostgreSQL
 
             // Only objects with an entry in the matching definitions dictionary are scripted; ids
             // without one are silently skipped.
+            // Functions come before the tables, so a function body that reads a table is not
+            // checked while the script creates it (as pg_dump does).
+            if (udfs != null && udfs.Count > 0)
+                writer.WriteLine("SET check_function_bodies = false;");
             if (udfs != null && udfDefinitions != null)
                 foreach (UDFInfo udfInfo in udfs)
                 {

@@ -326,7 +326,7 @@ namespace Nordemex.MPP.PostgreSQL
 					ServerFeatures.SchemaOwner | ServerFeatures.ExternalTables | ServerFeatures.TableColumnsStatistics | ServerFeatures.Domains | ServerFeatures.TypesWithoutInternalLength | ServerFeatures.TableExternal |
 					// the objects the helper reads and scripts, as the schema designer, compare and script DB ask for them
 					ServerFeatures.Tables | ServerFeatures.Views | ServerFeatures.Sequences | ServerFeatures.PrimaryKeys | ServerFeatures.ForeignKeys |
-					ServerFeatures.UniqueKeys | ServerFeatures.Indexes | ServerFeatures.CheckConstraints | ServerFeatures.Triggers | ServerFeatures.Schemas;
+					ServerFeatures.UniqueKeys | ServerFeatures.Indexes | ServerFeatures.CheckConstraints | ServerFeatures.Triggers | ServerFeatures.Schemas | ServerFeatures.Functions;
 
 				return result;
 			}
