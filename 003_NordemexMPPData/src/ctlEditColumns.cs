@@ -30,6 +30,7 @@ namespace Nordemex.MPP.Data
         public ctlEditColumns()
         {
             InitializeComponent();
+            colDataType.CellTemplate = new DataTypeCell { MaxDropDownItems = colDataType.MaxDropDownItems };
 
             // Going through the setters brings the label and column visibility in line with the
             // fields.
@@ -44,6 +45,7 @@ namespace Nordemex.MPP.Data
         {
 
             InitializeComponent();
+            colDataType.CellTemplate = new DataTypeCell { MaxDropDownItems = colDataType.MaxDropDownItems };
 
             EnableAnyLength = enableAnyLength;
             IsTable = isTable;
@@ -51,6 +53,49 @@ namespace Nordemex.MPP.Data
             ShowColumnComments = true;
 
             grdMain.AutoGenerateColumns = false;
+        }
+
+        /// <summary>
+        /// The Data Type combo's cell: it shows the name of the type whose ID the row holds, and gives
+        /// back the ID of the name picked, as .NET's combo cell does by itself; Mono's shows and returns
+        /// the raw value, so a type could neither be read nor picked there.
+        /// </summary>
+        private class DataTypeCell : DataGridViewComboBoxCell
+        {
+            private DataRow FindType(string column, object value)
+            {
+                DataTable types = DataSource as DataTable;
+                if (types != null && value != null)
+                    foreach (DataRow type in types.Rows)
+                        if (Equals(type[column], value))
+                            return type;
+                return null;
+            }
+
+            public override Type ValueType
+            {
+                get { return typeof(int); }
+            }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter,
+                TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                DataRow type = FindType(ValueMember, value);
+                return type != null ? type[DisplayMember] : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                DataRow type = FindType(DisplayMember, formattedValue);
+                return type != null ? type[ValueMember] : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                // the drop-down starts at the row's type
+                DataGridView.EditingControl.Text = Convert.ToString(initialFormattedValue);
+            }
         }
         #endregion
 

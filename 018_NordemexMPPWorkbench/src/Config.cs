@@ -352,7 +352,9 @@ namespace Nordemex.MPP.Workbench
                     return false;
 
                 // all other copies not deployed via ClickOnce need to be checked for appStage compiled setting
-                Assembly entryAssembly = System.Reflection.Assembly.GetEntryAssembly();
+                // Hosted in another program's domain (a test run) there is no entry assembly: the
+                // workbench's own assembly, the entry assembly of the program, answers for it.
+                Assembly entryAssembly = System.Reflection.Assembly.GetEntryAssembly() ?? typeof(Config).Assembly;
                 object[] attributes = entryAssembly.GetCustomAttributes(typeof(DeploymentAttribute), false);
                 if (attributes.Length == 1)
                 {

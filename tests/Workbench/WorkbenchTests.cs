@@ -47,8 +47,9 @@ namespace Nordemex.MPP.Tests.Workbench
                 BaseConfig.Cfg.MainForm = main;
                 timer.Tick += (s, e) => { timer.Stop(); main.Close(); };
                 main.Shown += (s, e) => { shown = true; timer.Start(); };
+                RecoveryManager.Initialize(); // as the start does: the editors keep their unsaved work there
                 try { Application.Run(main); }
-                finally { BaseConfig.Cfg.MainForm = mainForm; }
+                finally { BaseConfig.Cfg.MainForm = mainForm; RecoveryManager.Done(); }
             }
             Assert.True(shown);
         }
