@@ -198,5 +198,113 @@ namespace Nordemex.MPP.Tests.DDL
                 Assert.ThrowsAny<Exception>(() => new NpgsqlCommand("select 1", victim).ExecuteScalar());
             }
         }
+            static readonly string[] SchemaA = {
+            "create table dept (id int primary key, name varchar(30) not null unique)",
+            "create table emp (id int primary key, dept_id int references dept(id), name varchar(40) not null, salary numeric(10,2) check (salary > 0))",
+            "create table assignment (id int primary key, emp_id int references emp(id), hours int check (hours between 0 and 60))",
+            "create index ix_emp_name on emp(name)",
+            "create view v_emp as select e.name, d.name as dept from emp e join dept d on d.id = e.dept_id",
+            "create function emp_count(d int) returns bigint language sql as $$\nselect count(*) from emp where dept_id = d;\n$$",
+            "insert into dept values (1, 'Sales')", "insert into emp values (1, 1, 'Ann', 100)", "insert into assignment values (1, 1, 20)" };
+
+        static string Db(string name, params string[] statements)
+        {
+            Sql(TestSettings.PgCs, "drop database if exists " + name, "create database " + name);
+            string cs = new NpgsqlConnectionStringBuilder(TestSettings.PgCs) { Database = name, Pooling = false }.ToString();
+            Sql(cs, statements);
+            return cs;
+        }
+
+        /// <summary>The public schema as pg_dump -s tells it: columns, keys and checks, indexes, views, functions.</summary>
+        static string Schema(string cs)
+        {
+            using (var cn = new NpgsqlConnection(cs))
+            {
+                cn.Open();
+                return (string)new NpgsqlCommand(@"select string_agg(x, E'\n' order by x) from (
+  select c.relname || '.' || a.attname || ' ' || format_type(a.atttypid, a.atttypmod) || case when a.attnotnull then ' not null' else '' end as x
+    from pg_attribute a join pg_class c on c.oid = a.attrelid
+   where c.relnamespace = 'public'::regnamespace and c.relkind in ('r', 'v') and a.attnum > 0 and not a.attisdropped
+  union all select conrelid::regclass || ' ' || conname || ' ' || pg_get_constraintdef(oid) from pg_constraint where connamespace = 'public'::regnamespace
+  union all select indexdef from pg_indexes where schemaname = 'public'
+  union all select viewname || ' ' || definition from pg_views where schemaname = 'public'
+  union all select proname || '(' || pg_get_function_arguments(oid) || ') ' || prosrc from pg_proc where pronamespace = 'public'::regnamespace) s", cn).ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void ScriptDBScriptsTheFunctionsAndItsSqlMakesTheSameSchema()
+        {
+            Sql(Cs, "create or replace function emp_count(d int) returns bigint language sql as $$\nselect count(*) from emp where dept_id = d;\n$$");
+            bool checkAll = Config.Cfg.SDCheckAllUDFs;
+            Config.Cfg.SDCheckAllUDFs = true; // the Functions group checked
+            string sql;
+            try { sql = File.ReadAllText(ScriptDB(SqlUtils.SqlOuputFileType.SQL, Path.Combine(Dir, "fn.sql"))); }
+            finally { Config.Cfg.SDCheckAllUDFs = checkAll; }
+            Assert.Equal(Schema(Cs), Schema(Db("nmtest_ddl_empty", sql)));
+        }
+
+        [Fact]
+        public void CompareOfTwoDatabasesGivesTheScriptThatTurnsTheFirstIntoTheSecond()
+        {
+            string a = Db("nmtest_ddl_a", SchemaA);
+            string b = Db("nmtest_ddl_b", SchemaA.Take(6).Select(q => q.Replace("check (salary > 0))", "check (salary > 0), email varchar(80) unique)")
+                .Replace("emp(name)", "emp(name, dept_id)").Replace("count(*)", "count(*) + 0")).ToArray());
+            string script;
+            using (var frm = new frmCompareSchema(a, string.Empty, null, null, b, string.Empty, null, null))
+            {
+                Ui(() => frm.Show()); // loads both databases and compares them
+                Pump(() => typeof(frmCompareSchema).GetField("diff", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm) != null);
+                script = (string)Call(frm, "GetAlterScript", false);
+            }
+            string copy = Db("nmtest_ddl_copy", SchemaA);
+            Sql(copy, script);
+            Assert.Equal(Schema(b), Schema(copy));
+        }
+
+        [Fact]
+        public void EditColumnsShowsAndTakesTypesByNameAndTheEditsAreSavedAndReopened()
+        {
+            Sql(Cs, "alter table dept add column if not exists created timestamp without time zone");
+            string nhs = ScriptDB(SqlUtils.SqlOuputFileType.XML, Path.Combine(Dir, "cols.nhs")), shown = null;
+            using (var frm = new frmEditDDL(nhs))
+            using (var timer = new Timer { Interval = 200 })
+            {
+                frm.Show();
+                var tree = (TreeView)typeof(frmEditDDL).GetField("trvObjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                tree.SelectedNode = all(tree.Nodes).First(n => n.Tag is DBSchemaDataSet.TablesRow && ((DBSchemaDataSet.TablesRow)n.Tag).Name == "dept");
+                timer.Tick += delegate
+                {
+                    var dlg = Application.OpenForms.OfType<frmEditColumns>().FirstOrDefault();
+                    if (dlg == null) return;
+                    timer.Stop();
+                    var grid = (DataGridView)dlg.Controls.Find("grdMain", true)[0];
+                    Func<string, DataGridViewRow> row = name => grid.Rows.Cast<DataGridViewRow>().First(r => name.Equals(r.Cells["colName"].Value));
+                    shown = (string)row("created").Cells["colDataType"].FormattedValue;
+                    grid.CurrentCell = row("name").Cells["colDataType"];
+                    grid.BeginEdit(false);
+                    grid.EditingControl.Text = "TEXT"; // picked from the drop-down
+                    grid.EndEdit();
+                    row("name").Cells["colName"].Value = "title";
+                    var cols = (ColumnsDataSet)grid.DataSource;
+                    var added = cols.Columns.NewColumnsRow();
+                    added.Sequence = 4; added.Name = "email"; added.DataTypeID = cols.DataTypes.First(t => t.Name == "CHARACTER VARYING").DataTypeID;
+                    added.Precision = 80; added.IsNullable = true; added.IsPK = false;
+                    cols.Columns.AddColumnsRow(added);
+                    ((Button)dlg.AcceptButton).PerformClick();
+                    if (dlg.Visible) dlg.Close();
+                };
+                timer.Start();
+                Ui(() => Call(frm, "pmnuTableEdit_Click", frm, EventArgs.Empty));
+                Call(frm, "DoSaveFile", nhs);
+            }
+            Assert.Equal("TIMESTAMP WITHOUT TIME ZONE", shown);
+            DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance();
+            ds.ReadXml(nhs);
+            Assert.Equal("id INTEGER, title TEXT, created TIMESTAMP WITHOUT TIME ZONE, email CHARACTER VARYING(80)",
+                string.Join(", ", ds.TableColumns.Where(c => c.TablesRow.Name == "dept").OrderBy(c => c.AttNumber).Select(c => c.Name + " " + c.Type)));
+        }
     }
 }
