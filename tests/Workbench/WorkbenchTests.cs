@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.Workbench;
 using Nordemex.MPP.Workbench.CommandLine;
+using thrift012.org.apache.hadoop.hive.metastore.api;
 using Xunit;
 
 namespace Nordemex.MPP.Tests.Workbench
@@ -138,8 +139,9 @@ namespace Nordemex.MPP.Tests.Workbench
         }
 
         /// <summary>
-        /// ParAccel's native engine and Redshift where the dialog offers them (ANWB reads their strings as PostgreSQL, APWB as
-        /// themselves): tables browsed and a table's DDL with distribution and sort keys and encodings, on the stand-in.
+        /// ParAccel's native engine, its ODBC engine (the ParAccel driver's stand-in over PostgreSQL's ODBC driver) and Redshift
+        /// where the dialog offers them (ANWB reads the native and Redshift strings as PostgreSQL, APWB as themselves): tables
+        /// browsed with their privileges and a table's DDL with distribution and sort keys and encodings, on the stand-in.
         /// </summary>
         [Fact]
         public void ParAccelEnginesTheDialogOffersBrowseAndScriptTheirDDL()
@@ -152,7 +154,7 @@ namespace Nordemex.MPP.Tests.Workbench
                 {
                     BaseConfig.TargetApp = target;
                     using (var frm = new frmEditConnection(Tools.Workbench))
-                        foreach (var engine in new[] { DatabaseUtils.DataProviderType.ParAccelNative, DatabaseUtils.DataProviderType.Redshift })
+                        foreach (var engine in new[] { DatabaseUtils.DataProviderType.ParAccelNative, DatabaseUtils.DataProviderType.ParAccelODBC, DatabaseUtils.DataProviderType.Redshift })
                         {
                             frm.Engine = engine;
                             if (frm.Engine != engine) continue; // not offered
@@ -160,16 +162,66 @@ namespace Nordemex.MPP.Tests.Workbench
                             using (ISchemaHelper h = Utilities.CreateSchemaHelper(frm.ConnectionString))
                             {
                                 var v = h.ServerVersion;
-                                var sales = h.GetTables(-1, "public", "sales", v).Single();
+                                h.DataProvider.ExecuteNonQuery("grant select on regions to public");
+                                var tables = h.GetTables(-1, "public", null, true, v);
+                                Assert.Contains("=r/", tables.Single(t => t.Name == "regions").AccessControlList);
+                                var sales = tables.Single(t => t.Name == "sales");
                                 string ddl = h.GetTableDDL(sales, h.GetColumns(sales.ID, v)[sales.ID], null, null, null, null, null, null, true, false, false, true, false);
                                 Assert.True(ddl.Contains(" DISTKEY") && ddl.Contains("SORTKEY") && ddl.Contains("ENCODE "), ddl);
                             }
                             tried.Add(target + " " + engine);
                         }
                 }
-                Assert.Equal(new[] { "APWB ParAccelNative", "APWB Redshift" }, tried);
+                Assert.Equal(new[] { "ANWB ParAccelODBC", "APWB ParAccelNative", "APWB ParAccelODBC", "APWB Redshift" }, tried);
             }
             finally { BaseConfig.TargetApp = app; }
+        }
+
+        /// <summary>
+        /// The dialog's Hive engines (Hive behind the Hive drivers' stand-in, stubs/OdbcDriverStandIn, over MariaDB): the
+        /// metastore engine (stubs/HiveMetastoreStandIn) browses databases, tables, partitions and partition keys; the Hive
+        /// ODBC engine, at HiveServer's port, databases, the tables of a Hive database (a schema to a Hive driver) and columns.
+        /// </summary>
+        [Fact]
+        public void HiveEnginesMadeInTheDialogBrowse()
+        {
+            using (var cn = new System.Data.Odbc.OdbcConnection("Driver={MariaDB Unicode};server=127.0.0.1;uid=nmtest;pwd=nmtest"))
+            {
+                cn.Open();
+                foreach (var sql in new[] { "CREATE DATABASE IF NOT EXISTS nmhive_web", "CREATE TABLE IF NOT EXISTS nmhive_web.clicks (url VARCHAR(200), dt VARCHAR(10))" })
+                    new System.Data.Odbc.OdbcCommand(sql, cn).ExecuteNonQuery();
+            }
+            var catalog = new HiveMetastoreStandIn.MetastoreCatalog();
+            var sd = new StorageDescriptor { Cols = new List<FieldSchema> { new FieldSchema { Name = "url", Type = "string" } }, Location = "hdfs:/c" };
+            catalog.AddDatabase(new Database { Name = "nmhive_web" });
+            catalog.AddTable(new Table { DbName = "nmhive_web", TableName = "clicks", TableType = "MANAGED_TABLE", Sd = sd, PartitionKeys = new List<FieldSchema> { new FieldSchema { Name = "dt", Type = "string" } } });
+            catalog.AddPartition(new Partition { DbName = "nmhive_web", TableName = "clicks", Values = new List<string> { "2024-01-01" }, Sd = sd });
+            using (var server = new HiveMetastoreStandIn.MetastoreServer(catalog))
+            using (var frm = new frmEditConnection(Tools.Workbench))
+            {
+                server.Start();
+                foreach (var engine in new[] { DatabaseUtils.DataProviderType.HiveNative, DatabaseUtils.DataProviderType.HiveODBC })
+                {
+                    frm.Engine = engine;
+                    frm.Server = "127.0.0.1"; frm.User = frm.Password = "nmtest"; frm.Database = "nmhive_web";
+                    if (engine == DatabaseUtils.DataProviderType.HiveNative) frm.Port = (ushort)server.Port;
+                    string cs = frm.ConnectionString;
+                    using (ISchemaHelper h = Utilities.CreateSchemaHelper(cs))
+                    {
+                        var sizes = new Dictionary<long, decimal>();
+                        var db = h.GetDatabases(string.Empty, false, ref sizes).Single(d => d.Name == "nmhive_web");
+                        var table = h.GetTables(db.ID, string.Empty, string.Empty, true, h.ServerVersion).Single();
+                        ObjectCacheManager.GetObjectCache(cs).GetDBObjects(db.ID, NodeKind.Tables, NodeKind.Table, cs, false, h.ServerVersion);
+                        if (engine == DatabaseUtils.DataProviderType.HiveNative)
+                        {
+                            Assert.Equal(new[] { "dt" }, table.Partitions.Partition.Columns);
+                            Assert.Equal("2024-01-01", ((SchemaEntities.PartitionList)h.GetTablePartitionsSingleTable(table.ID, h.ServerVersion).Partition.Rules[0]).Values);
+                        }
+                        else
+                            Assert.Equal(new[] { "url", "dt" }, h.GetColumns(table.ID, h.ServerVersion)[table.ID].Select(c => c.Name));
+                    }
+                }
+            }
         }
 
         [Theory]

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts what the tests need on this machine, each on loopback, idempotently:
 # Xvfb :99, PostgreSQL on 5432 (role/db nmtest), the stand-in engines as PostgreSQL clusters of their own (ParAccel on 5439,
-# Greenplum on 5433, Netezza on 5481), MariaDB (user/db nmtest, also as the Hive ODBC drivers, database `default`), CUPS (printer PDF), OpenSSH on 127.0.0.1:2222 (user nmssh).
+# Greenplum on 5433, Netezza on 5481), MariaDB (user/db nmtest, also as Hive behind the ODBC driver stand-in, database `default`), CUPS (printer PDF), OpenSSH on 127.0.0.1:2222 (user nmssh).
 set -u
 export DEBIAN_FRONTEND=noninteractive
 
@@ -59,15 +59,28 @@ if ! mysqladmin ping >/dev/null 2>&1; then
 fi
 mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtest'@'127.0.0.1' IDENTIFIED BY 'nmtest'; CREATE USER IF NOT EXISTS 'nmtest'@'localhost' IDENTIFIED BY 'nmtest'; GRANT ALL ON *.* TO 'nmtest'@'127.0.0.1' WITH GRANT OPTION; GRANT ALL ON *.* TO 'nmtest'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
 
-# Hive over ODBC: the driver names Hive connection strings use, "Driver={Hive}" (native form), "Driver={Apache Hive}"
-# (ODBC form) and "Driver={Hortonworks Hive ODBC Driver}" (the connection dialog's Hive ODBC engine), served by MariaDB's
-# ODBC driver; database `default`, which every Hive has and the Hive analyzer connects to first
+# ODBC drivers that can't be had here, stood in for by stubs/OdbcDriverStandIn (built here for this machine): the Hive
+# driver names, "Driver={Hive}" (native form), "Driver={Apache Hive}" (ODBC form) and "Driver={Hortonworks Hive ODBC
+# Driver}" (the connection dialog's Hive ODBC engine), served by MariaDB's ODBC driver on MariaDB's port whatever the
+# string's port (HiveServer's, or the metastore's in the native form); database `default`, which every Hive has and the
+# Hive analyzer connects to first. "Driver={ParAccel}" (the dialog's ParAccel ODBC engine), served by PostgreSQL's ODBC
+# driver with booleans as booleans.
 mysql -e 'CREATE DATABASE IF NOT EXISTS `default`'
+SI="$STUBS/OdbcDriverStandIn"
+if [ "$SI/odbcstandin.c" -nt "$SI/bin/libnmodbcstandin.so" ]; then
+  mkdir -p "$SI/bin" && gcc -shared -fPIC -O2 -Wl,-Bsymbolic -o "$SI/bin/libnmodbcstandin.so" "$SI/odbcstandin.c" -lodbcinst -ldl
+fi
+# standin_driver NAME DIALECT SERVED-LIBRARY SERVED-SETTINGS: (re)registered where its entry differs
+standin_driver() {
+  printf '[%s]\nDescription=%s stand-in (stubs/OdbcDriverStandIn)\nDriver=%s\nServedDriver=%s\nDialect=%s\nServedSettings=%s\n' \
+    "$1" "$2" "$SI/bin/libnmodbcstandin.so" "$3" "$2" "$4" >/tmp/nm-standin-odbc.ini
+  [ "$(odbcinst -q -d -n "$1" 2>/dev/null | grep -v UsageCount)" = "$(cat /tmp/nm-standin-odbc.ini)" ] ||
+    odbcinst -i -d -f /tmp/nm-standin-odbc.ini >/dev/null
+}
 for d in "Hive" "Apache Hive" "Hortonworks Hive ODBC Driver"; do
-  odbcinst -q -d -n "$d" >/dev/null 2>&1 && continue
-  printf '[%s]\nDescription=Hive stand-in: MariaDB Connector/ODBC\nDriver=%s\n' "$d" "$(dpkg -L odbc-mariadb 2>/dev/null | grep 'libmaodbc.so$' | head -1)" >/tmp/nm-hive-odbc.ini
-  odbcinst -i -d -f /tmp/nm-hive-odbc.ini >/dev/null
+  standin_driver "$d" Hive "$(dpkg -L odbc-mariadb 2>/dev/null | grep 'libmaodbc.so$' | head -1)" "PORT=3306"
 done
+standin_driver ParAccel ParAccel "$(dpkg -L odbc-postgresql 2>/dev/null | grep 'psqlodbcw.so$' | head -1)" "BoolsAsChar=0"
 
 # unixODBC driver for the generic ODBC browser tests (003): MariaDB through odbc-mariadb
 if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
