@@ -12,8 +12,8 @@ using static Nordemex.MPP.Common.SchemaEntities;
 namespace Nordemex.MPP.Tests.Hive
 {
     /// <summary>
-    /// Hive over ODBC is MariaDB (with database `default`, as every Hive has) behind the unixODBC driver names "Hive",
-    /// "Apache Hive" and "Hortonworks Hive ODBC Driver" (tests/services/start.sh);
+    /// Hive over ODBC is MariaDB (with database `default`, as every Hive has) behind the Hive drivers' stand-in
+    /// (stubs/OdbcDriverStandIn) under the driver names "Hive", "Apache Hive" and "Hortonworks Hive ODBC Driver" (tests/services/start.sh);
     /// the metastore is the stand-in in stubs/HiveMetastoreStandIn.
     /// </summary>
     public class HiveSchemaHelperTests
