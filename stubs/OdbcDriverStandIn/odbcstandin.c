@@ -234,10 +234,10 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC dbc, SQLHWND hwnd, SQLCHAR *in, SQLSM
 {
     Handle *h = (Handle *)dbc;
     Pair p[64], q[64];
-    char s[4096], driver[256], lib[1024], dialect[32], settings[1024];
+    char given[4096], s[4096], driver[256], lib[1024], dialect[32], settings[1024];
     int n, m = 0;
-    text(in, inlen, s, sizeof s, "");
-    n = parse(s, p, 0);
+    text(in, inlen, given, sizeof given, "");
+    n = parse(given, p, 0);
     int d = find(p, n, "DRIVER");
     if (d < 0) return fail(h, "IM002", "No DRIVER in the connection string");
     snprintf(driver, sizeof driver, "%s", p[d].val);
@@ -265,7 +265,7 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC dbc, SQLHWND hwnd, SQLCHAR *in, SQLSM
     for (int i = 0; i < h->nattr; i++)
         REAL(h, SQLSetConnectAttr)(h->real, h->attr[i], (SQLPOINTER)h->attrval[i], 0);
     r = REAL(h, SQLDriverConnect)(h->real, NULL, (SQLCHAR *)s, SQL_NTS, NULL, 0, NULL, SQL_DRIVER_NOPROMPT);
-    if (SQL_SUCCEEDED(r)) copy_out((char *)in, out, outmax, outlen);
+    if (SQL_SUCCEEDED(r)) copy_out(given, out, outmax, outlen);
     return r;
 }
 
