@@ -234,7 +234,7 @@ namespace Nordemex.MPP.Workbench
                         break;
                     case MergeAction.Insert:
                         if (item.MergeIndex >= 0)
-                            MoveItem(item, source, target, Math.Max(0, Math.Min(target.Count, Position(item.MergeIndex, target, topLevel))));
+                            MoveItem(item, source, target, Math.Max(0, Math.Min(InsertLimit(target), Position(item.MergeIndex, target, topLevel))));
                         break;
                     default:
                         ToolStripItem match = target.Cast<ToolStripItem>().FirstOrDefault(t => string.Compare(t.Text, item.Text, true) == 0);
@@ -266,6 +266,16 @@ namespace Nordemex.MPP.Workbench
             target.Insert(at, item);
             // (a closed child's menu may have let its items go by then)
             menuMergeUndo.Push(() => { target.Remove(item); source.Insert(Math.Min(from, source.Count), item); });
+        }
+
+        /// <summary>
+        /// Where an insert past the end goes: before the File menu's closing separator and Exit (the children count
+        /// their File positions in a longer File menu, Exit last), else at the end.
+        /// </summary>
+        private int InsertLimit(ToolStripItemCollection target)
+        {
+            int exit = target.IndexOf(mnuFile.DropDownItems["mnuExit"]);
+            return target == mnuFile.DropDownItems && exit > 0 ? exit - 1 : target.Count;
         }
 
         /// <summary>

@@ -74,6 +74,9 @@ namespace Nordemex.MPP.Workbench
     private void trvDB_MouseDown(object sender, MouseEventArgs e)
     {
       this.nodeToDrag = this.trvDB.GetNodeAt(e.X, e.Y);
+      // A right-click selects its node before the node's menu opens (Mono opens it before NodeMouseClick)
+      if (e.Button == MouseButtons.Right && this.nodeToDrag != null)
+        this.trvDB.SelectedNode = this.nodeToDrag;
 
       if (this.nodeToDrag != null)
       {

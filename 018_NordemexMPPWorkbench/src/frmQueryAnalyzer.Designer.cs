@@ -802,42 +802,68 @@ namespace Nordemex.MPP.Workbench
 			this.SuspendLayout();
 			// mnuQueryOpen
 			this.mnuQueryOpen.Name = "mnuQueryOpen";
+			this.mnuQueryOpen.MergeAction = System.Windows.Forms.MergeAction.Replace;
+			this.mnuQueryOpen.MergeIndex = 1;
 			this.mnuQueryOpen.ShortcutKeys = ((System.Windows.Forms.Keys)(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O));
 			this.mnuQueryOpen.Text = "&Open...";
 			// mnuQuerySave
 			this.mnuQuerySave.Name = "mnuQuerySave";
+			this.mnuQuerySave.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuQuerySave.MergeIndex = 2;
 			this.mnuQuerySave.ShortcutKeys = ((System.Windows.Forms.Keys)(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S));
 			this.mnuQuerySave.Text = "&Save";
 			// mnuQuerySaveAs
 			this.mnuQuerySaveAs.Name = "mnuQuerySaveAs";
+			this.mnuQuerySaveAs.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuQuerySaveAs.MergeIndex = 3;
 			this.mnuQuerySaveAs.Text = "Save &As...";
 			// mnuQueryMRU
 			this.mnuQueryMRU.Name = "mnuQueryMRU";
+			this.mnuQueryMRU.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuQueryMRU.MergeIndex = 4;
 			this.mnuQueryMRU.Text = "Recent &Files";
 			// mnuQuerySetOpen
 			this.mnuQuerySetOpen.Name = "mnuQuerySetOpen";
+			this.mnuQuerySetOpen.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuQuerySetOpen.MergeIndex = 6;
 			this.mnuQuerySetOpen.Text = "Open Query Set...";
 			// mnuQuerySetSave
 			this.mnuQuerySetSave.Name = "mnuQuerySetSave";
+			this.mnuQuerySetSave.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuQuerySetSave.MergeIndex = 7;
 			this.mnuQuerySetSave.Text = "Save Query Set";
 			// mnuQuerySetSaveAs
 			this.mnuQuerySetSaveAs.Name = "mnuQuerySetSaveAs";
+			this.mnuQuerySetSaveAs.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuQuerySetSaveAs.MergeIndex = 8;
 			this.mnuQuerySetSaveAs.Text = "Save Query Set As...";
 			// mnuFilePrint
 			this.mnuFilePrint.Name = "mnuFilePrint";
+			this.mnuFilePrint.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuFilePrint.MergeIndex = 10;
 			this.mnuFilePrint.ShortcutKeys = ((System.Windows.Forms.Keys)(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.P));
 			this.mnuFilePrint.Text = "&Print...";
 			// mnuFileSendEmail
 			this.mnuFileSendEmail.Name = "mnuFileSendEmail";
+			this.mnuFileSendEmail.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuFileSendEmail.MergeIndex = 11;
 			this.mnuFileSendEmail.Text = "Send by E-mail...";
 			// mnuFileCompressAndSendEmail
 			this.mnuFileCompressAndSendEmail.Name = "mnuFileCompressAndSendEmail";
+			this.mnuFileCompressAndSendEmail.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuFileCompressAndSendEmail.MergeIndex = 12;
 			this.mnuFileCompressAndSendEmail.Text = "Compress and Send by E-mail...";
 			this.toolStripSeparator1.Name = "toolStripSeparator1";
+			this.toolStripSeparator1.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.toolStripSeparator1.MergeIndex = 5;
 			this.toolStripSeparator2.Name = "toolStripSeparator2";
+			this.toolStripSeparator2.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.toolStripSeparator2.MergeIndex = 9;
 			// mnuFile
 			this.mnuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.mnuQueryOpen, this.mnuQuerySave, this.mnuQuerySaveAs, this.mnuQueryMRU, this.toolStripSeparator1, this.mnuQuerySetOpen, this.mnuQuerySetSave, this.mnuQuerySetSaveAs, this.toolStripSeparator2, this.mnuFilePrint, this.mnuFileSendEmail, this.mnuFileCompressAndSendEmail});
 			this.mnuFile.Name = "mnuFile";
+			this.mnuFile.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
+			this.mnuFile.MergeIndex = 1;
 			this.mnuFile.Text = "&File";
 			// mnuEditUndo
 			this.mnuEditUndo.Name = "mnuEditUndo";
@@ -924,6 +950,8 @@ namespace Nordemex.MPP.Workbench
 			// mnuEdit
 			this.mnuEdit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.mnuEditUndo, this.mnuEditRedo, this.toolStripSeparator3, this.mnuEditCut, this.mnuEditCopy, this.mnuEditCopyWithHeaders, this.mnuEditPaste, this.toolStripSeparator4, this.mnuEditFind, this.mnuEditFindAgain, this.mnuEditReplace, this.mnuEditGotoLine, this.toolStripSeparator5, this.mnuEditCase, this.mnuEditCommentSelection, this.mnuEditUncommentSelection, this.mnuEditTabifySelection, this.mnuEditUntabifySelection, this.mnuEditOutlining});
 			this.mnuEdit.Name = "mnuEdit";
+			this.mnuEdit.MergeAction = System.Windows.Forms.MergeAction.Replace;
+			this.mnuEdit.MergeIndex = 2;
 			this.mnuEdit.Text = "&Edit";
 			// mnuQueryExecute
 			this.mnuQueryExecute.Name = "mnuQueryExecute";
@@ -998,6 +1026,8 @@ namespace Nordemex.MPP.Workbench
 			// mnuQuery
 			this.mnuQuery.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.mnuQueryExecute, this.mnuQueryExecuteAll, this.mnuExecuteAsSingleBatch, this.mnuQueryExecToFile, this.mnuQueryExecuteWithSPUUtilizationMonitor, this.mnuQueryExplain, this.mnuQuerySelectFocused, this.mnuQueryAbort, this.toolStripSeparator6, this.mnuQueryNewTab, this.mnuQueryNextQueryTab, this.mnuQueryPrevQueryTab, this.toolStripSeparator7, this.mnuQueryGotoTree, this.mnuQueryGotoQuery, this.mnuQueryGotoResults, this.toolStripSeparator8, this.mnuQuerySnippet, this.mnuQueryWordWrap, this.mnuQueryOptions});
 			this.mnuQuery.Name = "mnuQuery";
+			this.mnuQuery.MergeAction = System.Windows.Forms.MergeAction.Replace;
+			this.mnuQuery.MergeIndex = 4;
 			this.mnuQuery.Text = "&Query";
 			// mnuResultsGoto0
 			this.mnuResultsGoto0.Name = "mnuResultsGoto0";
@@ -1050,6 +1080,8 @@ namespace Nordemex.MPP.Workbench
 			// mnuResults
 			this.mnuResults.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.mnuResultsClear, this.mnuResultsGoto});
 			this.mnuResults.Name = "mnuResults";
+			this.mnuResults.MergeAction = System.Windows.Forms.MergeAction.Replace;
+			this.mnuResults.MergeIndex = 5;
 			this.mnuResults.Text = "&Results";
 			// mnuObjectTableAdvancedChangeOrganizeOn
 			this.mnuObjectTableAdvancedChangeOrganizeOn.Name = "mnuObjectTableAdvancedChangeOrganizeOn";
@@ -1281,6 +1313,8 @@ namespace Nordemex.MPP.Workbench
 			// mnuObject
 			this.mnuObject.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.mnuObjectTables, this.mnuObjectViews, this.mnuObjectMatViews, this.mnuObjectExtTables, this.mnuObjectSPs, this.mnuObjectUDFs, this.mnuObjectSFs, this.mnuObjectTFs, this.mnuObjectAggregates, this.mnuObjectSequences, this.mnuObjectSynonyms, this.toolStripSeparator10, this.mnuObjectUDXNew, this.mnuObjectWindowFunctionNew, this.toolStripSeparator11, this.mnuObjectDBAnalyzeDB, this.mnuObjectDBAnalyzeDBData, this.mnuObjectDBGroom, this.mnuObjectServerDiskUsage});
 			this.mnuObject.Name = "mnuObject";
+			this.mnuObject.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuObject.MergeIndex = 6;
 			this.mnuObject.Text = "&Object";
 			// pmnuViewEntitySchema
 			this.pmnuViewEntitySchema.Name = "pmnuViewEntitySchema";
@@ -1321,6 +1355,8 @@ namespace Nordemex.MPP.Workbench
 			// mnuView
 			this.mnuView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.pmnuViewEntitySchema, this.mnuViewGroupBySchema, this.pmnuViewQuotedIdentifiers, this.pmnuViewSortABC, this.pmnuViewFilters, this.pmnuViewDBGrouping, this.toolStripSeparator12, this.pmnuViewToggleObjectBrowser, this.mnuViewQueryHistory});
 			this.mnuView.Name = "mnuView";
+			this.mnuView.MergeAction = System.Windows.Forms.MergeAction.Replace;
+			this.mnuView.MergeIndex = 3;
 			this.mnuView.Text = "&View";
 			// mnuToolsDataUpload
 			this.mnuToolsDataUpload.Name = "mnuToolsDataUpload";
@@ -1332,6 +1368,8 @@ namespace Nordemex.MPP.Workbench
 			// mnuTools
 			this.mnuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.mnuToolsDataUpload, this.toolStripSeparator13, this.mnuGlobalOptions});
 			this.mnuTools.Name = "mnuTools";
+			this.mnuTools.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
+			this.mnuTools.MergeIndex = 7;
 			this.mnuTools.Text = "&Tools";
 			// mnuHelpSQLReference
 			this.mnuHelpSQLReference.Name = "mnuHelpSQLReference";
@@ -1342,9 +1380,13 @@ namespace Nordemex.MPP.Workbench
 			// mnuHelp
 			this.mnuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {this.mnuHelpSQLReference, this.mnuHelpSysInfo});
 			this.mnuHelp.Name = "mnuHelp";
+			this.mnuHelp.MergeAction = System.Windows.Forms.MergeAction.MatchOnly;
+			this.mnuHelp.MergeIndex = 9;
 			this.mnuHelp.Text = "&Help";
 			// mnuPlugins
 			this.mnuPlugins.Name = "mnuPlugins";
+			this.mnuPlugins.MergeAction = System.Windows.Forms.MergeAction.Insert;
+			this.mnuPlugins.MergeIndex = 8;
 			this.mnuPlugins.Text = "&Plug-ins";
 			// mnuExecuteAtCursor
 			this.mnuExecuteAtCursor.Name = "mnuExecuteAtCursor";

@@ -59,6 +59,19 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         }
 
         [Fact]
+        public void RightClickSelectsTheNodeBeforeItsMenuOpens()
+        {
+            Exec(TestSettings.MySqlCs, "create table if not exists qa_rclick (id int)");
+            Open(TestSettings.MySqlCs);
+            TreeNode table = TableNode("qa_rclick");
+            Select(table.Parent);
+            // Mono opens the node's menu on the button's release, before NodeMouseClick: the press selects it
+            var down = new MouseEventArgs(MouseButtons.Right, 1, table.Bounds.X + 2, table.Bounds.Y + 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Tree, new object[] { down });
+            Assert.Same(table, Tree.SelectedNode);
+        }
+
+        [Fact]
         public void TableDdlIsScriptedIntoANewTab()
         {
             Exec(TestSettings.PgCs, "drop table if exists qa_ddl; create table qa_ddl (id int primary key, note varchar(30))");

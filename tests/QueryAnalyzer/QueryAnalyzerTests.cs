@@ -150,6 +150,47 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.NotNull(pages[1].Controls.OfType<Button>().Single().Image);
         }
 
+        [Fact]
+        public void MenusMergeIntoTheMainWindowAndLeaveWithTheWindow()
+        {
+            Func<string> menu = () => string.Join(" ", host.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text));
+            Func<ToolStripItemCollection> file = () => ((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDownItems;
+            Open(TestSettings.PgCs);
+            Assert.Equal("&File &Edit &View &Query &Results &Object &Tools &Plug-ins &Window &Help", menu());
+            Assert.Same(Get<ToolStripItem>("mnuQueryOpen"), file()[1]);   // in place of the main window's Open
+            Assert.Same(host.MainMenuStrip, Get<ToolStripItem>("mnuGlobalOptions").OwnerItem.Owner);   // in the one Tools
+            qa.Close();
+            Assert.Equal("&File &Tools &Window &Help", menu());
+            // A DDL editor's File items (counted in a longer File menu) go before Exit
+            var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
+            var ddl = new frmEditDDL(ds) { MdiParent = host };
+            System.Threading.ThreadExceptionEventHandler ignore = (s, e) => { };   // its crash recovery wants the program's own assembly
+            Application.ThreadException += ignore;
+            ddl.Show();
+            Application.ThreadException -= ignore;
+            Assert.Equal(new[] { "&Save DDL File", "E&xit" }, new[] { file()[2].Text, file()[file().Count - 1].Text });
+            ddl.Hide();
+            ddl.Dispose();
+        }
+
+        [Fact]
+        public void AnAnalyzerThatFailsWhileItOpensLeavesNoWindowAndExitQuits()
+        {
+            string cs;   // Netezza's ODBC engine on a plain PostgreSQL server: it connects, the analyzer's catalog queries fail
+            using (var dlg = new frmEditConnection(Tools.Workbench) { Server = "127.0.0.1", Port = 5432, Database = "nmtest", User = "nmtest", Password = "nmtest" })
+            {
+                dlg.Engine = DatabaseUtils.DataProviderType.NetezzaODBC;
+                cs = dlg.ConnectionString;
+            }
+            host.Show();
+            using (WhenShown<Form>(f => f.Close()))
+                typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host, new object[] { cs, null, null, null, false });
+            Assert.Empty(host.MdiChildren);
+            ((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDownItems["mnuExit"].PerformClick();
+            Assert.True(host.IsDisposed);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
