@@ -475,7 +475,7 @@ namespace Nordemex.MPP.UI
                 {
                     Rectangle lastTabRect = GetTabRect(index);
 
-                    if (SelectedTab == page)
+                    if (SelectedIndex == index)
                     {
                         button.BackColor = button.Enabled ? Color.MistyRose : SystemColors.ButtonHighlight;
                         button.FlatAppearance.BorderColor = SystemColors.ControlDark;
@@ -525,7 +525,7 @@ namespace Nordemex.MPP.UI
                     if (CloseButtonOfTabPage(page) == null)
                         extraWidth = 0;
 
-                    if (SelectedTab == page)
+                    if (SelectedIndex == index)
                     {
                         button.BackColor = button.Enabled ? Color.FromArgb(225, 255, 225) : SystemColors.ButtonHighlight;
                         button.FlatAppearance.BorderColor = SystemColors.ControlDark;

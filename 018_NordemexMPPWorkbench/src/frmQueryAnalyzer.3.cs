@@ -388,7 +388,7 @@ namespace Nordemex.MPP.Workbench
             // would trigger it too.
             if (e.Control && !e.Alt && e.KeyCode == Keys.E)
             {
-                this.btnExecute.PerformClick();
+                this.btnExecute.PerformButtonClick();
                 return;
             }
             if (e.KeyCode == Keys.Escape && IsFullScreen)

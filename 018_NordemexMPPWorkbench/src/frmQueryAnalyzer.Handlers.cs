@@ -294,8 +294,7 @@ namespace Nordemex.MPP.Workbench
         {
             using (OpenFileDialog dlg = new OpenFileDialog { Filter = "SQL files (*.sql)|*.sql|Text files (*.txt)|*.txt|All files (*.*)|*.*", Multiselect = true })
                 if (dlg.ShowDialog(this) == DialogResult.OK)
-                    foreach (string file in dlg.FileNames)
-                        OpenFile(file);
+                    OpenFiles(dlg.FileNames);   // schema, query set, UDX and plan files go to the main window
         }
 
         /// <summary>Saves the query to its file, or asks for one.</summary>

@@ -40,7 +40,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             foreach (char c in sql)
                 Key(Edit.Controls.OfType<RichTextBox>().Single(), c);
             Assert.Equal(sql, SQLEditor.GetSelectionOrText(Edit, true));
-            Click("mnuExecuteAll");
+            Call("frmQueryAnalyzer_KeyDown", qa, new KeyEventArgs(Keys.Control | Keys.E));   // Ctrl+E runs it
+            Pump(() => Executing, 3000);
             Pump(() => !Executing);
             SelectResult();
             Assert.Equal("42", Get<Control>("ActiveResultsGrid").Controls.OfType<DataGridView>().Single().Rows[0].Cells[0].Value.ToString());

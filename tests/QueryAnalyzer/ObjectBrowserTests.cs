@@ -61,14 +61,13 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         [Fact]
         public void RightClickSelectsTheNodeBeforeItsMenuOpens()
         {
-            Exec(TestSettings.MySqlCs, "create table if not exists qa_rclick (id int)");
             Open(TestSettings.MySqlCs);
-            TreeNode table = TableNode("qa_rclick");
-            Select(table.Parent);
+            TreeNode db = Child(Tree.Nodes[0], "nmtest");
+            Select(Tree.Nodes[0]);
             // Mono opens the node's menu on the button's release, before NodeMouseClick: the press selects it
-            var down = new MouseEventArgs(MouseButtons.Right, 1, table.Bounds.X + 2, table.Bounds.Y + 2, 0);
+            var down = new MouseEventArgs(MouseButtons.Right, 1, db.Bounds.X + 2, db.Bounds.Y + 2, 0);
             typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Tree, new object[] { down });
-            Assert.Same(table, Tree.SelectedNode);
+            Assert.Same(db, Tree.SelectedNode);
         }
 
         [Fact]

@@ -148,7 +148,14 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             // The first query tab's editor is on view (to type in), each result's info button has its image
             Assert.True(Edit.Visible);
             Assert.NotNull(pages[1].Controls.OfType<Button>().Single().Image);
+            // Results > Clear with the last tab selected (Mono lays the tabs out while the selected one goes)
+            Results.SelectedIndex = pages.Count - 1;
+            Click("mnuResultsClear");
+            Assert.Equal(0, Results.TabCount);
         }
+
+        /// <summary>A DDL editor's Load adds it to crash recovery, which the program starts and these tests do not.</summary>
+        static void IgnoreRecovery(object sender, System.Threading.ThreadExceptionEventArgs e) { }
 
         [Fact]
         public void MenusMergeIntoTheMainWindowAndLeaveWithTheWindow()
@@ -165,11 +172,33 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
             ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
             var ddl = new frmEditDDL(ds) { MdiParent = host };
-            System.Threading.ThreadExceptionEventHandler ignore = (s, e) => { };   // its crash recovery wants the program's own assembly
-            Application.ThreadException += ignore;
+            Application.ThreadException += IgnoreRecovery;
             ddl.Show();
-            Application.ThreadException -= ignore;
+            Application.ThreadException -= IgnoreRecovery;
             Assert.Equal(new[] { "&Save DDL File", "E&xit" }, new[] { file()[2].Text, file()[file().Count - 1].Text });
+            ddl.Hide();
+            ddl.Dispose();
+        }
+
+        [Fact]
+        public void FileOpenOfASchemaFileOpensItInTheDDLEditor()
+        {
+            string nhs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + ".nhs");
+            var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
+            ds.WriteXml(nhs);
+            Open(TestSettings.PgCs);
+            int tabs = Get<TabControl>("tabQueries").TabCount;
+            Application.ThreadException += IgnoreRecovery;
+            using (WhenShown<Form>(f =>
+            {
+                AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = nhs;
+                AllControls(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            }))
+                Click("mnuQueryOpen");
+            Application.ThreadException -= IgnoreRecovery;
+            frmEditDDL ddl = host.MdiChildren.OfType<frmEditDDL>().Single();
+            Assert.Equal(tabs, Get<TabControl>("tabQueries").TabCount);   // not opened as a query
             ddl.Hide();
             ddl.Dispose();
         }
