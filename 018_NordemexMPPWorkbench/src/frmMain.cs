@@ -188,8 +188,9 @@ namespace Nordemex.MPP.Workbench
             Form child = e.Control as Form;
             if (child == null) return;
             // What a child merged stays until another child is activated or it closes (as a window menu stays while
-            // a dialog of the child has the focus).
-            child.Activated += (s, a) => MergeChild(child);
+            // a dialog of the child has the focus). The merge waits for the event that activated the child to end: a
+            // merged item that opened it is still in its click, and Mono's item fails when taken from its drop-down.
+            child.Activated += (s, a) => BeginInvoke((Action)(() => { if (!child.IsDisposed) MergeChild(child); }));
             child.FormClosed += (s, a) => RevertChild(child);
         }
 

@@ -175,6 +175,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Application.ThreadException += IgnoreRecovery;
             ddl.Show();
             Application.ThreadException -= IgnoreRecovery;
+            Pump(() => file().Count > 4, 3000);
             Assert.Equal(new[] { "&Save DDL File", "E&xit" }, new[] { file()[2].Text, file()[file().Count - 1].Text });
             ddl.Hide();
             ddl.Dispose();
@@ -196,6 +197,9 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
                 AllControls(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
             }))
                 Click("mnuQueryOpen");
+            // the clicked item stays in the main window's File while its click ends (Mono's item fails when taken away)
+            Assert.Same(((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDown, Get<ToolStripItem>("mnuQueryOpen").Owner);
+            Pump(() => Get<ToolStripItem>("mnuQueryOpen").Owner != ((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDown, 3000);
             Application.ThreadException -= IgnoreRecovery;
             frmEditDDL ddl = host.MdiChildren.OfType<frmEditDDL>().Single();
             Assert.Equal(tabs, Get<TabControl>("tabQueries").TabCount);   // not opened as a query
@@ -215,6 +219,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             host.Show();
             using (WhenShown<Form>(f => f.Close()))
                 typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host, new object[] { cs, null, null, null, false });
+            Pump(() => host.MdiChildren.Length == 0, 3000);
             Assert.Empty(host.MdiChildren);
             ((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDownItems["mnuExit"].PerformClick();
             Assert.True(host.IsDisposed);
