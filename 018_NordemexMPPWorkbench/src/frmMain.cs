@@ -190,8 +190,12 @@ namespace Nordemex.MPP.Workbench
             // What a child merged stays until another child is activated or it closes (as a window menu stays while
             // a dialog of the child has the focus). The merge waits for the event that activated the child to end: a
             // merged item that opened it is still in its click, and Mono's item fails when taken from its drop-down.
-            child.Activated += (s, a) => BeginInvoke((Action)(() => { if (!child.IsDisposed) MergeChild(child); }));
-            child.FormClosed += (s, a) => RevertChild(child);
+            // Mono answers a menu item's shortcut wherever its strip's top window is active: the child's own (hidden)
+            // menu strip leaves the child, so that only what is merged into the main menu answers keys.
+            MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
+            if (menu != null) child.Controls.Remove(menu);
+            child.Activated += (s, a) => BeginInvoke((Action)(() => { if (!child.IsDisposed) MergeChild(child, menu); }));
+            child.FormClosed += (s, a) => { RevertChild(child); if (menu != null) menu.Dispose(); };
         }
 
         /// <summary>
@@ -200,12 +204,11 @@ namespace Nordemex.MPP.Workbench
         /// matches by text alone, stays out), its toolbar into toolStripApplicationMain (as the windows that merge their
         /// own do).
         /// </summary>
-        private void MergeChild(Form child)
+        private void MergeChild(Form child, MenuStrip menu)
         {
             if (mergedChild == child) return;
             if (mergedChild != null) RevertChild(mergedChild);
             mergedChild = child;
-            MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
             if (menu != null && menu.AllowMerge)
                 MergeItems(menu.Items, mnuMain.Items, true);
             mergedToolbar = child.Controls.OfType<ToolStrip>().FirstOrDefault(t => !(t is MenuStrip) && !(t is StatusStrip));
@@ -252,7 +255,9 @@ namespace Nordemex.MPP.Workbench
                         }
                         int at = target.IndexOf(match);
                         target.Remove(match);
-                        menuMergeUndo.Push(() => target.Insert(at, match));
+                        bool enabled = match.Enabled;
+                        match.Enabled = false;   // (Mono still answers a removed item's shortcut)
+                        menuMergeUndo.Push(() => { target.Insert(at, match); match.Enabled = enabled; });
                         if (item.MergeAction == MergeAction.Replace)
                             MoveItem(item, source, target, at);
                         break;

@@ -182,6 +182,27 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         }
 
         [Fact]
+        public void ShortcutsReachTheActiveAnalyzersMenuOnly()
+        {
+            Open(TestSettings.PgCs);
+            var items = new[] { Get<ToolStripItem>("mnuQueryPrevQueryTab"), Get<ToolStripItem>("mnuQueryOpen") }.ToList();
+            frmQueryAnalyzer first = qa;
+            Open(TestSettings.PgCs);
+            Pump(() => host.MainMenuStrip.Items.Contains(Get<ToolStripItem>("mnuEdit")), 3000);
+            items.AddRange(new[] { Get<ToolStripItem>("mnuQueryPrevQueryTab"), Get<ToolStripItem>("mnuQueryOpen") });
+            var fired = new System.Collections.Generic.List<object>();
+            items.ForEach(i => i.Click += (s, e) => fired.Add(s));
+            // Keys as Mono hands them on from the active analyzer's editor (not the other analyzer's, nor the main window's Open)
+            MethodInfo processCmdKey = typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (WhenShown<Form>(f => f.Close()))
+                foreach (Keys k in new[] { Keys.Control | Keys.Shift | Keys.Tab, Keys.Control | Keys.O })
+                    processCmdKey.Invoke(qa, new object[] { Message.Create(Edit.Handle, 0x100, (IntPtr)(k & Keys.KeyCode), IntPtr.Zero), k });
+            Assert.Equal(items.Skip(2), fired);
+            first.Hide();
+            first.Dispose();
+        }
+
+        [Fact]
         public void FileOpenOfASchemaFileOpensItInTheDDLEditor()
         {
             string nhs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + ".nhs");
@@ -190,6 +211,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             ds.WriteXml(nhs);
             Open(TestSettings.PgCs);
             int tabs = Get<TabControl>("tabQueries").TabCount;
+            // Mono's file dialog starts in the last folder it showed (other tests' folders may be gone)
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", System.IO.Path.GetTempPath() });
             Application.ThreadException += IgnoreRecovery;
             using (WhenShown<Form>(f =>
             {
