@@ -257,7 +257,10 @@ namespace Nordemex.MPP.Workbench
                         target.Remove(match);
                         bool enabled = match.Enabled;
                         match.Enabled = false;   // (Mono still answers a removed item's shortcut)
-                        menuMergeUndo.Push(() => { target.Insert(at, match); match.Enabled = enabled; });
+                        // It goes back before the item that followed it: a maximized child's system menu may have come
+                        // or gone meanwhile, and a place kept by index would have shifted.
+                        ToolStripItem next = at < target.Count ? target[at] : null;
+                        menuMergeUndo.Push(() => { target.Insert(target.Contains(next) ? target.IndexOf(next) : Math.Min(at, target.Count), match); match.Enabled = enabled; });
                         if (item.MergeAction == MergeAction.Replace)
                             MoveItem(item, source, target, at);
                         break;

@@ -154,28 +154,33 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.Equal(0, Results.TabCount);
         }
 
+        /// <summary>The main window's File (a maximized child's system menu may come first).</summary>
+        ToolStripMenuItem MainFile { get { return host.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&File"); } }
+
         /// <summary>A DDL editor's Load adds it to crash recovery, which the program starts and these tests do not.</summary>
         static void IgnoreRecovery(object sender, System.Threading.ThreadExceptionEventArgs e) { }
 
         [Fact]
         public void MenusMergeIntoTheMainWindowAndLeaveWithTheWindow()
         {
-            Func<string> menu = () => string.Join(" ", host.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text));
-            Func<ToolStripItemCollection> file = () => ((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDownItems;
+            Func<string> menu = () => string.Join(" ", host.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available && !string.IsNullOrEmpty(i.Text)).Select(i => i.Text));
+            Func<ToolStripItemCollection> file = () => MainFile.DropDownItems;
             Open(TestSettings.PgCs);
             Assert.Equal("&File &Edit &View &Query &Results &Object &Tools &Plug-ins &Window &Help", menu());
             Assert.Same(Get<ToolStripItem>("mnuQueryOpen"), file()[1]);   // in place of the main window's Open
             Assert.Same(host.MainMenuStrip, Get<ToolStripItem>("mnuGlobalOptions").OwnerItem.Owner);   // in the one Tools
             qa.Close();
             Assert.Equal("&File &Tools &Window &Help", menu());
-            // A DDL editor's File items (counted in a longer File menu) go before Exit
+            Open(TestSettings.PgCs).WindowState = FormWindowState.Maximized;   // its system menu comes first now
+            // A DDL editor's menus in their places, its File items (counted in a longer File menu) before Exit
             var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
             ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
             var ddl = new frmEditDDL(ds) { MdiParent = host };
             Application.ThreadException += IgnoreRecovery;
             ddl.Show();
             Application.ThreadException -= IgnoreRecovery;
-            Pump(() => file().Count > 4, 3000);
+            Pump(() => file().Cast<ToolStripItem>().Any(i => i.Text == "&Save DDL File"), 3000);
+            Assert.Equal("&File &Edit &View &Tools &Window &Help", menu());
             Assert.Equal(new[] { "&Save DDL File", "E&xit" }, new[] { file()[2].Text, file()[file().Count - 1].Text });
             ddl.Hide();
             ddl.Dispose();
@@ -221,8 +226,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             }))
                 Click("mnuQueryOpen");
             // the clicked item stays in the main window's File while its click ends (Mono's item fails when taken away)
-            Assert.Same(((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDown, Get<ToolStripItem>("mnuQueryOpen").Owner);
-            Pump(() => Get<ToolStripItem>("mnuQueryOpen").Owner != ((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDown, 3000);
+            Assert.Same(MainFile.DropDown, Get<ToolStripItem>("mnuQueryOpen").Owner);
+            Pump(() => Get<ToolStripItem>("mnuQueryOpen").Owner != MainFile.DropDown, 3000);
             Application.ThreadException -= IgnoreRecovery;
             frmEditDDL ddl = host.MdiChildren.OfType<frmEditDDL>().Single();
             Assert.Equal(tabs, Get<TabControl>("tabQueries").TabCount);   // not opened as a query
@@ -244,7 +249,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
                 typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host, new object[] { cs, null, null, null, false });
             Pump(() => host.MdiChildren.Length == 0, 3000);
             Assert.Empty(host.MdiChildren);
-            ((ToolStripMenuItem)host.MainMenuStrip.Items[0]).DropDownItems["mnuExit"].PerformClick();
+            MainFile.DropDownItems["mnuExit"].PerformClick();
             Assert.True(host.IsDisposed);
         }
 
