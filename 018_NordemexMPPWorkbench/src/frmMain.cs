@@ -188,9 +188,14 @@ namespace Nordemex.MPP.Workbench
             Form child = e.Control as Form;
             if (child == null) return;
             // What a child merged stays until another child is activated or it closes (as a window menu stays while
-            // a dialog of the child has the focus).
-            child.Activated += (s, a) => MergeChild(child);
-            child.FormClosed += (s, a) => RevertChild(child);
+            // a dialog of the child has the focus). The merge waits for the event that activated the child to end: a
+            // merged item that opened it is still in its click, and Mono's item fails when taken from its drop-down.
+            // Mono answers a menu item's shortcut wherever its strip's top window is active: the child's own (hidden)
+            // menu strip leaves the child, so that only what is merged into the main menu answers keys.
+            MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
+            if (menu != null) child.Controls.Remove(menu);
+            child.Activated += (s, a) => BeginInvoke((Action)(() => { if (!child.IsDisposed) MergeChild(child, menu); }));
+            child.FormClosed += (s, a) => { RevertChild(child); if (menu != null) menu.Dispose(); };
         }
 
         /// <summary>
@@ -199,12 +204,11 @@ namespace Nordemex.MPP.Workbench
         /// matches by text alone, stays out), its toolbar into toolStripApplicationMain (as the windows that merge their
         /// own do).
         /// </summary>
-        private void MergeChild(Form child)
+        private void MergeChild(Form child, MenuStrip menu)
         {
             if (mergedChild == child) return;
             if (mergedChild != null) RevertChild(mergedChild);
             mergedChild = child;
-            MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
             if (menu != null && menu.AllowMerge)
                 MergeItems(menu.Items, mnuMain.Items, true);
             mergedToolbar = child.Controls.OfType<ToolStrip>().FirstOrDefault(t => !(t is MenuStrip) && !(t is StatusStrip));
@@ -234,7 +238,7 @@ namespace Nordemex.MPP.Workbench
                         break;
                     case MergeAction.Insert:
                         if (item.MergeIndex >= 0)
-                            MoveItem(item, source, target, Math.Max(0, Math.Min(target.Count, Position(item.MergeIndex, target, topLevel))));
+                            MoveItem(item, source, target, Math.Max(0, Math.Min(InsertLimit(target), Position(item.MergeIndex, target, topLevel))));
                         break;
                     default:
                         ToolStripItem match = target.Cast<ToolStripItem>().FirstOrDefault(t => string.Compare(t.Text, item.Text, true) == 0);
@@ -251,7 +255,12 @@ namespace Nordemex.MPP.Workbench
                         }
                         int at = target.IndexOf(match);
                         target.Remove(match);
-                        menuMergeUndo.Push(() => target.Insert(at, match));
+                        bool enabled = match.Enabled;
+                        match.Enabled = false;   // (Mono still answers a removed item's shortcut)
+                        // It goes back before the item that followed it: a maximized child's system menu may have come
+                        // or gone meanwhile, and a place kept by index would have shifted.
+                        ToolStripItem next = at < target.Count ? target[at] : null;
+                        menuMergeUndo.Push(() => { target.Insert(target.Contains(next) ? target.IndexOf(next) : Math.Min(at, target.Count), match); match.Enabled = enabled; });
                         if (item.MergeAction == MergeAction.Replace)
                             MoveItem(item, source, target, at);
                         break;
@@ -266,6 +275,16 @@ namespace Nordemex.MPP.Workbench
             target.Insert(at, item);
             // (a closed child's menu may have let its items go by then)
             menuMergeUndo.Push(() => { target.Remove(item); source.Insert(Math.Min(from, source.Count), item); });
+        }
+
+        /// <summary>
+        /// Where an insert past the end goes: before the File menu's closing separator and Exit (the children count
+        /// their File positions in a longer File menu, Exit last), else at the end.
+        /// </summary>
+        private int InsertLimit(ToolStripItemCollection target)
+        {
+            int exit = target.IndexOf(mnuFile.DropDownItems["mnuExit"]);
+            return target == mnuFile.DropDownItems && exit > 0 ? exit - 1 : target.Count;
         }
 
         /// <summary>

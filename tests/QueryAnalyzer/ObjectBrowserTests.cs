@@ -68,6 +68,18 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.NotNull(TableNode("qa_cols2"));
         }
 
+        [Fact]
+        public void RightClickSelectsTheNodeBeforeItsMenuOpens()
+        {
+            Open(TestSettings.MySqlCs);
+            TreeNode db = Child(Tree.Nodes[0], "nmtest");
+            Select(Tree.Nodes[0]);
+            // Mono opens the node's menu on the button's release, before NodeMouseClick: the press selects it
+            var down = new MouseEventArgs(MouseButtons.Right, 1, db.Bounds.X + 2, db.Bounds.Y + 2, 0);
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Tree, new object[] { down });
+            Assert.Same(db, Tree.SelectedNode);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -148,6 +148,109 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             // The first query tab's editor is on view (to type in), each result's info button has its image
             Assert.True(Edit.Visible);
             Assert.NotNull(pages[1].Controls.OfType<Button>().Single().Image);
+            // Results > Clear with the last tab selected (Mono lays the tabs out while the selected one goes)
+            Results.SelectedIndex = pages.Count - 1;
+            Click("mnuResultsClear");
+            Assert.Equal(0, Results.TabCount);
+        }
+
+        /// <summary>The main window's File (a maximized child's system menu may come first).</summary>
+        ToolStripMenuItem MainFile { get { return host.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&File"); } }
+
+        /// <summary>A DDL editor's Load adds it to crash recovery, which the program starts and these tests do not.</summary>
+        static void IgnoreRecovery(object sender, System.Threading.ThreadExceptionEventArgs e) { }
+
+        [Fact]
+        public void MenusMergeIntoTheMainWindowAndLeaveWithTheWindow()
+        {
+            Func<string> menu = () => string.Join(" ", host.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available && !string.IsNullOrEmpty(i.Text)).Select(i => i.Text));
+            Func<ToolStripItemCollection> file = () => MainFile.DropDownItems;
+            Open(TestSettings.PgCs);
+            Assert.Equal("&File &Edit &View &Query &Results &Object &Tools &Plug-ins &Window &Help", menu());
+            Assert.Same(Get<ToolStripItem>("mnuQueryOpen"), file()[1]);   // in place of the main window's Open
+            Assert.Same(host.MainMenuStrip, Get<ToolStripItem>("mnuGlobalOptions").OwnerItem.Owner);   // in the one Tools
+            qa.Close();
+            Assert.Equal("&File &Tools &Window &Help", menu());
+            Open(TestSettings.PgCs).WindowState = FormWindowState.Maximized;   // its system menu comes first now
+            // A DDL editor's menus in their places, its File items (counted in a longer File menu) before Exit
+            var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
+            var ddl = new frmEditDDL(ds) { MdiParent = host };
+            Application.ThreadException += IgnoreRecovery;
+            ddl.Show();
+            Application.ThreadException -= IgnoreRecovery;
+            Pump(() => file().Cast<ToolStripItem>().Any(i => i.Text == "&Save DDL File"), 3000);
+            Assert.Equal("&File &Edit &View &Tools &Window &Help", menu());
+            Assert.Equal(new[] { "&Save DDL File", "E&xit" }, new[] { file()[2].Text, file()[file().Count - 1].Text });
+            ddl.Hide();
+            ddl.Dispose();
+        }
+
+        [Fact]
+        public void ShortcutsReachTheActiveAnalyzersMenuOnly()
+        {
+            Open(TestSettings.PgCs);
+            var items = new[] { Get<ToolStripItem>("mnuQueryPrevQueryTab"), Get<ToolStripItem>("mnuQueryOpen") }.ToList();
+            frmQueryAnalyzer first = qa;
+            Open(TestSettings.PgCs);
+            Pump(() => host.MainMenuStrip.Items.Contains(Get<ToolStripItem>("mnuEdit")), 3000);
+            items.AddRange(new[] { Get<ToolStripItem>("mnuQueryPrevQueryTab"), Get<ToolStripItem>("mnuQueryOpen") });
+            var fired = new System.Collections.Generic.List<object>();
+            items.ForEach(i => i.Click += (s, e) => fired.Add(s));
+            // Keys as Mono hands them on from the active analyzer's editor (not the other analyzer's, nor the main window's Open)
+            MethodInfo processCmdKey = typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (WhenShown<Form>(f => f.Close()))
+                foreach (Keys k in new[] { Keys.Control | Keys.Shift | Keys.Tab, Keys.Control | Keys.O })
+                    processCmdKey.Invoke(qa, new object[] { Message.Create(Edit.Handle, 0x100, (IntPtr)(k & Keys.KeyCode), IntPtr.Zero), k });
+            Assert.Equal(items.Skip(2), fired);
+            first.Hide();
+            first.Dispose();
+        }
+
+        [Fact]
+        public void FileOpenOfASchemaFileOpensItInTheDDLEditor()
+        {
+            string nhs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + ".nhs");
+            var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
+            ds.WriteXml(nhs);
+            Open(TestSettings.PgCs);
+            int tabs = Get<TabControl>("tabQueries").TabCount;
+            // Mono's file dialog starts in the last folder it showed (other tests' folders may be gone)
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", System.IO.Path.GetTempPath() });
+            Application.ThreadException += IgnoreRecovery;
+            using (WhenShown<Form>(f =>
+            {
+                AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = nhs;
+                AllControls(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            }))
+                Click("mnuQueryOpen");
+            // the clicked item stays in the main window's File while its click ends (Mono's item fails when taken away)
+            Assert.Same(MainFile.DropDown, Get<ToolStripItem>("mnuQueryOpen").Owner);
+            Pump(() => Get<ToolStripItem>("mnuQueryOpen").Owner != MainFile.DropDown, 3000);
+            Application.ThreadException -= IgnoreRecovery;
+            frmEditDDL ddl = host.MdiChildren.OfType<frmEditDDL>().Single();
+            Assert.Equal(tabs, Get<TabControl>("tabQueries").TabCount);   // not opened as a query
+            ddl.Hide();
+            ddl.Dispose();
+        }
+
+        [Fact]
+        public void AnAnalyzerThatFailsWhileItOpensLeavesNoWindowAndExitQuits()
+        {
+            string cs;   // Netezza's ODBC engine on a plain PostgreSQL server: it connects, the analyzer's catalog queries fail
+            using (var dlg = new frmEditConnection(Tools.Workbench) { Server = "127.0.0.1", Port = 5432, Database = "nmtest", User = "nmtest", Password = "nmtest" })
+            {
+                dlg.Engine = DatabaseUtils.DataProviderType.NetezzaODBC;
+                cs = dlg.ConnectionString;
+            }
+            host.Show();
+            using (WhenShown<Form>(f => f.Close()))
+                typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(host, new object[] { cs, null, null, null, false });
+            Pump(() => host.MdiChildren.Length == 0, 3000);
+            Assert.Empty(host.MdiChildren);
+            MainFile.DropDownItems["mnuExit"].PerformClick();
+            Assert.True(host.IsDisposed);
         }
 
         [Theory]
