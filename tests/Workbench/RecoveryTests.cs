@@ -92,7 +92,13 @@ namespace Nordemex.MPP.Tests.Workbench
                         .GetField("ds", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))._Tables.Any(t => t.Name == "recovered_t"));
                 }
             }
-            finally { Recovery("FinishRecovery"); Config.Cfg.RecoverySaveTimeMS = interval; Config.Cfg.MainForm = mainForm; }
+            finally
+            {
+                Recovery("FinishRecovery");
+                NewProcess();
+                RecoveryManager.Initialize();   // the test process goes on with recovery started, as TestSettings starts it
+                Config.Cfg.RecoverySaveTimeMS = interval; Config.Cfg.MainForm = mainForm;
+            }
         }
     }
 }

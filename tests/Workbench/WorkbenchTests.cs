@@ -57,9 +57,10 @@ namespace Nordemex.MPP.Tests.Workbench
                 BaseConfig.Cfg.MainForm = main;
                 timer.Tick += (s, e) => { timer.Stop(); main.Close(); };
                 main.Shown += (s, e) => { shown = true; timer.Start(); };
-                Recovery("StartRecovery", main);   // the windows a killed session left open again (Program.Recovery.cs)
+                // the windows a killed session left open again (Program.Recovery.cs); recovery finishes as the test process ends
+                Recovery("StartRecovery", main);
                 try { Application.Run(main); }
-                finally { BaseConfig.Cfg.MainForm = mainForm; Recovery("FinishRecovery"); }
+                finally { BaseConfig.Cfg.MainForm = mainForm; }
             }
             Assert.True(shown);
         }
