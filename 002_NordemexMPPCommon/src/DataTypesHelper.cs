@@ -364,11 +364,10 @@ namespace Nordemex.MPP.Common
 				{
 					if (precision > 0)
 					{
-						// For Greenplum temporal names containing " WITH", the precision goes
-						// before that suffix. For example, "TIMESTAMP WITH TIME ZONE" with 3
-						// becomes "TIMESTAMP(3) WITH TIME ZONE". PostgreSQLNative is not in this
-						// test, so it gets the suffix after the name.
-						if ((providerType == DatabaseUtils.DataProviderType.GreenplumNative || providerType == DatabaseUtils.DataProviderType.GreenplumODBC || providerType == DatabaseUtils.DataProviderType.GreenplumOleDb)
+						// For Greenplum and PostgreSQL temporal names containing " WITH", the
+						// precision goes before that suffix. For example, "TIMESTAMP WITH TIME
+						// ZONE" with 3 becomes "TIMESTAMP(3) WITH TIME ZONE".
+						if ((providerType == DatabaseUtils.DataProviderType.GreenplumNative || providerType == DatabaseUtils.DataProviderType.GreenplumODBC || providerType == DatabaseUtils.DataProviderType.GreenplumOleDb || providerType == DatabaseUtils.DataProviderType.PostgreSQLNative)
 							&& DataTypesHelper.IsTemporalType(item.Name, providerType) && item.Name.IndexOf(" WITH", StringComparison.InvariantCultureIgnoreCase) > 0)
 						{
 							// Clears the name appended above, because the precision has to be

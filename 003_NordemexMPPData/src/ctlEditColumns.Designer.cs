@@ -75,6 +75,7 @@ namespace Nordemex.MPP.Data {
             this.grdMain.Size = new System.Drawing.Size(731, 249);
             this.grdMain.TabIndex = 0;
             this.grdMain.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.grdMain_UserAddedRow);
+            this.grdMain.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdMain_CellEndEdit);
             this.grdMain.RowValidating += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.grdMain_RowValidating);
             this.grdMain.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.grdMain_UserDeletedRow);
             this.grdMain.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.grdMain_CellParsing);

@@ -215,6 +215,7 @@ namespace Nordemex.MPP.Data
                     // Renumbers live rows 1..n in table order and skips deleted ones, e.g.
                     // sequences 5, 9 and 12 become 1, 2 and 3.
                     AssignSequences(value);
+                    value.Columns.TableNewRow += Columns_TableNewRow;
 
                     // The DataType combo binds to DataTypeID and shows the type name, in place of
                     // the DataType property set in the designer.
@@ -579,6 +580,20 @@ namespace Nordemex.MPP.Data
         {
             // Renumbers after an add so the new row takes the next sequence.
             AssignSequences(Columns);
+        }
+
+        private void Columns_TableNewRow(object sender, DataTableNewRowEventArgs e)
+        {
+            // A row the grid makes comes after the others (Mono's grid raises no DefaultValuesNeeded
+            // and may commit it untyped); DefaultValuesNeeded and AssignSequences number it.
+            ((ColumnsDataSet.ColumnsRow)e.Row).Sequence = ((DataTable)sender).Rows.Count + 1;
+        }
+
+        private void grdMain_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono's grid fails on a typed new row still pending when its edit ends: it is committed here.
+            if (e.RowIndex == grdMain.NewRowIndex && grdMain.Rows[e.RowIndex].DataBoundItem != null)
+                grdMain.BindingContext[grdMain.DataSource, grdMain.DataMember].EndCurrentEdit();
         }
 
         private void grdMain_RowValidating(object sender, DataGridViewCellCancelEventArgs e)

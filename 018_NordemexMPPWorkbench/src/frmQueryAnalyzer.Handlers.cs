@@ -868,6 +868,14 @@ namespace Nordemex.MPP.Workbench
                             Single(sh.GetForeignKeys(t.id, dbTag.id, Version), t.id), Single(sh.GetUniqueKeyColumns(t.id, dbTag.id, Version), t.id),
                             Single(sh.GetIndexes(t.id, dbTag.id, Version), t.id), Single(sh.GetCheckConstraints(t.id, dbTag.id, Version), t.id),
                             Single(sh.GetTriggers(t.id, dbTag.id, true, Version), t.id), owner, quoted, true, lower, cs);
+                        // The sequences its columns own (a serial column's) come first, as Script DB writes them before the tables
+                        if (ServerFeatureEvaluator.Supports(sh, ServerFeatures.Sequences))
+                        {
+                            List<SequenceInfo> sequences = sh.GetSequences(dbTag.id, Version);
+                            sh.GetSequenceDetails(sequences, Version);
+                            ddl = string.Concat(sequences.Where(q => q.DependsOnTable == t.Name && q.DependsOnSchema == t.Schema)
+                                .Select(q => sh.GetSequenceDDL(q, owner, quoted, true, lower, cs))) + ddl;
+                        }
                         if (withDrop)
                             ddl = string.Format("DROP TABLE {0};{1}{2}", info.GetQualifiedName(quoted, lower, cs), Environment.NewLine, ddl);
                     }

@@ -295,11 +295,13 @@ namespace Nordemex.MPP.Tests.DDL
                     grid.EditingControl.Text = "TEXT"; // picked from the drop-down
                     grid.EndEdit();
                     row("name").Cells["colName"].Value = "title";
-                    var cols = (ColumnsDataSet)grid.DataSource;
-                    var added = cols.Columns.NewColumnsRow();
-                    added.Sequence = 4; added.Name = "email"; added.DataTypeID = cols.DataTypes.First(t => t.Name == "CHARACTER VARYING").DataTypeID;
-                    added.Precision = 80; added.IsNullable = true; added.IsPK = false;
-                    cols.Columns.AddColumnsRow(added);
+                    int added = grid.NewRowIndex; // a column typed into the new row: name, type, length
+                    foreach (var cell in new[] { "colName=email", "colDataType=CHARACTER VARYING", "colPrecision=80" })
+                    {
+                        grid.CurrentCell = grid.Rows[added].Cells[cell.Split('=')[0]];
+                        grid.BeginEdit(false);
+                        grid.EditingControl.Text = cell.Split('=')[1];
+                    }
                     ((Button)dlg.AcceptButton).PerformClick();
                     if (dlg.Visible) dlg.Close();
                 };

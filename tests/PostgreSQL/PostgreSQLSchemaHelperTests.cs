@@ -100,7 +100,7 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 		[Fact]
 		public void Ddl_OfTableAndView()
 		{
-			WithSchema("nmt_pg_ddl", Setup("nmt_pg_ddl", DeptEmp), (h, v) =>
+			WithSchema("nmt_pg_ddl", Setup("nmt_pg_ddl", DeptEmp.Concat(new[] { "ALTER TABLE {0}.emp ADD at timestamptz(3), ADD t timetz" }).ToArray()), (h, v) =>
 			{
 				var emp = Table(h, v, "nmt_pg_ddl", "emp");
 				string ddl = h.GetTableDDL(emp, h.GetColumns(emp.ID, v)[emp.ID], h.GetPrimaryKeyColumns(emp.ID, -1, v)[emp.ID],
@@ -108,6 +108,7 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 					h.GetCheckConstraints(emp.ID, -1, v)[emp.ID], null, true, false, true, true, false);
 				Assert.Contains("CREATE TABLE nmt_pg_ddl.emp", ddl);
 				Assert.Contains("salary NUMERIC(10, 2) DEFAULT 0", ddl);
+				Assert.Contains("at TIMESTAMP(3) WITH TIME ZONE", ddl);
 				Assert.Contains("PRIMARY KEY", ddl);
 				Assert.Contains("REFERENCES nmt_pg_ddl.dept", ddl);
 				Assert.Contains("emp_name_ix", ddl);

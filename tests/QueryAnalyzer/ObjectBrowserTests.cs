@@ -76,7 +76,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             string cs = pg ? TestSettings.PgCs : TestSettings.MySqlCs;
             Exec(cs, "drop table if exists qa_child");
             Exec(cs, "drop table if exists qa_parent");
-            Exec(cs, "create table qa_parent (id " + (pg ? "int" : "int auto_increment") + " primary key, code varchar(10) unique, name varchar(20))");
+            Exec(cs, "create table qa_parent (id " + (pg ? "serial" : "int auto_increment") + " primary key, code varchar(10) unique, name varchar(20))");
             Exec(cs, "create index ix_qa_name on qa_parent (name)");
             Exec(cs, "create table qa_child (id int primary key, parent_id int, constraint fk_qa foreign key (parent_id) references qa_parent (id))");
             Open(cs);
@@ -97,6 +97,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Exec(cs, ddl);
             Exec(cs, "drop table qa_child");
             Exec(cs, "drop table qa_parent");
+            if (pg) Exec(cs, "drop sequence qa_parent_id_seq"); // made by the script, owned by no column
         }
 
         [Fact]

@@ -25,6 +25,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 			foreach (FieldInfo field in options.FieldWidths)
 				if (field.Width > 0)
 					workingDataSet.Tables[0].Rows.Add(counter++, field.Width, (int)field.Trim);
+			workingDataSet.Tables[0].TableNewRow += widths_TableNewRow;
 
 			// The trim column shows Name from Tables[1] and stores the matching Trim value.
 			gvWidths.DataMember = workingDataSet.Tables[0].TableName;
@@ -159,6 +160,25 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 			e.Row.Cells[0].Value = gvWidths.Rows.Count;
 			e.Row.Cells[2].Value = 0;
 		}
+
+		/// <summary>
+		/// A row the grid makes comes after the others with no trim (Mono's grid raises no
+		/// DefaultValuesNeeded and may commit it); AssignSequences numbers it.
+		/// </summary>
+		private void widths_TableNewRow(object sender, DataTableNewRowEventArgs e)
+		{
+			e.Row[0] = ((DataTable)sender).Rows.Count + 1;
+			e.Row[2] = 0;
+		}
+
+		/// <summary>
+		/// Mono's grid fails on a typed new row still pending when its edit ends: it is committed here.
+		/// </summary>
+		private void gvWidths_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.RowIndex == gvWidths.NewRowIndex && gvWidths.Rows[e.RowIndex].DataBoundItem != null)
+				gvWidths.BindingContext[gvWidths.DataSource, gvWidths.DataMember].EndCurrentEdit();
+		}
 		#endregion
 
 		#region Ensure row data validity
@@ -280,6 +300,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 			this.gvWidths.TabIndex = 12;
 			this.gvWidths.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.gvWidths_DataError);
 			this.gvWidths.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.gvWidths_DefaultValuesNeeded);
+			this.gvWidths.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.gvWidths_CellEndEdit);
 			this.gvWidths.RowValidating += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.gvWidths_RowValidating);
 			this.gvWidths.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.gvWidths_UserAddedRow);
 			this.gvWidths.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.gvWidths_UserDeletedRow);
