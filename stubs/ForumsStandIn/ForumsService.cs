@@ -65,7 +65,7 @@ namespace ForumsStandIn
                     while (true)
                     {
                         TcpClient client = listener.AcceptTcpClient();
-                        ThreadPool.QueueUserWorkItem(_ => { using (client) Serve(client.GetStream()); });
+                        new Thread(() => { using (client) Serve(client.GetStream()); }) { IsBackground = true }.Start();   // a thread of its own: a kept-alive connection holds it
                     }
                 }
                 catch (SocketException) { } // stopped

@@ -56,7 +56,7 @@ namespace NewsStandIn
                     while (true)
                     {
                         TcpClient client = listener.AcceptTcpClient();
-                        ThreadPool.QueueUserWorkItem(_ => { using (client) Serve(client.GetStream()); });
+                        new Thread(() => { using (client) Serve(client.GetStream()); }) { IsBackground = true }.Start();   // a thread of its own: a kept-alive connection holds it
                     }
                 }
                 catch (SocketException) { } // stopped
