@@ -9,21 +9,20 @@ using System.Data;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
 
 namespace ForumsStandIn
 {
-    public class ForumsService : IDisposable
+    public class ForumsService : SoapServer
     {
         public const string Ns = "http://www.nordemex.com/";
-        static readonly XNamespace N = Ns, Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+        static readonly XNamespace N = Ns;
         const int PortalId = 0, ModuleId = 1;
+
+        protected override string ServicePath { get { return "/ForumIngegration.asmx"; } }
 
         class User { public int Id; public string Login, Password, Email; }
         class Post { public int Id, ForumId, TopicId, ReplyToId, AuthorId, StatusId; public string Subject, Body, Icon; public DateTime Created, Updated; }
@@ -35,13 +34,9 @@ namespace ForumsStandIn
         readonly Dictionary<Tuple<int, int, int>, int> subscriptions = new Dictionary<Tuple<int, int, int>, int>(); // (user, forum, topic) -> mode
         readonly object sync = new object();
         int nextId = 1;
-        TcpListener listener;
 
         /// <summary>The e-mail addresses a user id or password reminder was sent to (the stand-in sends no mail).</summary>
         public List<string> RemindersSent { get; } = new List<string>();
-
-        /// <summary>The service URL, http://127.0.0.1:port/ForumIngegration.asmx, set by Start.</summary>
-        public string Url { get; private set; }
 
         public int AddUser(string login, string password, string email)
         {
@@ -51,32 +46,6 @@ namespace ForumsStandIn
         public int AddForum(string name, string description, int parentForumId = 0)
         {
             lock (sync) { forums.Add(new Forum { Id = nextId, ParentId = parentForumId, Name = name, Desc = description }); return nextId++; }
-        }
-
-        public string Start(int port = 0)
-        {
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/ForumIngegration.asmx";
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        TcpClient client = listener.AcceptTcpClient();
-                        new Thread(() => { using (client) Serve(client.GetStream()); }) { IsBackground = true }.Start();   // a thread of its own: a kept-alive connection holds it
-                    }
-                }
-                catch (SocketException) { } // stopped
-                catch (ObjectDisposedException) { }
-            }) { IsBackground = true }.Start();
-            return Url;
-        }
-
-        public void Dispose()
-        {
-            if (listener != null) listener.Stop();
         }
 
         static void Main(string[] args)
@@ -95,57 +64,6 @@ namespace ForumsStandIn
             }
         }
 
-        #region HTTP
-        /// <summary>Answers the requests of one connection (POST with a SOAP envelope) until the client closes it.</summary>
-        void Serve(NetworkStream stream)
-        {
-            try
-            {
-                while (true)
-                {
-                    string line = ReadLine(stream);
-                    if (string.IsNullOrEmpty(line)) return;
-                    var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                    for (string h; !string.IsNullOrEmpty(h = ReadLine(stream)); )
-                        headers[h.Substring(0, Math.Max(0, h.IndexOf(':'))).Trim()] = h.Substring(h.IndexOf(':') + 1).Trim();
-                    string value;
-                    if (headers.TryGetValue("Expect", out value) && value.StartsWith("100"))
-                        Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-                    int length = headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0;
-                    var body = new byte[length];
-                    for (int read = 0, n; read < length; read += n)
-                        if ((n = stream.Read(body, read, length - read)) == 0) return;
-                    string status = "200 OK";
-                    string reply;
-                    try
-                    {
-                        if (!line.StartsWith("POST ")) throw new InvalidOperationException("Only SOAP POST requests are served.");
-                        reply = Handle(XDocument.Parse(Encoding.UTF8.GetString(body)));
-                    }
-                    catch (Exception ex)
-                    {
-                        status = "500 Internal Server Error";
-                        reply = new XElement(Soap + "Fault", new XElement("faultcode", "soap:Server"), new XElement("faultstring", ex.Message)).ToString();
-                    }
-                    byte[] content = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + Soap.NamespaceName + "\"><soap:Body>" + reply + "</soap:Body></soap:Envelope>");
-                    Write(stream, Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0}\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: {1}\r\n\r\n", status, content.Length)));
-                    Write(stream, content);
-                }
-            }
-            catch (IOException) { } // the client went away
-        }
-
-        static string ReadLine(Stream stream)
-        {
-            var sb = new StringBuilder();
-            for (int b; (b = stream.ReadByte()) >= 0 && b != '\n'; )
-                if (b != '\r') sb.Append((char)b);
-            return sb.ToString();
-        }
-
-        static void Write(Stream stream, byte[] bytes) { stream.Write(bytes, 0, bytes.Length); }
-        #endregion
-
         #region Operations
         /// <summary>What an operation answers besides its result (null members are left out).</summary>
         class Reply
@@ -157,7 +75,7 @@ namespace ForumsStandIn
         }
 
         /// <summary>Runs the operation the body names and gives its response element (operation + "Response"), members in contract order.</summary>
-        string Handle(XDocument request)
+        protected override string Handle(XDocument request)
         {
             XElement op = request.Root.Element(Soap + "Body").Elements().First();
             string name = op.Name.LocalName;
