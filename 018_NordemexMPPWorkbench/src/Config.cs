@@ -268,7 +268,7 @@ namespace Nordemex.MPP.Workbench
             {
                 if (IsClickOnceInstall)
                 {
-                    return ClickOnceBeta();
+                    return ClickOnceUpdateLocationIn("beta");
                 }
                 else
                 { // This is a "local install" (non-ClickOnce) copy. Get the stage from the compiled setting:
@@ -281,21 +281,22 @@ namespace Nordemex.MPP.Workbench
                     }
                 }
                 return false;
-
-                // A method of its own: a runtime without ClickOnce (Mono's System.Deployment) cannot
-                // compile a method that names ApplicationDeployment, so only a ClickOnce copy calls it.
-                bool ClickOnceBeta()
-                {
-                    ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
-                    // A ClickOnce copy with no update location counts as not beta.
-                    if (ad.UpdateLocation != null)
-                    {
-                        string param = ad.UpdateLocation.AbsoluteUri.ToLower();
-                        return param.Contains("/beta/");
-                    }
-                    return false;
-                }
             }
+        }
+
+        /// <summary>Whether a ClickOnce copy's update location lies in the folder named (no location: no).
+        /// A method of its own: a runtime without ClickOnce (Mono's System.Deployment) cannot compile a
+        /// method that names ApplicationDeployment, so only a ClickOnce copy calls it.</summary>
+        static bool ClickOnceUpdateLocationIn(string folder)
+        {
+            ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
+            // A ClickOnce copy with no update location counts as not beta.
+            if (ad.UpdateLocation != null)
+            {
+                string param = ad.UpdateLocation.AbsoluteUri.ToLower();
+                return param.Contains("/" + folder + "/");
+            }
+            return false;
         }
 
         /// <summary> Checks whether this copy of the Workbench is distributed via ClickOnce and deployment manifest at the location indicates the stage </summary>
@@ -305,7 +306,7 @@ namespace Nordemex.MPP.Workbench
             {
                 if (IsClickOnceInstall)
                 {
-                    return ClickOnceStage();
+                    return ClickOnceUpdateLocationIn("stage");
                 }
                 else
                 { // This is a "local install" (non-ClickOnce) copy. Get the stage extension from the compiled setting:
@@ -318,17 +319,6 @@ namespace Nordemex.MPP.Workbench
                     }
                 }
                 return false;
-
-                bool ClickOnceStage()
-                {
-                    ApplicationDeployment ad = ApplicationDeployment.CurrentDeployment;
-                    if (ad.UpdateLocation != null)
-                    {
-                        string param = ad.UpdateLocation.AbsoluteUri.ToLower();
-                        return param.Contains("/stage/");
-                    }
-                    return false;
-                }
             }
         }
 
