@@ -185,6 +185,35 @@ namespace Nordemex.MPP.Tests.Import
             };
         }
 
+        /// <summary>The foreign-system steps: MySQL picked as the source, the test's MariaDB connected, and only this table of it checked in the wizard.</summary>
+        static Dictionary<Type, Action<Form>> MariaDBTablePicked(string table)
+        {
+            return new Dictionary<Type, Action<Form>> {
+                { typeof(frmSelectDBType), f =>
+                {
+                    var types = (ListBox)typeof(frmSelectDBType).GetField("lstTypes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    types.SelectedItem = types.Items.Cast<object>().Single(g => g is VALRILIN.Generators.MySql.MySqlDDLGenerator);
+                    f.DialogResult = DialogResult.OK;
+                } },
+                { typeof(frmConnect), f =>
+                {
+                    foreach (string key in new[] { "Server", "Port", "Database", "Uid", "Pwd" })
+                        Find<TextBox>(f, "edt" + key).Text = new MySqlConnectionStringBuilder(MyCs)[key].ToString();
+                    Click(f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Connect"));
+                } },
+                { typeof(frmForeignDDLWizard), f =>
+                {
+                    foreach (TreeNode group in Find<TreeView>(f, "trvObjects").Nodes)
+                    {
+                        group.Checked = false;
+                        foreach (TreeNode node in group.Nodes)
+                            node.Checked = node.Text.EndsWith(table);
+                    }
+                    Click(Find<Button>(f, "btnNext"));
+                    Click(Find<Button>(f, "btnFinish"));
+                } } };
+        }
+
         /// <summary>The main window's Tools menu item, clicked.</summary>
         static void Menu(frmMain main, string item)
         {
@@ -407,11 +436,7 @@ namespace Nordemex.MPP.Tests.Import
         public void TableTransfersFromMariaDBToPostgreSQL()
         {
             string table = PgTable("xfer");
-            var src = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = TestSettings.MySqlCs };
-            Func<string, string, string> get = (a, b) => Convert.ToString(src.ContainsKey(a) ? src[a] : src[b]);
-            string mcs = string.Format("Server={0};Port={1};Database={2};Uid={3};Pwd={4}", get("address", "server"), get("port", "port"),
-                get("database", "database"), get("user id", "uid"), get("password", "pwd"));
-            using (var cn = new MySqlConnection(mcs))
+            using (var cn = new MySqlConnection(MyCs))
             {
                 cn.Open();
                 foreach (string sql in new[] { "DROP TABLE IF EXISTS " + table,
@@ -421,38 +446,15 @@ namespace Nordemex.MPP.Tests.Import
             }
             try
             {
-                RunJob("Database transfer", () => ImporterDB.Import(TestSettings.PgCs), new Dictionary<Type, Action<Form>> {
-                    { typeof(frmSelectDBType), f =>
-                    {
-                        var types = (ListBox)typeof(frmSelectDBType).GetField("lstTypes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        types.SelectedItem = types.Items.Cast<object>().Single(g => g is VALRILIN.Generators.MySql.MySqlDDLGenerator);
-                        f.DialogResult = DialogResult.OK;
-                    } },
-                    { typeof(frmConnect), f =>
-                    {
-                        foreach (string key in new[] { "Server", "Port", "Database", "Uid", "Pwd" })
-                            Find<TextBox>(f, "edt" + key).Text = new MySqlConnectionStringBuilder(mcs)[key].ToString();
-                        Click(f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Connect"));
-                    } },
-                    { typeof(frmForeignDDLWizard), f =>
-                    {
-                        // Only this table of the source database.
-                        foreach (TreeNode group in Find<TreeView>(f, "trvObjects").Nodes)
-                        {
-                            group.Checked = false;
-                            foreach (TreeNode node in group.Nodes)
-                                node.Checked = node.Text.EndsWith(table);
-                        }
-                        Click(Find<Button>(f, "btnNext"));
-                        Click(Find<Button>(f, "btnFinish"));
-                    } },
-                    { typeof(frmTransferTables), f => Click(Find<Button>(f, "btnOK")) } });
+                var steps = MariaDBTablePicked(table);
+                steps.Add(typeof(frmTransferTables), f => Click(Find<Button>(f, "btnOK")));
+                RunJob("Database transfer", () => ImporterDB.Import(TestSettings.PgCs), steps);
                 Assert.Equal(new[] { "1|Ann|10.50|02/29/2024 00:00:00|True", "2||-3.25||False" }, PgRows("select id, name, amount, created, active from " + table + " order by id"));
                 Assert.Equal(new[] { "PRIMARY KEY" }, PgRows("select constraint_type from information_schema.table_constraints where constraint_type <> 'CHECK' and table_name = '" + table + "'"));
             }
             finally
             {
-                using (var cn = new MySqlConnection(mcs))
+                using (var cn = new MySqlConnection(MyCs))
                 {
                     cn.Open();
                     new MySqlCommand("DROP TABLE IF EXISTS " + table, cn).ExecuteNonQuery();
@@ -468,31 +470,9 @@ namespace Nordemex.MPP.Tests.Import
             Rows(new MySqlConnection(MyCs), "CREATE TABLE " + table + " (id INT PRIMARY KEY, active TINYINT(1), name VARCHAR(20))");
             using (var main = new frmMain())
             {
-                using (new Dialogs(new Dictionary<Type, Action<Form>> {
-                    { typeof(frmEditConnection), Connect(DatabaseUtils.DataProviderType.PostgreSQLNative, TestSettings.PgCs) },
-                    { typeof(frmSelectDBType), f =>
-                    {
-                        var types = (ListBox)typeof(frmSelectDBType).GetField("lstTypes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        types.SelectedItem = types.Items.Cast<object>().Single(g => g is VALRILIN.Generators.MySql.MySqlDDLGenerator);
-                        f.DialogResult = DialogResult.OK;
-                    } },
-                    { typeof(frmConnect), f =>
-                    {
-                        foreach (string key in new[] { "Server", "Port", "Database", "Uid", "Pwd" })
-                            Find<TextBox>(f, "edt" + key).Text = new MySqlConnectionStringBuilder(MyCs)[key].ToString();
-                        Click(f.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "Connect"));
-                    } },
-                    { typeof(frmForeignDDLWizard), f =>
-                    {
-                        foreach (TreeNode group in Find<TreeView>(f, "trvObjects").Nodes)
-                        {
-                            group.Checked = false;
-                            foreach (TreeNode node in group.Nodes)
-                                node.Checked = node.Text.EndsWith(table);
-                        }
-                        Click(Find<Button>(f, "btnNext"));
-                        Click(Find<Button>(f, "btnFinish"));
-                    } } }))
+                var steps = MariaDBTablePicked(table);
+                steps.Add(typeof(frmEditConnection), Connect(DatabaseUtils.DataProviderType.PostgreSQLNative, TestSettings.PgCs));
+                using (new Dialogs(steps))
                     Menu(main, "mnuConvertDDLfromAnotherDatabase");
                 var editor = main.MdiChildren.OfType<frmEditDDL>().Single();
                 var tree = (TreeView)typeof(frmEditDDL).GetField("trvObjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
