@@ -125,68 +125,79 @@ namespace Nordemex.MPP.UI
                 MyGridDataDescriptor desc = this.GetDescriptorForColumn(e.ColumnIndex);
                 if (desc != null)
                 {
-                    // We want to base our calcs off the width of the column - not the width of the cell's text
-                    int colWidth = e.CellBounds.Width;
                     double val = desc.GetAsDouble(e.Value);
                     // The fraction runs from 0 at the column minimum to 1 at the maximum. With min
                     // 10, max 50 and a value of 30 it is 0.5, so a 120 px cell gets a 60 px bar.
                     double perCent = desc.GetPerCent(val);
-                    // If we have 0 or a negative value - don't bother
-                    if (perCent > 0)
-                    {
-                        // The cast truncates, so a very small fraction can give a zero width,
-                        // which the next check skips.
-                        int width = (int)(((float)colWidth) * perCent);
-
-                        Rectangle rect = new Rectangle(e.CellBounds.X, e.CellBounds.Y, width, e.CellBounds.Height);               
-
-                        if (rect.Width > 0)
-                        {
-                            using (System.Drawing.Brush brush = new LinearGradientBrush(rect, Color.LightGreen, Color.YellowGreen, LinearGradientMode.Horizontal))
-                            {
-                                // Fill the background
-                                e.Graphics.FillRectangle(SystemBrushes.Window, e.CellBounds);
-
-                                using (System.Drawing.Pen shadowPen = new Pen(this.GridColor))
-                                {
-                                    Point p1 = new Point(e.CellBounds.Left, (e.CellBounds.Top + e.CellBounds.Height) - 1);
-                                    Point p2 = new Point((e.CellBounds.Left + e.CellBounds.Width) - 1, (e.CellBounds.Top + e.CellBounds.Height) - 1);
-                                    Point p3 = new Point((e.CellBounds.Left + e.CellBounds.Width) - 1, e.CellBounds.Top);
-
-                                    // Shadow is on bottom and right side only
-                                    e.Graphics.DrawLines(shadowPen, new PointF[] { p1, p2, p3 });
-                                }
-
-                                // Paint the bar
-                                e.Graphics.FillRectangle(brush, rect);
-
-
-                                // Draw the text over the bar
-                                // Create our own StringFormat instance that formats the text:
-                                StringFormat sf = new StringFormat();
-
-                                // Format the text on the left side of the cell:
-                                sf.Alignment = StringAlignment.Near;
-                                sf.LineAlignment = StringAlignment.Center;
-
-                                // Calculate the indent for the text:
-                                rect = new Rectangle(e.CellBounds.X + 1, e.CellBounds.Y,
-                                             e.CellBounds.Width - 2, e.CellBounds.Height);
-
-                                // Draw the text at the specified rectangle in the cell:     
-                                e.Graphics.DrawString(e.FormattedValue.ToString(),
-                                                      this.Font,
-                                                      SystemBrushes.WindowText, rect, sf);
-                                // Marks the cell as painted so the grid does not draw its own
-                                // background over the bar and text.
-                                e.Handled = true;
-                            }
-                        }
-                    }
+                    // Marks the cell as painted so the grid does not draw its own
+                    // background over the bar and text.
+                    if (PaintDataBar(e.Graphics, e.CellBounds, perCent, e.FormattedValue.ToString(), this.Font, this.GridColor))
+                        e.Handled = true;
                 }
 
 
             }
+        }
+
+        /// <summary>
+        /// Paints a cell's data bar, perCent of its width, with its text over it (MyGrid and MyUltraGrid);
+        /// false where the bar has no width and nothing was painted.
+        /// </summary>
+        internal static bool PaintDataBar(Graphics graphics, Rectangle cellBounds, double perCent, string text, Font font, Color gridColor)
+        {
+            // We want to base our calcs off the width of the column - not the width of the cell's text
+            int colWidth = cellBounds.Width;
+            // If we have 0 or a negative value - don't bother
+            if (perCent > 0)
+            {
+                // The cast truncates, so a very small fraction can give a zero width,
+                // which the next check skips.
+                int width = (int)(((float)colWidth) * perCent);
+
+                Rectangle rect = new Rectangle(cellBounds.X, cellBounds.Y, width, cellBounds.Height);               
+
+                if (rect.Width > 0)
+                {
+                    using (System.Drawing.Brush brush = new LinearGradientBrush(rect, Color.LightGreen, Color.YellowGreen, LinearGradientMode.Horizontal))
+                    {
+                        // Fill the background
+                        graphics.FillRectangle(SystemBrushes.Window, cellBounds);
+
+                        using (System.Drawing.Pen shadowPen = new Pen(gridColor))
+                        {
+                            Point p1 = new Point(cellBounds.Left, (cellBounds.Top + cellBounds.Height) - 1);
+                            Point p2 = new Point((cellBounds.Left + cellBounds.Width) - 1, (cellBounds.Top + cellBounds.Height) - 1);
+                            Point p3 = new Point((cellBounds.Left + cellBounds.Width) - 1, cellBounds.Top);
+
+                            // Shadow is on bottom and right side only
+                            graphics.DrawLines(shadowPen, new PointF[] { p1, p2, p3 });
+                        }
+
+                        // Paint the bar
+                        graphics.FillRectangle(brush, rect);
+
+
+                        // Draw the text over the bar
+                        // Create our own StringFormat instance that formats the text:
+                        StringFormat sf = new StringFormat();
+
+                        // Format the text on the left side of the cell:
+                        sf.Alignment = StringAlignment.Near;
+                        sf.LineAlignment = StringAlignment.Center;
+
+                        // Calculate the indent for the text:
+                        rect = new Rectangle(cellBounds.X + 1, cellBounds.Y,
+                                     cellBounds.Width - 2, cellBounds.Height);
+
+                        // Draw the text at the specified rectangle in the cell:     
+                        graphics.DrawString(text,
+                                              font,
+                                              SystemBrushes.WindowText, rect, sf);
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         private void pmnuGridColumnDataBars_Click(object sender, EventArgs e)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -96,7 +95,7 @@ namespace Nordemex.MPP.UI
         }
 
         /// <summary>
-        /// Paints a data bar in a cell of a data-bar column, as MyGrid does: the bar's width is the
+        /// Paints a data bar in a cell of a data-bar column with MyGrid's painting: the bar's width is the
         /// value's place between the column's minimum and maximum; selected and null cells are left
         /// to the grid.
         /// </summary>
@@ -115,21 +114,7 @@ namespace Nordemex.MPP.UI
                 desc.Calculate(tbl, column.Ordinal);
                 descriptors[cell.Column.Index] = desc;
             }
-            Rectangle bounds = drawParams.Element.Rect;
-            double perCent = desc.GetPerCent(desc.GetAsDouble(value));
-            int width = (int)(((float)bounds.Width) * perCent);
-            if (perCent <= 0 || width <= 0)
-                return false;
-            Graphics g = drawParams.Graphics;
-            Rectangle rect = new Rectangle(bounds.X, bounds.Y, width, bounds.Height);
-            g.FillRectangle(SystemBrushes.Window, bounds);
-            using (Brush brush = new LinearGradientBrush(rect, Color.LightGreen, Color.YellowGreen, LinearGradientMode.Horizontal))
-                g.FillRectangle(brush, rect);
-            using (Pen shadowPen = new Pen(SystemColors.ControlDark))
-                g.DrawLines(shadowPen, new[] { new Point(bounds.Left, bounds.Bottom - 1), new Point(bounds.Right - 1, bounds.Bottom - 1), new Point(bounds.Right - 1, bounds.Top) });
-            using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center })
-                g.DrawString(cell.Text, Font, SystemBrushes.WindowText, new Rectangle(bounds.X + 1, bounds.Y, bounds.Width - 2, bounds.Height), sf);
-            return true;
+            return MyGrid.PaintDataBar(drawParams.Graphics, drawParams.Element.Rect, desc.GetPerCent(desc.GetAsDouble(value)), cell.Text, Font, SystemColors.ControlDark);
         }
 
         private MyGrid Charts
