@@ -382,7 +382,7 @@ namespace Nordemex.MPP.MySql
 								{
 									if (dateFields.Contains(i))
 									{
-										var str = ((DateTime)value).ToString("yyyy-MM-dd");
+										var str = Convert.ToDateTime(value).ToString("yyyy-MM-dd");
 										sb.AppendFormat("'{0}'", str);
 									}
 									else if(integerFields.Contains(i))
@@ -391,7 +391,7 @@ namespace Nordemex.MPP.MySql
 										sb.Append(value.ToString().Replace(',','.'));
 									else if(dateTimeFields.Contains(i))
 									{
-										var str = ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.ffffff");
+										var str = Convert.ToDateTime(value).ToString("yyyy-MM-dd HH:mm:ss.ffffff");
 										sb.AppendFormat("'{0}'", str);
 									}
 									else

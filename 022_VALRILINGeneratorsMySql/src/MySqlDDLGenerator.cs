@@ -406,6 +406,8 @@ SELECT c.TABLE_NAME, -- 0
                             if (!string.IsNullOrEmpty(newCol.NativeDefault))
                             {
                                 newCol.TargetDefault = Regex.Replace(newCol.NativeDefault, @"GetDate()", @"CURRENT_TIMESTAMP", RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
+                                // A BOOL (TINYINT(1)) column's default is a number; scripted as a boolean, it is true or false.
+                                if (tp == "boolean" && int.TryParse(newCol.TargetDefault.Trim('\''), out int number)) newCol.TargetDefault = number != 0 ? "true" : "false";
                             }
                             newColumns.Add(newCol);
                         }

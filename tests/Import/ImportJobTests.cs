@@ -231,9 +231,9 @@ namespace Nordemex.MPP.Tests.Import
         }
 
         /// <summary>Next through delimiter (CSV only), range and columns; names the new table; accepts the types.</summary>
-        static void ImportThroughWizard(string file, FileKind kind, string table)
+        static void ImportThroughWizard(string file, FileKind kind, string table, string cs = null)
         {
-            RunJob("Data import job", () => Importer.ImportFile(TestSettings.PgCs, file, kind),
+            RunJob("Data import job", () => Importer.ImportFile(cs ?? TestSettings.PgCs, file, kind),
                 new Dictionary<Type, Action<Form>> { { typeof(frmImportWizard), f =>
                 {
                     for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
@@ -302,6 +302,40 @@ namespace Nordemex.MPP.Tests.Import
                 ImportThroughWizard(source.Item1, source.Item2, table);
                 Assert.Equal(new[] { "1|Ann|1.50", "2|Smith, Bob|22.25" }, PgRows("select id, name, price from " + table + " order by id"));
             }
+        }
+
+        [Fact]
+        public void CsvWithADateImportsIntoANewMariaDBTable()
+        {
+            string csv = Path.Combine(dir, "days.csv"), table = "nmt_days_" + tag;
+            File.WriteAllText(csv, "id,day\n1,2024-01-02\n2,2023-12-31\n");
+            myTables.Add(table);
+            ImportThroughWizard(csv, FileKind.CSV, table, TestSettings.MySqlCs);
+            Assert.Equal(new[] { "1|2024-01-02", "2|2023-12-31" }, Rows(new MySqlConnection(MyCs), "select id, date_format(day, '%Y-%m-%d') from " + table + " order by id"));
+        }
+
+        [Fact]
+        public void ImportFileTargetPageRefusesATableThatExists()
+        {
+            string csv = Path.Combine(dir, "exists.csv"), table = PgTable("exists"), other = PgTable("exists_not");
+            File.WriteAllText(csv, "id\n1\n");
+            PgRows("create table " + table + " (id int)");
+            string refused = null;
+            RunJob("Data import job", () => Importer.ImportFile(TestSettings.PgCs, csv, FileKind.CSV), new Dictionary<Type, Action<Form>> {
+                { MessageBoxForm, f => { refused = (string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); } },
+                { typeof(frmImportWizard), f =>
+                {
+                    for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
+                        Click(Find<Button>(f, "btnNext"));
+                    Find<TextBox>(f, "edtTable").Text = table;
+                    Click(Find<Button>(f, "btnNext")); // refused, the page stays
+                    if (refused == null) { f.Close(); return; }
+                    Find<TextBox>(f, "edtTable").Text = other;
+                    Click(Find<Button>(f, "btnNext"));
+                    Click(Find<Button>(f, "btnFinish"));
+                } } });
+            Assert.Contains("already exists", refused);
+            Assert.Equal(new[] { "1" }, PgRows("select id from " + other));
         }
 
         [Fact]
@@ -467,7 +501,7 @@ namespace Nordemex.MPP.Tests.Import
         {
             string table = "nmt_ddl_" + tag;
             myTables.Add(table);
-            Rows(new MySqlConnection(MyCs), "CREATE TABLE " + table + " (id INT PRIMARY KEY, active TINYINT(1), name VARCHAR(20))");
+            Rows(new MySqlConnection(MyCs), "CREATE TABLE " + table + " (id INT PRIMARY KEY, active TINYINT(1) NOT NULL DEFAULT 1, name VARCHAR(20))");
             using (var main = new frmMain())
             {
                 var steps = MariaDBTablePicked(table);
@@ -479,6 +513,9 @@ namespace Nordemex.MPP.Tests.Import
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text == table);
                 string ddl = SQLEditor.GetSelectionOrText((Control)typeof(frmEditDDL).GetField("edtScript", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor), true);
                 Assert.Matches(@"(?s)CREATE TABLE " + table + @".*id\s+INTEGER NOT NULL.*active\s+BOOLEAN.*name\s+VARCHAR\(20\)", ddl);
+                pgTables.Add(table);
+                PgRows(ddl); // runs on PostgreSQL, the default a boolean
+                Assert.Equal(new[] { "true" }, PgRows("select column_default from information_schema.columns where column_name = 'active' and table_name = '" + table + "'"));
                 Assert.Equal(DatabaseUtils.DataProviderType.PostgreSQLNative, ((Nordemex.MPP.Data.DBSchemaDataSet)typeof(frmEditDDL).GetField("ds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor)).ProviderType);
             }
         }

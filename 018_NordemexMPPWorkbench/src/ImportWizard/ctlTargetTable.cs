@@ -271,7 +271,8 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                                 // Tables and views (plus synonyms where supported) are loaded into
                                 // the cache first, so FindDBObject can also see objects created
                                 // since the cache was last filled.
-                                cache.GetDBObjects(dbInfo2.ID, NodeKind.Table, NodeKind.View, connectionString, false, null);
+                                cache.GetDBObjects(dbInfo2.ID, NodeKind.Tables, NodeKind.Table, connectionString, false, null);
+                                cache.GetDBObjects(dbInfo2.ID, NodeKind.Views, NodeKind.View, connectionString, false, null);
 
                                 if (supportsSynonyms)
                                 {
