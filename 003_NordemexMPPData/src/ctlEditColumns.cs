@@ -385,8 +385,8 @@ namespace Nordemex.MPP.Data
                         }
 
 
-                        // A DataTypeID of zero or less means no type has been chosen.
-                        bool isTypeValid = row.DataTypeID > 0;
+                        // No DataTypeID (a row the grid added), or one of zero or less, means no type has been chosen.
+                        bool isTypeValid = !row.IsDataTypeIDNull() && row.DataTypeID > 0;
 
 
                         isValid = isRowValid && isUnique && isTypeValid;

@@ -130,7 +130,7 @@ namespace Nordemex.MPP.Tests.Data
         }
 
         [Fact]
-        public void EditColumnsGridValidatesNames()
+        public void EditColumnsGridValidatesNamesAndTypes()
         {
             if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
             ColumnsDataSet cds = ColumnsDataSet.CreateWithDataTypes(DatabaseUtils.DataProviderType.GreenplumNative);
@@ -145,6 +145,11 @@ namespace Nordemex.MPP.Tests.Data
                 Assert.Equal(new[] { 1, 2 }, cds.Columns.Select(r => r.Sequence).ToArray());
                 Assert.True(ctl.ValidateData(true));
                 cds.Columns[1].Name = "ID";
+                Assert.False(ctl.ValidateData(true));
+                cds.Columns[1].Name = "title";
+                var untyped = cds.Columns.NewColumnsRow(); // a row the grid adds, its type not picked
+                untyped.Name = "untyped";
+                cds.Columns.AddColumnsRow(untyped);
                 Assert.False(ctl.ValidateData(true));
             }
         }
