@@ -37,10 +37,9 @@ namespace Nordemex.MPP.Tests
             // The workbench as the running program (its entry assembly, which its stage checks and crash recovery's
             // store read); the start refuses this evaluation copy's unattended run, so nothing else runs
             RunProgram("--unattended");
-            // Crash recovery as the start runs it (the windows register with it), finished when the process ends; what
-            // earlier test processes left is theirs, not this run's to reopen
+            // Crash recovery as the start runs it (the windows register with it), finished when the process ends; what a
+            // killed earlier run left is reopened where the start's recovery runs (Program.RunMainWindow)
             Nordemex.MPP.Workbench.RecoveryManager.Initialize();
-            Nordemex.MPP.Workbench.RecoveryManager.GetOrphanData(out string fatal, out int fatalCount);
             AppDomain.CurrentDomain.ProcessExit += (s, e) => Nordemex.MPP.Workbench.RecoveryManager.Done();
         }
 

@@ -45,6 +45,14 @@ namespace Nordemex.MPP.Workbench
             Application.SetCompatibleTextRenderingDefault(false);
             // The licence check: an evaluation copy goes on only through the registration wizard; Cancel ends the program.
             if (!frmRegistration.CheckLicense()) return 0;
+            RunMainWindow(args);
+            return 0;
+        }
+
+        /// <summary>What the start runs after the licence check: the main window, until it closes.</summary>
+        internal static void RunMainWindow(string[] args)
+        {
+            Config cfg = Config.Cfg;
             UsageReporting.Initialize();
             Application.ThreadException += (sender, e) =>
             {
@@ -63,7 +71,6 @@ namespace Nordemex.MPP.Workbench
             cfg.Save();
             cfg.CloseHistory();
             FinishRecovery();
-            return 0;
         }
 
         /// <summary>Runs queued tasks as jobs in the job monitor: made at the start, or on first use by a main window opened without it.</summary>

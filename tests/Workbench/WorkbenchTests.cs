@@ -33,14 +33,10 @@ namespace Nordemex.MPP.Tests.Workbench
             finally { Environment.CurrentDirectory = cwd; }
         }
 
-        static void Recovery(string method, params object[] args)
-        {
-            typeof(Program).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
-        }
-
         /// <summary>
         /// The program stops at the registration wizard (RegistrationTests); behind it, the main window opens as the
-        /// start opens it after the check. NM_TRY_SECONDS keeps it open that long, to be tried by hand.
+        /// start opens it after the check (Program.RunMainWindow, crash recovery first). NM_TRY_SECONDS keeps it open
+        /// that long, to be tried by hand.
         /// </summary>
         [Fact]
         public void MainWindowOpensAsTheStartOpensItAfterTheLicenceCheck()
@@ -50,19 +46,21 @@ namespace Nordemex.MPP.Tests.Workbench
             TargetApplication target; // NM_TRY_TARGET: the .config's TargetApp to try under
             if (Enum.TryParse(Environment.GetEnvironmentVariable("NM_TRY_TARGET"), out target)) BaseConfig.TargetApp = target;
             Form mainForm = BaseConfig.Cfg.MainForm;
-            bool shown = false;
-            using (var main = new frmMain(new string[0]))
-            using (var timer = new Timer { Interval = Math.Max(seconds * 1000, 2000) })
+            DateTime? shown = null;
+            using (var timer = new Timer { Interval = 500 })
             {
-                BaseConfig.Cfg.MainForm = main;
-                timer.Tick += (s, e) => { timer.Stop(); main.Close(); };
-                main.Shown += (s, e) => { shown = true; timer.Start(); };
-                // the windows a killed session left open again (Program.Recovery.cs); recovery finishes as the test process ends
-                Recovery("StartRecovery", main);
-                try { Application.Run(main); }
+                timer.Tick += (s, e) =>
+                {
+                    var main = BaseConfig.Cfg.MainForm as frmMain;
+                    if (main == null || main == mainForm || !main.Visible) return;
+                    shown = shown ?? DateTime.Now;
+                    if (DateTime.Now - shown.Value >= TimeSpan.FromSeconds(Math.Max(seconds, 2))) { timer.Stop(); main.Close(); }
+                };
+                timer.Start();
+                try { typeof(Program).GetMethod("RunMainWindow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }); }
                 finally { BaseConfig.Cfg.MainForm = mainForm; }
             }
-            Assert.True(shown);
+            Assert.NotNull(shown);
         }
 
         [Fact]
