@@ -1914,16 +1914,16 @@ namespace Nordemex.MPP.Workbench
 			// tmrFocus
 			this.tmrFocus.Interval = 200;
 			// dlgOpenQuerySet
-			this.dlgOpenQuerySet.DefaultExt = "nqs";
-			this.dlgOpenQuerySet.Filter = "Query sets (*.nqs)|*.nqs|All files (*.*)|*.*";
+			this.dlgOpenQuerySet.DefaultExt = "nwqs";
+			this.dlgOpenQuerySet.Filter = "Query sets (*.nwqs)|*.nwqs|All files (*.*)|*.*";
 			this.dlgOpenQuerySet.Title = "Open Query Set";
 			// dlgSave
 			this.dlgSave.DefaultExt = "sql";
 			this.dlgSave.Filter = "SQL files (*.sql)|*.sql|Text files (*.txt)|*.txt|All files (*.*)|*.*";
 			this.dlgSave.Title = "Save Query";
 			// dlgSaveQuerySet
-			this.dlgSaveQuerySet.DefaultExt = "nqs";
-			this.dlgSaveQuerySet.Filter = "Query sets (*.nqs)|*.nqs|All files (*.*)|*.*";
+			this.dlgSaveQuerySet.DefaultExt = "nwqs";
+			this.dlgSaveQuerySet.Filter = "Query sets (*.nwqs)|*.nwqs|All files (*.*)|*.*";
 			this.dlgSaveQuerySet.Title = "Save Query Set";
 			// printDialog
 			this.printDialog.UseEXDialog = true;

@@ -81,8 +81,11 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         [Fact]
         public void QuerySetIsSavedAndReopened()
         {
-            string file = Path.Combine(Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + ".nqs");
             Open(TestSettings.PgCs);
+            // a name typed in the analyzer's save dialog gets its extension, the program's query sets' (the main window opens them)
+            var dlg = (FileDialog)typeof(frmQueryAnalyzer).GetField("dlgSaveQuerySet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(qa);
+            string file = Path.Combine(Path.GetTempPath(), "qa" + Guid.NewGuid().ToString("N") + "." + dlg.DefaultExt);
+            Assert.Equal(FileUtils.NWQSExtension, Path.GetExtension(file));
             SQLEditor.SetText(Edit, "select 1 as first");
             Call("AddNewTab");
             SQLEditor.SetText(Edit, "select 2 as second");
