@@ -253,14 +253,19 @@ namespace Nordemex.MPP.Workbench
 
         /// <summary>
         /// Opens (and closes) a connection with the fields; reports the error when asked. A web service's
-        /// provider (Facebook) has no connection to open.
+        /// provider (Facebook) has no connection to open: the service is asked for the token's user instead, so an
+        /// unknown token fails here with the service's message.
         /// </summary>
         public bool TestConnection(bool showError)
         {
             try
             {
                 using (BaseDataProvider provider = CreateDataProvider(ConnectionString, Log, Engine))
+                {
+                    if (Engine == DatabaseUtils.DataProviderType.Facebook)
+                        provider.ExecuteScalar("select uid from user where uid = me()", System.Data.CommandType.Text);
                     return provider.Connection == null || provider.Connection.State == System.Data.ConnectionState.Open;
+                }
             }
             catch (Exception ex)
             {

@@ -42,6 +42,23 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             }
         }
 
+        /// <summary>The dialog's Test asks the service with the token, so an unknown token fails there.</summary>
+        [Fact]
+        public void FacebookTestInTheConnectionDialogAsksTheServiceWithTheToken()
+        {
+            using (var graph = FqlStandIn.FromJson(@"{""tokens"": {""tok1"": ""1""}, ""tables"": {""user"": [{""uid"": 1, ""name"": ""Ann""}]}}"))
+            using (var f = new frmEditConnection(Tools.Workbench))
+            {
+                BaseConfig.Cfg.FacebookGraphURL = graph.Start();
+                f.Engine = DatabaseUtils.DataProviderType.Facebook;
+                f.User = "1";
+                f.Password = "unknown";
+                Assert.False(f.TestConnection(false));
+                f.Password = "tok1";
+                Assert.True(f.TestConnection(false));
+            }
+        }
+
         DataGridView Grid(int page) { return AllControls(Results.TabPages[page]).OfType<DataGridView>().First(); }
         string Cell(int page) { return "" + Grid(page).Rows[0].Cells[0].Value; }
     }
