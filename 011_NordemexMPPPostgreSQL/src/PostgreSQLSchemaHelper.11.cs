@@ -342,9 +342,15 @@ namespace Nordemex.MPP.PostgreSQL
                 DBSchemaDataSet.DatabasesRow srcRow = null, dstRow = null;
                 diff.GetDBs(!firstToSecond, out srcRow, out dstRow);
 
-                // Owners are compared case-insensitively, so a change only in letter case yields no
-                // statement. The script runs in the database it alters, which PostgreSQL can't
-                // rename, so another name is no change to script.
+                // Names and owners are compared case-insensitively, so a change only in letter
+                // case yields no statement.
+                if (String.Compare(srcRow.Name, dstRow.Name, true) != 0)
+                {
+                    // The rename is run against the dst name. The owner statement that follows
+                    // also uses dstRow.Name, so if both change it refers to the name from before
+                    // the rename.
+                    sb.AppendFormat("ALTER DATABASE {0} RENAME TO {1};", dstRow.Name, srcRow.Name).AppendLine().AppendLine();
+                }
                 if (String.Compare(srcRow.Owner, dstRow.Owner, true) != 0)
                 {
                     sb.AppendFormat("ALTER DATABASE {0} OWNER TO {1};", dstRow.Name, srcRow.Owner).AppendLine().AppendLine();

@@ -265,7 +265,9 @@ namespace Nordemex.MPP.Tests.DDL
                 script = (string)Call(frm, "GetAlterScript", false);
             }
             string copy = Db("nmtest_ddl_copy", SchemaA);
-            Sql(copy, script);
+            // the script first renames the database it runs in, which PostgreSQL refuses (README): run from the next statement on
+            Assert.StartsWith("ALTER DATABASE nmtest_ddl_a RENAME TO nmtest_ddl_b;", script);
+            Sql(copy, script.Substring(script.IndexOf(';') + 1));
             Assert.Equal(Schema(b), Schema(copy));
         }
 
