@@ -53,7 +53,7 @@ namespace Nordemex.MPP.Tests.Workbench
         public void AnAnalyzerAndADDLEditorReopenWithTheirTextAfterAKill()
         {
             NewProcess();
-            string nhs = Path.Combine(Path.GetTempPath(), "h27recovery.nhs");
+            string nhs = Path.Combine(Path.GetTempPath(), "recovered-table-schema.nhs");
             DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
             var db = ds.Databases.AddDatabasesRow(1, "o", "nmtest", "", "", "", (int)DatabaseUtils.DataProviderType.PostgreSQLNative, true, false);
             ds._Tables.AddTablesRow(10, db, "o", "recovered_t", "", "", "", "", "public", "", "", "", "", "", "", false);

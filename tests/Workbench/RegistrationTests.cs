@@ -79,7 +79,7 @@ namespace Nordemex.MPP.Tests.Workbench
                 Find<Button>(frm, "btnBack").PerformClick();
                 Find<RadioButton>(frm, "rbtnRequestCE").Checked = true;
                 frm.AcceptButton.PerformClick();
-                Find<TextBox>(frm, "txtFirstName").Text = Find<TextBox>(frm, "txtLastName").Text = Find<TextBox>(frm, "txtEmail").Text = "h21";
+                Find<TextBox>(frm, "txtFirstName").Text = "Eval"; Find<TextBox>(frm, "txtLastName").Text = "User"; Find<TextBox>(frm, "txtEmail").Text = "eval.user@example.com";
                 Assert.StartsWith("http://127.0.0.1:", LicenseContainer.Instance.ServiceURL);
                 frm.AcceptButton.PerformClick();
                 Assert.Contains("licence service could not register", Find<Label>(frm, "lblMessage").Text);
