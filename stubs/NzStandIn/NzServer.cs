@@ -2,7 +2,8 @@
 // PostgreSQL's wire protocol (as the appliance's ODBC driver does) and hands each connection on to the PostgreSQL
 // server holding the appliance's catalog (stubs/nzcompat). The statements only an appliance knows are put in
 // PostgreSQL's words on the way: "select current_sid" asks for the session's backend, "drop session n" ends
-// session n. Everything else, the answers included, passes as it is. Run alone as
+// session n, "explain plangraph" and "explain distribution" ask for PostgreSQL's plan of the statement (as markup, and
+// with what each step hands on). Everything else, the answers included, passes as it is. Run alone as
 // "mono NzStandIn.exe [port, 5482] [PostgreSQL host:port, 127.0.0.1:5481]": not the appliance's own port 5480, which
 // the program leaves out of its connection string, so that the ODBC driver standing in (PostgreSQL's) takes its own.
 using System;
@@ -20,6 +21,7 @@ namespace NzStandIn
         const int SslRequest = 80877103, GssEncRequest = 80877104, CancelRequest = 80877102;
         static readonly Regex DropSession = new Regex(@"^\s*drop\s+session\s+(\d+)\s*;?\s*$", RegexOptions.IgnoreCase);
         static readonly Regex CurrentSid = new Regex(@"\bcurrent_sid\b", RegexOptions.IgnoreCase);
+        static readonly Regex ExplainForm = new Regex(@"^(\s*explain\s+)(plangraph|distribution)\b", RegexOptions.IgnoreCase);
 
         readonly TcpListener listener;
         readonly string pgHost;
@@ -42,6 +44,7 @@ namespace NzStandIn
             Match m = DropSession.Match(sql);
             if (m.Success)
                 return "select pg_terminate_backend(" + m.Groups[1].Value + ")";
+            sql = ExplainForm.Replace(sql, e => e.Groups[1].Value + (e.Groups[2].Value.ToLowerInvariant() == "plangraph" ? "(format xml)" : "(verbose, costs off)"));
             return CurrentSid.Replace(sql, "pg_backend_pid()");
         }
 

@@ -165,6 +165,21 @@ namespace Nordemex.MPP.Tests.Netezza
         }
 
         [Fact]
+        public void QueryExplainShowsEachPlanThroughTheAppliancesFront()
+        {
+            using (var front = new NzStandIn.NzServer(0, "127.0.0.1", int.Parse(Regex.Match(CS, @"port=(\d+)").Groups[1].Value)))
+            using (var h = Helper(Regex.Replace(CS, @"port=\d+", "port=" + front.Port)))
+            using (var dialogs = new Dialogs())
+            using (var frm = (frmExplainQuery)h.GetExplainQueryForm(Regex.Replace(CS, @"port=\d+", "port=" + front.Port), "select c.name from nz_customers c join nz_orders o on o.customer_id = c.id;"))
+            {
+                frm.Show();
+                Assert.Empty(dialogs.Closed);
+                Assert.Equal(new[] { "Explain", "Verbose", "Plan Graph", "Distribution" }, frm.Pages.Cast<TabPage>().Select(p => p.Text));
+                Assert.All(frm.Pages.Cast<TabPage>(), p => Assert.Contains("nz_orders", p.Controls[0].Text));
+            }
+        }
+
+        [Fact]
         public void SystemMonitorShowsTheHostWithNzstats()
         {
             using (var h = Helper())
