@@ -42,6 +42,8 @@ namespace ActiproSoftware.SyntaxEditor
         /// <summary>Takes the selection made in the text box, keeping the direction where it still fits.</summary>
         internal bool Take(int first, int last)
         {
+            // Mono's text box counts a line end after the last line when all is selected
+            last = Math.Min(last, editor.Document.Length);
             if (first == Math.Min(start, end) && last == Math.Max(start, end)) return false;
             start = first;
             end = last;

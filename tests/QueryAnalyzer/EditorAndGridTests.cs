@@ -36,6 +36,21 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         }
 
         [Fact]
+        public void PasteOverAllTheTextReplacesItAndTypingGoesOn()
+        {
+            Clipboard.SetText("select 1");
+            Open(TestSettings.PgCs);
+            Edit.Focus();
+            SQLEditor.SetText(Edit, "select 2\nfrom t");
+            RichTextBox box = Edit.Controls.OfType<RichTextBox>().Single();
+            box.SelectAll();   // as Ctrl+A in the editor
+            using (WhenShown<Form>(f => f.Close()))   // an error, if any
+                Click("mnuEditPaste");
+            Key(box, '0');
+            Assert.Equal("select 10", SQLEditor.GetSelectionOrText(Edit, true));
+        }
+
+        [Fact]
         public void DataBarsArePaintedInTheDefaultGrid()
         {
             Open(TestSettings.PgCs);
