@@ -1,15 +1,19 @@
 /*
  * Stand-in for ODBC drivers that can't be had on Linux here: the Hive ODBC drivers the connection strings name
- * ("Hortonworks Hive ODBC Driver", "Hive", "Apache Hive") and ParAccel's ("ParAccel"). A small ODBC driver for
- * unixODBC that hands every call on to a served driver (MariaDB's Connector/ODBC for Hive, PostgreSQL's psqlODBC
- * for ParAccel), read from its own odbcinst.ini entry:
+ * ("Hortonworks Hive ODBC Driver", "Hive", "Apache Hive"), ParAccel's ("ParAccel") and Greenplum's, which the
+ * connection dialog names "PostgreSQL Unicode". A small ODBC driver for unixODBC that hands every call on to a served
+ * driver (MariaDB's Connector/ODBC for Hive, PostgreSQL's psqlODBC for ParAccel and Greenplum), read from its own
+ * odbcinst.ini entry:
  *   ServedDriver=   path of the served driver's library
- *   Dialect=        Hive or ParAccel: the connection keys the named driver documents
+ *   Dialect=        Hive, ParAccel or Greenplum: the connection keys the named driver documents
  *   ServedSettings= KEY=value;... given to the served driver over the string's own (e.g. where the MariaDB
- *                   standing in for the Hive server listens, or psqlODBC's BoolsAsChar=0)
+ *                   standing in for the Hive server listens, or psqlODBC's BoolsAsChar=0); Greenplum: only on a
+ *                   Greenplum server (its version() names it), a PostgreSQL server's connection gets the served
+ *                   driver as it is
  * Hive: host, port, UserName, Password, schema/database; and, as a Hive driver does, one catalog HIVE whose
  * schemas are the Hive databases, so SQLTables and SQLColumns are answered from information_schema through the
- * served driver. ParAccel: HostName/Server, PortNumber/Port, LogonID/UID, Password, Database.
+ * served driver. ParAccel: HostName/Server, PortNumber/Port, LogonID/UID, Password, Database. Greenplum: the
+ * served driver's keys.
  * Only ANSI entry points: the driver manager converts the wide calls. Built and registered by
  * tests/services/start.sh.
  */
@@ -22,7 +26,7 @@
 #include <sqlext.h>
 #include <odbcinst.h>
 
-enum { PLAIN, HIVE, PARACCEL };
+enum { PLAIN, HIVE, PARACCEL, GREENPLUM };
 
 typedef struct Handle {
     SQLSMALLINT type;
@@ -229,12 +233,35 @@ SQLRETURN SQL_API SQLGetConnectAttr(SQLHDBC dbc, SQLINTEGER attr, SQLPOINTER val
     FWD(SQLGetConnectAttr, dbc, attr, value, max, len);
 }
 
+/* pairs as KEY=value;..., braces only where a value needs them */
+static void join(Pair *q, int m, char *s, size_t size)
+{
+    s[0] = 0;
+    for (int i = 0; i < m; i++) {
+        size_t l = strlen(s);
+        snprintf(s + l, size - l, strpbrk(q[i].val, ";{}") ? "%s%s={%s}" : "%s%s=%s", l ? ";" : "", q[i].key, q[i].val);
+    }
+}
+
+/* whether the served connection's server is Greenplum: its version() names it */
+static int is_greenplum(Handle *h)
+{
+    SQLHSTMT st;
+    char v[512] = "";
+    SQLLEN len;
+    if (!SQL_SUCCEEDED(REAL(h, SQLAllocHandle)(SQL_HANDLE_STMT, h->real, &st))) return 0;
+    if (SQL_SUCCEEDED(REAL(h, SQLExecDirect)(st, (SQLCHAR *)"select version()", SQL_NTS)) && SQL_SUCCEEDED(REAL(h, SQLFetch)(st)))
+        REAL(h, SQLGetData)(st, 1, SQL_C_CHAR, v, sizeof v, &len);
+    REAL(h, SQLFreeHandle)(SQL_HANDLE_STMT, st);
+    return strstr(v, "Greenplum") != NULL;
+}
+
 SQLRETURN SQL_API SQLDriverConnect(SQLHDBC dbc, SQLHWND hwnd, SQLCHAR *in, SQLSMALLINT inlen, SQLCHAR *out,
     SQLSMALLINT outmax, SQLSMALLINT *outlen, SQLUSMALLINT completion)
 {
     Handle *h = (Handle *)dbc;
     Pair p[64], q[64];
-    char given[4096], s[4096], driver[256], lib[1024], dialect[32], settings[1024];
+    char given[4096], s[4096], plain[4096], driver[256], lib[1024], dialect[32], settings[1024];
     int n, m = 0;
     text(in, inlen, given, sizeof given, "");
     n = parse(given, p, 0);
@@ -245,18 +272,15 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC dbc, SQLHWND hwnd, SQLCHAR *in, SQLSM
     SQLGetPrivateProfileString(driver, "Dialect", "", dialect, sizeof dialect, "ODBCINST.INI");
     SQLGetPrivateProfileString(driver, "ServedSettings", "", settings, sizeof settings, "ODBCINST.INI");
     if (!(h->lib = dlopen(lib, RTLD_NOW | RTLD_LOCAL))) return fail(h, "IM003", dlerror());
-    h->dialect = !strcasecmp(dialect, "Hive") ? HIVE : !strcasecmp(dialect, "ParAccel") ? PARACCEL : PLAIN;
+    h->dialect = !strcasecmp(dialect, "Hive") ? HIVE : !strcasecmp(dialect, "ParAccel") ? PARACCEL
+               : !strcasecmp(dialect, "Greenplum") ? GREENPLUM : PLAIN;
 
-    /* the string in the served driver's keys, its entry's settings over them */
+    /* the string in the served driver's keys (plain), its entry's settings over them (s) */
     for (int i = 0; i < n; i++)
         if (i != d) m = put(q, m, served_key(dialect, p[i].key), p[i].val);
+    join(q, m, plain, sizeof plain);
     m = parse(settings, q, m);
-    s[0] = 0;
-    for (int i = 0; i < m; i++) {
-        size_t l = strlen(s);
-        int brace = strpbrk(q[i].val, ";{}") != NULL;   /* braces only where a value needs them */
-        snprintf(s + l, sizeof s - l, brace ? "%s%s={%s}" : "%s%s=%s", l ? ";" : "", q[i].key, q[i].val);
-    }
+    join(q, m, s, sizeof s);
 
     SQLRETURN r = REAL(h, SQLAllocHandle)(SQL_HANDLE_ENV, SQL_NULL_HANDLE, &h->realenv);
     if (SQL_SUCCEEDED(r)) r = REAL(h, SQLSetEnvAttr)(h->realenv, SQL_ATTR_ODBC_VERSION, (SQLPOINTER)(SQLLEN)h->odbcver, 0);
@@ -264,7 +288,12 @@ SQLRETURN SQL_API SQLDriverConnect(SQLHDBC dbc, SQLHWND hwnd, SQLCHAR *in, SQLSM
     if (!SQL_SUCCEEDED(r)) return fail(h, "IM004", "The served driver's SQLAllocHandle failed");
     for (int i = 0; i < h->nattr; i++)
         REAL(h, SQLSetConnectAttr)(h->real, h->attr[i], (SQLPOINTER)h->attrval[i], 0);
-    r = REAL(h, SQLDriverConnect)(h->real, NULL, (SQLCHAR *)s, SQL_NTS, NULL, 0, NULL, SQL_DRIVER_NOPROMPT);
+    /* Greenplum: connected as the string says, then again with the settings where the server is Greenplum */
+    r = REAL(h, SQLDriverConnect)(h->real, NULL, (SQLCHAR *)(h->dialect == GREENPLUM ? plain : s), SQL_NTS, NULL, 0, NULL, SQL_DRIVER_NOPROMPT);
+    if (SQL_SUCCEEDED(r) && h->dialect == GREENPLUM && is_greenplum(h)) {
+        REAL(h, SQLDisconnect)(h->real);
+        r = REAL(h, SQLDriverConnect)(h->real, NULL, (SQLCHAR *)s, SQL_NTS, NULL, 0, NULL, SQL_DRIVER_NOPROMPT);
+    }
     if (SQL_SUCCEEDED(r)) copy_out(given, out, outmax, outlen);
     return r;
 }

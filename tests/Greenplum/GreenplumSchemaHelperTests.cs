@@ -135,6 +135,29 @@ namespace Nordemex.MPP.Tests.Greenplum
 			}, Sales);
 		}
 
+		/// <summary>The connection dialog's Greenplum ODBC engine ("PostgreSQL Unicode", the ODBC driver stand-in on a Greenplum
+		/// server): a table's columns with their distribution, and its DDL.</summary>
+		[Fact]
+		public void OdbcEngineOfTheDialog_ColumnsDistributionAndDdl()
+		{
+			WithSchema("nmt_gp_odbc", (native, nv) =>
+			{
+				Nordemex.MPP.Workbench.Engines.Register();
+				using (var frm = new Nordemex.MPP.Workbench.frmEditConnection(Tools.Workbench))
+				{
+					frm.Engine = DatabaseUtils.DataProviderType.GreenplumODBC;
+					frm.Server = "127.0.0.1"; frm.Port = 5433; frm.User = frm.Password = "nmtest"; frm.Database = "gpstandin";
+					using (var h = Utilities.CreateSchemaHelper(frm.ConnectionString))
+					{
+						var v = h.ServerVersion;
+						var events = Table(h, v, "nmt_gp_odbc", "events");
+						Assert.Equal(new[] { "ts:-1", "kind:1", "n:2" }, h.GetColumns(events.ID, v)[events.ID].Select(c => c.Name + ":" + c.DistribOnIndex).ToArray());
+						Assert.Contains("DISTRIBUTED BY (kind, n)", Ddl(h, v, events));
+					}
+				}
+			}, Sales);
+		}
+
 		[Fact]
 		public void TableSizes_SizesOptionsAndTreemapOfTheDatabase()
 		{

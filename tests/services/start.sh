@@ -64,7 +64,8 @@ mysql -e "CREATE DATABASE IF NOT EXISTS nmtest; CREATE USER IF NOT EXISTS 'nmtes
 # Driver}" (the connection dialog's Hive ODBC engine), served by MariaDB's ODBC driver on MariaDB's port whatever the
 # string's port (HiveServer's, or the metastore's in the native form); database `default`, which every Hive has and the
 # Hive analyzer connects to first. "Driver={ParAccel}" (the dialog's ParAccel ODBC engine), served by PostgreSQL's ODBC
-# driver with booleans as booleans.
+# driver with booleans as booleans. "Driver={PostgreSQL Unicode}" (the dialog's Greenplum ODBC engine) the same on a
+# Greenplum server, as Greenplum's driver hands them; on a PostgreSQL server PostgreSQL's ODBC driver as it is.
 mysql -e 'CREATE DATABASE IF NOT EXISTS `default`'
 SI="$STUBS/OdbcDriverStandIn"
 if [ "$SI/odbcstandin.c" -nt "$SI/bin/libnmodbcstandin.so" ]; then
@@ -81,6 +82,7 @@ for d in "Hive" "Apache Hive" "Hortonworks Hive ODBC Driver"; do
   standin_driver "$d" Hive "$(dpkg -L odbc-mariadb 2>/dev/null | grep 'libmaodbc.so$' | head -1)" "PORT=3306"
 done
 standin_driver ParAccel ParAccel "$(dpkg -L odbc-postgresql 2>/dev/null | grep 'psqlodbcw.so$' | head -1)" "BoolsAsChar=0"
+standin_driver "PostgreSQL Unicode" Greenplum "$(dpkg -L odbc-postgresql 2>/dev/null | grep 'psqlodbcw.so$' | head -1)" "BoolsAsChar=0"
 
 # unixODBC driver for the generic ODBC browser tests (003): MariaDB through odbc-mariadb
 if ! odbcinst -q -d -n "MariaDB Unicode" >/dev/null 2>&1; then
