@@ -681,6 +681,10 @@ namespace Nordemex.MPP.Common {
 
 		public static List<short> GetShortArray(this IDataReader reader, int fieldIndex, List<short> defaultValue = null) {
 			object result = GetValueFromReader(reader, fieldIndex, DBNull.Value);
+			// An ODBC driver hands an array in its text form: {2,3} (an int2vector 2 3)
+			if (result is string) {
+				result = Array.ConvertAll(((string)result).Split(new[] { '{', ',', ' ', '}' }, StringSplitOptions.RemoveEmptyEntries), s => short.Parse(s));
+			}
 			if (result != DBNull.Value && result != null && result is short[]) {
 				return new List<short>(result as short[]);
 			}
