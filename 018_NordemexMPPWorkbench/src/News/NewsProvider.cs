@@ -246,15 +246,15 @@ select *
 				d.Dispose ();
 			}
 
-			if (newsAdapter != null) {
-				IDisposable d = newsAdapter;
-				newsAdapter = null;
-				d.Dispose ();
-			}
-
 			if (newsBuilder != null) {
 				IDisposable d = newsBuilder;
 				newsBuilder = null;
+				d.Dispose ();
+			}
+
+			if (newsAdapter != null) {
+				IDisposable d = newsAdapter;
+				newsAdapter = null;
 				d.Dispose ();
 			}
 		}
