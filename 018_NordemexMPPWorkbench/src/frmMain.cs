@@ -192,10 +192,12 @@ namespace Nordemex.MPP.Workbench
             // merged item that opened it is still in its click, and Mono's item fails when taken from its drop-down.
             // Mono answers a menu item's shortcut wherever its strip's top window is active: the child's own (hidden)
             // menu strip leaves the child, so that only what is merged into the main menu answers keys.
+            // (A child Mono activates as a maximized sibling closes gets no Activated: MdiChildActivate is raised.)
             MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
             if (menu != null) child.Controls.Remove(menu);
-            child.Activated += (s, a) => BeginInvoke((Action)(() => { if (!child.IsDisposed) MergeChild(child, menu); }));
-            child.FormClosed += (s, a) => { RevertChild(child); if (menu != null) menu.Dispose(); };
+            EventHandler activated = (s, a) => BeginInvoke((Action)(() => { if (ActiveMdiChild == child && !child.IsDisposed) MergeChild(child, menu); }));
+            MdiChildActivate += activated;
+            child.FormClosed += (s, a) => { MdiChildActivate -= activated; RevertChild(child); if (menu != null) menu.Dispose(); };
         }
 
         /// <summary>
