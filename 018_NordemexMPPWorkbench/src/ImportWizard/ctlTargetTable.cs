@@ -269,8 +269,10 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                             if (!tableInvalid)
                             {
                                 // Tables and views (plus synonyms where supported) are loaded into
-                                // the cache first, so FindDBObject can also see objects created
+                                // the cache anew first, so FindDBObject can also see objects created
                                 // since the cache was last filled.
+                                cache.Remove(dbInfo2.ID, NodeKind.Tables);
+                                cache.Remove(dbInfo2.ID, NodeKind.Views);
                                 cache.GetDBObjects(dbInfo2.ID, NodeKind.Tables, NodeKind.Table, connectionString, false, null);
                                 cache.GetDBObjects(dbInfo2.ID, NodeKind.Views, NodeKind.View, connectionString, false, null);
 
