@@ -40,7 +40,8 @@ namespace Nordemex.MPP.Tests
             // Crash recovery as the start runs it (the windows register with it), finished when the process ends; what a
             // killed earlier run left is reopened where the start's recovery runs (Program.RunMainWindow)
             Nordemex.MPP.Workbench.RecoveryManager.Initialize();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => Nordemex.MPP.Workbench.RecoveryManager.Done();
+            // (the test runner's domain is unloaded before the process ends, and raises no ProcessExit)
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Nordemex.MPP.Workbench.RecoveryManager.Done();
         }
 
         /// <summary>Runs the static set-up once; call before code that reads BaseConfig.</summary>

@@ -47,14 +47,17 @@ namespace Nordemex.MPP.Tests.Workbench
             if (Enum.TryParse(Environment.GetEnvironmentVariable("NM_TRY_TARGET"), out target)) BaseConfig.TargetApp = target;
             Form mainForm = BaseConfig.Cfg.MainForm;
             DateTime? shown = null;
+            bool closing = false;
             using (var timer = new Timer { Interval = 500 })
             {
                 timer.Tick += (s, e) =>
                 {
+                    // a window that recovery reopened asks, as the main window closes, whether to save its text: no
+                    if (closing) { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.No; return; }
                     var main = BaseConfig.Cfg.MainForm as frmMain;
                     if (main == null || main == mainForm || !main.Visible) return;
                     shown = shown ?? DateTime.Now;
-                    if (DateTime.Now - shown.Value >= TimeSpan.FromSeconds(Math.Max(seconds, 2))) { timer.Stop(); main.Close(); }
+                    if (DateTime.Now - shown.Value >= TimeSpan.FromSeconds(Math.Max(seconds, 2))) { closing = true; main.BeginInvoke(new Action(main.Close)); }
                 };
                 timer.Start();
                 try { typeof(Program).GetMethod("RunMainWindow", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }); }
