@@ -150,7 +150,7 @@ namespace Nordemex.MPP.Common.Import
 			else if (maxValue < short.MaxValue)
 				return "SMALLINT";
 			else if (maxValue < Int32.MaxValue)
-				if (DatabaseUtils.IsSqlServer(providerType))
+				if (DatabaseUtils.IsSqlServer(providerType) || DatabaseUtils.IsMySql(providerType))
 					return "INT";
 				else
 					return "INTEGER";
