@@ -329,6 +329,50 @@ namespace Nordemex.MPP.Tests.Import
                 PgRows("select data_type, character_maximum_length from information_schema.columns where table_name = '" + north + "'"));
         }
 
+        /// <summary>Tools > Import File into a new table on PostgreSQL or MariaDB, as the user answers it; gives the table's rows.</summary>
+        List<string> ImportFileFromMenu(frmMain main, bool my, string file, string table)
+        {
+            var dlg = (FileDialog)typeof(frmMain).GetField("dlgConvert", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            dlg.InitialDirectory = dir;
+            dlg.FilterIndex = 4; // All files (*.*)
+            (my ? myTables : pgTables).Add(table);
+            RunJob("Data import job", () => Menu(main, "mnuImportFile"), new Dictionary<Type, Action<Form>> {
+                { typeof(frmEditConnection), my ? Connect(DatabaseUtils.DataProviderType.MySqlNative, MyCs) : Connect(DatabaseUtils.DataProviderType.PostgreSQLNative, TestSettings.PgCs) },
+                // The file's name typed once the dialog has listed its folder, then Open.
+                { FileDialogForm, f =>
+                {
+                    Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        if (!f.Visible) timer.Dispose();
+                        else if (((ListView)field("mwfFileView")).Items.Count > 0)
+                        {
+                            ((ListView)field("mwfFileView")).SelectedItems.Clear();
+                            ((ComboBox)field("fileNameComboBox")).Text = file;
+                            Click((Button)field("openSaveButton"));
+                        }
+                    };
+                    timer.Start();
+                } },
+                // A .txt file: its fields are of fixed width.
+                { typeof(frmSelectValue), f =>
+                {
+                    f.Controls.OfType<ListBox>().Single().SelectedItem = "Fixed Width Columns File";
+                    Click(f.Controls.OfType<Button>().Single(b => b.Text == "OK"));
+                } },
+                { typeof(frmImportWizard), f =>
+                {
+                    for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
+                        Click(Find<Button>(f, "btnNext"));
+                    Find<TextBox>(f, "edtTable").Text = table;
+                    Click(Find<Button>(f, "btnNext"));
+                    Click(Find<Button>(f, "btnFinish"));
+                } } });
+            string sql = "select * from " + table + " order by 1";
+            return my ? Rows(new MySqlConnection(MyCs), sql) : PgRows(sql);
+        }
+
         [Fact]
         public void ImportFileMenuLoadsCsvFixedWidthExcelAndZippedFilesIntoNewTablesOnPostgreSQLAndMariaDB()
         {
@@ -343,51 +387,26 @@ namespace Nordemex.MPP.Tests.Import
             }
             new FileArchiver().CreateZIP(files[3], new List<string> { files[0] }, null, false);
             using (var main = new frmMain())
-            {
-                var dlg = (FileDialog)typeof(frmMain).GetField("dlgConvert", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-                dlg.InitialDirectory = dir;
                 foreach (bool my in new[] { false, true })
                     foreach (string file in files)
-                    {
-                        string table = "nmt_file_" + Path.GetExtension(file).Substring(1) + "_" + tag;
-                        (my ? myTables : pgTables).Add(table);
-                        RunJob("Data import job", () => Menu(main, "mnuImportFile"), new Dictionary<Type, Action<Form>> {
-                            { typeof(frmEditConnection), my ? Connect(DatabaseUtils.DataProviderType.MySqlNative, MyCs) : Connect(DatabaseUtils.DataProviderType.PostgreSQLNative, TestSettings.PgCs) },
-                            // The file's name typed once the dialog has listed its folder, then Open.
-                            { FileDialogForm, f =>
-                            {
-                                Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-                                var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                                timer.Tick += (s, e) =>
-                                {
-                                    if (!f.Visible) timer.Dispose();
-                                    else if (((ListView)field("mwfFileView")).Items.Count > 0)
-                                    {
-                                        ((ListView)field("mwfFileView")).SelectedItems.Clear();
-                                        ((ComboBox)field("fileNameComboBox")).Text = file;
-                                        Click((Button)field("openSaveButton"));
-                                    }
-                                };
-                                timer.Start();
-                            } },
-                            // A .txt file: its fields are of fixed width.
-                            { typeof(frmSelectValue), f =>
-                            {
-                                f.Controls.OfType<ListBox>().Single().SelectedItem = "Fixed Width Columns File";
-                                Click(f.Controls.OfType<Button>().Single(b => b.Text == "OK"));
-                            } },
-                            { typeof(frmImportWizard), f =>
-                            {
-                                for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
-                                    Click(Find<Button>(f, "btnNext"));
-                                Find<TextBox>(f, "edtTable").Text = table;
-                                Click(Find<Button>(f, "btnNext"));
-                                Click(Find<Button>(f, "btnFinish"));
-                            } } });
-                        string sql = "select * from " + table + " order by 1";
-                        Assert.Equal(new[] { "1|Ann|1.50", "2|Smith, Bob|22.25" }, my ? Rows(new MySqlConnection(MyCs), sql) : PgRows(sql));
-                    }
+                        Assert.Equal(new[] { "1|Ann|1.50", "2|Smith, Bob|22.25" }, ImportFileFromMenu(main, my, file, "nmt_file_" + Path.GetExtension(file).Substring(1) + "_" + tag));
+        }
+
+        [Fact]
+        public void ImportFileMenuLoadsAnExcelDateColumnAsDatesAndLargeNumbersAsIntegersOnPostgreSQLAndMariaDB()
+        {
+            // A date format of the file's own (as openpyxl writes yyyy-mm-dd), not one of Excel's built-in ones
+            string xlsx = Path.Combine(dir, "dates.xlsx");
+            using (var p = new ExcelPackage(new FileInfo(xlsx)))
+            {
+                var sheet = p.Workbook.Worksheets.Add("Data");
+                sheet.Cells["A1"].LoadFromArrays(new[] { new object[] { "n", "day" }, new object[] { 40000, new DateTime(2024, 1, 2) }, new object[] { 2, new DateTime(2024, 2, 29) } });
+                sheet.Cells["B2:B3"].Style.Numberformat.Format = "yyyy-mm-dd";
+                p.Save();
             }
+            using (var main = new frmMain())
+                foreach (bool my in new[] { false, true })
+                    Assert.Equal(new[] { "2|02/29/2024 00:00:00", "40000|01/02/2024 00:00:00" }, ImportFileFromMenu(main, my, xlsx, "nmt_dates_" + tag));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Text.RegularExpressions;
 using OfficeOpenXml;
 
 namespace Nordemex.MPP.Common.Import
@@ -27,11 +28,27 @@ namespace Nordemex.MPP.Common.Import
             FileInfo fi = new FileInfo(fileName);
             ExcelPackage ep = new ExcelPackage(fi);
 
+            // EPPlus gives a date only for the built-in date formats; a number in a cell of another
+            // date or time format (yyyy-mm-dd) is made the date it shows here, in memory only.
+            foreach (ExcelWorksheet worksheet in ep.Workbook.Worksheets)
+                foreach (ExcelRangeBase cell in worksheet.Cells)
+                    if (cell.Value is double && IsDateFormat(cell.Style.Numberformat.Format))
+                        cell.Value = DateTime.FromOADate((double)cell.Value);
+
             // The new package is opened before the old one is released, so a failed load leaves
             // the previous workbook in place.
             DisposePackage();
 
             package = ep;
+        }
+
+        /// <summary>
+        /// A format shows a date or time when, its quoted text, [sections] and escaped, padding or
+        /// fill characters left out, it has a day, month, year, hour, minute or second part.
+        /// </summary>
+        static bool IsDateFormat(string format)
+        {
+            return Regex.Replace(format, "\"[^\"]*\"|\\[[^\\]]*\\]|[\\\\_*].", string.Empty).IndexOfAny("dmyhsDMYHS".ToCharArray()) > -1;
         }
 
         public override Dictionary<int, string> PageNames
