@@ -418,7 +418,22 @@ namespace Nordemex.MPP.Common
 
 			#region Send the message using the simple SendMessage approach or our more complex implementation
 			if (comparer == null)
-				return SendMessage(hTreeWnd, TVM_SORTCHILDREN, extParam, hParentItem);
+			{
+				uint sorted = SendMessage(hTreeWnd, TVM_SORTCHILDREN, extParam, hParentItem);
+				// Mono's tree knows no such message and answers 0: the children are then sorted
+				// here, by their text regardless of case as the message sorts them.
+				if (sorted == 0)
+				{
+					TreeView tree = (TreeView)Control.FromHandle(hTreeWnd);
+					TreeNode selected = tree.SelectedNode;
+					SortChildrenByText(TreeNode.FromHandle(tree, hParentItem).Nodes, recursive);
+					// Removing the selected node moved the selection.
+					if (tree.SelectedNode != selected)
+						tree.SelectedNode = selected;
+					sorted = 1;
+				}
+				return sorted;
+			}
 
 			TVSORTCB lpTVSortCb;
 			lpTVSortCb.hParent = hParentItem;
@@ -436,6 +451,16 @@ namespace Nordemex.MPP.Common
 
 			return retVal;
 			#endregion
+		}
+
+		static void SortChildrenByText(TreeNodeCollection nodes, bool recursive)
+		{
+			TreeNode[] children = nodes.Cast<TreeNode>().OrderBy(n => n.Text, StringComparer.CurrentCultureIgnoreCase).ToArray();
+			nodes.Clear();
+			nodes.AddRange(children);
+			if (recursive)
+				foreach (TreeNode child in children)
+					SortChildrenByText(child.Nodes, true);
 		}
 
 		/// <summary>

@@ -69,6 +69,17 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         }
 
         [Fact]
+        public void SortColumnsAlphabeticallySortsALoadedTablesColumnsByName()
+        {
+            Exec(TestSettings.PgCs, "drop table if exists qa_sort; create table qa_sort (b int, c int, a int)");
+            Open(TestSettings.PgCs);
+            TreeNode columns = Child(TableNode("qa_sort"), "Columns");
+            columns.Expand();
+            Click("pmnuViewSortABC");
+            Assert.Equal(new[] { "a", "b", "c" }, columns.Nodes.Cast<TreeNode>().Select(n => ((NodeTag)n.Tag).Name));
+        }
+
+        [Fact]
         public void RightClickSelectsTheNodeBeforeItsMenuOpens()
         {
             Open(TestSettings.MySqlCs);
