@@ -424,12 +424,7 @@ namespace Nordemex.MPP.Common
 				// here, by their text regardless of case as the message sorts them.
 				if (sorted == 0)
 				{
-					TreeView tree = (TreeView)Control.FromHandle(hTreeWnd);
-					TreeNode selected = tree.SelectedNode;
-					SortChildrenByText(TreeNode.FromHandle(tree, hParentItem).Nodes, recursive);
-					// Removing the selected node moved the selection.
-					if (tree.SelectedNode != selected)
-						tree.SelectedNode = selected;
+					SortChildrenManaged(hTreeWnd, hParentItem, recursive, (a, b) => StringComparer.CurrentCultureIgnoreCase.Compare(a.Text, b.Text));
 					sorted = 1;
 				}
 				return sorted;
@@ -449,19 +444,38 @@ namespace Nordemex.MPP.Common
 
 			System.Runtime.InteropServices.Marshal.FreeHGlobal(wParam);
 
+			// Mono's tree knows no such message either: the comparer is given the items' params here.
+			if (retVal == 0)
+			{
+				SortChildrenManaged(hTreeWnd, hParentItem, false, (a, b) => comparer(GetTreeNodeParam(hTreeWnd, a.Handle), GetTreeNodeParam(hTreeWnd, b.Handle), pSortHandle));
+				retVal = 1;
+			}
 			return retVal;
 			#endregion
 		}
 
-		static void SortChildrenByText(TreeNodeCollection nodes, bool recursive)
+		static void SortChildrenManaged(IntPtr hTreeWnd, IntPtr hParentItem, bool recursive, Comparison<TreeNode> comparison)
 		{
-			TreeNode[] children = nodes.Cast<TreeNode>().OrderBy(n => n.Text, StringComparer.CurrentCultureIgnoreCase).ToArray();
+			TreeView tree = (TreeView)Control.FromHandle(hTreeWnd);
+			TreeNode selected = tree.SelectedNode;
+			SortNodes(TreeNode.FromHandle(tree, hParentItem).Nodes, recursive, Comparer<TreeNode>.Create(comparison));
+			// Removing the selected node moved the selection.
+			if (tree.SelectedNode != selected)
+				tree.SelectedNode = selected;
+		}
+
+		static void SortNodes(TreeNodeCollection nodes, bool recursive, IComparer<TreeNode> comparer)
+		{
+			TreeNode[] children = nodes.Cast<TreeNode>().OrderBy(n => n, comparer).ToArray();
 			nodes.Clear();
 			nodes.AddRange(children);
 			if (recursive)
 				foreach (TreeNode child in children)
-					SortChildrenByText(child.Nodes, true);
+					SortNodes(child.Nodes, true, comparer);
 		}
+
+		/// <summary>The items' params where the tree keeps none of its own (Mono's tree knows no item messages).</summary>
+		static readonly Dictionary<IntPtr, IntPtr> treeNodeParams = new Dictionary<IntPtr, IntPtr>();
 
 		/// <summary>
 		/// Queued sort with no comparer; it runs later on the tree's thread.
@@ -503,6 +517,11 @@ namespace Nordemex.MPP.Common
 
 			System.Runtime.InteropServices.Marshal.FreeHGlobal(wParam);
 
+			if (retVal == 0)
+			{
+				treeNodeParams[hTreeItem] = new IntPtr(lParam);
+				retVal = 1;
+			}
 			return retVal;
 		}
 
@@ -527,6 +546,8 @@ namespace Nordemex.MPP.Common
 				tvItem = (TVITEM)System.Runtime.InteropServices.Marshal.PtrToStructure(wParam, typeof(TVITEM));
 				result = tvItem.lParam;
 			}
+			else
+				treeNodeParams.TryGetValue(hTreeItem, out result);
 
 			System.Runtime.InteropServices.Marshal.FreeHGlobal(wParam);
 

@@ -69,7 +69,7 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
         }
 
         [Fact]
-        public void SortColumnsAlphabeticallySortsALoadedTablesColumnsByName()
+        public void SortColumnsAlphabeticallySortsALoadedTablesColumnsByNameAndBack()
         {
             Exec(TestSettings.PgCs, "drop table if exists qa_sort; create table qa_sort (b int, c int, a int)");
             Open(TestSettings.PgCs);
@@ -77,6 +77,8 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             columns.Expand();
             Click("pmnuViewSortABC");
             Assert.Equal(new[] { "a", "b", "c" }, columns.Nodes.Cast<TreeNode>().Select(n => ((NodeTag)n.Tag).Name));
+            Click("pmnuViewSortABC"); // off again: the table's own order
+            Assert.Equal(new[] { "b", "c", "a" }, columns.Nodes.Cast<TreeNode>().Select(n => ((NodeTag)n.Tag).Name));
         }
 
         [Fact]
