@@ -230,18 +230,20 @@ namespace Nordemex.MPP.Tests.Import
             return t;
         }
 
-        /// <summary>Next through delimiter (CSV only), range and columns; names the new table; accepts the types.</summary>
+        /// <summary>The import wizard: Next through delimiter (CSV only), range and columns to the target page, the new table's name typed there, and Next.</summary>
+        static void NameTable(Form wizard, string table)
+        {
+            for (int i = 0; i < 5 && wizard.Controls.Find("edtTable", true).Length == 0; i++)
+                Click(Find<Button>(wizard, "btnNext"));
+            Find<TextBox>(wizard, "edtTable").Text = table;
+            Click(Find<Button>(wizard, "btnNext"));
+        }
+
+        /// <summary>Names the new table in the wizard and accepts the types.</summary>
         static void ImportThroughWizard(string file, FileKind kind, string table, string cs = null)
         {
             RunJob("Data import job", () => Importer.ImportFile(cs ?? TestSettings.PgCs, file, kind),
-                new Dictionary<Type, Action<Form>> { { typeof(frmImportWizard), f =>
-                {
-                    for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
-                        Click(Find<Button>(f, "btnNext"));
-                    Find<TextBox>(f, "edtTable").Text = table;
-                    Click(Find<Button>(f, "btnNext"));
-                    Click(Find<Button>(f, "btnFinish"));
-                } } });
+                new Dictionary<Type, Action<Form>> { { typeof(frmImportWizard), f => { NameTable(f, table); Click(Find<Button>(f, "btnFinish")); } } });
         }
 
         /// <summary>A loader that reads its data as a file, from the pipe it is given by name (as ParAccel's and Netezza's do).</summary>
@@ -325,13 +327,9 @@ namespace Nordemex.MPP.Tests.Import
                 { MessageBoxForm, f => { refused = (string)MessageBoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); } },
                 { typeof(frmImportWizard), f =>
                 {
-                    for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
-                        Click(Find<Button>(f, "btnNext"));
-                    Find<TextBox>(f, "edtTable").Text = table;
-                    Click(Find<Button>(f, "btnNext")); // refused, the page stays
+                    NameTable(f, table); // refused, the page stays
                     if (refused == null) { f.Close(); return; }
-                    Find<TextBox>(f, "edtTable").Text = other;
-                    Click(Find<Button>(f, "btnNext"));
+                    NameTable(f, other);
                     Click(Find<Button>(f, "btnFinish"));
                 } } });
             Assert.Contains("already exists", refused);
@@ -395,14 +393,7 @@ namespace Nordemex.MPP.Tests.Import
                     f.Controls.OfType<ListBox>().Single().SelectedItem = "Fixed Width Columns File";
                     Click(f.Controls.OfType<Button>().Single(b => b.Text == "OK"));
                 } },
-                { typeof(frmImportWizard), f =>
-                {
-                    for (int i = 0; i < 5 && f.Controls.Find("edtTable", true).Length == 0; i++)
-                        Click(Find<Button>(f, "btnNext"));
-                    Find<TextBox>(f, "edtTable").Text = table;
-                    Click(Find<Button>(f, "btnNext"));
-                    Click(Find<Button>(f, "btnFinish"));
-                } } });
+                { typeof(frmImportWizard), f => { NameTable(f, table); Click(Find<Button>(f, "btnFinish")); } } });
             string sql = "select * from " + table + " order by 1";
             return my ? Rows(new MySqlConnection(MyCs), sql) : PgRows(sql);
         }
