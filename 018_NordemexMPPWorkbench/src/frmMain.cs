@@ -192,11 +192,13 @@ namespace Nordemex.MPP.Workbench
             // merged item that opened it is still in its click, and Mono's item fails when taken from its drop-down.
             // Mono answers a menu item's shortcut wherever its strip's top window is active: the child's own (hidden)
             // menu strip leaves the child, so that only what is merged into the main menu answers keys.
-            // (A child Mono activates as a maximized sibling closes gets no Activated: MdiChildActivate is raised.)
+            // Mono raises only one of the two: no Activated for the child it activates as a maximized sibling closes, no
+            // MdiChildActivate for the child chosen from the Window list; so either merges.
             MenuStrip menu = child.Controls.OfType<MenuStrip>().FirstOrDefault();
             if (menu != null) child.Controls.Remove(menu);
             EventHandler activated = (s, a) => BeginInvoke((Action)(() => { if (ActiveMdiChild == child && !child.IsDisposed) MergeChild(child, menu); }));
             MdiChildActivate += activated;
+            child.Activated += activated;
             child.FormClosed += (s, a) => { MdiChildActivate -= activated; RevertChild(child); if (menu != null) menu.Dispose(); };
         }
 
