@@ -92,9 +92,6 @@ namespace Nordemex.MPP.Workbench
         private System.Windows.Forms.ToolStripDropDownButton tbtnGenerateDelta;
         private System.Windows.Forms.ToolStripMenuItem tbtnGenerateLtoR;
         private System.Windows.Forms.ToolStripMenuItem tbtnGenerateRtoL;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
-        private System.Drawing.Size MinimumSize;
         private Control edtDDL1;
         private Control edtDDL2;
         #endregion
@@ -754,6 +751,8 @@ namespace Nordemex.MPP.Workbench
         private void frmCompareSchema_FormClosing(object sender, FormClosingEventArgs e)
         {
             ToolStripManager.RevertMerge("toolStripApplicationMain");
+            // Reverted here, so the Deactivate the close raises has nothing to revert (Mono's RevertMerge then throws).
+            Deactivate -= frmCompareSchema_Deactivate;
         }
 
         private void frmCompareSchema_FormClosed(object sender, FormClosedEventArgs e)
