@@ -37,17 +37,27 @@ namespace Nordemex.MPP.Workbench
             RebindEntityFilters();
             if (!string.IsNullOrEmpty(querySetFileName))
             {
+                ctlQuerySetTree1.Queries.IsNew = false;   // the set's file is named: its name titles the window
                 ReloadQuerySet();
                 ctlQuerySetTree1.Queries.IsDirty = false;
             }
+            // The initial SQLs are the queries crash recovery kept: unsaved work, each back in the set's tab of its
+            // caption and file, else in a tab of its own.
             if (initSQLs != null)
                 foreach (QueryAnalyzerHelpers.InitialSQLs sql in initSQLs)
                 {
-                    Control edit = string.IsNullOrEmpty(sql.FileName) || !File.Exists(sql.FileName) ? OpenInitialSQL(sql) : null;
-                    if (edit == null)
+                    Control edit = GetAllQueryEdit().FirstOrDefault(q => q.Tag is QueryEditTag tag && tag.TabCaption == sql.TabCaption
+                        && string.Compare(tag.FileName ?? string.Empty, sql.FileName ?? string.Empty, true) == 0);
+                    if (edit == null && !string.IsNullOrEmpty(sql.FileName) && File.Exists(sql.FileName))
+                    {
                         OpenFile(sql.FileName, sql.TabCaption, true, sql.IsSP, sql.IsView);
+                        edit = ActiveQueryEdit;
+                    }
+                    if (edit == null)
+                        edit = OpenInitialSQL(sql);
                     else
-                        SQLEditor.SetModified(edit, false);
+                        SQLEditor.SetText(edit, sql.SQL);
+                    SQLEditor.SetModified(edit, true);
                 }
             if (filesToOpen != null && filesToOpen.Count > 0)
                 OpenFiles(filesToOpen.ToArray());

@@ -10,7 +10,7 @@ namespace Nordemex.MPP.Workbench
     public partial class frmQueryAnalyzer
     {
         /// <summary>
-        /// Fills the checkpoint's data on the UI thread: the connection, the query set, and each tab with text
+        /// Fills the checkpoint's data on the UI thread: the connection, the query set, and each tab with unsaved text
         /// changed since its last recovery save (its file, caption and kind, which recovery reopens).
         /// </summary>
         void DoGetModifiedQueries(CrashRecoverySupport.ModifiedWindowsData modifiedQueries)
@@ -20,7 +20,7 @@ namespace Nordemex.MPP.Workbench
             foreach (Control edit in GetAllQueryEdit())
             {
                 QueryEditTag tag = edit.Tag as QueryEditTag;
-                if (tag != null && tag.LastModifiedTime > tag.LastRecoverySaveTime && SQLEditor.GetTextLength(edit) > 0)
+                if (tag != null && tag.LastModifiedTime > tag.LastRecoverySaveTime && SQLEditor.IsModified(edit) && SQLEditor.GetTextLength(edit) > 0)
                     modifiedQueries.Add(new CrashRecoverySupport.ModifiedWindowData(tag, SQLEditor.GetSelectionOrText(edit, true),
                         tag.FileName ?? string.Empty, CrashRecoverySupport.WindowType.QueryAnalyzer, tag.TabCaption, tag.IsSP, tag.IsView, tag.ImageIndex));
             }

@@ -80,5 +80,78 @@ namespace Nordemex.MPP.Tests.Workbench
                 Assert.Equal("&File &Edit &View &Query &Results &Object &Tools &Plug-ins &Window &Help", Menu(main));
             }
         }
+
+        /// <summary>Of two maximized analyzers, the one chosen from the Window list gets the main menu's merged items, and only it.</summary>
+        [Fact]
+        public void TheWindowChosenFromTheWindowListHasTheMainMenu()
+        {
+            Config.Cfg.QAPromptToSaveSQL = false;
+            Config.Cfg.QAObtainEntityCounts = false;
+            using (var main = new frmMain(new string[0]))
+            {
+                main.Show();
+                var open = typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance);
+                open.Invoke(main, new object[] { TestSettings.PgCs, null, null, null, false });
+                Form first = main.ActiveMdiChild;
+                first.WindowState = FormWindowState.Maximized;
+                open.Invoke(main, new object[] { TestSettings.PgCs, null, null, null, false });
+                Form second = main.MdiChildren.Single(f => f != first);
+                Func<Form, ToolStripItem> query = f => f.MainMenuStrip.Items.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == "&Query");
+                Pump(() => query(first) != null && query(second) == null);
+                ToolStripItem firstQuery = query(first);
+
+                var window = main.MainMenuStrip.MdiWindowListItem;
+                window.ShowDropDown();
+                Application.DoEvents();
+                window.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text.StartsWith("&1 ")).PerformClick();
+                window.HideDropDown();
+                Pump(() => main.MainMenuStrip.Items.Contains(firstQuery), 3000);
+                Assert.Same(first, main.ActiveMdiChild);
+                Assert.Contains(firstQuery, main.MainMenuStrip.Items.Cast<ToolStripItem>());
+                Assert.NotNull(query(second));
+            }
+        }
+
+        /// <summary>
+        /// Schema compare opened from a DDL editor, not maximized (as Compare > Compare with another DDL file opens it):
+        /// the window has the designer's size, and closing it raises no error.
+        /// </summary>
+        [Fact]
+        public void TheCompareWindowOpensAtItsSizeAndClosesWithoutAnError()
+        {
+            string nhs = Path.Combine(Path.GetTempPath(), "mw" + Guid.NewGuid().ToString("N") + ".nhs");
+            var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
+            ds.WriteXml(nhs);
+            var errors = new List<Exception>();
+            ThreadExceptionEventHandler error = (s, e) => errors.Add(e.Exception);
+            EventHandler answer = (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList()) f.DialogResult = DialogResult.OK; };
+            Application.ThreadException += error;
+            Application.Idle += answer;   // "No differences found"
+            try
+            {
+                using (var main = new frmMain(new string[0]))
+                {
+                    main.Show();
+                    main.OpenNonSQLFiles(string.Empty, new List<string> { nhs });
+                    var editor = main.MdiChildren.OfType<frmEditDDL>().Single();
+                    editor.WindowState = FormWindowState.Normal;
+                    var compare = new frmCompareSchema(string.Empty, nhs, null, null, string.Empty, string.Empty, ds, null) { MdiParent = main };
+                    compare.Show();
+                    Pump(() => false, 1000);
+                    Assert.Equal(new System.Drawing.Size(650, 470), compare.MinimumSize);
+                    Assert.True(compare.Width >= 650 && compare.Height >= 470, compare.Size.ToString());
+                    compare.Close();
+                    Pump(() => false, 500);
+                    Assert.Same(editor, main.ActiveMdiChild);
+                }
+            }
+            finally
+            {
+                Application.ThreadException -= error;
+                Application.Idle -= answer;
+            }
+            Assert.Empty(errors);
+        }
     }
 }

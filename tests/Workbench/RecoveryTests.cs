@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -49,6 +50,15 @@ namespace Nordemex.MPP.Tests.Workbench
             while (sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(15); }
         }
 
+        /// <summary>kill -9: no Done, the checkpoint thread and the health file end with the process.</summary>
+        static void Kill(Form main)
+        {
+            ((Thread)Field("checkpointThread").GetValue(null)).Abort();
+            ((IDisposable)Field("indicatorStream").GetValue(null)).Dispose();
+            NewProcess();
+            main.Dispose();
+        }
+
         [Fact]
         public void AnAnalyzerAndADDLEditorReopenWithTheirTextAfterAKill()
         {
@@ -74,11 +84,7 @@ namespace Nordemex.MPP.Tests.Workbench
                 SQLEditor.SetText(qa.Controls.Find("edtQuery", true).First(), "select 'unsaved' as kept");
                 Pump(1500);   // checkpoints
 
-                // kill -9: no Done, the checkpoint thread and the health file end with the process
-                ((Thread)Field("checkpointThread").GetValue(null)).Abort();
-                ((IDisposable)Field("indicatorStream").GetValue(null)).Dispose();
-                NewProcess();
-                main.Dispose();
+                Kill(main);
 
                 using (var next = new frmMain(new string[0]))
                 {
@@ -90,6 +96,57 @@ namespace Nordemex.MPP.Tests.Workbench
                     Assert.Contains(edits, e => SQLEditor.GetSelectionOrText(e, true) == "select 'unsaved' as kept");
                     Assert.Contains(next.MdiChildren.OfType<frmEditDDL>(), f => ((DBSchemaDataSet)typeof(frmEditDDL)
                         .GetField("ds", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))._Tables.Any(t => t.Name == "recovered_t"));
+                }
+            }
+            finally
+            {
+                Recovery("FinishRecovery");
+                NewProcess();
+                RecoveryManager.Initialize();   // the test process goes on with recovery started, as TestSettings starts it
+                Config.Cfg.RecoverySaveTimeMS = interval; Config.Cfg.MainForm = mainForm;
+            }
+        }
+
+        /// <summary>
+        /// An analyzer opened on a query set of two queries (as File > Open opens a .nwqs), one query changed, then a kill:
+        /// the next start opens the set's two tabs under the set's name, the changed one with its text and marked changed.
+        /// </summary>
+        [Fact]
+        public void AQuerySetsAnalyzerReopensWithTheSetsTabsAfterAKill()
+        {
+            NewProcess();
+            string nwqs = Path.Combine(Path.GetTempPath(), "recovered-set.nwqs");
+            File.WriteAllText(nwqs, "<QuerySet><Query><SQL>select 1 as one</SQL><Name>Query 1</Name></Query>" +
+                "<Query><SQL>select 2 as two</SQL><Name>Query 2</Name></Query></QuerySet>");
+            Config.Cfg.QAPromptToSaveSQL = false;
+            int interval = Config.Cfg.RecoverySaveTimeMS;
+            Form mainForm = Config.Cfg.MainForm;
+            Config.Cfg.RecoverySaveTimeMS = 100;
+            try
+            {
+                var main = new frmMain(new string[0]);
+                Config.Cfg.MainForm = main;
+                Recovery("StartRecovery", main);
+                main.Show();
+                main.OpenNonSQLFiles(TestSettings.PgCs, new List<string> { nwqs });
+                var edits = main.MdiChildren.OfType<frmQueryAnalyzer>().Single().Controls.Find("edtQuery", true);
+                SQLEditor.SetText(edits.Single(e => SQLEditor.GetSelectionOrText(e, true) == "select 2 as two"), "select 22 as changed");
+                Pump(1500);   // checkpoints
+                Kill(main);
+
+                using (var next = new frmMain(new string[0]))
+                {
+                    Config.Cfg.MainForm = next;
+                    Recovery("StartRecovery", next);
+                    next.Show();
+                    Pump(500);
+                    var qa = next.MdiChildren.OfType<frmQueryAnalyzer>().Single();
+                    var tabs = qa.Controls.Find("edtQuery", true).ToDictionary(e => ((QueryAnalyzerHelpers.QueryEditTag)e.Tag).TabCaption);
+                    Assert.Equal(new[] { "Query 1", "Query 2" }, tabs.Keys.OrderBy(k => k));
+                    Assert.Equal("select 22 as changed", SQLEditor.GetSelectionOrText(tabs["Query 2"], true));
+                    Assert.True(SQLEditor.IsModified(tabs["Query 2"]));
+                    Assert.False(SQLEditor.IsModified(tabs["Query 1"]));
+                    Assert.Contains("recovered-set", qa.Text);
                 }
             }
             finally
