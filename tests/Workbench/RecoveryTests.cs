@@ -50,24 +50,14 @@ namespace Nordemex.MPP.Tests.Workbench
             while (sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(15); }
         }
 
-        /// <summary>kill -9: no Done, the checkpoint thread and the health file end with the process.</summary>
-        static void Kill(Form main)
-        {
-            ((Thread)Field("checkpointThread").GetValue(null)).Abort();
-            ((IDisposable)Field("indicatorStream").GetValue(null)).Dispose();
-            NewProcess();
-            main.Dispose();
-        }
-
-        [Fact]
-        public void AnAnalyzerAndADDLEditorReopenWithTheirTextAfterAKill()
+        /// <summary>
+        /// A session as the start runs it behind the check (recovery started, then the main window), with work done in it
+        /// and checkpoints taken; then a kill -9 (no Done: the checkpoint thread and the health file end with the process),
+        /// and the next start, whose main window reopened checks.
+        /// </summary>
+        static void KillAndRestart(Action<frmMain> work, Action<frmMain> reopened)
         {
             NewProcess();
-            string nhs = Path.Combine(Path.GetTempPath(), "recovered-table-schema.nhs");
-            DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
-            var db = ds.Databases.AddDatabasesRow(1, "o", "nmtest", "", "", "", (int)DatabaseUtils.DataProviderType.PostgreSQLNative, true, false);
-            ds._Tables.AddTablesRow(10, db, "o", "recovered_t", "", "", "", "", "public", "", "", "", "", "", "", false);
-            ds.WriteXml(nhs);
             Config.Cfg.QAPromptToSaveSQL = false;
             int interval = Config.Cfg.RecoverySaveTimeMS;
             Form mainForm = Config.Cfg.MainForm;
@@ -78,13 +68,13 @@ namespace Nordemex.MPP.Tests.Workbench
                 Config.Cfg.MainForm = main;
                 Recovery("StartRecovery", main);
                 main.Show();
-                var qa = new frmQueryAnalyzer(TestSettings.PgCs, null, null, null, null) { MdiParent = main };
-                qa.Show();
-                new frmEditDDL(nhs) { MdiParent = main }.Show();
-                SQLEditor.SetText(qa.Controls.Find("edtQuery", true).First(), "select 'unsaved' as kept");
+                work(main);
                 Pump(1500);   // checkpoints
 
-                Kill(main);
+                ((Thread)Field("checkpointThread").GetValue(null)).Abort();
+                ((IDisposable)Field("indicatorStream").GetValue(null)).Dispose();
+                NewProcess();
+                main.Dispose();
 
                 using (var next = new frmMain(new string[0]))
                 {
@@ -92,10 +82,7 @@ namespace Nordemex.MPP.Tests.Workbench
                     Recovery("StartRecovery", next);
                     next.Show();
                     Pump(500);
-                    var edits = next.MdiChildren.OfType<frmQueryAnalyzer>().Select(f => f.Controls.Find("edtQuery", true).First());
-                    Assert.Contains(edits, e => SQLEditor.GetSelectionOrText(e, true) == "select 'unsaved' as kept");
-                    Assert.Contains(next.MdiChildren.OfType<frmEditDDL>(), f => ((DBSchemaDataSet)typeof(frmEditDDL)
-                        .GetField("ds", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))._Tables.Any(t => t.Name == "recovered_t"));
+                    reopened(next);
                 }
             }
             finally
@@ -105,6 +92,29 @@ namespace Nordemex.MPP.Tests.Workbench
                 RecoveryManager.Initialize();   // the test process goes on with recovery started, as TestSettings starts it
                 Config.Cfg.RecoverySaveTimeMS = interval; Config.Cfg.MainForm = mainForm;
             }
+        }
+
+        [Fact]
+        public void AnAnalyzerAndADDLEditorReopenWithTheirTextAfterAKill()
+        {
+            string nhs = Path.Combine(Path.GetTempPath(), "recovered-table-schema.nhs");
+            DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            var db = ds.Databases.AddDatabasesRow(1, "o", "nmtest", "", "", "", (int)DatabaseUtils.DataProviderType.PostgreSQLNative, true, false);
+            ds._Tables.AddTablesRow(10, db, "o", "recovered_t", "", "", "", "", "public", "", "", "", "", "", "", false);
+            ds.WriteXml(nhs);
+            KillAndRestart(main =>
+            {
+                var qa = new frmQueryAnalyzer(TestSettings.PgCs, null, null, null, null) { MdiParent = main };
+                qa.Show();
+                new frmEditDDL(nhs) { MdiParent = main }.Show();
+                SQLEditor.SetText(qa.Controls.Find("edtQuery", true).First(), "select 'unsaved' as kept");
+            }, next =>
+            {
+                var edits = next.MdiChildren.OfType<frmQueryAnalyzer>().Select(f => f.Controls.Find("edtQuery", true).First());
+                Assert.Contains(edits, e => SQLEditor.GetSelectionOrText(e, true) == "select 'unsaved' as kept");
+                Assert.Contains(next.MdiChildren.OfType<frmEditDDL>(), f => ((DBSchemaDataSet)typeof(frmEditDDL)
+                    .GetField("ds", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))._Tables.Any(t => t.Name == "recovered_t"));
+            });
         }
 
         /// <summary>
@@ -114,48 +124,24 @@ namespace Nordemex.MPP.Tests.Workbench
         [Fact]
         public void AQuerySetsAnalyzerReopensWithTheSetsTabsAfterAKill()
         {
-            NewProcess();
             string nwqs = Path.Combine(Path.GetTempPath(), "recovered-set.nwqs");
             File.WriteAllText(nwqs, "<QuerySet><Query><SQL>select 1 as one</SQL><Name>Query 1</Name></Query>" +
                 "<Query><SQL>select 2 as two</SQL><Name>Query 2</Name></Query></QuerySet>");
-            Config.Cfg.QAPromptToSaveSQL = false;
-            int interval = Config.Cfg.RecoverySaveTimeMS;
-            Form mainForm = Config.Cfg.MainForm;
-            Config.Cfg.RecoverySaveTimeMS = 100;
-            try
+            KillAndRestart(main =>
             {
-                var main = new frmMain(new string[0]);
-                Config.Cfg.MainForm = main;
-                Recovery("StartRecovery", main);
-                main.Show();
                 main.OpenNonSQLFiles(TestSettings.PgCs, new List<string> { nwqs });
                 var edits = main.MdiChildren.OfType<frmQueryAnalyzer>().Single().Controls.Find("edtQuery", true);
                 SQLEditor.SetText(edits.Single(e => SQLEditor.GetSelectionOrText(e, true) == "select 2 as two"), "select 22 as changed");
-                Pump(1500);   // checkpoints
-                Kill(main);
-
-                using (var next = new frmMain(new string[0]))
-                {
-                    Config.Cfg.MainForm = next;
-                    Recovery("StartRecovery", next);
-                    next.Show();
-                    Pump(500);
-                    var qa = next.MdiChildren.OfType<frmQueryAnalyzer>().Single();
-                    var tabs = qa.Controls.Find("edtQuery", true).ToDictionary(e => ((QueryAnalyzerHelpers.QueryEditTag)e.Tag).TabCaption);
-                    Assert.Equal(new[] { "Query 1", "Query 2" }, tabs.Keys.OrderBy(k => k));
-                    Assert.Equal("select 22 as changed", SQLEditor.GetSelectionOrText(tabs["Query 2"], true));
-                    Assert.True(SQLEditor.IsModified(tabs["Query 2"]));
-                    Assert.False(SQLEditor.IsModified(tabs["Query 1"]));
-                    Assert.Contains("recovered-set", qa.Text);
-                }
-            }
-            finally
+            }, next =>
             {
-                Recovery("FinishRecovery");
-                NewProcess();
-                RecoveryManager.Initialize();   // the test process goes on with recovery started, as TestSettings starts it
-                Config.Cfg.RecoverySaveTimeMS = interval; Config.Cfg.MainForm = mainForm;
-            }
+                var qa = next.MdiChildren.OfType<frmQueryAnalyzer>().Single();
+                var tabs = qa.Controls.Find("edtQuery", true).ToDictionary(e => ((QueryAnalyzerHelpers.QueryEditTag)e.Tag).TabCaption);
+                Assert.Equal(new[] { "Query 1", "Query 2" }, tabs.Keys.OrderBy(k => k));
+                Assert.Equal("select 22 as changed", SQLEditor.GetSelectionOrText(tabs["Query 2"], true));
+                Assert.True(SQLEditor.IsModified(tabs["Query 2"]));
+                Assert.False(SQLEditor.IsModified(tabs["Query 1"]));
+                Assert.Contains("recovered-set", qa.Text);
+            });
         }
     }
 }
