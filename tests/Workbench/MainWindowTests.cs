@@ -36,6 +36,22 @@ namespace Nordemex.MPP.Tests.Workbench
             return string.Join(" ", main.MainMenuStrip.Items.Cast<ToolStripItem>().Where(i => i.Available && !string.IsNullOrEmpty(i.Text)).Select(i => i.Text));
         }
 
+        /// <summary>A schema file of one empty database, as a DDL editor or schema compare opens it.</summary>
+        static string SchemaFile(out Nordemex.MPP.Data.DBSchemaDataSet ds)
+        {
+            string nhs = Path.Combine(Path.GetTempPath(), "mw" + Guid.NewGuid().ToString("N") + ".nhs");
+            ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
+            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
+            ds.WriteXml(nhs);
+            return nhs;
+        }
+
+        /// <summary>A query analyzer on PostgreSQL, as File > New Query Analyzer opens it.</summary>
+        static void NewQueryAnalyzer(frmMain main)
+        {
+            typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { TestSettings.PgCs, null, null, null, false });
+        }
+
         /// <summary>Help > News with news fetched from the service, then the news window closed: the main window stays.</summary>
         [Fact]
         public void ClosingTheNewsWindowLeavesTheMainWindowOpen()
@@ -61,14 +77,11 @@ namespace Nordemex.MPP.Tests.Workbench
         {
             Config.Cfg.QAPromptToSaveSQL = false;
             Config.Cfg.QAObtainEntityCounts = false;
-            string nhs = Path.Combine(Path.GetTempPath(), "mw" + Guid.NewGuid().ToString("N") + ".nhs");
-            var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
-            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
-            ds.WriteXml(nhs);
+            string nhs = SchemaFile(out var ds);
             using (var main = new frmMain(new string[0]))
             {
                 main.Show();
-                typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { TestSettings.PgCs, null, null, null, false });
+                NewQueryAnalyzer(main);
                 Form qa = main.MdiChildren.OfType<frmQueryAnalyzer>().Single();
                 qa.WindowState = FormWindowState.Maximized;
                 Pump(() => Menu(main).Contains("&Query"));
@@ -90,11 +103,10 @@ namespace Nordemex.MPP.Tests.Workbench
             using (var main = new frmMain(new string[0]))
             {
                 main.Show();
-                var open = typeof(frmMain).GetMethod("NewQueryAnalyzer", BindingFlags.NonPublic | BindingFlags.Instance);
-                open.Invoke(main, new object[] { TestSettings.PgCs, null, null, null, false });
+                NewQueryAnalyzer(main);
                 Form first = main.ActiveMdiChild;
                 first.WindowState = FormWindowState.Maximized;
-                open.Invoke(main, new object[] { TestSettings.PgCs, null, null, null, false });
+                NewQueryAnalyzer(main);
                 Form second = main.MdiChildren.Single(f => f != first);
                 Func<Form, ToolStripItem> query = f => f.MainMenuStrip.Items.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == "&Query");
                 Pump(() => query(first) != null && query(second) == null);
@@ -119,10 +131,7 @@ namespace Nordemex.MPP.Tests.Workbench
         [Fact]
         public void TheCompareWindowOpensAtItsSizeAndClosesWithoutAnError()
         {
-            string nhs = Path.Combine(Path.GetTempPath(), "mw" + Guid.NewGuid().ToString("N") + ".nhs");
-            var ds = Nordemex.MPP.Data.DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.PostgreSQLNative);
-            ds.Databases.AddDatabasesRow(1, "nmtest", "nmtest", "", "", "", (int)ds.ProviderType, true, false);
-            ds.WriteXml(nhs);
+            string nhs = SchemaFile(out var ds);
             var errors = new List<Exception>();
             ThreadExceptionEventHandler error = (s, e) => errors.Add(e.Exception);
             EventHandler answer = (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList()) f.DialogResult = DialogResult.OK; };
