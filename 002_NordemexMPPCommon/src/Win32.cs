@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Media;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -8,7 +9,7 @@ namespace Nordemex.MPP.Common
 {
 	/// <summary>
 	/// Window, console and registry helpers the program uses where WinForms has no call of its own.
-	/// They are written with managed calls, so they work wherever WinForms runs.
+	/// They are written with managed calls, so they work wherever WinForms runs; only the check for a sound device asks ALSA.
 	/// </summary>
 	public static class Win32
 	{
@@ -61,12 +62,13 @@ namespace Nordemex.MPP.Common
 		public static bool FlashWindow(Form form, uint flags, uint count, uint timeout)
 		{
 			if (form == null || form.ContainsFocus) return form != null;
-			SystemSounds.Beep.Play();
+			if (canPlaySounds.Value) SystemSounds.Beep.Play();
 			return false;
 		}
 
 		public static bool MessageBeep(MessageBoxIcon icon)
 		{
+			if (!canPlaySounds.Value) return false;
 			switch (icon)
 			{
 				case MessageBoxIcon.Error: SystemSounds.Hand.Play(); break;
@@ -77,6 +79,29 @@ namespace Nordemex.MPP.Common
 			}
 			return true;
 		}
+
+		/// <summary>
+		/// Whether a system sound can be played. Off Windows, Mono plays it through ALSA's default device,
+		/// and where that can't be opened its player thread loops for good, so no sound is started there.
+		/// </summary>
+		private static readonly Lazy<bool> canPlaySounds = new Lazy<bool>(() =>
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) return true;
+			try
+			{
+				IntPtr pcm = IntPtr.Zero;
+				if (snd_pcm_open(ref pcm, "default", 0, 1) < 0) return false; // playback, not blocking
+				snd_pcm_close(pcm);
+				return true;
+			}
+			catch (Exception) { return false; } // no libasound
+		});
+
+		[DllImport("libasound.so.2")]
+		private static extern int snd_pcm_open(ref IntPtr pcm, string name, int stream, int mode);
+
+		[DllImport("libasound.so.2")]
+		private static extern int snd_pcm_close(IntPtr pcm);
 
 		/// <summary>The innermost focused control of a container, following ActiveControl.</summary>
 		public static Control GetFocusedControl(ContainerControl container)

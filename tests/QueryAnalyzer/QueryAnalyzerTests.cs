@@ -154,6 +154,19 @@ namespace Nordemex.MPP.Tests.QueryAnalyzer
             Assert.Equal(0, Results.TabCount);
         }
 
+        // A query that ends while the main window is inactive (always here: Xvfb runs no window manager)
+        // flashes and beeps; on a machine with no sound device that must leave no thread running.
+        [Fact]
+        public void FinishedQueriesLeaveNoThreadBusy()
+        {
+            Open(TestSettings.PgCs);
+            Assert.Null(Form.ActiveForm);
+            for (int i = 0; i < 3; i++) Run("select " + i);
+            var cpu = Process.GetCurrentProcess().TotalProcessorTime;
+            Thread.Sleep(2000);
+            Assert.True((Process.GetCurrentProcess().TotalProcessorTime - cpu).TotalSeconds < 1);
+        }
+
         /// <summary>The main window's File (a maximized child's system menu may come first).</summary>
         ToolStripMenuItem MainFile { get { return host.MainMenuStrip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "&File"); } }
 
