@@ -1,5 +1,7 @@
 // The HTTP side of the SOAP 1.1 service stand-ins (forums here, news in stubs/NewsStandIn): a server on 127.0.0.1 that
-// reads each POSTed envelope and writes back the response element its service gives, or a SOAP fault.
+// reads each POSTed envelope and writes back the response element its service gives, or a SOAP fault. Each connection
+// carries one request and is closed after the answer: Mono's client at times missed an answer on a kept-alive
+// connection (or after a 100 Continue) and waited for it until its call timed out.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +39,7 @@ namespace ForumsStandIn
                     while (true)
                     {
                         TcpClient client = listener.AcceptTcpClient();
-                        new Thread(() => { using (client) Serve(client.GetStream()); }) { IsBackground = true }.Start();   // a thread of its own: a kept-alive connection holds it
+                        new Thread(() => { using (client) Serve(client.GetStream()); }) { IsBackground = true }.Start();
                     }
                 }
                 catch (SocketException) { } // stopped
@@ -51,41 +53,36 @@ namespace ForumsStandIn
             if (listener != null) listener.Stop();
         }
 
-        /// <summary>Answers the requests of one connection (POST with a SOAP envelope) until the client closes it.</summary>
+        /// <summary>Answers the one request (POST with a SOAP envelope) of a connection.</summary>
         void Serve(NetworkStream stream)
         {
             try
             {
-                while (true)
+                string line = ReadLine(stream);
+                if (string.IsNullOrEmpty(line)) return;
+                var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                for (string h; !string.IsNullOrEmpty(h = ReadLine(stream)); )
+                    headers[h.Substring(0, Math.Max(0, h.IndexOf(':'))).Trim()] = h.Substring(h.IndexOf(':') + 1).Trim();
+                string value;
+                int length = headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0;
+                var body = new byte[length];
+                for (int read = 0, n; read < length; read += n)
+                    if ((n = stream.Read(body, read, length - read)) == 0) return;
+                string status = "200 OK";
+                string reply;
+                try
                 {
-                    string line = ReadLine(stream);
-                    if (string.IsNullOrEmpty(line)) return;
-                    var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                    for (string h; !string.IsNullOrEmpty(h = ReadLine(stream)); )
-                        headers[h.Substring(0, Math.Max(0, h.IndexOf(':'))).Trim()] = h.Substring(h.IndexOf(':') + 1).Trim();
-                    string value;
-                    if (headers.TryGetValue("Expect", out value) && value.StartsWith("100"))
-                        Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-                    int length = headers.TryGetValue("Content-Length", out value) ? int.Parse(value) : 0;
-                    var body = new byte[length];
-                    for (int read = 0, n; read < length; read += n)
-                        if ((n = stream.Read(body, read, length - read)) == 0) return;
-                    string status = "200 OK";
-                    string reply;
-                    try
-                    {
-                        if (!line.StartsWith("POST ")) throw new InvalidOperationException("Only SOAP POST requests are served.");
-                        reply = Handle(XDocument.Parse(Encoding.UTF8.GetString(body)));
-                    }
-                    catch (Exception ex)
-                    {
-                        status = "500 Internal Server Error";
-                        reply = new XElement(Soap + "Fault", new XElement("faultcode", "soap:Server"), new XElement("faultstring", ex.Message)).ToString();
-                    }
-                    byte[] content = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + Soap.NamespaceName + "\"><soap:Body>" + reply + "</soap:Body></soap:Envelope>");
-                    Write(stream, Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0}\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: {1}\r\n\r\n", status, content.Length)));
-                    Write(stream, content);
+                    if (!line.StartsWith("POST ")) throw new InvalidOperationException("Only SOAP POST requests are served.");
+                    reply = Handle(XDocument.Parse(Encoding.UTF8.GetString(body)));
                 }
+                catch (Exception ex)
+                {
+                    status = "500 Internal Server Error";
+                    reply = new XElement(Soap + "Fault", new XElement("faultcode", "soap:Server"), new XElement("faultstring", ex.Message)).ToString();
+                }
+                byte[] content = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + Soap.NamespaceName + "\"><soap:Body>" + reply + "</soap:Body></soap:Envelope>");
+                Write(stream, Encoding.ASCII.GetBytes(string.Format("HTTP/1.1 {0}\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: {1}\r\nConnection: close\r\n\r\n", status, content.Length)));
+                Write(stream, content);
             }
             catch (IOException) { } // the client went away
         }
