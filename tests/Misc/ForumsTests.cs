@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Nordemex.MPP.Tests.Misc
 {
-    /// <summary>The forums window over the ForumsService client, against the stand-in service at the configured address.</summary>
+    /// <summary>The forums window (Help > Forums) over the ForumsService client, against the stand-in service at the configured address.</summary>
     [Collection("Registry")]
     public class ForumsTests
     {
@@ -58,9 +58,13 @@ namespace Nordemex.MPP.Tests.Misc
                     }
                 };
                 boxes.Start();
-                using (var frm = new frmForums(string.Empty))
+                using (var main = new Nordemex.MPP.Workbench.frmMain(new string[0]))
                 {
-                    frm.Show();
+                    // Help > Forums, as a user opens it.
+                    main.Show();
+                    var help = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).Single(i => i.Name == "mnuForums");
+                    help.PerformClick();
+                    var frm = Application.OpenForms.OfType<frmForums>().Single();
                     var ds = Field<ForumSearchResultsDataSet>(frm, "ds");
                     Field<TabControl>(frm, "tabLeft").SelectedTab = Field<TabPage>(frm, "pageForums");
                     var forums = Field<TreeView>(frm, "trvForums");
@@ -105,6 +109,19 @@ namespace Nordemex.MPP.Tests.Misc
                     Assert.Equal(new[] { "Distribution keys", "RE: Distribution keys" }, ds.RawResults.Select(r => r.Subject).OrderBy(x => x));
                     Assert.True(ds.RawResults.Single(r => !r.IsReplyIdNull()).TopicId == topic.TopicId);
                     Assert.True(messages.Count == 0, string.Join(" | ", messages));
+
+                    // Its X hides it, and Help > Forums shows the same window again.
+                    frm.Close();
+                    Assert.False(frm.Visible || frm.IsDisposed);
+                    help.PerformClick();
+                    Assert.True(frm.Visible);
+                    Assert.Same(main, frm.Owner);
+                    Assert.Same(frm, Application.OpenForms.OfType<frmForums>().Single());
+
+                    // The hidden or shown forums window does not hold up the main window's close (File > Exit).
+                    main.Close();
+                    Assert.True(main.IsDisposed);
+                    frm.Dispose();
                 }
             }
         }
