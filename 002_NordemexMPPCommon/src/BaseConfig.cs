@@ -1645,6 +1645,7 @@ namespace Nordemex.MPP.Common
 					key.SetValue("ResultDateTimeFormat", QADateTimeFormat, RegistryValueKind.String);
 					key.SetValue("ResultIntFormat", QAIntFormat, RegistryValueKind.String);
 					key.SetValue("ResultNumericFormat", qaNumericFormat, RegistryValueKind.String);
+					key.SetValue("ByteArrayAsHexString", QAByteArrayAsHexString ? "Y" : "N", RegistryValueKind.String);
 
 					key.SetValue("ExcelUseR1C1", QAExcelUseR1C1 ? 1 : 0, RegistryValueKind.DWord);
 					key.SetValue("ExcelAutoFilter", QAExcelAutoFilter ? 1 : 0, RegistryValueKind.DWord);
