@@ -119,8 +119,10 @@ namespace Nordemex.MPP.Common
 				// The connection is created and opened only once, the first time it is used.
 				if (connection == null) 
 				{
-					connection = CreateConnection();
-					connection.Open();
+					IDbConnection newConnection = CreateConnection();
+					try { newConnection.Open(); }
+					catch { newConnection.Dispose(); throw; }
+					connection = newConnection;
 				}
 				return connection;
 			}
@@ -340,7 +342,7 @@ namespace Nordemex.MPP.Common
 						if (tables == null || tables.Length == 0)
 						{
 							filledWithEmptyTable = true;
-							result = adapter.Fill(dataSet);
+							result = adapter.Fill(dataSet, 0, limit == 0 ? 0 : limit + 1, DbDataAdapter.DefaultSourceTableName);
 						}
 						else
 							result = adapter.Fill(0, limit == 0 ? 0 : limit + 1, tables);
@@ -357,9 +359,9 @@ namespace Nordemex.MPP.Common
 					result = limit;
 					foreach (DataTable dt in dataSet.Tables)
 					{
-						// Only tables that reached the limit lose their last row, which is the
-						// extra row asked for at line 338.
-						if (dt.Rows.Count >= limit) 
+						// Only tables that went past the limit lose their last row, which is the
+						// extra row asked for by the limited fill.
+						if (dt.Rows.Count > limit) 
 							dt.Rows.RemoveAt(dt.Rows.Count-1);
 					}
 					throw new MaxRowLimitReachedException(result, "The query returned more than {0} rows. Extra rows were ignored.", limit);
