@@ -716,7 +716,7 @@ namespace Nordemex.MPP.Common
           {
             int colIndex = useHeaderMapping ? headerFieldsMapping[i] : i;
 
-            if ((colIndex > -1) && (colIndex < table.Columns.Count))
+            if ((colIndex > -1) && (colIndex < table.Columns.Count) && (fieldsToExclude == null || !fieldsToExclude.Contains(i)))
             {
               DataColumn dc = table.Columns[colIndex];
               // Only an empty field becomes null. Spaces are kept and passed to the conversion.
@@ -737,7 +737,7 @@ namespace Nordemex.MPP.Common
                     // Only FormatException is rewrapped below. Other failures, such as
                     // OverflowException for "300" in a byte column, or InvalidCastException, pass
                     // through unchanged.
-                    value = Convert.ChangeType(svalue, dc.DataType, CultureInfo.InvariantCulture);
+                    value = (dc.DataType == typeof(byte[])) ? (object)Convert.FromBase64String(svalue) : Convert.ChangeType(svalue, dc.DataType, CultureInfo.InvariantCulture);
                   }
                 }
                 values[colIndex] = value;
