@@ -79,6 +79,14 @@ namespace Nordemex.MPP.Common
             previousFieldString = String.Empty;
             nextLineStartPos = leftToAnalyzeCSV.Length;
           }
+          else if (nextPos < 0)
+          {
+            // The quote is never closed, so it is plain text and the field ends at the next
+            // separator, as for a value such as 'abc that is written without quotes.
+            fieldString = previousFieldString + leftToAnalyzeCSV.Substring(0, i);
+            previousFieldString = String.Empty;
+            nextLineStartPos = i;
+          }
           else
           {
             fieldString = leftToAnalyzeCSV.Substring(0, ++nextPos);
@@ -129,9 +137,9 @@ namespace Nordemex.MPP.Common
       // This is the text after the last separator. For a header a trailing empty field is kept, so
       // a,b, gives three fields as a header but two as data. An empty line gives one empty field
       // as a header and none as data.
-      if (leftToAnalyzeCSV.Length > 0 || isHeader)
+      if (leftToAnalyzeCSV.Length > 0 || previousFieldString.Length > 0 || isHeader)
       {
-        items.Add(leftToAnalyzeCSV);
+        items.Add(previousFieldString + leftToAnalyzeCSV);
       }
 
       for (int x = 0; x < items.Count; x++)
