@@ -47,16 +47,15 @@ namespace Nordemex.MPP.Common.Config
 		}
 
 		/// <summary>
-		/// A missing flag falls back to a boxed bool, which the int cast does not accept; this
-		/// relies on SafeGetRegistryValue returning a stored DWord. Missing colours default to the
+		/// A missing flag falls back to zero, meaning off. Missing colours default to the
 		/// system window colour.
 		/// </summary>
 		public DBHiliteSettings(RegistryKey key)
 		{
 			DBName = BaseConfig.SafeGetRegistryValue( key, "DBName", String.Empty).ToString();
-			UseQueryColor = ((int)BaseConfig.SafeGetRegistryValue(key, "HiliteQuery", (bool)false) != 0);
+			UseQueryColor = ((int)BaseConfig.SafeGetRegistryValue(key, "HiliteQuery", (int)0) != 0);
 			QueryColor = Color.FromArgb((int)BaseConfig.SafeGetRegistryValue(key, "Query", (int)Color.FromKnownColor(KnownColor.Window).ToArgb()));
-			UseSelectorColor = ((int)BaseConfig.SafeGetRegistryValue(key, "HiliteSelector", (bool)false) != 0);
+			UseSelectorColor = ((int)BaseConfig.SafeGetRegistryValue(key, "HiliteSelector", (int)0) != 0);
 			SelectorColor = Color.FromArgb((int)BaseConfig.SafeGetRegistryValue(key, "Selector", (int)Color.FromKnownColor(KnownColor.Window).ToArgb()));
 		}
 
