@@ -81,11 +81,9 @@ namespace Nordemex.MPP.Common.Config
                                 regKey.Dispose();
                         }
 
-                        // List.Contains is case-sensitive while registry names are not, so a
-                        // subkey whose name differs only in case stays in the list and gets
-                        // deleted after being written.
-                        if (values.Contains(s.DBName))
-                            values.Remove(s.DBName);
+                        // Registry names are not case-sensitive, so the written subkey is removed
+                        // from the cleanup list regardless of letter case.
+                        values.RemoveAll(v => string.Compare(v, s.DBName, true) == 0);
                     }
                 }
 
@@ -104,7 +102,7 @@ namespace Nordemex.MPP.Common.Config
             // A name with ^, \, * or -, or ending in $, is taken as a regex pattern.
             bool result = dbName.IndexOfAny("^\\*-".ToCharArray()) > -1 || dbName.EndsWith("$");
             if (!result)
-                result = dbName.IndexOf('[') > 0 || dbName.IndexOf(']') < dbName.Length;
+                result = dbName.IndexOf('[') > -1 || dbName.IndexOf(']') > -1;
 
             return result;
         }
