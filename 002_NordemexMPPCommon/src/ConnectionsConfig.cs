@@ -131,13 +131,13 @@ namespace Nordemex.MPP.Common
 		}
 
 		/// <summary>
-		/// FileMode.Open throws when the file does not exist yet, so reading before the first save
-		/// fails; writing uses Create, which truncates the old file.
+		/// Reading uses OpenOrCreate, so before the first save an empty file is read; writing uses
+		/// Create, which truncates the old file.
 		/// </summary>
 		private IsolatedStorageFileStream GetConnectionsStream(bool forReading)
 		{
 			IsolatedStorageFileStream stream = new IsolatedStorageFileStream(String.Format("{0}Workbench.con", BaseConfig.TargetDBSystem), 
-				forReading ? FileMode.Open : FileMode.Create, 
+				forReading ? FileMode.OpenOrCreate : FileMode.Create, 
 				forReading ? FileAccess.Read : FileAccess.Write, 
 				forReading ? FileShare.Read : FileShare.None ) ;
 			return stream;
