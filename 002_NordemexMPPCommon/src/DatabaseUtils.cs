@@ -466,9 +466,9 @@ namespace Nordemex.MPP.Common {
 				} else {
 					string appName = GetConnectionStringToken(connectionString, "application name");
 					if (!string.IsNullOrEmpty(appName)) {
-						// The test is "> 0", so "HUGEdata" at the very start of the application
-						// name does not match and gives SqlServerNative.
-						if (appName.IndexOf("HUGEdata", StringComparison.InvariantCultureIgnoreCase) > 0) {
+						// "HUGEdata" anywhere in the application name, including at the very
+						// start, gives HUGEdataUsingMSSQL; otherwise SqlServerNative.
+						if (appName.IndexOf("HUGEdata", StringComparison.InvariantCultureIgnoreCase) > -1) {
 							providerType = DataProviderType.HUGEdataUsingMSSQL;
                         } else {
                             providerType = DataProviderType.SqlServerNative;
