@@ -4,6 +4,7 @@ using System.Text;
 using System.Data;
 using System.IO;
 using System.Threading;
+using System.Globalization;
 
 namespace Nordemex.MPP.Common
 {
@@ -53,7 +54,7 @@ namespace Nordemex.MPP.Common
             return string.Empty;
           }
 
-          val = ((DateTime)o).ToString("yyyy-MM-ddTHH:mm:ss.fff");
+          val = ((DateTime)o).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
         }
 
         else
@@ -263,9 +264,9 @@ namespace Nordemex.MPP.Common
           List<string> styles = new List<string>();
           foreach (DataColumn dc in dt.Columns)
           {
-            // Column names are written as they are, without the escaping GetExcelValue gives
+            // Column names get the same escaping GetExcelValue gives
             // string cells.
-            sw.WriteLine(@"    <Cell><Data ss:Type=""String"">{0}</Data><NamedCell ss:Name=""_FilterDatabase{1}""/></Cell>", dc.ColumnName, workSheetNum + 1);
+            sw.WriteLine(@"    <Cell><Data ss:Type=""String"">{0}</Data><NamedCell ss:Name=""_FilterDatabase{1}""/></Cell>", GetExcelValue(dc.ColumnName), workSheetNum + 1);
             // The types and styles lists are filled in column order, so index i in the row loop
             // matches column i.
             if (dc.DataType == typeof(DateTime))
