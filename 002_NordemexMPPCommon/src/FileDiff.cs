@@ -251,7 +251,7 @@ namespace Nordemex.MPP.Common
                     result = Path.Combine(DefaultLocation, ExeName);
                 }
 
-                if (!File.Exists(path))
+                if (!File.Exists(result))
                 {
                     result = Path.Combine(string.IsNullOrEmpty(path) ? DefaultLocation : path, ExeName);
                 }
