@@ -289,6 +289,7 @@ namespace Nordemex.MPP.Common
         {
             bool result = false;
             string tempFilename = System.IO.Path.GetTempFileName();
+            DeleteFileSilent(tempFilename, noLog);
             try
             {
                 tempFilename = System.IO.Path.Combine(dirName, System.IO.Path.GetFileName(tempFilename));
