@@ -220,16 +220,18 @@ namespace Nordemex.MPP.Common.Import
 								if (firstNotNull == null)
 								{
 									typeResolved = true;
-									int maxLeft = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => s[i].ToString().Length).Max();
 									// Measures the digits before the point. For example, "123.45"
-									// gives 3, and with maxLeft 6 the type is NUMERIC(6,2).
+									// gives 3, and with the point and two digits after it the type is
+									// NUMERIC(6,2).
 									int maxRight = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => Convert.ToDouble(s[i]).ToString().IndexOf('.')).Max();
+									int maxInt = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => { string v = Convert.ToDouble(s[i]).ToString(); int p = v.IndexOf('.'); return p < 0 ? v.Length : p; }).Max();
+									int maxFraction = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => { string v = Convert.ToDouble(s[i]).ToString(); int p = v.IndexOf('.'); return p < 0 ? 0 : v.Length - p - 1; }).Max();
 									double maxVal = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => Math.Abs(Convert.ToDouble(s[i]))).Max();
 
 									if (maxRight <= 0)
 										dataType = GetIntegralDataType(maxVal, providerType);
 									else
-										dataType = string.Format("NUMERIC({0},{1})", maxLeft, maxLeft - maxRight - 1);
+										dataType = string.Format("NUMERIC({0},{1})", maxInt + maxFraction + 1, maxFraction);
 								}
 							}
 						}
