@@ -46,8 +46,8 @@ namespace Nordemex.MPP.Common.Import
             }
             oSchemaTable.Clear();
             
-            // Column ordinals here start at 1, while GetOrdinal returns AttNumber minus 1.
-            int currOrdinal = 1;
+            // Column ordinals here start at 0, matching GetValue, while GetOrdinal returns AttNumber minus 1.
+            int currOrdinal = 0;
             foreach (SchemaEntities.ColumnInfo col in columns)
             {
                 DataRow drow = oSchemaTable.NewRow();
