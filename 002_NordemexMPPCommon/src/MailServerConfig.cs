@@ -51,7 +51,7 @@ namespace Nordemex.MPP.Common
       get
       {
         // Fields go in the index order Parse reads: server, port, user, password, SSL flag.
-        return string.Join("\n", new[]
+        return string.Join("\x01", new[]
                                  {
                                    Server
                                    , Port.ToString()
