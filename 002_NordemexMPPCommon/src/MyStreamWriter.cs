@@ -32,8 +32,12 @@ namespace Nordemex.MPP.Common
             }
             else
             {
-                // Passing false leaves the underlying stream open, but buffered text is not
-                // flushed here, so call Flush before disposing.
+                // Passing false leaves the underlying stream open, so buffered text is
+                // flushed here first.
+                if (disposeManaged && BaseStream != null)
+                {
+                    Flush();
+                }
                 base.Dispose(false);
             }
 
