@@ -86,11 +86,11 @@ namespace Nordemex.MPP.Common
                 }
                 string dbName = DatabaseUtils.GetConnectionStringDBName(connectionString);
                 // The key is the lower-cased host, optional port and database name, for example
-                // "Db1:5432|||sales". A connection string with no host gives an empty key, and all
-                // such connections share one entry.
+                // "Db1:5432|||sales". A connection string with no host is keyed by the whole
+                // connection string.
                 return string.Format("{0}{1}|||{2}", hostName, server, dbName).ToLower();
             }
-            return string.Empty;
+            return connectionString ?? string.Empty;
         }
 
         /// <summary>
