@@ -254,11 +254,9 @@ namespace Nordemex.MPP.Common
                         }
                     }
 
-                    // Stops at the first restriction with no value instead of skipping it, since a
-                    // gap would shift later values into the wrong position. For example, with
-                    // order CAT, SCHEM, NAME and a null Catalog, nothing is sent and the whole
-                    // column collection comes back.
-                    if (restValue == null) break;
+                    // A restriction with no value is sent as null instead of being skipped, since a
+                    // gap would shift later values into the wrong position. A null entry places no
+                    // filter on that restriction.
                     restrictions.Add(restValue);
                 }
 
@@ -269,7 +267,7 @@ namespace Nordemex.MPP.Common
 
         /// <summary>
         /// Returns null when the provider has no Columns collection or returns no table. Each value
-        /// is used as given, and a null stops the restriction list as in the overload above.
+        /// is used as given, and a null stops the restriction list.
         /// </summary>
         public List<OleDbODBCColumn> GetColumnsTable(string catalog, string schema, string entity)
         {
@@ -363,13 +361,13 @@ namespace Nordemex.MPP.Common
                     DataRow[] rows = null;
                     if (ct == null)
                     {
-                        // In the fallback path a null result from GetColumnsTable makes Select
-                        // throw.
+                        // In the fallback path a null result from GetColumnsTable leaves the table
+                        // without columns.
                         DataTable sub = GetColumnsTable(table);
-                        rows = sub.Select(string.Empty, "ORDINAL_POSITION");
+                        rows = sub != null ? sub.Select(string.Empty, "ORDINAL_POSITION") : new DataRow[0];
                     }
                     else
-                        rows = ct.Select(string.Format("TABLE_CAT = '{0}' AND TABLE_SCHEM = '{1}' AND TABLE_NAME = '{2}'",
+                        rows = ct.Select(string.Format("ISNULL(TABLE_CAT, '') = '{0}' AND ISNULL(TABLE_SCHEM, '') = '{1}' AND TABLE_NAME = '{2}'",
                             SqlUtils.DoubleStringQuotes(table.Catalog),
                             SqlUtils.DoubleStringQuotes(table.Schema),
                             SqlUtils.DoubleStringQuotes(table.Name)), "ORDINAL_POSITION");
@@ -452,7 +450,6 @@ namespace Nordemex.MPP.Common
                         }
                     }
 
-                    if (restValue == null) break;
                     restrictions.Add(restValue);
                 }
 
@@ -487,10 +484,10 @@ namespace Nordemex.MPP.Common
                     if (ct == null)
                     {
                         DataTable sub = GetProcedureParameters(proc);
-                        rows = sub.Select(string.Empty, "ORDINAL_POSITION");
+                        rows = sub != null ? sub.Select(string.Empty, "ORDINAL_POSITION") : new DataRow[0];
                     }
                     else
-                        rows = ct.Select(string.Format("PROCEDURE_CAT = '{0}' AND PROCEDURE_SCHEM = '{1}' AND PROCEDURE_NAME = '{2}'",
+                        rows = ct.Select(string.Format("ISNULL(PROCEDURE_CAT, '') = '{0}' AND ISNULL(PROCEDURE_SCHEM, '') = '{1}' AND PROCEDURE_NAME = '{2}'",
                             SqlUtils.DoubleStringQuotes(proc.Catalog),
                             SqlUtils.DoubleStringQuotes(proc.Schema),
                             SqlUtils.DoubleStringQuotes(proc.Name)), "ORDINAL_POSITION");
