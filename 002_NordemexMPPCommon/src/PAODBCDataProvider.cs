@@ -100,9 +100,9 @@ namespace Nordemex.MPP.Common
 			parameter.OdbcType = t;
 			parameter.Direction = direction;
 			parameter.IsNullable = isNullable;
-			// Unlike the other providers, null is not converted to DBNull, so the raw value is
-			// passed to the driver.
-			parameter.Value = value;
+			// As with the other providers, a null value becomes DBNull when the parameter is
+			// nullable.
+			parameter.Value = isNullable && value == null ? DBNull.Value : value;
 			return parameter;
 		}
 
