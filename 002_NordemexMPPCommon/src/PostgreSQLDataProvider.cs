@@ -102,10 +102,10 @@ namespace Nordemex.MPP.Common
 				case DbType.SByte: t = NpgsqlDbType.Bit; break;
 				case DbType.Boolean: t = NpgsqlDbType.Boolean; break;
 				case DbType.Currency: t = NpgsqlDbType.Money; break;
-				case DbType.Date:
-				// DateTime maps to Date, so the time-of-day part is not carried by the parameter
+				case DbType.Date: t = NpgsqlDbType.Date; break;
+				// DateTime maps to Timestamp, so the time-of-day part is carried by the parameter
 				// type.
-				case DbType.DateTime: t = NpgsqlDbType.Date; break;
+				case DbType.DateTime: t = NpgsqlDbType.Timestamp; break;
 				case DbType.Time: t = NpgsqlDbType.Time; break;
 				case DbType.Decimal: t = NpgsqlDbType.Numeric; break;
 				case DbType.Double: t = NpgsqlDbType.Double; break;
