@@ -2308,6 +2308,7 @@ namespace Nordemex.MPP.Common
 					{
 						PartitionRange partitionRange = null;
 						string partName = string.Empty;
+						string previousPartitionName = string.Empty;
 						// Assumes every rule in this level is a PartitionRange once the first one
 						// is; a mixed list would throw InvalidCastException during the cast in
 						// foreach.
@@ -2320,7 +2321,7 @@ namespace Nordemex.MPP.Common
 								// trailing number after an underscore. For example "p_1" covering
 								// 1..10 and "p_2" covering 10..20 become one range "p" covering
 								// 1..20.
-								if (partitionRange != null && partitionRange2.RangeStart == partitionRange.RangeEnd && partitionRange2.Interval == partitionRange.Interval && AreTheSamePartitionNames(partitionRange2.PartitionName, partitionRange.PartitionName, out partName))
+								if (partitionRange != null && partitionRange2.RangeStart == partitionRange.RangeEnd && partitionRange2.Interval == partitionRange.Interval && AreTheSamePartitionNames(partitionRange2.PartitionName, previousPartitionName, out partName))
 								{
 									// Only the copy built below is widened; the stored rules in
 									// Rules keep their own bounds.
@@ -2345,6 +2346,7 @@ namespace Nordemex.MPP.Common
 									partitionRange = new PartitionRange(partitionRange2.RuleID, partitionRange2.RangeStart, partitionRange2.RangeEnd, partitionRange2.Interval, partitionRange2.RangeStartIncluded, partitionRange2.RangeEndIncluded, partitionRange2.PartitionName, partitionRange2.IsDefault, partitionRange2.IsTemplate, partitionRange2.TableSpace, string.Empty, partitionRange2.StorageOptions, 0L, partitionRange2.Level);
 									list.Add(partitionRange);
 								}
+								previousPartitionName = partitionRange2.PartitionName;
 							}
 						}
 					}
