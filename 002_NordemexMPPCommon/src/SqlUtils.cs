@@ -1015,7 +1015,13 @@ namespace Nordemex.MPP.Common
                     if (tp.Kind == SqlTokenKind.Comment || tp.Kind == SqlTokenKind.Literal)
                     {
                         int start = tp.StartIndex + tp.StartToken.Length;
-                        int end = tp.EndIndex - tp.EndToken.Length;
+                        int end = tp.EndIndex;
+                        // An unterminated token runs to the end of the text without its end token.
+                        if (end - tp.EndToken.Length >= start &&
+                            string.CompareOrdinal(sql, end - tp.EndToken.Length, tp.EndToken, 0, tp.EndToken.Length) == 0)
+                        {
+                            end -= tp.EndToken.Length;
+                        }
                         sRet = sRet.Remove(start, end - start).Insert(start, string.Empty.PadRight(end - start, replacement));
                     }
                 }
