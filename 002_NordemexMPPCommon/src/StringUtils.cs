@@ -139,10 +139,10 @@ namespace Nordemex.MPP.Common
                     // whitespace are skipped.
                     if (includeBlank || (!StringUtils.IsNull(s) && s.TrimEnd().Length > 0))
                     {
-                        // The delimiter goes before every token except the one at startIndex. If
-                        // that first token was skipped as blank, the result starts with a
-                        // delimiter. For example, {"", "a"} with "," gives ",a".
-                        if (i > startIndex)
+                        // The delimiter goes before every token except the first one in range.
+                        // Tokens skipped as blank add no delimiter. For example, {"", "a"} with
+                        // "," gives "a".
+                        if (i > Math.Max(startIndex, 0) && (includeBlank || sb.Length > 0))
                             sb.Append(delimiter);
 
                         sb.Append(s);
@@ -344,10 +344,11 @@ namespace Nordemex.MPP.Common
             {
                 // remove leading whitespace, '0', or 'x' characters
                 string toParse = s.TrimStart(' ', '0', 'x', 'X');
+                if (toParse.Length == 0 && s.IndexOf('0') >= 0)
+                    toParse = "0";
                 // NumberStyles.HexNumber does not accept a "0x" prefix, hence the TrimStart above.
                 // Trimming also removes every leading '0' and any 'x' anywhere in the leading run.
-                // "0" and "000" therefore become "", which fails to parse and gives defaultValue
-                // and not 0.
+                // "0" and "000" therefore become "", which is then parsed as "0".
                 bool wrote = Int32.TryParse(toParse, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out i);
                 if (wrote)
                     return i;
@@ -369,6 +370,8 @@ namespace Nordemex.MPP.Common
             {
                 // remove leading whitespace, '0', or 'x' characters
                 string toParse = s.TrimStart(' ', '0', 'x', 'X');
+                if (toParse.Length == 0 && s.IndexOf('0') >= 0)
+                    toParse = "0";
                 bool wrote = UInt32.TryParse(toParse, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out i);
                 if (wrote)
                     return i;
@@ -456,9 +459,9 @@ namespace Nordemex.MPP.Common
 
             if (!String.IsNullOrEmpty(s))
             {
-                // AllowDecimalPoint alone rejects a sign or exponent in the invariant pass. "-1.5"
-                // falls through to the current-culture retry, which allows a leading sign.
-                if (decimal.TryParse(s, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out dec))
+                // The invariant pass allows a decimal point and a leading sign but no exponent,
+                // so "-1.5" is read the same on every machine.
+                if (decimal.TryParse(s, NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out dec))
                     return dec;
 
                 if (decimal.TryParse(s, out dec))
@@ -676,7 +679,7 @@ namespace Nordemex.MPP.Common
                 }
                 else if (Double.TryParse(s.Substring(0, firstNonDigitOrDecimalIndex), out val))
                 {
-                    string type = s.Substring(firstNonDigitOrDecimalIndex);
+                    string type = s.Substring(firstNonDigitOrDecimalIndex).Trim();
 
                     // An unknown suffix leaves val unscaled. For example, "2xb" gives 2.
                     switch (type.ToLower())
@@ -714,6 +717,8 @@ namespace Nordemex.MPP.Common
                             }
                     }
                 }
+                else
+                    val = defaultValue;
             }
 
             // Convert.ToUInt64 rounds to the nearest value, with halves going to even. It throws
@@ -1194,23 +1199,21 @@ namespace Nordemex.MPP.Common
 
             if (!String.IsNullOrEmpty(s))
             {
-                // lastChar is never updated in the loop, so it stays '\0'.
+                // lastChar holds the previous character of s.
                 char lastChar = '\0';
                 for (int i = 0; i < s.Length; ++i)
                 {
                     char c = s[i];
                     if (char.IsUpper(c))
                     {
-                        // No space is put after whitespace. A leading capital also gets a space,
-                        // because lastChar starts as '\0'. For example, "MyName" becomes " My
-                        // Name".
-                        if (lastChar != ' ' && lastChar != '\t' && lastChar != '\r' && lastChar != '\n')
+                        // No space is put after whitespace or before the first character. For
+                        // example, "MyName" becomes "My Name".
+                        if (i > 0 && lastChar != ' ' && lastChar != '\t' && lastChar != '\r' && lastChar != '\n')
                         {
                             if (treatConsecutiveUpperCharsAsSingleWord)
                             {
                                 // With this flag set, a capital followed by another capital gets
-                                // no space. For example, "SQLQuery" becomes "SQL Query" with the
-                                // leading space above.
+                                // no space. For example, "SQLQuery" becomes "SQL Query".
                                 bool isNextCharUpper = i < s.Length - 1 ? char.IsUpper(s[i + 1]) : false;
                                 if (!isNextCharUpper)
                                 {
@@ -1224,6 +1227,7 @@ namespace Nordemex.MPP.Common
                         }
                     }
                     sb.Append(c);
+                    lastChar = c;
                 }
             }
             return sb.ToString();
