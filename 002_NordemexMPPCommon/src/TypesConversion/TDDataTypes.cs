@@ -15,14 +15,19 @@ namespace Nordemex.MPP.Common.TypesConversion
         private static Dictionary<string, string> abbreviations = new Dictionary<string, string>();
 
         /// <summary>
+        /// Set once the table has been completely filled.
+        /// </summary>
+        private static volatile bool initialized;
+
+        /// <summary>
         /// Initializes static variables of the class
         /// </summary>
         public static void Initialize()
         {
             // Double-checked fill: the outer test skips the lock once filled, and the inner test
-            // stops a second thread from filling again. Another thread can see a partly filled
-            // table while it is being filled.
-            if (abbreviations.Count == 0)
+            // stops a second thread from filling again. The outer test passes only after the
+            // table has been completely filled.
+            if (!initialized)
             {
                 lock (abbreviations)
                 {
@@ -84,6 +89,7 @@ namespace Nordemex.MPP.Common.TypesConversion
                         abbreviations["AT"] = "TIME(n)";
 
                         abbreviations["UT"] = "UDT";
+                        initialized = true;
                     }
                 }
             }
@@ -206,17 +212,18 @@ namespace Nordemex.MPP.Common.TypesConversion
                 precision = -1;
             }
 
-            if (length > 0 || precision > 0)
+            bool zeroFraction = precision == 0 && result.StartsWith("TIME", StringComparison.OrdinalIgnoreCase);
+            if (length > 0 || precision > 0 || zeroFraction)
             {
                 int pos = result.IndexOf("(n", System.StringComparison.OrdinalIgnoreCase);
                 if (pos > -1)
                 {
                     // Replaces the 'n' after '(' with the number; precision wins over length when
                     // both are positive.
-                    result = result.Remove(pos + 1, 1).Insert(pos + 1, precision > 0 ? precision.ToString() : length.ToString());
+                    result = result.Remove(pos + 1, 1).Insert(pos + 1, precision > 0 || zeroFraction ? precision.ToString() : length.ToString());
                 }
 
-                if (scale > 0)
+                if (scale >= 0)
                 {
                     bool commaSep = true;
                     pos = result.IndexOf(",m", System.StringComparison.OrdinalIgnoreCase);
@@ -238,6 +245,10 @@ namespace Nordemex.MPP.Common.TypesConversion
                         // "DECIMAL(10, 2)".
                         result = result.Remove(pos + 1, 1).Insert(pos + 1, (commaSep ? " " : String.Empty) + scale.ToString());
                     }
+                }
+                else
+                {
+                    result = result.Replace(",m", String.Empty).Replace("(m", "(");
                 }
             }
             else
