@@ -243,7 +243,7 @@ namespace Nordemex.MPP.Common
 					}
 					catch (Exception e)
 					{
-						log.error(e);
+						Log.error(e);
 						detectedSchemaHelper = null;
 					}
 
