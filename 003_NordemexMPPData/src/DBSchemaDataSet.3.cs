@@ -456,7 +456,7 @@ namespace Nordemex.MPP.Data {
     public void AssignFunctionInfo(long udfID, out UDFInfo udf) {
       FunctionsRow uRow = Functions.FindByID(udfID);
       udf = new UDFInfo(uRow.ID, uRow.Owner, uRow.Schema, uRow.Name, uRow.Description, uRow.Result, uRow.NumArgs, uRow.Arguments, uRow.Signature,
-        uRow.IsReturnsNullOnNullInputNull() || uRow.ReturnsNullOnNullInput, !uRow.IsDependenciesNull() && uRow.Deterministic, false, uRow.ExternalName, uRow.Dependencies);
+        uRow.IsReturnsNullOnNullInputNull() || uRow.ReturnsNullOnNullInput, !uRow.IsDeterministicNull() && uRow.Deterministic, false, uRow.ExternalName, uRow.Dependencies);
       udf.Language = uRow.Language;
       udf.ReturnsSet = !uRow.IsReturnsSetNull() && uRow.ReturnsSet;
       udf.Volatile = uRow.VolatileDefinition;
@@ -481,7 +481,7 @@ namespace Nordemex.MPP.Data {
     public void AssignWindowFunctionInfo(long udwfID, out UDFInfo windowFunction) {
       WindowFunctionsRow uRow = WindowFunctions.FindByID(udwfID);
       windowFunction = new UDFInfo(uRow.ID, uRow.Owner, uRow.Schema, uRow.Name, uRow.Description, uRow.Result, uRow.NumArgs, uRow.Arguments, uRow.Signature,
-        uRow.IsReturnsNullOnNullInputNull() || uRow.ReturnsNullOnNullInput, !uRow.IsDependenciesNull() && uRow.Deterministic, false, uRow.ExternalName, uRow.Dependencies);
+        uRow.IsReturnsNullOnNullInputNull() || uRow.ReturnsNullOnNullInput, !uRow.IsDeterministicNull() && uRow.Deterministic, false, uRow.ExternalName, uRow.Dependencies);
       windowFunction.Language = uRow.Language;
       windowFunction.ReturnsSet = !uRow.IsReturnsSetNull() && uRow.ReturnsSet;
       windowFunction.Volatile = uRow.VolatileDefinition;
