@@ -292,7 +292,7 @@ namespace Nordemex.MPP.Data
                                     lp.SocketBufSize, lp.AdjustDistZeroInt, lp.SkipRows);
                             }
 
-                            List<ColumnInfo> tableColumns = columns[toAdd.ID];
+                            List<ColumnInfo> tableColumns = columns.ContainsKey(toAdd.ID) ? columns[toAdd.ID] : null;
                             DBSchemaDataSet.ExtTablesRow extRow = this.ExtTables.AddExtTablesRow(toAdd.ID, dbRow, toAdd.Owner, toAdd.Name, toAdd.Description,
                                 eTableInfo.DataObject, eTableInfo.MaxErrors, eTableInfo.Delimiter, eTableInfo.RejectFile, eTableInfo.DateStyle,
                                 eTableInfo.CodeSet, eTableInfo.QuotedValue, eTableInfo.NullValue, eTableInfo.Escape, eTableInfo.CrInString, eTableInfo.TruncString,
@@ -304,6 +304,7 @@ namespace Nordemex.MPP.Data
                                 eTableNzInfo.RejectLimit, eTableNzInfo.RejectLimitInRows, eTableNzInfo.ErrTableSchema, eTableNzInfo.ErrTableName,
                                 eTableNzInfo.IsWritable, eTableNzInfo.Encoding);
 
+                            if (tableColumns != null)
                             foreach (ColumnInfo colInfo in tableColumns)
                             {
 
@@ -431,11 +432,11 @@ namespace Nordemex.MPP.Data
                 }
 
                 // Window Functions
-                if (windowFunctionsToAdd != null && udfDefinitions != null)
+                if (windowFunctionsToAdd != null && windowFunctionDefinitions != null)
                 {
                     foreach (UDFInfo uInfo in windowFunctionsToAdd)
                     {
-                        UDFInfo fncDef = udfDefinitions.ContainsKey(((LibraryInfo)uInfo).ID) ? udfDefinitions[((LibraryInfo)uInfo).ID] : null;
+                        UDFInfo fncDef = windowFunctionDefinitions.ContainsKey(((LibraryInfo)uInfo).ID) ? windowFunctionDefinitions[((LibraryInfo)uInfo).ID] : null;
                         if (fncDef != null)
                         {
                             this.WindowFunctions.AddWindowFunctionsRow(dbRow, fncDef.Owner, fncDef.Schema, fncDef.Name, fncDef.Language, fncDef.Body,
