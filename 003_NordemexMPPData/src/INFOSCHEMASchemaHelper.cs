@@ -343,6 +343,7 @@ SELECT c.CONSTRAINT_NAME, -- 0
             cu.TABLE_SCHEMA = c.CONSTRAINT_SCHEMA
         AND cu.TABLE_NAME = c.TABLE_NAME
         AND cu.REFERENCED_TABLE_NAME = c.REFERENCED_TABLE_NAME
+        AND cu.CONSTRAINT_NAME = c.CONSTRAINT_NAME
  WHERE cu.REFERENCED_TABLE_NAME IS NOT NULL{0}{1}
  ORDER BY c.CONSTRAINT_NAME, c.TABLE_NAME, cu.ORDINAL_POSITION", GetDbFilter(db.ID, (objectID > 0) ? @"TABLE_SCHEMA" : @"REFERENCED_TABLE_SCHEMA",
           (objectID > 0) ? @"cu" : @"cu", true), GetObjectFilter((objectID > 0) ? objectID : parentObjectID, (objectID > 0) ? @"TABLE_NAME" : @"REFERENCED_TABLE_NAME",
