@@ -152,7 +152,7 @@ namespace Nordemex.MPP.Data
 								// Matched by name ignoring case; an unknown type yields null and
 								// the size suffix is skipped, leaving only the bare "name type"
 								// text.
-								var sqlType = dataTypes.FirstOrDefault((dt) => string.Compare(dt.Name, param.Type, true) == 0);
+								var sqlType = dataTypes == null ? null : dataTypes.FirstOrDefault((dt) => string.Compare(dt.Name, param.Type, true) == 0);
 								if (sqlType != null && !string.IsNullOrEmpty(sqlType.CreateParameters))
 								{
 									// CreateParameters is lowered, then each placeholder word is
@@ -249,10 +249,10 @@ namespace Nordemex.MPP.Data
 					if (DataProvider != null)
 					{
 						OleDbODBCCacheManager.OleDbODBCCache cache = OleDbODBCCacheManager.Get(DataProvider);
-						// The cache is dereferenced without a null check here, unlike in the
-						// ConnectionString setter. The same product version string is passed for
+						// The cache and its metadata are checked as in the ConnectionString
+						// setter. The same product version string is passed for
 						// both version arguments.
-						if (cache.MetaData != null)
+						if (cache != null && cache.MetaData != null)
 						{
 							version = new VersionInfo(cache.MetaData.MetaInfo.DataSourceProductVersion, cache.MetaData.MetaInfo.DataSourceProductVersion, DataProvider.ConnectionString);
 						}
@@ -1161,7 +1161,7 @@ namespace Nordemex.MPP.Data
 			if (DataProvider != null)
 			{
 				OleDbODBCCacheManager.OleDbODBCCache cache = OleDbODBCCacheManager.Get(DataProvider);
-				if (cache.MetaData != null)
+				if (cache != null && cache.MetaData != null)
 				{
 					// Only an explicit Sensitive identifier case counts as case-sensitive.
 					// Insensitive, unknown or missing metadata all return false.
