@@ -212,7 +212,7 @@ namespace Nordemex.MPP.Data
 
                 if (value != null)
                 {
-                    // Renumbers live rows 1..n in table order and skips deleted ones, e.g.
+                    // Renumbers live rows 1..n in sequence order and skips deleted ones, e.g.
                     // sequences 5, 9 and 12 become 1, 2 and 3.
                     AssignSequences(value);
                     value.Columns.TableNewRow += Columns_TableNewRow;
@@ -242,7 +242,7 @@ namespace Nordemex.MPP.Data
             int sequence = 0;
             int temp;
 
-            foreach (ColumnsDataSet.ColumnsRow row in value.Columns)
+            foreach (ColumnsDataSet.ColumnsRow row in value.Columns.Select(string.Empty, "Sequence ASC"))
             {
                 if (row.RowState == DataRowState.Deleted)
                     continue;
