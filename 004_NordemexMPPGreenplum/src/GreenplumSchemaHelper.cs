@@ -361,7 +361,7 @@ select localoid as TableID, attrnums as DistribCols
 				Dictionary<long, Dictionary<short, string>> cols = new Dictionary<long, Dictionary<short, string>>();
 
 				string partFilter = String.Empty;
-				if (objectID > -1)
+				if (objectID > 0)
 				{
 					partFilter = String.Format("   and p.parrelid = {0}", objectID);
 				}
@@ -407,7 +407,7 @@ select distinct
 
 		public override Dictionary<long, PartitionInfo> GetTablePartitions(long tableID, VersionInfo version)
 		{
-			if (version.IsPostgreSQL)
+			if ((version ?? ServerVersion).IsPostgreSQL)
 			{
 				return base.GetTablePartitions(tableID, version);
 			}
