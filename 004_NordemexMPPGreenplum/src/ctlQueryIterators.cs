@@ -77,11 +77,11 @@ select s.""Parent Id""::bigint,
        {2}::bigint as ssid,
        {3}::bigint as ccnt,
        case 
-         when s.""Action"" like '%Broadcast Motion%' and ""Rows sent to nodes (actual/est.)"" > {0} 
+         when s.""Action"" like '%Broadcast Motion%' and split_part(s.""Rows sent to nodes (actual/est.)"", ' / ', 1)::numeric > {0} 
            then 'Broadcast motion of large number of rows (>{0})' 
          when s.""Action"" like '%Nested Loop%'
            then 'Nested loop may cause performance degradation when large number of rows is affected' 
-         when s.""Action"" like '%Redistribute Motion%' and ""Rows sent to nodes (actual/est.)"" > {0} 
+         when s.""Action"" like '%Redistribute Motion%' and split_part(s.""Rows sent to nodes (actual/est.)"", ' / ', 1)::numeric > {0} 
            then 'Redistribute Motion of large number of rows (>{0})' 
          else null::text
        end as ""Warning""
@@ -369,12 +369,16 @@ order by ih.pnid, ih.nid, ih.segid", timeID, sessionID, queryNo);
                             // Must be bound before AddPlanToTree, whose node selection runs
                             // trvPlans_AfterSelect against this table. grdDetails gets its source
                             // afterwards and is filtered with the ids that handler left.
+                            ImportOtherQueries(dsSummary.Tables[0], grdSummary.DataSource, sessionID, timeID, queryNo);
                             grdSummary.DataSource = dsSummary.Tables[0];
 
                             AddPlanToTree(sessionID, timeID, queryNo, dsSummary.Tables[0], originalSql);
 
                             if (dsDetails.Tables.Count > 0)
+                            {
+                                ImportOtherQueries(dsDetails.Tables[0], grdDetails.DataSource, sessionID, timeID, queryNo);
                                 grdDetails.DataSource = dsDetails.Tables[0];
+                            }
                         }
                         else
                             MessageBox.Show(BaseConfig.Cfg.MainForm,
@@ -393,6 +397,19 @@ order by ih.pnid, ih.nid, ih.segid", timeID, sessionID, queryNo);
 				}
 			}
 		}
+
+        /// <summary>
+        /// Copies rows of other queries from the previously bound table into the new one, so
+        /// earlier plans in the tree keep their rows.
+        /// </summary>
+        private static void ImportOtherQueries(DataTable target, object previousSource, long sessionID, long timeID, long queryNo)
+        {
+            DataTable previous = previousSource as DataTable;
+            if (previous == null)
+                return;
+            foreach (DataRow r in previous.Select(string.Format("not (tmid = {0} and ssid = {1} and ccnt = {2})", timeID, sessionID, queryNo)))
+                target.ImportRow(r);
+        }
 
         /// <summary>
         /// Resets the active ids first, so a node without a DataRow tag filters both grids to
