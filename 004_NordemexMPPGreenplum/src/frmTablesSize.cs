@@ -214,10 +214,12 @@ namespace Nordemex.MPP.Greenplum
 			try
 			{
 				// With useInitialDB true the selection comes from the caller's database name,
-				// which is empty if null was passed. Only the other branch sets dbToken.
-				string currentDB = useInitialDB
-									? initiallySelectedDB
-									: DatabaseUtils.GetConnectionStringDBName(connectionString, out dbToken);
+				// unless it is empty. dbToken is always read from the connection string.
+				string currentDB = DatabaseUtils.GetConnectionStringDBName(connectionString, out dbToken);
+				if( useInitialDB && !string.IsNullOrEmpty(initiallySelectedDB) )
+				{
+					currentDB = initiallySelectedDB;
+				}
 
 				List<DatabaseInfo> dbs = null;
 
@@ -720,9 +722,14 @@ SELECT c.oid,
 		{
 			if( !isManualUpdate )
 			{
-				// Both grids are cleared so that each one reloads the next time its tab is shown.
+				// The grids and the chart are cleared so that each one reloads the next time its tab is shown.
+				// The schema list belongs to the previous database, so it is rebuilt.
+				isManualUpdate = true;
+				this.cbxSchema.Items.Clear();
+				isManualUpdate = false;
 				this.gvMain.DataSource = null;
 				this.gvTableOptions.DataSource = null;
+				this.ctlChart.Reset();
                 this.tbtnRefresh.PerformClick();
 			}
 		}
@@ -811,6 +818,7 @@ SELECT c.oid,
 			{
 				this.gvMain.DataSource = null;
 				this.gvTableOptions.DataSource = null;
+				this.ctlChart.Reset();
 				this.tbtnRefresh.PerformClick();
 			}
 		}
