@@ -395,7 +395,7 @@ namespace Nordemex.MPP.MySql
 										sb.AppendFormat("'{0}'", str);
 									}
 									else
-										sb.Append("'" + SqlUtils.DoubleStringQuotes(value.ToString()) + "'");
+										sb.Append("'" + SqlUtils.DoubleStringQuotes(value.ToString().Replace("\\", "\\\\")) + "'");
 								}
 							}
 							sb.Append(')');
