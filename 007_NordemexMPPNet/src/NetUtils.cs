@@ -46,6 +46,9 @@ namespace Nordemex.MPP.Net
                 {
                     throw;
                 }
+
+                ssh.Dispose();
+                return null;
             }
 
             if (ssh.Session == null || !ssh.Session.Connected)
@@ -82,6 +85,9 @@ namespace Nordemex.MPP.Net
                 {
                     throw;
                 }
+
+                sftp.Dispose();
+                return null;
             }
 
             if (sftp.Session == null || !sftp.Session.Connected)
