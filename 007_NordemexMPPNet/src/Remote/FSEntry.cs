@@ -141,9 +141,9 @@ namespace Nordemex.MPP.Net.Remote
             int scanner = 1 << 8;
             for (int i = 0; i < s.Length; i++)
             {
-                // A leading 'd' is skipped, but any other type letter such as 'l' or '-' is read
-                // as the first permission place.
-                if (i == 0 && (s[i] == 'd' || s[i] == 'D'))
+                // A leading 'd' is skipped, as is the type character of a ten-character string
+                // such as 'l' or '-'.
+                if (i == 0 && (s[i] == 'd' || s[i] == 'D' || s.Length == 10))
                 {
                     // skiping first char for directories 
                     continue;
