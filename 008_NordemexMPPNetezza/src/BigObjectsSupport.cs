@@ -441,6 +441,8 @@ namespace Nordemex.MPP.Netezza
                                     FileUtils.DeleteFileSilent(localOctFile);
                                 }
                             }
+                            else
+                                throw new ApplicationException("Unable to upload a file to the remote system. This may be caused by insufficient permissions.");
                         }
                         finally
                         {
