@@ -539,8 +539,8 @@ select c.OBJID, c.ATTNAME, c.FORMAT_TYPE, case istrue(c.ATTNOTNULL) when true th
             if (sql.Length > 0)
             {
                 // If the first query fails, the fallback joins _V_TABLE_DIST on RELID in place of
-                // _V_TABLE_DIST_MAP. In the fallback the organize join is an inner join, so only
-                // columns that have an organize entry are returned when SupportsOrganizeOn is set.
+                // _V_TABLE_DIST_MAP. In the fallback the organize join is also a left join, so
+                // columns without an organize entry are still returned when SupportsOrganizeOn is set.
                 try
                 {
                     res = DoGetColumns(sql);
@@ -563,7 +563,7 @@ select c.OBJID, c.ATTNAME, c.FORMAT_TYPE, case istrue(c.ATTNOTNULL) when true th
   left join _V_TABLE_DIST d on d.RELID = c.OBJID and d.ATTNUM = c.ATTNUM");
 
                     if (version != null && version.SupportsOrganizeOn)
-                        sb.AppendLine(@"join _V_TABLE_ORGANIZE_COLUMN o on o.OBJID = c.OBJID and o.ATTNUM = c.ATTNUM");
+                        sb.AppendLine(@"left join _V_TABLE_ORGANIZE_COLUMN o on o.OBJID = c.OBJID and o.ATTNUM = c.ATTNUM");
 
                     if (objectID > -1)
                     {
