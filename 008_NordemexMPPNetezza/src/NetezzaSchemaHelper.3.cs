@@ -554,7 +554,7 @@ select *
             {
                 ReadSPsFromReader(sql, ref result, includeBody);
 
-                if (spsGreater64k != null)
+                if (spsGreater64k != null && includeBody)
                 {
                     sql = GetObtainSPsSQL(objectID, includeBody, true);
                     if (sql.Length > 0)
