@@ -90,8 +90,8 @@ select NULL, NULL as GroupName, NULL, NULL,
                     long userID = DatabaseUtils.GetInt(reader, 10, -1);
                     string userName = DatabaseUtils.GetValueFromReader(reader, 11, string.Empty).ToString();
                     string userOwner = DatabaseUtils.GetValueFromReader(reader, 12, string.Empty).ToString();
-                    DateTime userCreateDate = DatabaseUtils.GetDateTime(reader, 13, DateTime.MinValue);
-                    DateTime userValidUntil = DatabaseUtils.GetDateTime(reader, 14, DateTime.MinValue);
+                    DateTime userCreateDate = DatabaseUtils.GetDateTime(reader, 14, DateTime.MinValue);
+                    DateTime userValidUntil = DatabaseUtils.GetDateTime(reader, 13, DateTime.MinValue);
                     int userRowLimit = DatabaseUtils.GetInt(reader, 15, -1);
                     bool userLocked = DatabaseUtils.GetInt(reader, 16, 0) == 1;
                     int userSessionTimeout = DatabaseUtils.GetInt(reader, 17, -1);
