@@ -662,13 +662,13 @@ namespace Nordemex.MPP.Netezza
             this.OnScriptCreated(NodeKind.Database, db.ID, ScriptGenerationStage.StageStart, script);
 
             script.AppendFormat(@"CREATE DATABASE {0}", db.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
-            bool charsetRequired = String.Compare(db.Collation, "BINARY", true) != 0;
-            bool collationRequired = String.Compare(db.Charset, "LATIN9", true) != 0;
+            bool charsetRequired = String.Compare(db.Charset, "LATIN9", true) != 0;
+            bool collationRequired = String.Compare(db.Collation, "BINARY", true) != 0;
             // The WITH clause is written only when either value differs from its default, and both
             // values are then written together.
             if (charsetRequired || collationRequired)
             {
-                script.AppendLine().AppendFormat(@"	WITH DEFAULT CHARACTER SET '{0}' COLLATION '{1}'", db.Collation, db.Charset);
+                script.AppendLine().AppendFormat(@"	WITH DEFAULT CHARACTER SET '{0}' COLLATION '{1}'", db.Charset, db.Collation);
             }
             script.AppendLine(@";");
 
