@@ -393,8 +393,8 @@ namespace Nordemex.MPP.Netezza
         /// <summary>
         /// When firstToSecond is false, the flag passed to GetDBs is true. Statements rename,
         /// re-own and change the charset of "second" to match "first". Name comparisons ignore
-        /// case. The later statements still use second.Name, which is the name before the rename in
-        /// the first statement.
+        /// case. The later statements use the name in effect after the rename in the first
+        /// statement.
         /// </summary>
         private void CreateAlterDBScript(DiffContainer diff, bool firstToSecond, StringBuilder sb, bool isLowerCaseSystem, bool isCaseSensitiveSystem)
         {
@@ -403,20 +403,22 @@ namespace Nordemex.MPP.Netezza
                 DBSchemaDataSet.DatabasesRow first = null;
                 DBSchemaDataSet.DatabasesRow second = null;
                 diff.GetDBs(!firstToSecond, out first, out second);
+                string dbName = second.Name;
 
                 if (string.Compare(first.Name, second.Name, true) != 0)
                 {
                     sb.AppendFormat("ALTER DATABASE {0} RENAME TO {1};", second.Name, first.Name).AppendLine().AppendLine();
+                    dbName = first.Name;
                 }
 
                 if (string.Compare(first.Owner, second.Owner, true) != 0)
                 {
-                    sb.AppendFormat("ALTER DATABASE {0} OWNER TO {1};", second.Name, first.Owner).AppendLine().AppendLine();
+                    sb.AppendFormat("ALTER DATABASE {0} OWNER TO {1};", dbName, first.Owner).AppendLine().AppendLine();
                 }
 
                 if (string.Compare(first.Charset, second.Charset, true) != 0)
                 {
-                    sb.AppendFormat("ALTER DATABASE {0} SET DEFAULT CHARACTER SET {1};", second.Name, first.Charset).AppendLine().AppendLine();
+                    sb.AppendFormat("ALTER DATABASE {0} SET DEFAULT CHARACTER SET {1};", dbName, first.Charset).AppendLine().AppendLine();
                 }
             }
         }
