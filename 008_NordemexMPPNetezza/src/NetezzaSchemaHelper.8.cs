@@ -401,16 +401,16 @@ namespace Nordemex.MPP.Netezza
 			{
 				sb.AppendFormat("ALTER SEQUENCE {0} RENAME TO {1};", dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), SqlUtils.GetQuotedIdentifier(srcSequence.Name, false, isLowerCaseSystem, isCaseSensitivSsystem)).AppendLine().AppendLine();
 			}
-			// The sequence statements address the destination by its pre-rename qualified name,
-			// even after the OWNER and RENAME statements above have run.
+			// The sequence statements address the destination by the source qualified name,
+			// which assumes the OWNER and RENAME statements above have already run.
 			if (srcSequence.IncrementBy != dstSequence.IncrementBy)
 			{
-				sb.AppendFormat("ALTER SEQUENCE {0} INCREMENT BY {1};", dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), srcSequence.IncrementBy).AppendLine().AppendLine();
+				sb.AppendFormat("ALTER SEQUENCE {0} INCREMENT BY {1};", srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), srcSequence.IncrementBy).AppendLine().AppendLine();
 			}
 			if (srcSequence.Cycle != dstSequence.Cycle)
 			{
 				// The source Cycle flag selects CYCLE when true and NO CYCLE when false.
-				sb.AppendFormat("ALTER SEQUENCE {0} {1}CYCLE;", dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), srcSequence.Cycle ? String.Empty : "NO ").AppendLine().AppendLine();
+				sb.AppendFormat("ALTER SEQUENCE {0} {1}CYCLE;", srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), srcSequence.Cycle ? String.Empty : "NO ").AppendLine().AppendLine();
 			}
 			if (srcSequence.MaxValue != dstSequence.MaxValue)
 			{
@@ -418,14 +418,14 @@ namespace Nordemex.MPP.Netezza
 				// A source max equal to the type's maximum is written as NO MAXVALUE with an empty
 				// value, otherwise as MAXVALUE n. For example, if GetMaxValueForDataType returns
 				// 100 and the source max is 50, this emits "MAXVALUE 50".
-				sb.AppendFormat("ALTER SEQUENCE {0} {1}MAXVALUE {2};", dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), maxValue != srcSequence.MaxValue ? String.Empty : "NO ", maxValue == srcSequence.MaxValue ? String.Empty : srcSequence.MaxValue.ToString()).AppendLine().AppendLine();
+				sb.AppendFormat("ALTER SEQUENCE {0} {1}MAXVALUE {2};", srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), maxValue != srcSequence.MaxValue ? String.Empty : "NO ", maxValue == srcSequence.MaxValue ? String.Empty : srcSequence.MaxValue.ToString()).AppendLine().AppendLine();
 			}
 			if (srcSequence.MinValue != dstSequence.MinValue)
 			{
 				// A source min of 1 is written as NO MINVALUE, any other value as MINVALUE n. So a
 				// source min of 5 emits "MINVALUE 5", and a source min of 1 emits "NO MINVALUE "
 				// with nothing after it.
-				sb.AppendFormat("ALTER SEQUENCE {0} {1}MINVALUE {2};", dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), srcSequence.MinValue != 1 ? String.Empty : "NO ", srcSequence.MinValue == 1 ? String.Empty : srcSequence.MinValue.ToString()).AppendLine().AppendLine();
+				sb.AppendFormat("ALTER SEQUENCE {0} {1}MINVALUE {2};", srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitivSsystem), srcSequence.MinValue != 1 ? String.Empty : "NO ", srcSequence.MinValue == 1 ? String.Empty : srcSequence.MinValue.ToString()).AppendLine().AppendLine();
 			}
 			if (String.Compare(srcSequence.Description, dstSequence.Description, false) != 0)
 			{
