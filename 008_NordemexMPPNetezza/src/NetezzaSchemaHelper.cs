@@ -141,7 +141,9 @@ namespace Nordemex.MPP.Netezza
                                 schemaSupportLevel = 0;
                             // Storing the level in the per-connection object cache lets later
                             // helpers on the same connection string skip the SHOW query. If no
-                            // message arrives, the field has no value and Value throws here.
+                            // message arrives, the level is taken as 0.
+                            if (!schemaSupportLevel.HasValue)
+                                schemaSupportLevel = 0;
                             objectCache.SetProperty("supports_schema", schemaSupportLevel.Value);
                         }
                         else
@@ -207,8 +209,10 @@ namespace Nordemex.MPP.Netezza
                             }
                             else
                                 rowSecurityEnabled = false;
-                            // If no message arrived, rowSecurityEnabled is still null here and
-                            // Value throws.
+                            // If no message arrived, rowSecurityEnabled is still null here and is
+                            // taken as false.
+                            if (!rowSecurityEnabled.HasValue)
+                                rowSecurityEnabled = false;
                             objectCache.SetProperty("supports_row_security", rowSecurityEnabled.Value);
                         }
                         else
