@@ -149,7 +149,7 @@ namespace Nordemex.MPP.Workbench
                         new string[] { "UdxBase()", "isLoggingEnabled()", "getEnvironment()", "getParameter()", "provideOptimizerInfo()", "calculateShape()", "numArgs()","isArgConst()","argType()","isArgNull()",
                             "numeric32Arg()","numeric64Arg()","numeric128Arg()","stringArg()","timetzArg()","intervalArg()","boolArg()","dateArg()",
                             "timeArg()","timestampArg()","int8Arg()","int16Arg()","int32Arg()","int64Arg()","floatArg()","doubleArg()",
-                            "setLogMask()","logMsg()"});
+                            "setLogMask()","logMsg()", "setMemory()","getMemory()"});
 
                 // The scalar flag decides which base class is added after the switch. It starts as
                 // false, so the table, row aggregate and windowed row types, as well as any
