@@ -88,7 +88,7 @@ namespace Nordemex.MPP.Netezza.UDXProperties
             this.edtScale.Name = "edtScale";
             this.edtScale.Size = new System.Drawing.Size(66, 20);
             this.edtScale.TabIndex = 6;
-            this.edtScale.ValueChanged += new System.EventHandler(this.edtPrecision_ValueChanged);
+            this.edtScale.ValueChanged += new System.EventHandler(this.edtScale_ValueChanged);
             // 
             // lblScale
             // 
@@ -119,7 +119,7 @@ namespace Nordemex.MPP.Netezza.UDXProperties
             this.edtPrecision.Name = "edtPrecision";
             this.edtPrecision.Size = new System.Drawing.Size(66, 20);
             this.edtPrecision.TabIndex = 3;
-            this.edtPrecision.ValueChanged += new System.EventHandler(this.edtScale_ValueChanged);
+            this.edtPrecision.ValueChanged += new System.EventHandler(this.edtPrecision_ValueChanged);
             // 
             // lblPrecision
             // 
