@@ -90,7 +90,8 @@ namespace Nordemex.MPP.Netezza.UDXProperties
                     // The rows are rebuilt in Sequence order and renumbered from 1, so edited
                     // sequences 2, 5, 9 are saved as 1, 2, 3.
                     DataTable returnColumns = (definition.Table.DataSet as UDXDataSet).ReturnColumns;
-                    returnColumns.Rows.Clear();
+                    foreach (DataRow oldRow in returnColumns.Select("ParentID=" + definition.ID.ToString()))
+                        returnColumns.Rows.Remove(oldRow);
                     int sequence = 1;
                     foreach (DataRow row in ctlReturnSchema.Columns.Columns.Select(string.Empty, "Sequence"))
                     {
