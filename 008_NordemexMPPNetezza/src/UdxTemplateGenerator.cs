@@ -725,8 +725,8 @@ void {0}::calculateShape(UdxOutputShaper *shaper)
 ", ds.Definition[0].ClassName);
             }
 
-            // The instantiate definition always takes UdxInit *pInit, even for version 1, where
-            // the class declaration has no parameter.
+            // The instantiate definition takes the same parameter as the class declaration, so
+            // version 1 has none.
             sb.AppendFormat(
 @"#include ""udxinc.h""
 #include ""udxhelpers.h""
@@ -761,9 +761,9 @@ private:{7}{2}{8}
 {9}{4}{5}{10}
 //****************************************************************************
 // This static function creates a new instance of the class.
-Udtf *{6}::instantiate(UdxInit *pInit) 
+Udtf *{6}::instantiate({14}) 
 {{
-	return new {6}(pInit);
+	return new {6}({15});
 }}
 
 //****************************************************************************
@@ -1361,9 +1361,8 @@ extern ""C"" int {0}()
                     sb.Append("-g ");
 
                 // Both -DDEBUG and the extra arguments go inside one quoted --args value. A null
-                // additionalCompilerArgs with isDebug true throws here, because Replace is called
-                // on it without a null check.
-                sb.AppendFormat(@"--args ""{0}{1}"" ", isDebug ? "-DDEBUG " : string.Empty, additionalCompilerArgs.Replace("\"", "\"\""));
+                // additionalCompilerArgs is treated as empty.
+                sb.AppendFormat(@"--args ""{0}{1}"" ", isDebug ? "-DDEBUG " : string.Empty, (additionalCompilerArgs ?? string.Empty).Replace("\"", "\"\""));
             }
 
             // The signature and state are looked up through the row's owning DataSet. The
@@ -1587,7 +1586,7 @@ extern ""C"" int {0}()
                 if (isDebug)
                     sb.Append("-g ");
 
-                sb.AppendFormat(@"--args ""{0}{1}"" ", isDebug ? "-DDEBUG " : string.Empty, additionalCompilerArgs.Replace("\"", "\"\""));
+                sb.AppendFormat(@"--args ""{0}{1}"" ", isDebug ? "-DDEBUG " : string.Empty, (additionalCompilerArgs ?? string.Empty).Replace("\"", "\"\""));
             }
 
             int udxVersion = definition.IsVersionNull() ? 1 : definition.Version;
