@@ -708,7 +708,13 @@ detail ? " z.DSID," : string.Empty);
                 }
                 // Switching tabs raises tabMain_SelectedIndexChanged. That handler loads details
                 // only while the details grid has no data source.
+                bool reload = gvDetails.DataSource != null || tabMain.SelectedIndex == 1;
                 tabMain.SelectedIndex = 1;
+                if (reload)
+                {
+                    this.BindDetailsGrid();
+                    this.CheckControls();
+                }
             }
             finally
             {
