@@ -155,6 +155,7 @@ namespace Nordemex.MPP.ParAccel.OutputControls
                     trvPlan.SelectedNode = trvPlan.Nodes[0];
                     trvPlan.TopNode = trvPlan.Nodes[0];
                     // show plan
+                    SQLEditor.SetText(edtExplain, string.Empty);
                     PopulateExplanations(trvPlan.Nodes[0], edtExplain);
                     // Scrolls back to the top after appending the text for every plan.
                     SQLEditor.ScrollToTop(edtExplain);
