@@ -426,7 +426,7 @@ SELECT groname,
 				// literal.
 				if(scriptComments && !string.IsNullOrEmpty(pKeys[0].Description))
 				{
-					sb.AppendFormat(@"COMMENT ON CONSTRAINT {0} IS '{1}';", SqlUtils.GetQuotedIdentifier(pKeys[0].PkName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(pKeys[0].Description)).AppendLine();
+					sb.AppendFormat(@"COMMENT ON CONSTRAINT {0} ON {1} IS '{2}';", SqlUtils.GetQuotedIdentifier(pKeys[0].PkName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(pKeys[0].Description)).AppendLine();
 				}
 			}
 		}
@@ -462,7 +462,7 @@ SELECT groname,
 			
 			if(scriptComments && !string.IsNullOrEmpty(fk.Description))
 			{
-				sb.AppendFormat(@"COMMENT ON CONSTRAINT {0} IS '{1}';", SqlUtils.GetQuotedIdentifier(fk.FkName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(fk.Description)).AppendLine();
+				sb.AppendFormat(@"COMMENT ON CONSTRAINT {0} ON {1} IS '{2}';", SqlUtils.GetQuotedIdentifier(fk.FkName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), name, SqlUtils.DoubleStringQuotes(fk.Description)).AppendLine();
 			}
 		}
 
@@ -492,7 +492,7 @@ SELECT groname,
 
 			if(scriptComments && !string.IsNullOrEmpty(uKey.Description))
 			{
-				sb.AppendFormat(@"COMMENT ON CONSTRAINT {0} IS '{1}';", SqlUtils.GetQuotedIdentifier(uKey.Name, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(uKey.Description)).AppendLine();
+				sb.AppendFormat(@"COMMENT ON CONSTRAINT {0} ON {1} IS '{2}';", SqlUtils.GetQuotedIdentifier(uKey.Name, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(uKey.Description)).AppendLine();
 			}
 		}
 	}
