@@ -354,7 +354,7 @@ namespace Nordemex.MPP.ParAccel
 
 			if (scriptComments && !string.IsNullOrEmpty(db.Description)) {
 				sb.AppendLine().AppendFormat("COMMENT ON DATABASE {0} IS '{1}';",
-					((OwnedNamedObject)db).FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
+					((OwnedNamedObject)db).FormatName(false, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
 					SqlUtils.DoubleStringQuotes(db.Description)).AppendLine();
 			}
 
