@@ -110,7 +110,7 @@ namespace Nordemex.MPP.ParAccel
                 return;
             }
 
-            var mins = GetIntersectingColumns(srcColumns, dstColumns, null, isLowerCaseSystem, isCaseSensitiveSystem);
+            var mins = GetIntersectingColumns(dstColumns, srcColumns, null, isLowerCaseSystem, isCaseSensitiveSystem);
 
             string tableDDL;
 
@@ -310,16 +310,15 @@ namespace Nordemex.MPP.ParAccel
 
         private void GetAlterFunctionInPlaceScript(StringBuilder sb, UDFInfo src, UDFInfo dst, bool isLowerCaseSystem, bool isCaseSensitiveSystem)
         {
-            // The schema difference is applied by emitting OWNER TO with the source schema name as
-            // the new owner.
+            // The schema difference is applied by emitting SET SCHEMA with the source schema name.
             if (string.Compare(src.Schema, dst.Schema, true) != 0)
             {
-                sb.AppendFormat("ALTER FUNCTION {0}{2} OWNER TO {1};", dst.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem), Common.SqlUtils.GetQuotedIdentifier(src.Schema, false, isLowerCaseSystem, isCaseSensitiveSystem), src.Arguments).AppendLine().AppendLine();
+                sb.AppendFormat("ALTER FUNCTION {0}{2} SET SCHEMA {1};", dst.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem), Common.SqlUtils.GetQuotedIdentifier(src.Schema, false, isLowerCaseSystem, isCaseSensitiveSystem), src.Arguments).AppendLine().AppendLine();
             }
 
             if (string.Compare(src.Name, dst.Name, true) != 0)
             {
-                sb.AppendFormat("ALTER FUNCTION {0}{2} RENAME TO {1};", dst.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem), Common.SqlUtils.GetQuotedIdentifier(src.Name, false, isLowerCaseSystem, isCaseSensitiveSystem), src.Arguments).AppendLine().AppendLine();
+                sb.AppendFormat("ALTER FUNCTION {0}{2} RENAME TO {1};", Common.SqlUtils.GetQualifiedName(src.Schema, dst.Name, false, isLowerCaseSystem, isCaseSensitiveSystem), Common.SqlUtils.GetQuotedIdentifier(src.Name, false, isLowerCaseSystem, isCaseSensitiveSystem), src.Arguments).AppendLine().AppendLine();
             }
 
             // Descriptions are compared case-sensitively, so a change in letter case alone still
