@@ -457,7 +457,9 @@ select top 1 *
 								}
 								else if (truncateTable)
 								{
-									cmd = string.Format("TRUNCATE TABLE {0};", targetTableFQN);
+									// TRUNCATE commits implicitly on this server, so DELETE keeps
+									// the removal inside the transaction.
+									cmd = string.Format("DELETE FROM {0};", targetTableFQN);
 									Log.trace("truncating the target table\r\n{0}", cmd);
 									p.ExecuteNonQuery(cmd, System.Data.CommandType.Text);
 								}
