@@ -76,7 +76,7 @@ namespace Nordemex.MPP.ParAccel
 				else if (truncateTable)
 				{
 					Log.trace("Truncating the target table");
-					DataProvider.ExecuteNonQuery(String.Format("TRUNCATE TABLE {0};", tableName), CommandType.Text);
+					DataProvider.ExecuteNonQuery(String.Format("DELETE FROM {0};", tableName), CommandType.Text);
 				}
 
 				if (createTable)
@@ -167,7 +167,12 @@ namespace Nordemex.MPP.ParAccel
 
 					// The non-Redshift path reads from STDIN through a copy-in protocol object
 					// instead of a named stream.
-					copyCmd.AppendFormat(")\r\nFROM STDIN\r\nWITH\r\n\tDELIMITER '{0}'\r\n  REMOVEQUOTES\r\n  EMPTYASNULL", fieldDelimiter).AppendLine();
+					copyCmd.AppendFormat(")\r\nFROM STDIN\r\nWITH\r\n\tDELIMITER '{0}'\r\n  REMOVEQUOTES", fieldDelimiter);
+					if (!String.IsNullOrEmpty(nullValue))
+						copyCmd.AppendFormat("\r\n  NULL AS '{0}'", nullValue.DoubleStringQuotes());
+					else
+						copyCmd.Append("\r\n  EMPTYASNULL");
+					copyCmd.AppendLine();
 
 					string cmdText = copyCmd.ToString();
 					using (var cmd = DataProvider.CreateCommand(cmdText, CommandType.Text))
