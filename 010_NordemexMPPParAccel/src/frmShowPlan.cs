@@ -450,8 +450,8 @@ select e.nodeid,
             // 
             this.colStartTime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.colStartTime.DataPropertyName = "starttime";
-            dataGridViewCellStyle1.Format = "d";
-            dataGridViewCellStyle1.NullValue = "yyyy-MM-dd HH:mm:ss";
+            dataGridViewCellStyle1.Format = "yyyy-MM-dd HH:mm:ss";
+            dataGridViewCellStyle1.NullValue = null;
             this.colStartTime.DefaultCellStyle = dataGridViewCellStyle1;
             this.colStartTime.HeaderText = "Start Time";
             this.colStartTime.Name = "colStartTime";
@@ -462,8 +462,8 @@ select e.nodeid,
             // 
             this.colEndTime.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             this.colEndTime.DataPropertyName = "endtime";
-            dataGridViewCellStyle2.Format = "d";
-            dataGridViewCellStyle2.NullValue = "yyyy-MM-dd HH:mm:ss";
+            dataGridViewCellStyle2.Format = "yyyy-MM-dd HH:mm:ss";
+            dataGridViewCellStyle2.NullValue = null;
             this.colEndTime.DefaultCellStyle = dataGridViewCellStyle2;
             this.colEndTime.HeaderText = "End Time";
             this.colEndTime.Name = "colEndTime";
