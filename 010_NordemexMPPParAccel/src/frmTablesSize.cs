@@ -198,9 +198,10 @@ namespace Nordemex.MPP.ParAccel
 
       try
       {
-        // On the constructor path the database comes from the caller. Otherwise it is read from
-        // the connection string, which also captures dbToken for ConnectionString.
-        string selectedDB = useInitialDB ? this.initiallySelectedDB : DatabaseUtils.GetConnectionStringDBName(this.connectionString, out this.dbToken);
+        // On the constructor path the database comes from the caller, unless it is empty. Otherwise
+        // it is read from the connection string. Reading it always captures dbToken for ConnectionString.
+        string connectionDB = DatabaseUtils.GetConnectionStringDBName(this.connectionString, out this.dbToken);
+        string selectedDB = useInitialDB && !string.IsNullOrEmpty(this.initiallySelectedDB) ? this.initiallySelectedDB : connectionDB;
 
         List<DatabaseInfo> dbs = null;
         try
@@ -608,8 +609,13 @@ SELECT c.oid,
     {
       if (!this.isManualUpdate)
       {
-        // Clearing the grid marks it as stale, so returning to the grid tab reloads it.
+        // Clearing the grid and chart marks them as stale, so returning to either tab reloads it.
+        // The schema list belongs to the previous database, so it is rebuilt.
+        this.isManualUpdate = true;
+        this.cbxSchema.Items.Clear();
+        this.isManualUpdate = false;
         this.gvMain.DataSource = null;
+        this.ctlChart.Reset();
         this.tbtnRefresh.PerformClick();
       }
     }
@@ -646,6 +652,7 @@ SELECT c.oid,
       if (!this.isManualUpdate)
       {
         this.gvMain.DataSource = null;
+        this.ctlChart.Reset();
         this.tbtnRefresh.PerformClick();
       }
     }
