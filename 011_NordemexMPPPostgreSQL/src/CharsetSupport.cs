@@ -100,7 +100,7 @@ namespace Nordemex.MPP.PostgreSQL
                         // Only these LATIN names are rewritten. Other LATIN names, such as
                         // "LATIN1", reach GetEncoding unchanged.
                         case "LATIN6":
-                            name = "iso-8859-9";
+                            name = "iso-8859-10";
                             break;
                         case "LATIN7":
                             name = "iso-8859-13";
