@@ -347,13 +347,12 @@ namespace Nordemex.MPP.PostgreSQL
                 if (String.Compare(srcRow.Name, dstRow.Name, true) != 0)
                 {
                     // The rename is run against the dst name. The owner statement that follows
-                    // also uses dstRow.Name, so if both change it refers to the name from before
-                    // the rename.
+                    // uses the new name when a rename has been emitted.
                     sb.AppendFormat("ALTER DATABASE {0} RENAME TO {1};", dstRow.Name, srcRow.Name).AppendLine().AppendLine();
                 }
                 if (String.Compare(srcRow.Owner, dstRow.Owner, true) != 0)
                 {
-                    sb.AppendFormat("ALTER DATABASE {0} OWNER TO {1};", dstRow.Name, srcRow.Owner).AppendLine().AppendLine();
+                    sb.AppendFormat("ALTER DATABASE {0} OWNER TO {1};", String.Compare(srcRow.Name, dstRow.Name, true) != 0 ? srcRow.Name : dstRow.Name, srcRow.Owner).AppendLine().AppendLine();
                 }
             }
         }
