@@ -270,7 +270,7 @@ select distinct
        a.attrelid, -- 0
        a.attname,  -- 1
        a.attnum,   -- 2
-       case when a.attnum = 1 then con.conkey else null end -- 3
+       con.conkey -- 3
   from pg_catalog.pg_constraint con
   join pg_catalog.pg_attribute a on a.attrelid = con.conrelid or a.attrelid = con.confrelid
  where lower(contype) = '{0}'
@@ -278,8 +278,8 @@ select distinct
    and not a.attisdropped
    {1}
 ", constraintType, whereStr);
-            // Sorting by attrelid and attnum puts attnum 1 first for each table, which the
-            // grouping below relies on to read the key list from column 3.
+            // Sorting by attrelid and attnum keeps each table's rows together, which the
+            // grouping below relies on; every row carries its constraint's key list in column 3.
             sb.Append(" order by attrelid, attnum");
 
 
@@ -295,12 +295,11 @@ select distinct
                     string columnName = reader.GetString(1);
                     short attnum = reader.GetInt16(2);
 
-                    // The key array is read once, from the first row of each table. When a table
-                    // has several constraints of this type, this row's array decides which columns
-                    // are kept.
+                    // The key array is read from every row, so a column is kept when any
+                    // constraint of this type on the table uses it.
+                    keys = DatabaseUtils.GetShortArray(reader, 3);
                     if (curParent != parentID)
                     {
-                        keys = DatabaseUtils.GetShortArray(reader, 3);
                         cols = new Dictionary<short, string>();
                         result[parentID] = cols;
                         curParent = parentID;
