@@ -347,9 +347,10 @@ namespace Nordemex.MPP.PostgreSQL
 			sb.AppendLine(";").AppendLine();
 			if (scriptComments && !string.IsNullOrEmpty(check.Description))
 			{
-				sb.AppendFormat("COMMENT ON CONSTRAINT {0} IS '{1}';",
+				sb.AppendFormat("COMMENT ON CONSTRAINT {0} ON {2} IS '{1}';",
 						SqlUtils.GetQuotedIdentifier(check.Name, useQuotedIdentifiers, isLowerCaseSystem,
-							isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(check.Description)).AppendLine();
+							isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(check.Description),
+						table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine();
 			}
 		}
 
