@@ -445,9 +445,8 @@ namespace Nordemex.MPP.PostgreSQL
             
             if (scriptComments && !string.IsNullOrEmpty(db.Description))
             {
-                // Unlike CREATE DATABASE, the comment uses the owner-qualified name when owners
-                // are scripted.
-                sbDatabase.AppendLine().AppendFormat("COMMENT ON DATABASE {0} IS '{1}';", db.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
+                // Like CREATE DATABASE, the comment uses the name without an owner.
+                sbDatabase.AppendLine().AppendFormat("COMMENT ON DATABASE {0} IS '{1}';", db.FormatName(false, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
                                                      SqlUtils.DoubleStringQuotes(db.Description)).AppendLine();
             }
 
