@@ -160,7 +160,7 @@ namespace Nordemex.MPP.PostgreSQL
                 foreach (DBObjectInfo table in extTables)
                 {
                     ExtTableInfo tableInfo = extTableOptions.ContainsKey(table.ID) ? extTableOptions[table.ID] : null;
-                    if (tableInfo != null)
+                    if (tableInfo != null && columns.ContainsKey(table.ID))
                     {
                         tableColumns = columns[table.ID];
                         writer.WriteLine(GetExtTableDDL(table, tableInfo, tableColumns, scriptOwner, useQuotedIdentifiers, true, 
@@ -466,7 +466,7 @@ namespace Nordemex.MPP.PostgreSQL
             // description clears the comment with NULL.
             if (string.Compare(srcTable.Description, dstTable.Description, false) != 0)
             {
-                sb.AppendFormat("COMMENT ON TABLE {0} IS ", srcTable.GetName(false, isLowerCaseSystem, isCaseSensitiveSystem));
+                sb.AppendFormat("COMMENT ON TABLE {0} IS ", srcTable.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem));
                 if (string.IsNullOrEmpty(srcTable.Description))
                     sb.Append("NULL");
                 else
