@@ -129,8 +129,8 @@ namespace Nordemex.MPP.Scheduler.WBScheduler
         {
             get
             {
-                // Exchanging the value with itself is an atomic read of the 64-bit counter.
-                long val = Interlocked.Exchange(ref started, started);
+                // Atomic read of the 64-bit counter.
+                long val = Interlocked.Read(ref started);
                 // value is zero if the task wasn't executed yet
                 return val == 0;
             }
