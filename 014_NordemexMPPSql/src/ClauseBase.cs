@@ -200,7 +200,13 @@ namespace Nordemex.MPP.Sql
 
                                 if (sb.Length > d.Length)
                                 {
-                                    list.Add(sb.ToString().Substring(0, sb.Length - d.Length - 1).Trim());
+                                    string part = sb.ToString().Substring(0, sb.Length - d.Length - 1).Trim();
+
+                                    if (part.Length > 0)
+                                    {
+                                        list.Add(part);
+                                    }
+
                                     sb.Remove(0, sb.Length - d.Length);
                                 }
 
@@ -353,11 +359,20 @@ namespace Nordemex.MPP.Sql
                         }
 
                         ElementBase nextNonSpaceElement = i < source.Count - 1 ? source[i + 1] : null;
+                        // With no left operand the merged element starts at the operator's Start.
+                        ElementBase leftElement = elements.Count > 0 ? elements[elements.Count - 1] : null;
                         // With no right operand the merged element ends at the operator's End.
-                        ElementBase element = new ElementBase(ElementBase.ElementKind.Clause, elements[elements.Count - 1].Content + e.Content + (nextNonSpaceElement == null ? string.Empty : nextNonSpaceElement.Content),
-                            elements[elements.Count - 1].Start, nextNonSpaceElement == null ? e.End : nextNonSpaceElement.End);
+                        ElementBase element = new ElementBase(ElementBase.ElementKind.Clause, (leftElement == null ? string.Empty : leftElement.Content) + e.Content + (nextNonSpaceElement == null ? string.Empty : nextNonSpaceElement.Content),
+                            leftElement == null ? e.Start : leftElement.Start, nextNonSpaceElement == null ? e.End : nextNonSpaceElement.End);
 
-                        elements[elements.Count - 1] = element;
+                        if (leftElement == null)
+                        {
+                            elements.Add(element);
+                        }
+                        else
+                        {
+                            elements[elements.Count - 1] = element;
+                        }
 
                         // The right operand is now part of the merged element, so it is skipped.
                         i++; //Skip next element
