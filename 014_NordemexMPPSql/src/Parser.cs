@@ -45,7 +45,7 @@ namespace Nordemex.MPP.Sql
                     }
 
                     elements.AddRange(whitespaceElements);
-                    position = i - 1;
+                    position = i;
                 }
 
                 if (i < endIndex)
