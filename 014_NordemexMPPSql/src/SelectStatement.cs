@@ -173,9 +173,11 @@ namespace Nordemex.MPP.Sql
                         // Clauses list.
                         selectClause = new SelectClause(startingElements, token);
                         Clauses.Add(selectClause);
-                        // The recursion consumes the rest of the range; its stopToken is
-                        // overwritten with this level's token at the end.
+                        // The recursion consumes the rest of the range; its stopToken becomes
+                        // this level's token and ends the loop.
                         DoParseStatement(sql, ref position, endIndex, tokens, out stopToken);
+                        token = stopToken;
+                        stopParsing = true;
                         break;
                     case "ORDER BY":
                         clause = new ClauseBase(startingElements, token);
