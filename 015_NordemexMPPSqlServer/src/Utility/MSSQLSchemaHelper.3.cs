@@ -437,7 +437,7 @@ select p.object_id,			-- 0
             string additionalWhere = string.Empty;
             if ( objectID != -1 )
             {
-                additionalWhere = String.Format( "and id = {0}", objectID );
+                additionalWhere = String.Format( "and p.object_id = {0}", objectID );
             }
 
             //ORDER: not really necessary unless we also move the system SPs into here.  But,
@@ -463,7 +463,7 @@ select o.id as [ID],						-- 0
   {1}
  where o.type = 'P'
    and o.id not in (select object_id from sys.procedures where is_ms_shipped = 0)
-   {2}", bodyText, commentsJoin, additionalWhere );
+   {2}", bodyText, commentsJoin, ( objectID != -1 ) ? String.Format( "and o.id = {0}", objectID ) : string.Empty );
             }
 
 
