@@ -99,22 +99,22 @@ namespace Nordemex.MPP.SqlServer.Utility
             sb.AppendFormat("ON {0}", table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine();
             sb.Append("(");
             List<string> includedColumns = new List<string>();
+            int keyCount = 0;
             for (int i = 0; i < index.Columns.Count; i++)
             {
                 PKColumnInfo pkInfo = index.Columns[i];
                 string column = SqlUtils.GetQuotedIdentifier(pkInfo.ColumnName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
 
                 // Included columns are collected apart and written in the INCLUDE clause, not in
-                // the key list. The comma after a key column is decided by its position in the
-                // whole list, so an included column placed last can leave a trailing comma before
-                // the closing parenthesis.
+                // the key list. A comma is written before each key column after the first, so
+                // included columns do not affect the separators of the key list.
                 if (!pkInfo.IsIncluded)
                 {
+                    if (keyCount++ > 0)
+                        sb.Append(", ");
                     sb.AppendFormat("{0}", column);
                     if (pkInfo.IsDescending)
                         sb.Append(" DESC");
-                    if (i < index.Columns.Count - 1)
-                        sb.Append(", ");
                 }
                 else
                 {
@@ -482,6 +482,14 @@ namespace Nordemex.MPP.SqlServer.Utility
                                 // gives "2024-01-31 10:05:00.12" and a whole second gives no dot
                                 // at all.
                                 columnValueAsString = ((DateTime) columnValue).ToString("yyyy-MM-dd HH:mm:ss.FFFFFF");
+                            }
+                            else if (columnValue is Guid)
+                            {
+                                isTextOrDate = true;
+                            }
+                            else if (columnValue is byte[])
+                            {
+                                columnValueAsString = "0x" + BitConverter.ToString((byte[]) columnValue).Replace("-", string.Empty);
                             }
                             else if (columnValue is double || columnValue is float || columnValue is decimal ||
                                      columnValue is short || columnValue is int || columnValue is long)
