@@ -362,7 +362,7 @@ HAVING COUNT(1) > 1
             {
                 // When round is set, the bin value itself is rounded as well. This happens even
                 // for integral columns, where round2 is false.
-                var bin = string.Format("{0}xbin_val{1}", round ? "round(" : string.Empty, round ? ")" : string.Empty);
+                var bin = string.Format("{0}xbin_val{1}", round ? "round(" : string.Empty, round ? ", 0)" : string.Empty);
                 columns.Add(bin);
                 orderBy.Add(bin + " desc");
 
@@ -370,18 +370,18 @@ HAVING COUNT(1) > 1
                     round2 ? "round(" : string.Empty,
 
                     colName,
-                    round2 ? ")" : string.Empty
+                    round2 ? ", 0)" : string.Empty
                     );
                 // Bin width is the column range split into intervalCount + 1 parts. For example,
                 // min 0, max 100 and intervalCount 4 give xbin_size 20, and a value of 37 maps to
                 // 0 + round(37 / 20) * 20 = 40. The case expression caps the bin value at
-                // intervalCount.
+                // the column maximum.
                 newMinMax = string.Format(
                     @"
 select {2}, count(1), min(xbin_size), count(distinct {3}), min({3}), max({3}), avg({3})
   from   
   (
-    select case when min_x + round(({3} - min_x) / xbin_size, 0) * xbin_size > {4} then {4} else min_x + round(({3} - min_x) / xbin_size, 0) * xbin_size end as xbin_val,
+    select case when min_x + round(({3} - min_x) / isnull(nullif(xbin_size, 0), 1), 0) * xbin_size > max_x then max_x else min_x + round(({3} - min_x) / isnull(nullif(xbin_size, 0), 1), 0) * xbin_size end as xbin_val,
            xbin_size,
            {5} as {3}
       from {1} t,
@@ -406,7 +406,7 @@ order by {0}",
                 var column2 = string.Format("{0}{1}{2}",
                     round2 ? "round(" : string.Empty,
                     SqlUtils.GetQuotedIdentifier(column.Name, false, IsLowerCaseServer(), IsCaseSensitiveServer()),
-                    round2 ? ")" : string.Empty
+                    round2 ? ", 0)" : string.Empty
                     );
                 columns.Add(column2);
                 orderBy.Add(column2 + " desc");
