@@ -247,7 +247,7 @@ where class_desc = ''database''
                 // 8192 = 10,485,760 bytes.
                 string query = @"
 exec sys.sp_MSforeachdb 'use [?];
-select db_id(), cast(SUM(size * 8192) as bigint) from sys.database_files'";
+select db_id(), cast(SUM(cast(size as bigint) * 8192) as bigint) from sys.database_files'";
                 using (IDataReader dr = DataProvider.ExecuteReader(query, CommandType.Text))
                 {
                     do
