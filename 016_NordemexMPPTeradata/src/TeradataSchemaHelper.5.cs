@@ -257,7 +257,7 @@ select u.FunctionId,				-- 0
                     {
                         // Only functions already in dic receive a body. Text returned for other
                         // ids is ignored.
-                        var bodyDic = GetBigText(databaseID, objectID, "'E', 'P'");
+                        var bodyDic = GetBigText(databaseID, objectID, objectTypes);
                         if (bodyDic != null)
                         {
                             foreach (var udfId in bodyDic.Keys)
