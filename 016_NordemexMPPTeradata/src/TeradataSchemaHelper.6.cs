@@ -16,8 +16,8 @@ namespace Nordemex.MPP.Teradata
         public List<long> GetAMPs()
         {
             List<long> amps = new List<long>();
-            // hashamp(0) + 1 gives the number of AMPs; with four AMPs the list is 0, 1, 2, 3.
-            var ampsCount = Convert.ToInt32(DataProvider.ExecuteScalar("select hashamp(0) + 1", CommandType.Text));
+            // hashamp() + 1 gives the number of AMPs; with four AMPs the list is 0, 1, 2, 3.
+            var ampsCount = Convert.ToInt32(DataProvider.ExecuteScalar("select hashamp() + 1", CommandType.Text));
             for (var i = 0; i < ampsCount; i++)
             {
                 amps.Add(i);
