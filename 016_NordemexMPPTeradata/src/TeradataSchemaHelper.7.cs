@@ -325,14 +325,15 @@ namespace Nordemex.MPP.Teradata
 
 				// The histogram folds rows into intervalCount + 1 buckets of width (max - min) /
 				// (intervalCount + 1), each row being mapped to the lower bound of its bucket.
-				// Bucket starts above intervalCount are clamped to intervalCount. Example: min 0,
+				// Bucket starts above the last bucket start (min + intervalCount widths) are
+				// clamped to it, and a zero width maps every non-null value to min. Example: min 0,
 				// max 100, intervalCount 4 gives a width of 20 and values 0..19 map to 0. Column 2
 				// returns the width so the reader can reuse it.
 				s = string.Format(@"
 select {2}, count(1), min(xbin_size), count(distinct {3}), min({3}), max({3}), avg({3})
   from   
   (
-    select case when min_x + cast((({3} - min_x) / xbin_size) as bigint) * xbin_size > {4} then {4} else min_x + cast((({3} - min_x) / xbin_size) as bigint) * xbin_size end as xbin_val,
+    select case when xbin_size = 0 and {3} is not null then min_x when min_x + cast((({3} - min_x) / nullif(xbin_size, 0)) as bigint) * xbin_size > min_x + {4} * xbin_size then min_x + {4} * xbin_size else min_x + cast((({3} - min_x) / nullif(xbin_size, 0)) as bigint) * xbin_size end as xbin_val,
            xbin_size,
            {5} as {3}
       from {1} t,
