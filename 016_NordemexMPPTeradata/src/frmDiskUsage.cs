@@ -569,8 +569,13 @@ Please make sure the table still exists and you have permissions for selecting f
 			{
 				int ampid = 
 					Convert.ToInt32(gvMain.Rows[e.RowIndex].Cells[colAMP.Name].Value);
+				bool detailsBound = gvDetails.DataSource != null;
                 cbxAMP.SelectedItem = ampid;
                 tabMain.SelectedIndex = 1;
+				if (detailsBound)
+				{
+					BindDetailsGrid();
+				}
 			}
 			finally
 			{
