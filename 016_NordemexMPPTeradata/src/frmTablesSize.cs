@@ -416,7 +416,7 @@ select d.DatabaseName as ""DB"",
             (sg.MaxPermSpace - sg.MinPermSpace) / sg.MaxPermSpace
          else 0
        end as ""Skew"",
-       sg.ColCount as ""# Columns"",
+       fc.ColCount as ""# Columns"",
        sg.TableId as ""Table ID"",
        t.CreateUID as ""Owner ID"",
        cast(sg.PermSpace as BIGINT) as ""Permanent""
@@ -426,13 +426,19 @@ select d.DatabaseName as ""DB"",
            s.TableId,
            sum(s.CurrentPermSpace) as PermSpace,
            min(s.CurrentPermSpace) as MinPermSpace,
-           max(s.CurrentPermSpace) as MaxPermSpace,
-           count(f.FieldId) as ColCount
+           max(s.CurrentPermSpace) as MaxPermSpace
   from DBC.DataBaseSpace s
-  join DBC.TVFields f on f.DatabaseId = s.DatabaseId and f.TableId = s.TableId
 {0}
  group by s.DatabaseId, s.TableId
   ) sg
+  join
+  (
+    select f.DatabaseId,
+           f.TableId,
+           count(f.FieldId) as ColCount
+  from DBC.TVFields f
+ group by f.DatabaseId, f.TableId
+  ) fc on fc.DatabaseId = sg.DatabaseId and fc.TableId = sg.TableId
   join DBC.TVM t on t.DatabaseId = sg.DatabaseId and t.TVMId = sg.TableId
   join DBC.Dbase d on d.DatabaseId = sg.DatabaseId
 {1}
