@@ -312,7 +312,7 @@ namespace Nordemex.MPP.UI
 									if (ISIsDatabase(schema))
 									{
 										if (!string.IsNullOrEmpty(name) && !ISIsSchema(schema, name))
-											ISAddToDict(ISGetSchemas(string.Empty), dict, ImageSchema);
+											ISAddToDict(ISGetSchemas(schema), dict, ImageSchema);
 
 										ISProcessNamed(stmt, dict, clause, schema, string.Empty, string.Empty, isSelect);
 
@@ -506,7 +506,7 @@ namespace Nordemex.MPP.UI
 				//DB was supplied but not schema - show what's available there
 				if (!SchemaIsDB)
 				{
-					ISAddToDict(ISGetSchemas(string.Empty), dict, ImageSchema);
+					ISAddToDict(ISGetSchemas(db), dict, ImageSchema);
 				}
 
 			}
