@@ -231,7 +231,7 @@ namespace Nordemex.MPP.UI.Charting
 			axisItem18.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
 			axisItem18.MinorGridLines.Visible = false;
 			axisItem18.OrientationType = Infragistics.UltraChart.Shared.Styles.AxisNumber.X_Axis;
-			axisItem18.SetLabelAxisType = Infragistics.UltraChart.Core.Layers.SetLabelAxisType.ContinuousData;
+			axisItem18.SetLabelAxisType = Infragistics.UltraChart.Core.Layers.SetLabelAxisType.GroupBySeries;
 			axisItem18.TickmarkInterval = 1D;
 			axisItem18.TickmarkStyle = Infragistics.UltraChart.Shared.Styles.AxisTickStyle.Smart;
 
@@ -325,9 +325,9 @@ namespace Nordemex.MPP.UI.Charting
 			axisItem23.MinorGridLines.DrawStyle = Infragistics.UltraChart.Shared.Styles.LineDrawStyle.Dot;
 			axisItem23.MinorGridLines.Visible = false;
 			axisItem23.OrientationType = Infragistics.UltraChart.Shared.Styles.AxisNumber.X_Axis;
-			// This axis groups by series, unlike barX, which uses ContinuousData. Its empty item
+			// This axis uses ContinuousData, unlike barX, which groups by series. Its empty item
 			// format gives it blank labels, so only barX prints category text.
-			axisItem23.SetLabelAxisType = Infragistics.UltraChart.Core.Layers.SetLabelAxisType.GroupBySeries;
+			axisItem23.SetLabelAxisType = Infragistics.UltraChart.Core.Layers.SetLabelAxisType.ContinuousData;
 			Infragistics.UltraChart.Resources.Appearance.ChartArea chartArea1 = new Infragistics.UltraChart.Resources.Appearance.ChartArea();
 			chartArea1.Axes.Add(axisItem18);
 			chartArea1.Axes.Add(axisItem19);
