@@ -270,11 +270,10 @@ namespace Nordemex.MPP.UI
                 }
                 if (dataBindingCompleteHandler != null)
                 {
-                    (result as UltraGrid).DataBindings.CollectionChanged += (sender, e) =>
+                    (result as UltraGrid).InitializeLayout += (sender, e) =>
                     {
-                        // A Refresh action is reported as Reset, and every other action as
-                        // ItemChanged.
-                        MyGridDataBindingCompleteEventArgs args = new MyGridDataBindingCompleteEventArgs(e.Action == System.ComponentModel.CollectionChangeAction.Refresh ? System.ComponentModel.ListChangedType.Reset : System.ComponentModel.ListChangedType.ItemChanged);
+                        // Every new binding of the data source is reported as Reset.
+                        MyGridDataBindingCompleteEventArgs args = new MyGridDataBindingCompleteEventArgs(System.ComponentModel.ListChangedType.Reset);
                         dataBindingCompleteHandler(sender, args);
                     };
                 }
@@ -549,12 +548,12 @@ namespace Nordemex.MPP.UI
                 int offset = grid.Columns.Count - ds.Columns.Count;
                 if (offset < 0) offset = 0;
                 int rng = ds.Columns.Count + offset;
-                // The loop end is capped by both column counts. In the example above, rng = 5 + 1
-                // = 6, which is more than the 5 table columns, so it is cut to min(5, 6) = 5 and
-                // the last grid column gets no format.
+                // The loop end is capped by the grid column count. In the example above, rng = 5 + 1
+                // = 6, which equals the 6 grid columns, so every grid column from 1 to 5 gets its
+                // format.
                 if (rng > ds.Columns.Count || rng > grid.Columns.Count)
                 {
-                    rng = Math.Min(ds.Columns.Count, grid.Columns.Count);
+                    rng = Math.Min(ds.Columns.Count + offset, grid.Columns.Count);
                 }
                 for (int i = offset; i < rng; i++)
                 {
@@ -1630,7 +1629,7 @@ namespace Nordemex.MPP.UI
                     // headers can still be dragged into that box for grouping.
                     if (grid.DisplayLayout.GroupByBox.Hidden)
                     {
-                        string s = ((element.Parent as HeaderUIElement).Header as HeaderBase).Caption;
+                        string s = (GetHeaderElement(element).Header as HeaderBase).Caption;
                         if (!String.IsNullOrEmpty(s))
                             result = new DataObject(s);
                     }
@@ -1658,7 +1657,7 @@ namespace Nordemex.MPP.UI
             string result = String.Empty;
             if (e.RowIndex > -1)
             {
-                if (BaseConfig.Cfg.QAInsertGridCell)
+                if (BaseConfig.Cfg.QAInsertGridCell && e.ColumnIndex > -1)
                 {
                     DataGridViewCell cell = grid[e.ColumnIndex, e.RowIndex];
                     string s = Nordemex.MPP.Common.StringUtils.Coalesce(cell.Value, String.Empty).ToString();
@@ -1932,9 +1931,9 @@ namespace Nordemex.MPP.UI
                     if (htest != null && htest.ColumnIndex > -1 && grid.DataSource != null && grid.DataSource is DataTable)
                     {
                         DataTable dt = grid.DataSource as DataTable;
-                        if (htest.ColumnIndex < dt.Columns.Count)
+                        if (htest.ColumnIndex - (grid.HasRowNumbers ? 1 : 0) < dt.Columns.Count)
                         {
-                            // The hit column index is checked against the table before the row
+                            // The hit column index is checked against the table after the row
                             // number column is subtracted.
                             int columnIndex = htest.ColumnIndex - (grid.HasRowNumbers ? 1 : 0);
                             if (columnIndex > -1)

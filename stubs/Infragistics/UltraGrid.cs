@@ -39,6 +39,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event BeforeSortChangeEventHandler BeforeSortChange;
         public event InitializeRowEventHandler InitializeRow;
         public event FilterRowEventHandler FilterRow;
+        /// <summary>Raised once a new data source is bound and its columns are laid out.</summary>
+        public event EventHandler InitializeLayout;
 
         public UltraGridLayout DisplayLayout { get; private set; }
         /// <summary>Asked before each data cell is drawn (as a CellUIElement).</summary>
@@ -115,6 +117,8 @@ namespace Infragistics.Win.UltraWinGrid
                 InitializeRow?.Invoke(this, new InitializeRowEventArgs(row));
             ApplySettings();
             RefreshView();
+            if (newSource)
+                InitializeLayout?.Invoke(this, EventArgs.Empty);
         }
 
         void BuildColumns(UltraGridBand band, PropertyDescriptorCollection props, IList list)
