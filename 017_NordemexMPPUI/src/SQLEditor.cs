@@ -391,7 +391,8 @@ namespace Nordemex.MPP.UI
                             break;
                     }
 
-                    SetupSyntaxEditorBackground(c as SyntaxEditor, (Common.BaseConfig.Cfg == null) ? null : Common.BaseConfig.Cfg.HiliteSettings);
+                    if (Common.BaseConfig.Cfg != null)
+                        SetupSyntaxEditorBackground(c as SyntaxEditor, Common.BaseConfig.Cfg.HiliteSettings);
                 }
                 else
                 {
@@ -914,7 +915,7 @@ namespace Nordemex.MPP.UI
                     // there.
                     theEdit.SelectionStart += ((options & RichTextBoxFinds.Reverse) == RichTextBoxFinds.Reverse)
                                                   ? -replaceWith.Length
-                                                  : replaceWith.Length;
+                                                  : 0;
                     theEdit.SelectionLength = 0;
                 }
             }
