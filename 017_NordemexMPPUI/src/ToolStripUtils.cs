@@ -94,8 +94,7 @@ namespace Nordemex.MPP.UI
 			hiddenItems = new List<ToolStripItem>();
 			allItems = new List<ToolStripItem>();
 			var items = new List<ToolStripItem>();
-			// When config is null, empty is true and the branch below calls config members on a
-			// null reference; callers here only reach it with a config.
+			// When config is null, empty is true and the branch below keeps every item as it is.
 			bool empty = config == null || config.IsEmpty;
 
 			if (toolStrip != null)
@@ -108,6 +107,10 @@ namespace Nordemex.MPP.UI
 					if (empty)
 					{
 						items.Add(item);
+						if (config == null)
+						{
+							continue;
+						}
 						item.Available = !config.IsHiddenDefault(item.Name);
 
 						var itemStyle = config.GetDefaultStyle(item.Name);
