@@ -57,6 +57,7 @@ namespace Nordemex.MPP.UI
                     // one.
                     string sql = edit == null ? string.Empty : SQLEditor.GetSelectionOrText(edit, true);
                     int selectionStart = edit == null ? 0 : SQLEditor.GetSelectionStart(edit);
+                    if (edit != null) edit.Dispose();
                     edit = SQLEditor.CreateSQLEditControl("edtPreview", null, null, null, false, true, null, value);
                     edit.Parent = pnlPreview;
                     edit.Dock = DockStyle.Fill;
@@ -169,7 +170,7 @@ namespace Nordemex.MPP.UI
                             // changed text.
                             lbxSnippets.Items.RemoveAt(i);
                             lbxSnippets.Items.Insert(i, si);
-                            lbxSnippets.SelectedIndex = i;
+                            lbxSnippets.SelectedIndex = lbxSnippets.Items.IndexOf(si);
                             UpdatePreview();
                         }
                     }
