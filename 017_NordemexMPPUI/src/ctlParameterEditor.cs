@@ -169,6 +169,7 @@ namespace Nordemex.MPP.UI
             this.dgvMain.TabIndex = 0;
             this.dgvMain.CellEndEdit += new DataGridViewCellEventHandler(this.dgvMain_CellEndEdit);
             this.dgvMain.CellEnter += new DataGridViewCellEventHandler(this.dgvMain_CellEnter);
+            this.dgvMain.DataError += new DataGridViewDataErrorEventHandler(this.dgvMain_DataError);
             this.dgvMain.SelectionChanged += new EventHandler(this.dgvMain_SelectionChanged);
             this.dgvMain.KeyDown += new KeyEventHandler(this.dgvMain_KeyDown);
             // 
@@ -696,6 +697,13 @@ namespace Nordemex.MPP.UI
         private void dgvMain_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             OnModified();
+        }
+
+        private void dgvMain_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            // A Type missing from TypesTable cannot be shown by name; the row keeps its stored
+            // value and the cell is left blank instead of raising an error dialog.
+            e.ThrowException = false;
         }
     }
 }
