@@ -324,7 +324,7 @@ namespace Nordemex.MPP.UI
                 }
                 else
                 {
-                    row["Status"] = "Job failed";
+                    row["Status"] = "Job finished";
                 }
                 row["Exception"] = e.Error;
                 // Duration is whole seconds between Started and the local finish time, for example
