@@ -138,8 +138,8 @@ HAVING CNT > 1
                 // Casting to VARCHAR(16000) is applied only when exactly one side of the pair is a
                 // varchar, so both operands of the equality compare as strings. Pairs where both
                 // or neither side is varchar are compared as stored.
-                var pk = string.Format(parentFieldCasting[i] ? "CAST(PARENT.{0} AS VARCHAR(16000))" : "PARENT.{0}", SqlUtils.GetQuotedIdentifier(fk.PkFields[i], false, isLowerCaseSystem, isCaseSensitiveSystem));
-                var fkField = string.Format(childFieldCasting[i] ? "CAST(CHILD.{0} AS VARCHAR(16000))" : "CHILD.{0}", SqlUtils.GetQuotedIdentifier(fk.FkFields[i], false, isLowerCaseSystem, isCaseSensitiveSystem));
+                var pk = string.Format(parentFieldCasting.ContainsKey(i) && parentFieldCasting[i] ? "CAST(PARENT.{0} AS VARCHAR(16000))" : "PARENT.{0}", SqlUtils.GetQuotedIdentifier(fk.PkFields[i], false, isLowerCaseSystem, isCaseSensitiveSystem));
+                var fkField = string.Format(childFieldCasting.ContainsKey(i) && childFieldCasting[i] ? "CAST(CHILD.{0} AS VARCHAR(16000))" : "CHILD.{0}", SqlUtils.GetQuotedIdentifier(fk.FkFields[i], false, isLowerCaseSystem, isCaseSensitiveSystem));
 
                 if (join.Length > 0)
                 {
