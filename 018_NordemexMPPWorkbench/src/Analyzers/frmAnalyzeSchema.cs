@@ -189,7 +189,7 @@ namespace Nordemex.MPP.Workbench.Analyzers
         /// </summary>
         private void DoCheck(BaseDataProvider provider, DBObjectInfo table, List<ColumnInfo> columns, ref int stepIdx)
         {
-            SetStatus(String.Format("Checking table {0}...", table.FormatName(true, true, isLowerCaseSystem, isCaseSensitiveSystem)));
+            this.Invoke(new SetStatusDelegate(this.SetStatus), String.Format("Checking table {0}...", table.FormatName(true, true, isLowerCaseSystem, isCaseSensitiveSystem)));
             string sql = AnalyzeQueries.GetAnalyzeTableDataScript(table.FormatName(true, true, isLowerCaseSystem, isCaseSensitiveSystem), 
                                                                   columns, options.ColumnChecks, isLowerCaseSystem,
                                                                   isCaseSensitiveSystem, providerType);
