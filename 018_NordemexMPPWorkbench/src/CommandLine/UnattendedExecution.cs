@@ -71,13 +71,14 @@ namespace Nordemex.MPP.Workbench.CommandLine
         {
             if (!string.IsNullOrEmpty(commandName))
             {
-                // Trimmed and lower-cased, so " EXEC " matches. "execblock" still gets a handler
-                // built with false here, unlike the command-line path, which passes true.
+                // Trimmed and lower-cased, so " EXEC " matches. "execblock" gets a handler
+                // built with true here, as on the command-line path.
                 switch (commandName.Trim().ToLower())
                 {
                     case "exec":
-                    case "execblock":
                         return new UnattendedExec(false, stdOut, stdErr);
+                    case "execblock":
+                        return new UnattendedExec(true, stdOut, stdErr);
                 }
                 // Unknown and blank names throw rather than return null, so callers never get a
                 // null command.
@@ -137,7 +138,8 @@ namespace Nordemex.MPP.Workbench.CommandLine
             for (; i < args.Length && handler == null; i++)
             {
                 string argArg = UnattendedCmdBase.StripArg(args[i]);
-                Utilities.Log.trace(argArg);
+                if (argArg != args[i])
+                    Utilities.Log.trace(argArg);
                 switch (argArg.ToLower())
                 {
                     case ArgAction:
