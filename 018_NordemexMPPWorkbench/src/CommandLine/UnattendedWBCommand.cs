@@ -29,7 +29,8 @@ namespace Nordemex.MPP.Workbench.CommandLine
             for (int i = 0; i < arguments.Length; i++)
             {
                 string argName = StripArg(arguments[i]);
-                Log.trace(argName);
+                if (argName != arguments[i])
+                    Log.trace(argName);
                 switch (argName.ToLower())
                 {
                     case ArgCmdFile:
