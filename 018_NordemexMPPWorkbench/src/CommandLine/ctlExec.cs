@@ -236,9 +236,15 @@ namespace Nordemex.MPP.Workbench.CommandLine
       try
       {
         ConnectionString = handler.connectionString;
-        // Set while ignoreChanges is true, so neither lastDBType nor the SQL editor is updated
+        // Set while ignoreChanges is true, so lastDBType and the SQL editor are synced directly
         // here.
         DBType = handler.dbType;
+        var loadedDBType = DBType == DatabaseUtils.DataProviderType.None ? DatabaseUtils.GetDefaultDataProviderType() : DBType;
+        if (lastDBType != loadedDBType)
+        {
+          lastDBType = loadedDBType;
+          CreateEditControl();
+        }
         SQLFile = handler.sqlFile;
         // NumericUpDown throws for values below its Minimum, so a negative stored timeout is shown
         // as 0.
