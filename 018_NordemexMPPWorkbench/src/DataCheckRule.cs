@@ -25,9 +25,9 @@ namespace Nordemex.MPP.Workbench
             this.type = type;
             this.tableName = tableName;
             // Names with a space after the first character or any single quote are wrapped in
-            // single quotes with inner quotes doubled.
+            // double quotes with inner double quotes doubled.
             if (this.tableName.IndexOf(' ') > 0 || this.tableName.IndexOf('\'') > -1)
-                this.tableName = string.Format("'{0}'", SqlUtils.DoubleStringQuotes(this.tableName));
+                this.tableName = string.Format("\"{0}\"", this.tableName.Replace("\"", "\"\""));
 
             this.primaryKey = primaryKey;
             if (this.primaryKey != null)
@@ -38,7 +38,7 @@ namespace Nordemex.MPP.Workbench
                 {
                     string value = primaryKey[i];
                     if (value.IndexOf(' ') > 0 || value.IndexOf('\'') > -1)
-                        this.primaryKey[i] = string.Format("'{0}'", SqlUtils.DoubleStringQuotes(value));
+                        this.primaryKey[i] = string.Format("\"{0}\"", value.Replace("\"", "\"\""));
                 }
             }
         }
