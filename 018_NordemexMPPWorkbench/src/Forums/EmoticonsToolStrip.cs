@@ -125,7 +125,8 @@ namespace Nordemex.MPP.Workbench.Forums
                             {
                                 if (onButtonClicked != null)
                                     onButtonClicked(sender, e);
-                                (this.Parent as ToolStripDropDown).Close(ToolStripDropDownCloseReason.ItemClicked);
+                                if (this.Parent is ToolStripDropDown)
+                                    (this.Parent as ToolStripDropDown).Close(ToolStripDropDownCloseReason.ItemClicked);
                             };
                             panel.Controls.Add(btn);
                             // Handlers get the new button as sender, already added to the panel.
