@@ -117,7 +117,7 @@ namespace Nordemex.MPP.Workbench.Forums
                         byte[] b = Convert.FromBase64String(pair.Value);
                         try
                         {
-                            using (MemoryStream m = new MemoryStream(b))
+                            MemoryStream m = new MemoryStream(b);
                             {
                                 Image image = Image.FromStream(m);
                                 icons[name.ToLower()] = image;
@@ -352,14 +352,14 @@ namespace Nordemex.MPP.Workbench.Forums
         {
             get
             {
-                if (smileyFilesAndCodes.Count == 0)
+                if (textCodesToHtml.Count == 0)
                 {
-                    for (int i = 0; i < Math.Min(SmileyCodes.Length, SmileyFileNames.Length); i++)
+                    for (int i = 0; i < Math.Min(TextCodes.Length, HtmlCodes.Length); i++)
                     {
-                        smileyFilesAndCodes[SmileyFileNames[i]] = SmileyCodes[i];
+                        textCodesToHtml[TextCodes[i]] = HtmlCodes[i];
                     }
                 }
-                return smileyFilesAndCodes;
+                return textCodesToHtml;
             }
         }
 
@@ -367,14 +367,14 @@ namespace Nordemex.MPP.Workbench.Forums
         {
             get
             {
-                if (smileyFilesAndCodes.Count == 0)
+                if (htmlCodesToText.Count == 0)
                 {
-                    for (int i = 0; i < Math.Min(SmileyCodes.Length, SmileyFileNames.Length); i++)
+                    for (int i = 0; i < Math.Min(TextCodes.Length, HtmlCodes.Length); i++)
                     {
-                        smileyFilesAndCodes[SmileyFileNames[i]] = SmileyCodes[i];
+                        htmlCodesToText[HtmlCodes[i]] = TextCodes[i];
                     }
                 }
-                return smileyFilesAndCodes;
+                return htmlCodesToText;
             }
         }
 
@@ -423,7 +423,7 @@ namespace Nordemex.MPP.Workbench.Forums
                     // TopicIcons keys are lower-cased by LoadIcons, hence the ToLower here. The
                     // image stays null when no icon was loaded.
                     ForumUtils.TopicIcons.TryGetValue(itemName.ToLower(), out image);
-                    TopicIconFilesAndNames.TryGetValue(itemName, out toolTip);
+                    toolTip = itemName;
                 }
             }
 
