@@ -56,6 +56,7 @@ namespace Nordemex.MPP.Workbench.Forums
         public ctlEditTopic()
         {
             InitializeComponent();
+            cancelVisible = btnCancel.Visible;
 
             ToolStripMenuItem mnu;
             // Each icon item carries its file key in Tag and shares the None item's handler, which
@@ -442,11 +443,13 @@ namespace Nordemex.MPP.Workbench.Forums
             }
         }
 
+        private bool cancelVisible;
         public bool CancelVisible
         {
-            get { return btnCancel.Visible; }
+            get { return cancelVisible; }
             set
             {
+                cancelVisible = value;
                 btnCancel.Visible = value;
                 AdjustLayout();
             }
