@@ -895,7 +895,7 @@ namespace Nordemex.MPP.Workbench.Forums {
 					btnGotoTopic.Tag = row.TopicURL;
 
 					string body = row.Body;
-					CurrentPreview = new ReplyInfo(row.PortalId, row.ModuleId, row.ForumId, row.TopicId, row.ReplyId, 0, 
+					CurrentPreview = new ReplyInfo(row.PortalId, row.ModuleId, row.ForumId, row.TopicId, row.IsReplyIdNull() ? 0 : row.ReplyId, 0, 
 						row.AuthorId, row.ForumName, row.Subject, body);
 
 					/// Highlihting keyword occurences Note: this is NOT "search term", there usually are different
@@ -1879,7 +1879,7 @@ If for some reason you cannot access that email service anymore, please go to th
 									}
 										
 									/// Update results, if any
-									rows2Delete = ds.RawResults.Where((r) => (r.ForumId == forumId && r.TopicId == topicId && r.ReplyId == replyId));
+									rows2Delete = ds.RawResults.Where((r) => (r.ForumId == forumId && r.TopicId == topicId && !r.IsReplyIdNull() && r.ReplyId == replyId));
 								} else {
 									/// Clear replies
 									GotoNode(forumId, 0, 0);
