@@ -79,6 +79,8 @@ namespace Nordemex.MPP.Workbench.Games.Tetris
       // The timer stops before the state is replaced, so no tick moves a half-restored figure. A
       // saved game that had already ended is ignored and the current game is kept.
       tmrGame.Enabled = false;  // stop the game, user will start it by hitting any key
+      if (!gameParams.GameOver || !loadedGameParams.GameOver)
+        Paused = true;
       if (!loadedGameParams.GameOver)
       {
         // The loaded grid list is used as is, not copied.
