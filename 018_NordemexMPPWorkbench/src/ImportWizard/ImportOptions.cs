@@ -157,6 +157,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
 	       // leaves it empty without a refresh. Otherwise the range is recomputed only when the
 	       // number of fields changes.
 	       var count = this.Importer.FieldWidths.Count;
+	       if (value != null) value = new List<Nordemex.MPP.Common.FixedWidthFile.FieldInfo>(value);
 	       this.Importer.FieldWidths.Clear();
 	       if (value != null)
 	       {
