@@ -127,9 +127,12 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                     chkOutputIgnoreEmpty.Checked = options.OutputIgnoreEmptyLines;
                     cbxOutputDelimiter.Selected = options.OutputFieldDelimiter;
                     chkWritePreamble.Checked = options.OutputWritePreamble;
-                    // The encoding box is seeded from FileEncoding. When that is null or empty,
-                    // the designer default "utf-8" stays selected.
-                    if (!string.IsNullOrEmpty(options.FileEncoding))
+                    // The encoding box is seeded from OutputFileEncoding, or from FileEncoding when
+                    // that is null or empty. When both are null or empty, the designer default
+                    // "utf-8" stays selected.
+                    if (!string.IsNullOrEmpty(options.OutputFileEncoding))
+                        cbxEncoding.Selected = options.OutputFileEncoding;
+                    else if (!string.IsNullOrEmpty(options.FileEncoding))
                         cbxEncoding.Selected = options.FileEncoding;
 
                     // Any other value, null included, selects LF.
