@@ -94,7 +94,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                     }
                 }
                 bool rebind = refreshData || ctlEditColumns1.Columns == null
-                              || ctlEditColumns1.Columns.Columns.Rows.Count != Options.SelectedColumns.Count;
+                              || ctlEditColumns1.Columns.Columns.Rows.Count != (Options.SelectedColumns ?? Options.AllColumns).Count;
                 List<ColumnInfo> selectedColumns = Options.SelectedColumns == null
                                                        ? Options.AllColumns
                                                        : Options.SelectedColumns;
