@@ -126,6 +126,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
             set
             {
                 edtStartColumn.Minimum = Options.MinColumn;
+                edtStartColumn.Maximum = Math.Max(edtStartColumn.Maximum, Math.Max(Options.MinColumn, value));
                 edtStartColumn.Value = Math.Max(Options.MinColumn, value);
                 // Changing the end box's Minimum can raise its value. That fires
                 // edtEndColumn_ValueChanged, which also updates Options.EndColumn.
@@ -143,6 +144,7 @@ namespace Nordemex.MPP.Workbench.ImportWizard
             set
             {
                 edtStartRow.Minimum = Options.MinRow;
+                edtStartRow.Maximum = Math.Max(edtStartRow.Maximum, Math.Max(Options.MinRow, value));
                 edtStartRow.Value = Math.Max(Options.MinRow, value);
                 edtEndRow.Minimum = Math.Min(value, Options.MaxRow);
 
