@@ -58,14 +58,14 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                 }
             }
 
-            // FindString matches case-insensitively by prefix. When nothing matches, the name is
+            // FindStringExact matches the whole name case-insensitively. When nothing matches, the name is
             // added so the selection always holds it. The list is sorted, so the added item's
             // position is found again rather than assumed.
-            int index = cbxDB.FindString(dbName);
+            int index = cbxDB.FindStringExact(dbName);
             if (index < 0)
             {
                 cbxDB.Items.Add(dbName);
-                index = cbxDB.FindString(dbName);
+                index = cbxDB.FindStringExact(dbName);
             }
             cbxDB.SelectedIndex = index;
 
