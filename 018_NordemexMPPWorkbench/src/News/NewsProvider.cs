@@ -209,6 +209,7 @@ select *
 
 					try
 					{
+						newsAdapter.Update(ds.News);
 						NewsDataSet.ConfigDataTable added = (NewsDataSet.ConfigDataTable)ds.Config.GetChanges(DataRowState.Added);
 						NewsDataSet.ConfigDataTable modified = (NewsDataSet.ConfigDataTable)ds.Config.GetChanges(DataRowState.Modified);
 						if ((added != null && added.Count > 0) || (modified != null && modified.Count > 0))
@@ -225,7 +226,6 @@ select *
 							}
 						}
 
-						newsAdapter.Update(ds.News);
 						// Runs only after Update succeeds. On failure the rows keep their pending
 						// changes.
 						ds.AcceptChanges ();
@@ -286,6 +286,9 @@ select *
 				// Reads all news, not only current items, so FindByID also finds expired or future
 				// rows and updates them instead of adding a duplicate ID.
 				NewsDataSet ds = ReadNews(true);
+				if (ds == null) {
+					return;
+				}
 
 				NewsDataSet.ConfigRow config = null;
 				if (ds.Config.Rows.Count == 0) {
