@@ -110,7 +110,7 @@ namespace Nordemex.MPP.Workbench.OptionsForm
 
                 dlgSelectExe.FileName = tool.ExeName;
                 var path = tool.DefaultLocation;
-                if (Directory.Exists(path) && string.Compare(path, edtExe.Text, true) != 0)
+                if (Directory.Exists(path) && FileDiff.GetToolByExe(edtExe.Text) != tool)
                     edtExe.Text = Path.Combine(tool.DefaultLocation, tool.ExeName);
 
                 // Choosing a predefined tool always replaces the arguments with its default
