@@ -148,13 +148,13 @@ namespace Nordemex.MPP.Workbench.QryAnalyzer {
 					// SetupWatcher only builds a new watcher when the field is null.
 					DisposeOfWatcher();
 					solutionFileName = value == null ? String.Empty : value;
-					SetupWatcher();
 
 					// A bare name such as "Untitled.nwqs" is placed under the default solutions
 					// folder.
 					if (!System.IO.Path.IsPathRooted(FileName)) {
 						solutionFileName = System.IO.Path.Combine(SolutionsFolderDefaultPath, FileName);
 					}
+					SetupWatcher();
 					// reset dependent members
 					this.solutionContentsFolder = System.IO.Path.Combine(SolutionsFolderDefaultPath, System.IO.Path.GetFileNameWithoutExtension(value == null ? String.Empty : value));
 				}
@@ -189,7 +189,7 @@ namespace Nordemex.MPP.Workbench.QryAnalyzer {
 		public void Save(System.Collections.Generic.List<QueryAnalyzerHelpers.QueryEditTag> queries) {
 			// A set that has never been saved and still has the default name gets the .nwqs
 			// extension before its path is resolved.
-			if (isNewSolution && FileName == newSolutionName) {
+			if (isNewSolution && FileName == System.IO.Path.Combine(SolutionsFolderDefaultPath, newSolutionName)) {
 				FileName = String.Format("{0}{1}", FileName, ".nwqs");
 			}
 
