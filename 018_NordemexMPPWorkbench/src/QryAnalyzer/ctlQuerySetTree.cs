@@ -695,6 +695,8 @@ namespace Nordemex.MPP.Workbench.QryAnalyzer
                 {
                     trvMain.TreeViewNodeSorter = new NodeSorter(descending);
                     trvMain.Sort();
+                    trvMain.TreeViewNodeSorter = null;
+                    trvMain.Sorted = false;
                 }
                 finally
                 {
@@ -708,13 +710,12 @@ namespace Nordemex.MPP.Workbench.QryAnalyzer
                 var index = 0;
                 foreach (var node in dic.Keys)
                 {
-                    var i = dic[node];
-                    // Only nodes that moved to a later position trigger an exchange, so each pair
-                    // is handled once, from its lower position.
-                    if (index < i) // Change location of tabs (not nodes !)
+                    // The entry that belongs at this position is swapped into place, so every
+                    // earlier position already matches the tree.
+                    var first = Queries.GetEntry(index);
+                    var second = trvMain.Nodes[index].Tag as QuerySetEntry;
+                    if (first != second) // Change location of tabs (not nodes !)
                     {
-                        var first = trvMain.Nodes[index].Tag as QuerySetEntry;
-                        var second = trvMain.Nodes[i].Tag as QuerySetEntry;
                         Queries.ExchangeEntries(first, second);
                     }
                     index++;
