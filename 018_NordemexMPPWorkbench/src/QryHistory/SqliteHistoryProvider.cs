@@ -225,6 +225,9 @@ CREATE TABLE [Queries] (
                     try {
                         if (deletedQueries != null && deletedQueries.Count > 0) {
                             queryAdapter.Update(deletedQueries);
+                            foreach (System.Data.DataRow row in History.Queries.Select(null, null, System.Data.DataViewRowState.Deleted)) {
+                                row.AcceptChanges();
+                            }
                         }
 
                         // The three lookup tables are updated in full, so inserts, updates and
@@ -239,13 +242,13 @@ CREATE TABLE [Queries] (
                         }
 
                         // AcceptChanges runs only when every Update succeeded. On failure the rows
-                        // keep their pending state and the next SaveChanges sends them again.
+                        // not yet saved keep their pending state and the next SaveChanges sends them again.
                         History.AcceptChanges();
                     } catch (System.Exception ex) {
                         Utilities.Log.error(ex);
                     } finally {
                         // GetChanges returns copies of the changed rows. They are disposed here
-                        // whether or not the save worked; History itself is left as is.
+                        // whether or not the save worked; History itself is not touched here.
                         if (deletedQueries != null) deletedQueries.Dispose();
                         if (addedQueries != null) addedQueries.Dispose();
                     }
