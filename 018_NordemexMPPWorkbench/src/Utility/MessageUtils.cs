@@ -25,14 +25,14 @@ namespace Nordemex.MPP.Workbench.Utility
 		public static extern Int32 SendMessage(IntPtr hWnd, int Msg,int wParam, int lParam);
  
 		/// <summary>
-		/// 32-bit layout: the string is marshalled as ANSI (LPStr), but cbData is the UTF-16 byte
-		/// count.
+		/// 32-bit layout: the string is marshalled as UTF-16 (LPWStr), matching the UTF-16 byte
+		/// count in cbData.
 		/// </summary>
 		public struct COPYDATASTRUCT 
 		{ 
 			public Int32 dwData; 
 			public Int32 cbData; 
-			[MarshalAs (UnmanagedType.LPStr)] 
+			[MarshalAs (UnmanagedType.LPWStr)] 
 			public string    lpData; 
 		}   
 
