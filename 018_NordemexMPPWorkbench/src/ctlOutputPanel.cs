@@ -501,9 +501,9 @@ namespace Nordemex.MPP.Workbench
             if (tabResponders != null)
             {
 
-                // Selects the last page in the tab control's order and returns true. Returns false
+                // Selects the utilization page and returns true. Returns false
                 // once RemoveResponders has taken the utilization page away.
-                tabMain.SelectedIndex = tabMain.TabCount - 1;
+                tabMain.SelectedTab = tabResponders;
 
                 return true;
             }
