@@ -539,12 +539,12 @@ namespace Nordemex.MPP.Workbench
                         // show both bounds, each marked inclusive ("in.") or exclusive ("ex."),
                         // plus the interval. Any other type shows its value list, for example
                         // "VALUES 1,2".
-                        if (rule1.IsDefault)
+                        if (def1)
                             vals1 = "DEFAULT";
                         else if (partition1.PartitionType == (int)SchemaEntities.PartitionType.Range)
                             vals1 = string.Format("FROM {0}({1}) TO {2}({3} INTERVAL {4})",
                                 rule1.RangeStart,
-                                rule1.IsRangeEndIncludedNull() || rule1.RangeStartIncluded ? "in." : "ex.",
+                                rule1.IsRangeStartIncludedNull() || rule1.RangeStartIncluded ? "in." : "ex.",
                                 rule1.RangeEnd,
                                 rule1.IsRangeEndIncludedNull() || rule1.RangeEndIncluded ? "in." : "ex.",
                                 rule1.Interval);
@@ -553,12 +553,12 @@ namespace Nordemex.MPP.Workbench
                     }
                     if (rule2 != null)
                     {
-                        if (rule2.IsDefault)
+                        if (def2)
                             vals2 = "DEFAULT";
                         else if (partition2.PartitionType == (int)SchemaEntities.PartitionType.Range)
                             vals2 = string.Format("FROM {0}({1}) TO {2}({3} INTERVAL {4})",
                                 rule2.RangeStart,
-                                rule2.IsRangeEndIncludedNull() || rule2.RangeStartIncluded ? "in." : "ex.",
+                                rule2.IsRangeStartIncludedNull() || rule2.RangeStartIncluded ? "in." : "ex.",
                                 rule2.RangeEnd,
                                 rule2.IsRangeEndIncludedNull() || rule2.RangeEndIncluded ? "in." : "ex.",
                                 rule2.Interval);
