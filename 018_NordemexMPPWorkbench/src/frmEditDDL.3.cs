@@ -112,7 +112,10 @@ namespace Nordemex.MPP.Workbench
 						// A column is recolored when it carries a distribution position of 0 or
 						// more, while only positions 1 through Count are listed under the
 						// distribution node.
-						distribColumns[columnRow2.DistribOnIndex] = columnRow2.Name;
+						if (columnRow2.DistribOnIndex > 0)
+						{
+							distribColumns[columnRow2.DistribOnIndex] = columnRow2.Name;
+						}
 						columnNode.ForeColor = Color.Magenta;
 					}
 					if (!columnRow2.IsOrganizeOnIndexNull() && columnRow2.OrganizeOnIndex > -1)
@@ -464,7 +467,7 @@ namespace Nordemex.MPP.Workbench
 					{
 						DBSchemaDataSet.TriggersRow triggerRow2 = (DBSchemaDataSet.TriggersRow) triggerRow;
 
-						bool isRow = !triggerRow2.IsIsDisabledNull() && triggerRow2.IsForEachRow;
+						bool isRow = !triggerRow2.IsIsForEachRowNull() && triggerRow2.IsForEachRow;
 						string text = string.Format(
 							"{0} ({1} {2}{3})",
 							GetDisplayEntityName(triggerRow2),
