@@ -472,6 +472,10 @@ namespace Nordemex.MPP.Workbench {
         }
 
         private void pmnuTableEdit_Click(object sender, EventArgs e) {
+            if (this.GetObjectRow(this.trvObjects.SelectedNode) is DBSchemaDataSet.ExtTablesRow) {
+                this.pmnuExtTableEditColumns_Click(sender, e);
+                return;
+            }
             ColumnsDataSet set = this.GenerateColumnsDataset();
             if (set != null) {
                 using (frmEditColumns columns = new frmEditColumns(set)) {
