@@ -632,10 +632,10 @@ namespace Nordemex.MPP.Workbench
 				int idx = 1;
 				string filter = "ParentID=" + row.ID.ToString();
 				string sort = "AttNumber";
-				DataRow[] rows = set.TableColumns.Select(filter, sort, DataViewRowState.CurrentRows);
+				DataRow[] rows = set.ExtTableColumns.Select(filter, sort, DataViewRowState.CurrentRows);
 				foreach (DataRow drow in rows)
 				{
-					DBSchemaDataSet.TableColumnsRow trow = (DBSchemaDataSet.TableColumnsRow)drow;
+					DBSchemaDataSet.ExtTableColumnsRow trow = (DBSchemaDataSet.ExtTableColumnsRow)drow;
 					trow.AttNumber = idx++;
 				}
 				TreeNode tableNode = GetParentNode(selectedNode, NodeKind.Table);
