@@ -274,7 +274,7 @@ namespace Nordemex.MPP.Workbench {
 		}
 		/// <summary>
 		/// ReadFromOutlookFile fills the ds field itself, and Setup then receives that field.
-		/// Reading errors are reported inside ReadFromOutlookFile and are not rethrown here.
+		/// Reading errors are reported inside ReadFromOutlookFile and then rethrown from there.
 		/// </summary>
 		public frmEditDDL(DragAndDrop.OutlookFile file) {
 			ReadFromOutlookFile(file);
@@ -430,7 +430,7 @@ namespace Nordemex.MPP.Workbench {
         /// <summary>
         /// Loads the schema from a dropped attachment stream into the ds field. Any failure,
         /// including a directory being dropped, is logged and shown in a message box, then
-        /// swallowed, so ds keeps whatever value it had before.
+        /// rethrown to the caller.
         /// </summary>
         void ReadFromOutlookFile(DragAndDrop.OutlookFile file) {
 			try {
@@ -447,6 +447,7 @@ namespace Nordemex.MPP.Workbench {
 				Utilities.Log.error(ex);
 				MessageBox.Show(this.MdiParent, string.Format("Error loading the data from file `{0}`.\r\n\r\nError message: {1}", file.descriptor.Name, ex.Message), "Error Reading Data File", MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
+				throw;
 			}
 		}
 		/// <summary>
