@@ -227,11 +227,15 @@ namespace Nordemex.MPP.Workbench
                 {
                     fk.PkTable = parentTable.Name;
                 }
-                if (string.Compare(fk.OnUpdate, cbxOnUpdate.Text, false) != 0)
+                if (string.Compare(fk.MatchType, cbxMatchType.Text, false) != 0)
+                {
+                    fk.MatchType = cbxMatchType.Text;
+                }
+                if (string.Compare(fk.IsOnUpdateNull() ? "NO ACTION" : fk.OnUpdate, cbxOnUpdate.Text, false) != 0)
                 {
                     fk.OnUpdate = cbxOnUpdate.Text;
                 }
-                if (string.Compare(fk.OnDelete, cbxOnDelete.Text, false) != 0)
+                if (string.Compare(fk.IsOnDeleteNull() ? "NO ACTION" : fk.OnDelete, cbxOnDelete.Text, false) != 0)
                 {
                     fk.OnDelete = cbxOnDelete.Text;
                 }
