@@ -522,7 +522,7 @@ namespace Nordemex.MPP.Workbench
 								if ((viewDefs != null && viewDefs.Count > 0) || (macViewDefs != null && macViewDefs.Count > 0) ||
 									(spDefs != null && spDefs.Count > 0))
 								{
-									frmScriptDB.GetBigObjects(this, connectionString, extViewsSPs, spDefs, extViewsViews, viewDefs, extViewsMacs, macViewDefs, null, null, null, null);
+									frmScriptDB.GetBigObjects(this, dbConnectionString, extViewsSPs, spDefs, extViewsViews, viewDefs, extViewsMacs, macViewDefs, null, null, null, null);
 
 									if (viewDefs != null && viewDefs.Count > 0)
 									{
