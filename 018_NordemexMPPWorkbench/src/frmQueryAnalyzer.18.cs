@@ -40,7 +40,7 @@ namespace Nordemex.MPP.Workbench
                 }
 
                 if (!string.IsNullOrEmpty(args.Password))
-                    connectionString = DatabaseUtils.ReplaceConnectionStringUser(ConnectionString, args.Password);
+                    connectionString = DatabaseUtils.ReplaceConnectionStringPassword(ConnectionString, args.Password);
 
                 if (args.CustomTokens != null)
                 {
