@@ -302,6 +302,7 @@ namespace Nordemex.MPP.Workbench
             catch (Exception x)
             {
                 Utilities.Log.error(x);
+                SetExecuting(thrdParams.SQLEdit, thrdParams, false);
                 // If setup fails, the error goes to the output pane with the script text, and the
                 // thread is never started.
                 AddOutput(thrdParams, OutputResult.GetException(x.Message, singleBatchCmd, null), false);
@@ -572,6 +573,7 @@ namespace Nordemex.MPP.Workbench
         {
             List<DBObjectInfo> lst = null;
             var res = PopulateObjects(NodeKind.Table, tablesNode, dbNode, this.pmnuEntities, this.pmnuTable, out lst);
+            if (!res) return res;
             using (var schemaHelper = Utilities.CreateSchemaHelper(connectionString))
             {
                 var supportsInherits = ServerFeatureEvaluator.Supports(schemaHelper, ServerFeatures.SupportsInherits);
