@@ -313,12 +313,13 @@ namespace Nordemex.MPP.Workbench
             {
                 if (i != newQueryIndex)
                 {
-                    // This removes the selected tab each pass rather than page i, and relies on
-                    // the tab control selecting another page after each removal. The isReloading
+                    // This removes page i each pass, walking from last to first so that the
+                    // placeholder's index stays valid. The isReloading
                     // flag is set around the loop so that the handlers fired by those removals can
                     // tell a reload from a user close.
-                    QueryEditTag tag = GetQueryTagForTab(tabQueries.SelectedTab);
-                    tabQueries.TabPages.Remove(tabQueries.SelectedTab);
+                    TabPage page = tabQueries.TabPages[i];
+                    QueryEditTag tag = GetQueryTagForTab(page);
+                    tabQueries.TabPages.Remove(page);
                     if (null!=tag)
                     {
                         ctlQuerySetTree1.Queries.RemoveEntry(tag);
