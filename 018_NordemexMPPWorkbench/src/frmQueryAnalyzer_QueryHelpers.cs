@@ -396,9 +396,9 @@ namespace Nordemex.MPP.Workbench
             }
 
             /// <summary>
-            /// Creates the watcher for the first tab on a file. Later tabs on the same file only
-            /// add an instance, so all tabs share one Changed handler, the one belonging to the
-            /// first tab. Any failure is logged and the tab has no watcher.
+            /// Creates the watcher for the first tab on a file. Later tabs on the same file add an
+            /// instance and their own Changed handler, so every tab on the file is notified. Any
+            /// failure is logged and the tab has no watcher.
             /// </summary>
             private void SetupWatcher()
             {
@@ -429,6 +429,7 @@ namespace Nordemex.MPP.Workbench
                         else
                         {
                             Watcher.AddInstance();
+                            Watcher.Changed += new FileSystemEventHandler(FileChangedExternallyHandler);
                         }
                     }
                     catch (Exception ex)
@@ -540,6 +541,7 @@ namespace Nordemex.MPP.Workbench
                     {
                         // Dispose is expected to lower the shared reference count. The map entry
                         // is cleared only when no tab still uses the watcher.
+                        Watcher.Changed -= new FileSystemEventHandler(FileChangedExternallyHandler);
                         Watcher.Dispose();
 
                         if (Watcher.ReferenceCount == 0)
