@@ -70,6 +70,7 @@ namespace Nordemex.MPP.Workbench
             public bool useQuotedIdentifiers;
             public bool scriptOwner;
             public bool scriptDB;
+            public bool succeeded;
             public bool outputFileCreated; 
             #endregion
             #region IsViewSelected ----------------------------
@@ -799,7 +800,12 @@ namespace Nordemex.MPP.Workbench
                         );
                 }
 
-                if (p.fileType == SqlUtils.SqlOuputFileType.XML)
+                if (!p.succeeded)
+                {
+                    if (p.openInAnalyzer != null)
+                        FileUtils.DeleteFileSilent(p.fileName);
+                }
+                else if (p.fileType == SqlUtils.SqlOuputFileType.XML)
                 {
                     if (MessageBox.Show(MdiParent, "The file has been generated successfully.\r\n\r\nWould you like to open the generated DDL file for editing in a new DDL Editor window?", "Open for editing?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
@@ -1049,12 +1055,14 @@ namespace Nordemex.MPP.Workbench
                         windowFunctionDefinitions = helper.GetWindowFunctionsDefinitions(-1, true, this.Version);
                         prm.RemoveNotSelectedUDFs(windowFunctionDefinitions, prm.windowFunctions);
                     }
-                    // The SSH prompt is raised when a view, materialized view or procedure is
-                    // oversized. The scalar and table-valued function lists are handed to the same
-                    // call.
+                    // The SSH prompt is raised when a view, materialized view, procedure or
+                    // function is oversized. The scalar and table-valued function lists are handed
+                    // to the same call.
                     if ((bigViews != null && bigViews.Count > 0) || 
                         (bigMatViews != null && bigMatViews.Count > 0) || 
-                        (bigSPs != null && bigSPs.Count > 0))
+                        (bigSPs != null && bigSPs.Count > 0) ||
+                        (bigScalarFunctions != null && bigScalarFunctions.Count > 0) ||
+                        (bigTableFunctions != null && bigTableFunctions.Count > 0))
                     {
                         GetBigObjects(this, connectionString, spsDefinitions, bigSPs, viewDefinitions, bigViews, matViewDefinitions, bigMatViews, scalarFunctionsDefinitions, bigScalarFunctions, tableFunctionsDefinitions, bigTableFunctions);
                         // Whatever is still in an oversized list after GetBigObjects is reported
@@ -1110,6 +1118,7 @@ namespace Nordemex.MPP.Workbench
                             GenerateXml(prm, columns, pKeys, fKeys, uKeys, indexes, checks, triggers, viewDefinitions, matViewDefinitions, extTableOptions, spsDefinitions, scalarFunctionsDefinitions, tableFunctionsDefinitions, udfDefinitions, udaDefinitions, windowFunctionDefinitions, warnings);
                             break;
                     }
+                    prm.succeeded = true;
                 }
 
             }
