@@ -478,7 +478,7 @@ select c.object_id as [TableID],    -- 0
                             {
                                 // Only getdate() in the default text is rewritten to now(); any
                                 // other default expression is passed through unchanged.
-                                col.TargetDefault = System.Text.RegularExpressions.Regex.Replace(col.NativeDefault, "getdate()", "now()", RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
+                                col.TargetDefault = System.Text.RegularExpressions.Regex.Replace(col.NativeDefault, @"getdate\(\)", "now()", RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace);
                             }
                             lstColumns.Add(col);
 
@@ -685,6 +685,7 @@ select i.name as IndexName, -- 0
                         // The query reports 1 as clustered only for index type 1; all other index
                         // types count as nonclustered.
                         bool clustered = DatabaseUtils.GetBool(rdr, 6, false);
+                        bool included = DatabaseUtils.GetBool(rdr, 7, false);
                         bool unique = DatabaseUtils.GetBool(rdr, 8, false);
                         string desc = DatabaseUtils.GetString(rdr, 9, string.Empty);
 
@@ -712,7 +713,7 @@ select i.name as IndexName, -- 0
                         if (idxInfo != null && lastTable != null)
                         {
                             var col = lastTable.FindColumn(columnName);
-                            if (col != null)
+                            if (col != null && !included)
                             {
                                 idxInfo.Columns.Add(col);
                             }
@@ -832,10 +833,9 @@ SELECT ps.object_id,
         {
             Dictionary<long, string> result = new Dictionary<long, string>();
             string strCmd = string.Format(@"
-select distinct v.object_id, vd.VIEW_DEFINITION
+select distinct v.object_id, m.definition
   from sys.views v
-  join sys.schemas s on s.schema_id = v.schema_id
-  join INFORMATION_SCHEMA.VIEWS vd on vd.TABLE_SCHEMA = s.name and vd.TABLE_NAME = v.name");
+  join sys.sql_modules m on m.object_id = v.object_id");
 
             using (var cmd = connection.CreateCommand())
             {
