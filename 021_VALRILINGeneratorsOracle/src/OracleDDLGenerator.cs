@@ -230,8 +230,8 @@ select ALL_OBJECTS.OBJECT_ID,     -- 0
                     precision = 18;
                 }
                 // Integer NUMBER widths map to the smallest fitting target type: 1–2 byteint, 3–4
-                // smallint, 5–9 int, 10 and above bigint. A precision of 0 keeps the numeric text
-                // as it is.
+                // smallint, 5–9 int, 10–18 bigint. A precision of 0 or above 18 keeps the numeric
+                // text as it is.
                 if (precision > 0)
                 {
                   if (precision <= 2)
@@ -246,7 +246,7 @@ select ALL_OBJECTS.OBJECT_ID,     -- 0
                   {
                     result = "int";
                   }
-                  else
+                  else if (precision <= 18)
                   {
                     result = "bigint";
                   }
@@ -255,7 +255,7 @@ select ALL_OBJECTS.OBJECT_ID,     -- 0
         }
         else if (result.Contains("with local time zone") || result.Contains("with time zone"))
         {
-            result = "timetz";
+            result = "timestamp";
         }
         else if (result.Contains("date"))
         {
