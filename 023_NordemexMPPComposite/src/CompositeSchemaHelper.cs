@@ -424,7 +424,7 @@ select i.TABLE_ID, i.ORDINAL_POSITION, i.COLUMN_NAME, i.INDEX_NAME, i.INDEX_ID, 
 			string sql = String.Format(@"
 select FK_TABLE_ID, 
        FK_NAME, 
-       PK_COLUMN_NAME,
+       FK_COLUMN_NAME,
        PK_DATASOURCE_NAME,
        PK_SCHEMA_NAME,
        PK_TABLE_NAME,
