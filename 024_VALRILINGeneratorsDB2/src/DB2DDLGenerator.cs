@@ -549,7 +549,7 @@ SELECT c.CONSTNAME,	-- 0
   JOIN SYSCAT.KEYCOLUSE fc on fc.CONSTNAME = c.CONSTNAME and fc.TABSCHEMA = c.TABSCHEMA and fc.TABNAME = c.TABNAME
  WHERE c.TYPE = 'U'
    AND COALESCE(c.TABSCHEMA, '') NOT IN ({0})
- ORDER BY c.CONSTNAME, fc.COLSEQ", SysSchemasList);
+ ORDER BY c.TABSCHEMA, c.TABNAME, c.CONSTNAME, fc.COLSEQ", SysSchemasList);
 
             using (IDbCommand command = connection.CreateCommand())
             {
@@ -577,7 +577,7 @@ SELECT c.CONSTNAME,	-- 0
                             string columnName                = DatabaseUtils.GetString(reader, 4, String.Empty);
 
                             // A new unique constraint starts whenever the table or constraint name
-                            // changes; rows are ordered by constraint name then column sequence.
+                            // changes; rows are ordered by table, constraint name then column sequence.
                             if ((tableEntity == null) || (tableEntity.ID != tableEnt.ID) || (currentConstraintName != constraintName))
                             {
                                 currentConstraintName               = constraintName;
@@ -656,7 +656,8 @@ SELECT i.INDSCHEMA,	-- 0
                             string description       = DatabaseUtils.GetString(reader, 6, String.Empty);
 
                             string columnName        = DatabaseUtils.GetString(reader, 7, String.Empty);
-                            DatabaseUtils.GetString(reader, 9, String.Empty);
+                            // COLORDER I marks an INCLUDE column, which is no key column.
+                            bool included            = DatabaseUtils.GetString(reader, 9, String.Empty) == "I";
 
                             // Rows are ordered by index schema, index name and column sequence, so
                             // a name or table change starts a new index.
@@ -678,7 +679,7 @@ SELECT i.INDSCHEMA,	-- 0
                                 // Columns not found on the table entity are skipped, so an index
                                 // can end up with fewer columns than in the source.
                                 ScriptableColumn column = tableEntity.FindColumn(columnName);
-                                if (column != null)
+                                if (column != null && !included)
                                 {
                                     index.Columns.Add(column);
                                 }
