@@ -24,5 +24,15 @@ namespace Nordemex.MPP.Tests.Sql
             Assert.Equal(new[] { "Unknown:c.active = 1", "And:o.day BETWEEN 1 AND 5", "Or:o.total > 10" },
                 clause.Where.Conditions.Select(c => c.Operand + ":" + c.Content));
         }
+
+        [Fact]
+        public void ParsesSetOperatorEndingInSemicolonBeforeNextStatement()
+        {
+            string sql = "SELECT a FROM t UNION SELECT b FROM u; SELECT 1";
+            int stop;
+            var select = (SelectStatement)StatementBase.Parse(sql, 0, sql.Length, out stop);
+
+            Assert.Equal(new[] { "a", "b" }, select.SelectClauses.Select(c => c.Columns.Single().Expression));
+        }
     }
 }
