@@ -153,5 +153,23 @@ namespace Nordemex.MPP.Tests.Data
                 Assert.False(ctl.ValidateData(true));
             }
         }
+
+        [Fact]
+        public void EditColumnsGridRenumbersInSequenceOrder()
+        {
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null) Environment.SetEnvironmentVariable("DISPLAY", ":99");
+            ColumnsDataSet cds = ColumnsDataSet.CreateWithDataTypes(DatabaseUtils.DataProviderType.GreenplumNative);
+            int type = cds.DataTypes[0].DataTypeID;
+            // stored in table order id, title, but moved so that title comes first
+            cds.Columns.AddColumnsRow(9, "id", cds.DataTypes.FindByDataTypeID(type), 0, 0, false, true, null, "");
+            cds.Columns.AddColumnsRow(7, "title", cds.DataTypes.FindByDataTypeID(type), 0, 0, true, false, null, "");
+            using (var form = new System.Windows.Forms.Form())
+            using (var ctl = new ctlEditColumns(cds, false, true))
+            {
+                form.Controls.Add(ctl);
+                form.Show();
+                Assert.Equal(new[] { "title", "id" }, cds.Columns.OrderBy(r => r.Sequence).Select(r => r.Name).ToArray());
+            }
+        }
     }
 }
