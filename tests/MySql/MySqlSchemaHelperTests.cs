@@ -103,6 +103,34 @@ namespace Nordemex.MPP.Tests.MySql
         }
 
         [Fact]
+        public void MySqlHelper_TwoForeignKeysToOneTableKeepTheirOwnColumns()
+        {
+            const string dbName = "nm_my_twofk";
+            Run(dbName,
+                "CREATE TABLE users (id INT PRIMARY KEY)",
+                "CREATE TABLE docs (id INT PRIMARY KEY, created_by INT, updated_by INT, " +
+                    "CONSTRAINT fk_created FOREIGN KEY (created_by) REFERENCES users(id), " +
+                    "CONSTRAINT fk_updated FOREIGN KEY (updated_by) REFERENCES users(id))");
+            string cs = HelperCS(dbName);
+            try
+            {
+                using (ISchemaHelper helper = Utilities.CreateSchemaHelper(cs))
+                {
+                    var sizes = new Dictionary<long, decimal>();
+                    DatabaseInfo db = helper.GetDatabases(dbName, true, ref sizes).Single();
+                    DBObjectInfo docs = Find(helper, cs, db, NodeKind.Tables, NodeKind.Table, "docs");
+                    var fks = helper.GetForeignKeysSingleTable(docs.ID, db.ID, helper.ServerVersion).OrderBy(k => k.FkName);
+                    Assert.Equal(new[] { "fk_created:created_by", "fk_updated:updated_by" },
+                        fks.Select(k => k.FkName + ":" + string.Join(",", k.FkFields)));
+                }
+            }
+            finally
+            {
+                Drop(dbName);
+            }
+        }
+
+        [Fact]
         public void MySqlHelper_TableAndViewDDLRecreateTheObjects()
         {
             const string dbName = "nm_my_ddl";
