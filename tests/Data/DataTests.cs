@@ -171,5 +171,16 @@ namespace Nordemex.MPP.Tests.Data
                 Assert.Equal(new[] { "title", "id" }, cds.Columns.OrderBy(r => r.Sequence).Select(r => r.Name).ToArray());
             }
         }
+
+        [Fact]
+        public void SnapshotKeepsWindowFunctionsFromTheirOwnDefinitions()
+        {
+            DBSchemaDataSet ds = DBSchemaDataSet.CreateInstance(DatabaseUtils.DataProviderType.GreenplumNative);
+            var wf = new UDFInfo(5, "o", "public", "wf", "", "bigint", 0, "", "wf()", false, true, false, "", "");
+            ds.AssignFromDataEntities(new DatabaseInfo(1, "o", "public", "db", "", "", ""), null, null, null, null, null, null, null, null, null, null, null, null,
+                new List<UDFInfo> { wf }, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
+                new Dictionary<long, UDFInfo> { { wf.ID, wf } }, true, false, new List<string>());
+            Assert.Equal("wf", ds.WindowFunctions.Single().Name);
+        }
     }
 }
