@@ -129,6 +129,17 @@ namespace Nordemex.MPP.Tests.Netezza
         }
 
         [Fact]
+        public void ScriptsDatabaseWithItsCharacterSetAndCollation()
+        {
+            using (var h = Helper())
+            {
+                DatabaseInfo db = h.GetDatabases(string.Empty).Single(d => d.Name == "NZSYSTEM");
+                string ddl = h.GetDBDDL(db, false, false, false, false, false);
+                Assert.Contains(string.Format("WITH DEFAULT CHARACTER SET '{0}' COLLATION '{1}'", db.Charset, db.Collation), ddl);
+            }
+        }
+
+        [Fact]
         public void ListsSessions()
         {
             using (var h = Helper())
