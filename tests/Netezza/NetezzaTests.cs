@@ -283,6 +283,15 @@ namespace Nordemex.MPP.Tests.Netezza
         }
 
         [Fact]
+        public void TableFunctionSkeletonOfVersion1InstantiatesWithItsOwnConstructor()
+        {
+            string code = UdxTemplateGenerator.GenerateUDX(frmEditUDX.CreateNew(DatabaseUtils.UDXType.UDTF), new UdxTemplateGenerator.CodeGenerationOptions());
+            Assert.Contains("CNewUdtf(): Udtf()", code);
+            Assert.Contains("Udtf *CNewUdtf::instantiate() ", code);
+            Assert.Contains("return new CNewUdtf();", code);
+        }
+
+        [Fact]
         public void WindowFunctionHasNoTemplate()
         {
             Assert.Throws<ApplicationException>(() => UdxTemplateGenerator.GenerateUDX(frmEditUDX.CreateNew(DatabaseUtils.UDXType.UDWF), new UdxTemplateGenerator.CodeGenerationOptions()));
