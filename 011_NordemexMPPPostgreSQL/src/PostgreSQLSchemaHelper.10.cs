@@ -53,7 +53,7 @@ namespace Nordemex.MPP.PostgreSQL
 
             // Columns are matched between the two column lists using the case rules passed in.
             // Only the matched columns take part in the data copy below.
-            Dictionary<string, string> intersectingColumns = GetIntersectingColumns(srcColumns, dstColumns, null, isLowerCaseSystem, isCaseSensitiveSystem);
+            Dictionary<string, string> intersectingColumns = GetIntersectingColumns(dstColumns, srcColumns, null, isLowerCaseSystem, isCaseSensitiveSystem);
 
             string createScript;
             // If no columns are shared, or the caller asked to ignore data, there is nothing to
