@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Nordemex.MPP.Common;
 using Nordemex.MPP.ParAccel;
@@ -105,6 +107,32 @@ namespace Nordemex.MPP.Tests.ParAccel
 				// 750 rows on one slice, 250 on the other
 				Assert.Equal(250L, Convert.ToInt64(sales["Min Rows"]));
 				Assert.Equal(0.66667m, Convert.ToDecimal(sales["Data Skew"]));
+			}
+		}
+
+		[Fact]
+		public void TableSizes_OfTheDatabasePickedInTheCombo()
+		{
+			using (var h = Helper())
+			using (var f = h.CreateTableSizesForm(CS, h.ServerVersion, true, false, null, "pastandin"))
+			{
+				Field<ToolStripComboBox>(f, "cbxDatabases").SelectedItem = "nmtest";
+				var rows = Field<Nordemex.MPP.UI.MyGrid>(f, "gvMain").DataSource as DataTable;
+				Assert.Equal("nmtest", rows.Rows.Cast<DataRow>().Single(r => (string)r["Name"] == "sales")["db"]);
+			}
+		}
+
+		[Fact]
+		public void AlterTableScript_RebuildCastsToTheNewType()
+		{
+			using (var h = Helper())
+			{
+				var table = new DBObjectInfo(1, "public", "public", "flags", string.Empty);
+				var existing = new List<ColumnInfo> { new ColumnInfo("id", "integer", true, string.Empty, string.Empty, -1, 1), new ColumnInfo("flag", "varchar(5)", false, string.Empty, string.Empty, -1, 2) };
+				var wanted = new List<ColumnInfo> { existing[0], new ColumnInfo("flag", "boolean", false, string.Empty, string.Empty, -1, 2) };
+				var sb = new StringBuilder();
+				h.GetAlterTableScript(sb, table, wanted, table, existing, true, false, false, true, false);
+				Assert.Contains("CAST(flag AS boolean)", sb.ToString());
 			}
 		}
 
