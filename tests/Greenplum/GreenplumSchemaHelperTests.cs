@@ -185,6 +185,23 @@ namespace Nordemex.MPP.Tests.Greenplum
 		}
 
 		[Fact]
+		public void TableSizes_OfTheDatabasePickedAfterASchema()
+		{
+			WithSchema("nmt_gp_size2", (h, v) =>
+			{
+				using (var form = (Form)h.CreateTableSizesForm(CS, v, true, false, null, "gpstandin"))
+				{
+					var schemas = Field<ToolStripComboBox>(form, "cbxSchema");
+					schemas.SelectedItem = schemas.Items.Cast<object>().Single(i => i.ToString() == "nmt_gp_size2");
+					Field<ToolStripComboBox>(form, "cbxDatabases").SelectedItem = "nmtest";
+					var sizes = (DataTable)Field<DataGridView>(form, "gvMain").DataSource;
+					Assert.NotEmpty(sizes.Rows);
+					Assert.All(sizes.Rows.Cast<DataRow>(), r => Assert.Equal("nmtest", r["db"]));
+				}
+			}, Sales);
+		}
+
+		[Fact]
 		public void Sessions_ListedWithTheirQueryAndOneKilled()
 		{
 			WithSchema("nmt_gp_sess", (h, v) =>
