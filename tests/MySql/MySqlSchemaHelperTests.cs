@@ -251,6 +251,37 @@ namespace Nordemex.MPP.Tests.MySql
         }
 
         [Fact]
+        public void MySqlHelper_ImportKeepsBackslashesInText()
+        {
+            const string dbName = "nm_my_imp_bs";
+            Run(dbName);
+            try
+            {
+                using (ISchemaHelper helper = Utilities.CreateSchemaHelper(HelperCS(dbName)))
+                {
+                    var columns = new List<ColumnInfo> {
+                        new ColumnInfo("id", "INT", true, string.Empty, string.Empty, -1, 1, -1, false, -1, -1),
+                        new ColumnInfo("path", "VARCHAR(40)", false, string.Empty, string.Empty, -1, -1, -1, false, -1, -1) };
+                    var schema = new DataTable();
+                    schema.Columns.Add("id", typeof(long));
+                    schema.Columns.Add("path", typeof(string));
+                    var csv = new MemoryStream(Encoding.UTF8.GetBytes("1,C:\\new\\table\\\r\n"));
+                    var rows = new CSVEnumerable(null, schema, 1, 1, int.MaxValue, ',', csv, -1, string.Empty);
+
+                    helper.ImportStream("paths", new DBObjectInfo(0, string.Empty, dbName, "paths", string.Empty), true, false, false, columns, null, null, null, null, null, null, null, ',', string.Empty,
+                        (sender, e) => e.SourceReader = new ImportDataReader(rows.GetEnumerator(), columns, DatabaseUtils.DataProviderType.MySqlNative),
+                        Path.GetTempPath(), null);
+
+                    Assert.Equal("C:\\new\\table\\", helper.DataProvider.ExecuteScalar("SELECT path FROM paths WHERE id = 1", CommandType.Text));
+                }
+            }
+            finally
+            {
+                Drop(dbName);
+            }
+        }
+
+        [Fact]
         public void MySqlHelper_AlterScriptDropsAddsAndModifiesColumnsByName()
         {
             const string dbName = "nm_my_alter";
