@@ -86,9 +86,10 @@ namespace Nordemex.MPP.PostgreSQL {
                 if (scriptComments && !string.IsNullOrEmpty(pKeys[0].Description))
                 {
                     sb.AppendFormat(
-                        "COMMENT ON CONSTRAINT {0} IS '{1}';",
+                        "COMMENT ON CONSTRAINT {0} ON {2} IS '{1}';",
                         SqlUtils.GetQuotedIdentifier(pKeys[0].PkName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
-                        SqlUtils.DoubleStringQuotes(pKeys[0].Description))
+                        SqlUtils.DoubleStringQuotes(pKeys[0].Description),
+                        ((OwnedNamedObject)table).FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem))
                             .AppendLine();
                 }
             }
@@ -127,9 +128,10 @@ namespace Nordemex.MPP.PostgreSQL {
             if (scriptComments && !string.IsNullOrEmpty(fk.Description))
             {
                 sb.AppendFormat(
-                    "COMMENT ON CONSTRAINT {0} IS '{1}';",
+                    "COMMENT ON CONSTRAINT {0} ON {2} IS '{1}';",
                     SqlUtils.GetQuotedIdentifier(fk.FkName, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
-                    SqlUtils.DoubleStringQuotes(fk.Description))
+                    SqlUtils.DoubleStringQuotes(fk.Description),
+                    tableName)
                         .AppendLine();
             }
         }
@@ -193,9 +195,10 @@ namespace Nordemex.MPP.PostgreSQL {
             if (scriptComments && !string.IsNullOrEmpty(uKey.Description))
             {
                 sb.AppendFormat(
-                    "COMMENT ON CONSTRAINT {0} IS '{1}';",
+                    "COMMENT ON CONSTRAINT {0} ON {2} IS '{1}';",
                     SqlUtils.GetQuotedIdentifier(uKey.Name, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
-                    SqlUtils.DoubleStringQuotes(uKey.Description))
+                    SqlUtils.DoubleStringQuotes(uKey.Description),
+                    ((OwnedNamedObject)table).FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem))
                         .AppendLine();
             }
         }
