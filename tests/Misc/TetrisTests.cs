@@ -57,6 +57,17 @@ namespace Nordemex.MPP.Tests.Misc
                     ended.Position = 0;
                     other.Deserialize(ended);
                     Assert.Equal(3, other.Figures);
+
+                    // A game loaded while another runs waits for a key, then falls again.
+                    Press(other, 'x');                  // the loaded game runs
+                    saved.Position = 0;
+                    other.Deserialize(saved);
+                    Press(other, 'x');                  // and the newly loaded one resumes
+                    Figure figure = other.CurrentFigure;
+                    int y = figure.Y;
+                    for (DateTime until = DateTime.Now.AddSeconds(5); other.CurrentFigure == figure && figure.Y == y && DateTime.Now < until; Thread.Sleep(20))
+                        Application.DoEvents();
+                    Assert.True(other.CurrentFigure != figure || figure.Y > y);
                 }
             }
             finally
