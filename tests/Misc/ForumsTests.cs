@@ -109,6 +109,13 @@ namespace Nordemex.MPP.Tests.Misc
                     Assert.Equal(new[] { "Distribution keys", "RE: Distribution keys" }, ds.RawResults.Select(r => r.Subject).OrderBy(x => x));
                     Assert.True(ds.RawResults.Single(r => !r.IsReplyIdNull()).TopicId == topic.TopicId);
                     Assert.True(messages.Count == 0, string.Join(" | ", messages));
+                    // Each hit picked in the results shows in the preview, the topic's as well as the reply's.
+                    var hits = Field<DataGridView>(frm, "gvSearch");
+                    foreach (DataGridViewRow hit in hits.Rows)
+                    {
+                        hits.CurrentCell = hit.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                        Assert.Equal(((ForumSearchResultsDataSet.RawResultsRow)((System.Data.DataRowView)hit.DataBoundItem).Row).Subject, Field<Label>(frm, "lblSubject").Text);
+                    }
 
                     // Its X hides it, and Help > Forums shows the same window again.
                     frm.Close();
