@@ -50,7 +50,7 @@ namespace Nordemex.MPP.Netezza
             // GetIntersectingColumns pairs the columns the two tables share, so their data can be
             // carried over. A null or empty result means nothing can be kept. Setting ignoreData
             // forces drop/create even when columns overlap, and the existing rows are lost.
-            Dictionary<string, string> ic = GetIntersectingColumns(srcColumns, dstColumns, null, isLowerCaseSystem, isCaseSensitiveSystem);
+            Dictionary<string, string> ic = GetIntersectingColumns(dstColumns, srcColumns, null, isLowerCaseSystem, isCaseSensitiveSystem);
             // Column intersections do not exist or ignore data is requested (drop/create will result in data lost)
             if (ic == null || ic.Count == 0 || ignoreData)
             {
