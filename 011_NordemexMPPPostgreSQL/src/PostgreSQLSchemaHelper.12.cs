@@ -86,13 +86,13 @@ select min({1})::decimal, max({1})::decimal, count(1)
 					}
 				}
 				// Bin width is (max - min) / (intervalCount + 1), and each value is floored to min
-				// + k * width, with values above intervalCount capped to it. Example: min 0, max
+				// + k * width, with k above intervalCount capped to it. Example: min 0, max
 				// 100, intervalCount 4 gives width 20, and 45 falls into bin 40.
 				sql = string.Format(@"
 select {2}, count(1), min(xbin_size), count(distinct {3}), min({3}), max({3}), avg({3})
   from   
   (
-    select case when min_x + trunc(({3} - min_x) / xbin_size) * xbin_size  > {4} then {4} else min_x + trunc(({3} - min_x) / xbin_size) * xbin_size end as xbin_val,
+    select case when min_x + trunc(({3} - min_x) / xbin_size) * xbin_size  > min_x + {4} * xbin_size then min_x + {4} * xbin_size else min_x + trunc(({3} - min_x) / xbin_size) * xbin_size end as xbin_val,
            xbin_size,
            {5} as {3}
       from {1} t,
