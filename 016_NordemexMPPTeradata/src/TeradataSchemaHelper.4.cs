@@ -642,9 +642,9 @@ select t.TVMId as ProcedureId,			-- 0
                 // retrieve the REALLY BIG TEXT and assemble it for those objects that have a create text >64k
                 if (big.Count > 0)
                 {
-                    // Big text for both external and stored procedure kinds is requested in one
-                    // call and matched back by object id.
-                    Dictionary<long, List<ObjectTextRecord>> list = GetBigText(databaseID, objectID, "'E', 'P'");
+                    // Big text for the routine kinds asked for is requested in one call and
+                    // matched back by object id.
+                    Dictionary<long, List<ObjectTextRecord>> list = GetBigText(databaseID, objectID, objectTypes);
                     if (list != null)
                     {
                         foreach (long assocID in list.Keys)
