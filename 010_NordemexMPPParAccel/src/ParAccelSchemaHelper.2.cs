@@ -301,7 +301,7 @@ select distinct
        a.attrelid, -- 0
        a.attname,  -- 1
        a.attnum,   -- 2
-       case when a.attnum = 1 then con.conkey else null end as cols -- 3
+       con.conkey as cols -- 3
   from pg_catalog.pg_constraint con
   join pg_catalog.pg_attribute a on a.attrelid = con.conrelid or a.attrelid = con.confrelid
  where lower(contype) = '{0}'
@@ -359,10 +359,9 @@ select distinct
 
 					// Foreign keys keep every column of both tables. Other constraint types keep
 					// only the positions listed in a constraint's key array. That array is
-					// returned only on the attnum 1 row, and rows come sorted by attnum, so it is
-					// collected before later columns of the same table are tested. When a table
-					// has several constraints of this type, the kept positions are the union of
-					// all of them.
+					// returned on every row and collected before the row's column is tested.
+					// When a table has several constraints of this type, the kept positions are
+					// the union of all of them.
 					if (constraintType == @"f" || lstShohIdx.Contains(lPosition))
 					{
 						dicCols[lPosition] = colName;
