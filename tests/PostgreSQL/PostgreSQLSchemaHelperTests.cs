@@ -132,6 +132,61 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 		}
 
 		[Fact]
+		public void Keys_OfTableWithDroppedFirstColumnAndTwoUniqueKeys()
+		{
+			WithSchema("nmt_pg_keys", Setup("nmt_pg_keys",
+				"CREATE TABLE {0}.t1 (gone int, id int PRIMARY KEY, name text)",
+				"ALTER TABLE {0}.t1 DROP COLUMN gone",
+				"CREATE TABLE {0}.t2 (id int PRIMARY KEY, code varchar(10) UNIQUE, name varchar(40) UNIQUE)"), (h, v) =>
+			{
+				var t1 = Table(h, v, "nmt_pg_keys", "t1");
+				Assert.Equal("id", h.GetPrimaryKeyColumns(t1.ID, -1, v)[t1.ID].Single().ColumnName);
+				var t2 = Table(h, v, "nmt_pg_keys", "t2");
+				Assert.Equal(new[] { "code", "name" },
+					h.GetUniqueKeyColumns(t2.ID, -1, v)[t2.ID].Select(u => u.Columns.Single().ColumnName).OrderBy(n => n).ToArray());
+			});
+		}
+
+		[Fact]
+		public void Ddl_WithConstraintCommentsRuns()
+		{
+			WithSchema("nmt_pg_cmt", Setup("nmt_pg_cmt",
+				"CREATE TABLE {0}.acc (id int CONSTRAINT acc_pk PRIMARY KEY, bal numeric CONSTRAINT acc_bal_ck CHECK (bal >= 0))",
+				"COMMENT ON CONSTRAINT acc_pk ON {0}.acc IS 'Account number'",
+				"COMMENT ON CONSTRAINT acc_bal_ck ON {0}.acc IS 'Never negative'"), (h, v) =>
+			{
+				var acc = Table(h, v, "nmt_pg_cmt", "acc");
+				string ddl = h.GetTableDDL(acc, h.GetColumns(acc.ID, v)[acc.ID], h.GetPrimaryKeyColumns(acc.ID, -1, v)[acc.ID],
+					null, null, null, h.GetCheckConstraints(acc.ID, -1, v)[acc.ID], null, true, false, true, true, false);
+				Exec("CREATE SCHEMA nmt_pg_cmt2");
+				try
+				{
+					Exec(ddl.Replace("nmt_pg_cmt.", "nmt_pg_cmt2."));
+					using (var cn = new NpgsqlConnection(CS))
+					{
+						cn.Open();
+						Assert.Equal("Never negative", new NpgsqlCommand("select obj_description(oid, 'pg_constraint') from pg_constraint where conname = 'acc_bal_ck' and connamespace = 'nmt_pg_cmt2'::regnamespace", cn).ExecuteScalar());
+					}
+				}
+				finally { Exec("DROP SCHEMA nmt_pg_cmt2 CASCADE"); }
+			});
+		}
+
+		[Fact]
+		public void FrequencyDistribution_SplitsRangeIntoIntervals()
+		{
+			WithSchema("nmt_pg_freq", Setup("nmt_pg_freq",
+				"CREATE TABLE {0}.m (x int)",
+				"INSERT INTO {0}.m SELECT generate_series(0, 100)"), (h, v) =>
+			{
+				var ds = (FrequencyDistributionDataSet)h.GetFrequencyDistribution("nmt_pg_freq", "m", new ColumnInfo("x", "integer", false, null, null, -1, 1),
+					false, 4, ChartNullHandling.None, 0);
+				Assert.Equal(new[] { "80:21", "60:20", "40:20", "20:20", "0:20" },
+					ds.Frequencies.Select(r => r.Value + ":" + r.Count).ToArray());
+			});
+		}
+
+		[Fact]
 		public void Sessions_ListedAndOneKilled()
 		{
 			WithSchema("nmt_pg_sess", new string[0], (h, v) =>
