@@ -59,6 +59,23 @@ namespace Nordemex.MPP.Tests.SqlServerTeradata
         }
 
         [Fact]
+        public void SqlServerHelper_IndexWithIncludedColumnLast()
+        {
+            StringBuilder cs = new StringBuilder();
+            ConnectionInfo.CreateConnectionStringMSSQL(cs, "127.0.0.1", ConnectionInfo.DefaultSqlServerPort, false, "sa", "secret", "sales");
+            using (ISchemaHelper helper = Utilities.CreateSchemaHelper(cs.ToString()))
+            {
+                DBObjectInfo table = new DBObjectInfo(1, "dbo", "dbo", "orders", string.Empty);
+                List<ColumnInfo> columns = new List<ColumnInfo> { Col("id", "int", true), Col("note", "varchar(10)", false) };
+                IndexInfo ix = new IndexInfo(2, "ix_note", false, false, string.Empty, string.Empty, string.Empty, string.Empty);
+                ix.Columns.Add(new PKColumnInfo(1, 1, "ix_note", "note", string.Empty, string.Empty, 2));
+                ix.Columns.Add(new PKColumnInfo(1, 2, "ix_note", "id", string.Empty, string.Empty, 2, false, true));
+                string ddl = helper.GetTableDDL(table, columns, null, null, null, new List<IndexInfo> { ix }, null, null, true, false, false, true, false);
+                Assert.Matches(@"ON dbo\.orders\s+\(note\)\s+INCLUDE \(id\);", ddl);
+            }
+        }
+
+        [Fact]
         public void TeradataHelper_PrimaryIndexFromDistributionOrder_RebuildsOnTypeChange()
         {
             StringBuilder cs = new StringBuilder();
