@@ -117,7 +117,7 @@ namespace Nordemex.MPP.Common
 			newParam.OleDbType = dbType;
 			newParam.Direction = direction;
 			newParam.IsNullable = isNullable;
-			newParam.Value = value;
+			newParam.Value = isNullable && value == null ? DBNull.Value : value;
 			return newParam;
 		}
 
