@@ -32,6 +32,21 @@ namespace Nordemex.MPP.Tests.Common
         }
 
         [Fact]
+        public void MailServerSettingsSavedAreReadBackByTheNextConfig()
+        {
+            var cfg = new TestConfig();
+            cfg.SMTPConfig.Add(new MailServerConfig { Server = "smtp.example.org", Port = 587, MailUser = "ann", MailPassword = "secret", RequiresSSL = true });
+
+            MailServerConfig back = new TestConfig().SMTPConfig.GetConfig(0);
+            Assert.NotNull(back);
+            Assert.Equal("smtp.example.org", back.Server);
+            Assert.Equal(587, back.Port);
+            Assert.Equal("ann", back.MailUser);
+            Assert.Equal("secret", back.MailPassword);
+            Assert.True(back.RequiresSSL);
+        }
+
+        [Fact]
         public void OutOfRangeStoredValuesAreClampedAndBadInstanceIdReplaced()
         {
             using (var key = Registry.CurrentUser.CreateSubKey(BaseConfig.RootRegKeyName + @"\" + BaseConfig.GeneralSubKeyName))

@@ -52,6 +52,17 @@ namespace Nordemex.MPP.Tests.Common
         public void MySqlProviderRunsSql() { RunsSql(TestSettings.MySqlCs, typeof(MySQLDataProvider)); }
 
         [Fact]
+        public void PostgreSqlDateTimeParameterKeepsTimeOfDay()
+        {
+            using (var dp = Utilities.CreateDataProvider(TestSettings.PgCs, null))
+            {
+                var at = new DateTime(2024, 5, 6, 13, 45, 10);
+                Assert.Equal(at, Convert.ToDateTime(dp.ExecuteScalar("select @at", CommandType.Text,
+                    dp.CreateParameter("@at", DbType.DateTime, false, ParameterDirection.Input, at))));
+            }
+        }
+
+        [Fact]
         public void RowLimitKeepsOnlyTheLimitAndSays()
         {
             using (var dp = Utilities.CreateDataProvider(TestSettings.PgCs, null))
