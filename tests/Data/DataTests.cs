@@ -48,6 +48,21 @@ namespace Nordemex.MPP.Tests.Data
         }
 
         [Fact]
+        public void OdbcMetaDataGivesTablesTheirColumnsWhereTheDriverNamesNoSchema()
+        {
+            OdbcMetaData.OdbcMetaDataResource.Install();
+            // MariaDB's driver reports a table's database as its catalog and no schema.
+            string cs = "Driver={MariaDB Unicode};Server=127.0.0.1;Port=3306;Database=nmtest;Uid=nmtest;Pwd=nmtest;";
+            Run(cs, "DROP TABLE IF EXISTS nm_meta", "CREATE TABLE nm_meta (id INT, title VARCHAR(40))");
+            using (var cn = new OdbcConnection(cs))
+            {
+                cn.Open();
+                var table = (OleDbODBCTable)new OleDbODBCMetaData(cn).Tables.Single(t => t.Name == "nm_meta");
+                Assert.Equal(new[] { "id", "title" }, table.Columns.Select(c => c.Name).ToArray());
+            }
+        }
+
+        [Fact]
         public void SchemaReadSavedAsNhsAndLoadedBackEqual()
         {
             TestSettings.Init();
