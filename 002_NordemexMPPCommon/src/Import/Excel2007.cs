@@ -195,11 +195,12 @@ namespace Nordemex.MPP.Common.Import
                                 if (test == null)
                                 {
                                     isvarchar = true;
-                                    // Total width is taken from the longest displayed text, and
-                                    // the position of the decimal point comes from the value's
-                                    // default string form. For 123.45: width 6, point at index 3,
-                                    // giving NUMERIC(6,2).
-                                    int integralSize = sheet.SelectedRange.Where(s => s != null).Select(s => s.Text.Length).Max();
+                                    // The widest integer part and the widest fraction are taken from
+                                    // the values' default string form, each over all rows, and the
+                                    // width counts the point. For 123.45: point at index 3, giving
+                                    // NUMERIC(6,2).
+                                    int integralSize = sheet.SelectedRange.Where(s => s != null).Select(s => { string v = Convert.ToDouble(s.Value).ToString(); int p = v.IndexOf('.'); return p < 0 ? v.Length : p; }).Max();
+                                    int fractionSize = sheet.SelectedRange.Where(s => s != null).Select(s => { string v = Convert.ToDouble(s.Value).ToString(); int p = v.IndexOf('.'); return p < 0 ? 0 : v.Length - p - 1; }).Max();
                                     int decimalSize = sheet.SelectedRange.Where(s => s != null).Select(s => Convert.ToDouble(s.Value).ToString().IndexOf('.')).Max();
                                     double dbl1 = sheet.SelectedRange.Where(s => s != null).Select(s => Math.Abs(Convert.ToDouble(s.Value))).Max();
 
@@ -209,7 +210,7 @@ namespace Nordemex.MPP.Common.Import
                                     }
                                     else
                                     {
-                                        dataType = string.Format("NUMERIC({0},{1})", integralSize, integralSize - decimalSize - 1); //Got here the actual size as a function of integeral and decimals digits
+                                        dataType = string.Format("NUMERIC({0},{1})", integralSize + fractionSize + 1, fractionSize); //Got here the actual size as a function of integeral and decimals digits
                                     }
                                 }
                             }
