@@ -17,6 +17,7 @@ namespace Nordemex.MPP.Tests.Common
             cfg.TabSize = 6;
             cfg.QueryTimeout = 77;
             cfg.QAShowLineNumbers = !cfg.QAShowLineNumbers;
+            cfg.QAByteArrayAsHexString = !cfg.QAByteArrayAsHexString;
             cfg.FileDiffExe = "diff-" + Guid.NewGuid().ToString("N");
             cfg.Save();
             var file = "/tmp/q" + Guid.NewGuid().ToString("N") + ".sql";
@@ -26,6 +27,7 @@ namespace Nordemex.MPP.Tests.Common
             Assert.Equal(6, again.TabSize);
             Assert.Equal(77, again.QueryTimeout);
             Assert.Equal(cfg.QAShowLineNumbers, again.QAShowLineNumbers);
+            Assert.Equal(cfg.QAByteArrayAsHexString, again.QAByteArrayAsHexString);
             Assert.Equal(cfg.FileDiffExe, again.FileDiffExe);
             Assert.Equal(cfg.InstanceID, again.InstanceID);
             Assert.Equal(file, again.QAMRUList[0]);

@@ -41,6 +41,24 @@ namespace Nordemex.MPP.Tests.Common
         }
 
         [Fact]
+        public void BinaryValuesAndAQuotedLastFieldComeBack()
+        {
+            var t = new DataTable("Files");
+            t.Columns.Add("Data", typeof(byte[]));
+            t.Columns.Add("Note", typeof(string));
+            t.Rows.Add(new byte[] { 1, 2, 255 }, "He said \"hi\", x");
+            var ds = new DataSet();
+            ds.Tables.Add(t);
+            string csv = new CSVHelper().GetCSV(ds, true, true);
+
+            var back = new DataSet();
+            back.Tables.Add(t.Clone());
+            new CSVHelper().FromCSV(csv, back, true, true);
+            Assert.Equal(new byte[] { 1, 2, 255 }, back.Tables["Files"].Rows[0]["Data"]);
+            Assert.Equal("He said \"hi\", x", back.Tables["Files"].Rows[0]["Note"]);
+        }
+
+        [Fact]
         public void EventsExcludeSkipAndStop()
         {
             var ds = new DataSet();

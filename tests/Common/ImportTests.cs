@@ -99,6 +99,21 @@ namespace Nordemex.MPP.Tests.Common
         }
 
         [Fact]
+        public void NumericScaleFitsTheLongestFraction()
+        {
+            using (var doc = ImportHelperBase.OpenDocument(Write("n.csv", "n\n123456.5\n1.125\n"), FileKind.CSV))
+                Assert.Equal("NUMERIC(10,3)", doc.GetColumnsData(1, DatabaseUtils.DataProviderType.PostgreSQLNative, 1, 1, 3, 1, true, false)[0].Type);
+            var xlsx = Path.Combine(dir, "n.xlsx");
+            using (var p = new ExcelPackage(new FileInfo(xlsx)))
+            {
+                p.Workbook.Worksheets.Add("Data").Cells["A1"].LoadFromArrays(new[] { new object[] { "n" }, new object[] { 123456.5 }, new object[] { 1.125 } });
+                p.Save();
+            }
+            using (var doc = ImportHelperBase.OpenDocument(xlsx, FileKind.Excel))
+                Assert.Equal("NUMERIC(10,3)", doc.GetColumnsData(doc.PageNames.Keys.First(), DatabaseUtils.DataProviderType.PostgreSQLNative, 1, 1, 3, 1, true, false)[0].Type);
+        }
+
+        [Fact]
         public void DelimiterAndColumnTypesAreGuessed()
         {
             using (var doc = ImportHelperBase.OpenDocument(Write("p.csv", "Id|ID|day|at|mixed|nothing\n1|70000|2020-01-31|2020-01-31 10:00|1|\n-200|3|2020-02-01|2020-02-01 11:30|abcd|\n"), FileKind.CSV))
