@@ -41,12 +41,13 @@ namespace Nordemex.MPP.Tests.Common
         }
 
         [Fact]
-        public void BinaryValuesAndAQuotedLastFieldComeBack()
+        public void BinaryValuesAndQuotedTextComeBack()
         {
             var t = new DataTable("Files");
             t.Columns.Add("Data", typeof(byte[]));
+            t.Columns.Add("Title", typeof(string));
             t.Columns.Add("Note", typeof(string));
-            t.Rows.Add(new byte[] { 1, 2, 255 }, "He said \"hi\", x");
+            t.Rows.Add(new byte[] { 1, 2, 255 }, "'90s hits", "He said \"hi\", x");
             var ds = new DataSet();
             ds.Tables.Add(t);
             string csv = new CSVHelper().GetCSV(ds, true, true);
@@ -55,6 +56,7 @@ namespace Nordemex.MPP.Tests.Common
             back.Tables.Add(t.Clone());
             new CSVHelper().FromCSV(csv, back, true, true);
             Assert.Equal(new byte[] { 1, 2, 255 }, back.Tables["Files"].Rows[0]["Data"]);
+            Assert.Equal("'90s hits", back.Tables["Files"].Rows[0]["Title"]);
             Assert.Equal("He said \"hi\", x", back.Tables["Files"].Rows[0]["Note"]);
         }
 
