@@ -429,7 +429,8 @@ namespace Nordemex.MPP.Workbench.CommandLine
 			for (int i = 0; i< arguments.Length; i++)
 			{
 				string arg = StripArg(arguments[i]);
-				Log.trace(arg);
+				if (arg != arguments[i])
+					Log.trace(arg);
 
 				switch (arg.ToLower())
 				{
