@@ -267,6 +267,32 @@ namespace Nordemex.MPP.Tests.UI
         }
 
         [Fact]
+        public void StandardGridWithRowNumbersFormatsLastColumnAndTakesRowHeaderDoubleClick()
+        {
+            Main();
+            bool rowNumbers = BaseConfig.Cfg.QAShowRowNumbersInGrid;
+            string intFormat = BaseConfig.Cfg.QAIntFormat;
+            BaseConfig.Cfg.UsePremiumGrid = false;
+            BaseConfig.Cfg.QAShowRowNumbersInGrid = true;
+            BaseConfig.Cfg.QAIntFormat = "N0";
+            BaseConfig.Cfg.QAInsertGridCell = true;
+            try
+            {
+                var grid = (MyGrid)GridUtils.CreateGrid(main, Sales(), null, null, null, null, null, null, null);
+                GridUtils.ApplyGridOptions(grid, false, false);
+                // Row # column, region, amount: the last one is the int column
+                Assert.Equal("N0", grid.Columns[2].DefaultCellStyle.Format);
+                Assert.Equal(string.Empty, GridUtils.GetGridDoubleClickText(grid, new GridUtils.MyGridCellDoubleClickEventArgs(-1, 0), false, false));
+                grid.Dispose();
+            }
+            finally
+            {
+                BaseConfig.Cfg.QAShowRowNumbersInGrid = rowNumbers;
+                BaseConfig.Cfg.QAIntFormat = intFormat;
+            }
+        }
+
+        [Fact]
         public void FrequencyAndParetoCharts()
         {
             Main();
@@ -352,6 +378,35 @@ namespace Nordemex.MPP.Tests.UI
             Assert.False(abort.Enabled);
         }
 
+        class DoneJob : IJob
+        {
+            public string JobName { get { return "job2"; } }
+            public string JobDescription { get { return "finishes at once"; } }
+            public DateTime JobStartTime { get; } = DateTime.Now;
+            public event JobFinishedDelegate JobFinished;
+            public event JobProgressDelegate JobProgress;
+            public bool JobSupportsUI { get { return false; } }
+            public void ShowJobUI(Dictionary<string, object> jobParameters) { }
+            public Dictionary<string, string> AdditionalLogFiles { get; } = new Dictionary<string, string>();
+            public bool IsJobDisposed { get; private set; }
+            public void Dispose() { IsJobDisposed = true; }
+            public void Start() { JobFinished(this, new JobFinishedEventArgs(null, null, false)); }
+            public void AbortJob() { }
+        }
+
+        [Fact]
+        public void JobMonitorShowsJobFinishedWithoutErrorAsNotFailed()
+        {
+            Main();
+            var job = new DoneJob();
+            frmJobMonitor.AddJob(job);
+            var monitor = Application.OpenForms.OfType<frmJobMonitor>().Single();
+            DataRow row = ((DataTable)Find<DataGridView>(monitor, "gvMain").DataSource).Rows.Cast<DataRow>().Single(r => r["Job"] == job);
+            job.Start();
+            for (int i = 0; i < 100 && row["Finished"] == DBNull.Value; i++) { Application.DoEvents(); Thread.Sleep(20); }
+            Assert.NotEqual("Job failed", row["Status"].ToString());
+        }
+
         [Fact]
         public void ToolbarEditorSavesLayout()
         {
@@ -409,6 +464,33 @@ namespace Nordemex.MPP.Tests.UI
             AnswerMessageBox("Yes");
             Find<Button>(ctl, "btnDelete").PerformClick();
             Assert.Empty(snippets);
+        }
+
+        [Fact]
+        public void CodeSnippetRenamedToSortLastStaysSelected()
+        {
+            Main();
+            var snippets = new CodeSnippets();
+            var ctl = new ctlManageCodeSnippets(DPT.NetezzaODBC, snippets) { Parent = main };
+            foreach (string trigger in new[] { "bb", "aa" })
+            {
+                OnDialog<frmEditCodeSnippet>(f =>
+                {
+                    Find<TextBox>(f, "txtTrigger").Text = trigger;
+                    SQLEditor.SetText(f.Editor, "select " + trigger);
+                    Find<Button>(f, "btnOK").PerformClick();
+                });
+                Find<Button>(ctl, "btnAdd").PerformClick();
+            }
+            ListBox list = Find<ListBox>(ctl, "lbxSnippets");
+            Assert.Equal("aa", ((CodeSnippetInfo)list.SelectedItem).Trigger);
+            OnDialog<frmEditCodeSnippet>(f =>
+            {
+                Find<TextBox>(f, "txtTrigger").Text = "zz";
+                Find<Button>(f, "btnOK").PerformClick();
+            });
+            Find<Button>(ctl, "btnModify").PerformClick();
+            Assert.Equal("zz", ((CodeSnippetInfo)list.SelectedItem).Trigger);
         }
     }
 }
