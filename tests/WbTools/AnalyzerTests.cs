@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
@@ -77,6 +78,15 @@ namespace Nordemex.MPP.Tests.WbTools
                     sh.DataProvider.ExecuteNonQuery("drop schema nmtest cascade");
                 }
             }
+        }
+
+        [Fact]
+        public void ForeignKeyCheckIsBuiltWhenTheColumnsAreNotKnown()
+        {
+            var table = new SchemaEntities.DBObjectInfo(1, "admin", "admin", "orders", null);
+            var fk = new SchemaEntities.FKInfo("fk_cust", new List<string> { "cust_id" }, "shop", "admin", 2, "customers", new List<string> { "id" }, null, null, null, null, null, null, "shop", "admin", 1, "orders");
+            string sql = AnalyzeQueries.GetCheckFKScript(table, fk, null, null, true, false);
+            Assert.Contains("PARENT.id = CHILD.cust_id", sql);
         }
     }
 }
