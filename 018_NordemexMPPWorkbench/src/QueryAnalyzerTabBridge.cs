@@ -5,7 +5,7 @@ namespace Nordemex.MPP.Workbench
 {
     /// <summary>
     /// Lets the DDL editor and Script DB hand a script to a query window while the analyzer's own
-    /// HandleCreateQueryTabAction (frmQueryAnalyzer.18) is not in the build yet. Once it is, the
+    /// HandleCreateQueryTabAction (frmQueryAnalyzer.Extensions) is not in the build yet. Once it is, the
     /// instance method is the one called and this class can go.
     /// </summary>
     internal static class QueryAnalyzerTabBridge
