@@ -249,8 +249,8 @@ namespace Nordemex.MPP.Workbench
 
                     using (var dp = Utilities.CreateDataProvider(connectionString, Utilities.Log))
                     {
-                        var locSPATable = new Dictionary<int, TreeNode>();
-                        var locSPUTable = new Dictionary<int, TreeNode>();
+                        var spaNodesByID = new Dictionary<int, TreeNode>();
+                        var spaNodesByHWID = new Dictionary<int, TreeNode>();
 
                         IDataReader reader = null;
 
@@ -285,43 +285,43 @@ namespace Nordemex.MPP.Workbench
                                 {
                                     var spaID = reader.GetInt16(0);
                                     var spaHWID = Nordemex.MPP.Common.DatabaseUtils.GetInt(reader, 1);
-                                    var node = string.Format("SPA ID {0} (failed SPUs {1}, spare SPUs {2})", reader.GetValue(0), reader.GetValue(11), reader.GetValue(10));
+                                    var label = string.Format("SPA ID {0} (failed SPUs {1}, spare SPUs {2})", reader.GetValue(0), reader.GetValue(11), reader.GetValue(10));
 
                                     if (hwInfo != null)
                                     {
                                         var component = hwInfo.GetComponentByID(Netezza.HWComponents.HardwareType.SPA, spaHWID);
                                         if (component != null)
                                         {
-                                            node = string.Format("{0} - {1}", node, component.RoleText);
+                                            label = string.Format("{0} - {1}", label, component.RoleText);
                                         }
                                     }
 
-                                    var n = new TreeNode(node);
+                                    var spaNode = new TreeNode(label);
                                     // Failed count (column 11) is checked before spare count
                                     // (column 10), so a SPA with both shows red. A SPA with
                                     // neither keeps the default colour.
                                     if (Convert.ToInt32(reader.GetValue(11)) > 0)
                                     {
-                                        n.ForeColor = Color.Red;
+                                        spaNode.ForeColor = Color.Red;
                                     }
                                     else if (Convert.ToInt32(reader.GetValue(10)) > 0)
                                     {
-                                        n.ForeColor = Color.Green;
+                                        spaNode.ForeColor = Color.Green;
                                     }
 
-                                    locSPATable[spaID] = n;
-                                    // Each SPA node goes into two maps. locSPATable is keyed by
-                                    // SPA ID and places SPUs under their SPA. locSPUTable is keyed
+                                    spaNodesByID[spaID] = spaNode;
+                                    // Each SPA node goes into two maps. spaNodesByID is keyed by
+                                    // SPA ID and places SPUs under their SPA. spaNodesByHWID is keyed
                                     // by hardware ID and drives the disk-enclosure pass, which
                                     // asks for enclosures by parent hardware ID. Both must be
                                     // filled for every SPA node, or its SPUs or its enclosures end
                                     // up elsewhere or are missing.
-                                    locSPUTable[spaHWID] = n;
+                                    spaNodesByHWID[spaHWID] = spaNode;
 
-                                    n.Tag = new NodeTag(NodeKind.SPA);
-                                    n.ImageIndex = 0;
-                                    n.SelectedImageIndex = n.ImageIndex;
-                                    spasNode.Nodes.Add(n);
+                                    spaNode.Tag = new NodeTag(NodeKind.SPA);
+                                    spaNode.ImageIndex = 0;
+                                    spaNode.SelectedImageIndex = spaNode.ImageIndex;
+                                    spasNode.Nodes.Add(spaNode);
 
                                     // Start at 1 because column 0, the SPA ID, is already in the
                                     // node text. Values that render as the text "NULL" get no
@@ -335,7 +335,7 @@ namespace Nordemex.MPP.Workbench
                                             itemNode.Tag = new NodeTag(NodeKind.SPAColumn);
                                             itemNode.ImageIndex = 10;
                                             itemNode.SelectedImageIndex = itemNode.ImageIndex;
-                                            n.Nodes.Add(itemNode);
+                                            spaNode.Nodes.Add(itemNode);
                                         }
                                     }
                                 }
@@ -353,27 +353,27 @@ namespace Nordemex.MPP.Workbench
                                     var spas = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.SPA, comp.ID);
                                     foreach (var spa in spas)
                                     {
-                                        var node = string.Format("SPA ID {0} - {1}", spa.Position, spa.RoleText);
+                                        var label = string.Format("SPA ID {0} - {1}", spa.Position, spa.RoleText);
 
-                                        var n = new TreeNode(node);
+                                        var spaNode = new TreeNode(label);
 
-                                        locSPATable[spa.Position] = n;
+                                        spaNodesByID[spa.Position] = spaNode;
                                         // The rack path fills the same two maps, using Position
                                         // for the SPA ID and the component ID for the hardware
                                         // key, so the SPU and enclosure passes below work
                                         // whichever path built the SPA nodes.
-                                        locSPUTable[spa.ID] = n;
+                                        spaNodesByHWID[spa.ID] = spaNode;
 
-                                        n.Tag = new NodeTag(NodeKind.SPA);
-                                        n.ImageIndex = 0;
-                                        n.SelectedImageIndex = n.ImageIndex;
-                                        spasNode.Nodes.Add(n);
+                                        spaNode.Tag = new NodeTag(NodeKind.SPA);
+                                        spaNode.ImageIndex = 0;
+                                        spaNode.SelectedImageIndex = spaNode.ImageIndex;
+                                        spasNode.Nodes.Add(spaNode);
 
                                         TreeNode itemNode = new TreeNode(string.Format("Rack #: {0}", spa.RackID));
                                         itemNode.Tag = new NodeTag(NodeKind.SPAColumn);
                                         itemNode.ImageIndex = 10;
                                         itemNode.SelectedImageIndex = itemNode.ImageIndex;
-                                        n.Nodes.Add(itemNode);
+                                        spaNode.Nodes.Add(itemNode);
                                     }
                                 }
                             }
@@ -391,9 +391,9 @@ namespace Nordemex.MPP.Workbench
                                 var spaID = reader.GetInt16(0);
                                 // A SPU whose SPA ID has no node goes directly under the SPAs root
                                 // node, so it still shows.
-                                var spaNode = locSPATable.ContainsKey(spaID) ? locSPATable[spaID] : spasNode;
+                                var spaNode = spaNodesByID.ContainsKey(spaID) ? spaNodesByID[spaID] : spasNode;
                                 var spuHWID = Nordemex.MPP.Common.DatabaseUtils.GetInt(reader, 1);
-                                var node = string.Empty;
+                                var label = string.Empty;
 
                                 if (hwInfo != null)
                                 {
@@ -410,7 +410,7 @@ namespace Nordemex.MPP.Workbench
                                             // 48.83%)".
                                             diskInfo = string.Format(" ({0} out of {1} GB used, {2}%)", (component.DiskUsedMB / 1024).ToString("N0"), (component.DiskSizeMB / 1024).ToString("N0"), (100d * component.DiskUsedMB / component.DiskSizeMB).ToString("N2"));
                                         }
-                                        node = string.Format("{0} - {1}, {2}{3}", spuInfo, component.RoleText, component.StateText, diskInfo);
+                                        label = string.Format("{0} - {1}, {2}{3}", spuInfo, component.RoleText, component.StateText, diskInfo);
                                     }
                                     else
                                     {
@@ -430,7 +430,7 @@ namespace Nordemex.MPP.Workbench
 
                                             if (item != null)
                                             {
-                                                node = string.Format("SPU {2} {0} (ID {1}) ({3} out of {4} GB used, {5}%)", reader.GetValue(2), spuHWID, reader.GetName(2), (item.DiskUsedMB / 1024).ToString("N0"), (item.DiskSizeMB / 1024).ToString("N0"), (100d * item.DiskUsedMB / item.DiskSizeMB).ToString("N2"));
+                                                label = string.Format("SPU {2} {0} (ID {1}) ({3} out of {4} GB used, {5}%)", reader.GetValue(2), spuHWID, reader.GetName(2), (item.DiskUsedMB / 1024).ToString("N0"), (item.DiskSizeMB / 1024).ToString("N0"), (100d * item.DiskUsedMB / item.DiskSizeMB).ToString("N2"));
                                             }
                                         }
                                     }
@@ -438,26 +438,26 @@ namespace Nordemex.MPP.Workbench
 
                                 // This plain label is used when there is no hardware info at all,
                                 // or when neither the hardware component nor a data slice matched.
-                                if (node.Length == 0) node = string.Format("SPU {2} {0} (ID {1})", reader.GetValue(2), spuHWID, reader.GetName(2));
+                                if (label.Length == 0) label = string.Format("SPU {2} {0} (ID {1})", reader.GetValue(2), spuHWID, reader.GetName(2));
 
-                                var n = new TreeNode(node);
+                                var spuNode = new TreeNode(label);
 
                                 // The state in column 4 is compared case-insensitively. States
                                 // other than failed and spare keep the default colour.
                                 switch (Convert.ToString(reader.GetValue(4)).ToLower())
                                 {
                                     case "failed":
-                                        n.ForeColor = Color.Red;
+                                        spuNode.ForeColor = Color.Red;
                                         break;
                                     case "spare":
-                                        n.ForeColor = Color.Green;
+                                        spuNode.ForeColor = Color.Green;
                                         break;
                                 }
 
-                                n.Tag = new NodeTag(NodeKind.SPU);
-                                n.ImageIndex = 0;
-                                n.SelectedImageIndex = n.ImageIndex;
-                                spaNode.Nodes.Add(n);
+                                spuNode.Tag = new NodeTag(NodeKind.SPU);
+                                spuNode.ImageIndex = 0;
+                                spuNode.SelectedImageIndex = spuNode.ImageIndex;
+                                spaNode.Nodes.Add(spuNode);
 
                                 // Start at 2 to skip column 0, the SPA ID that places the node,
                                 // and column 1, the hardware ID already in the label.
@@ -470,7 +470,7 @@ namespace Nordemex.MPP.Workbench
                                         itemNode.Tag = new NodeTag(NodeKind.SPUColumn);
                                         itemNode.ImageIndex = 10;
                                         itemNode.SelectedImageIndex = itemNode.ImageIndex;
-                                        n.Nodes.Add(itemNode);
+                                        spuNode.Nodes.Add(itemNode);
                                     }
                                 }
                             }
@@ -481,72 +481,72 @@ namespace Nordemex.MPP.Workbench
                         // it was requested with.
                         if (hwInfo != null)
                         {
-                            foreach (var spaIID in locSPUTable.Keys)
+                            foreach (var spaHWID in spaNodesByHWID.Keys)
                             {
-                                var diskEnclosures = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.DiskEnclosure, spaIID);
+                                var diskEnclosures = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.DiskEnclosure, spaHWID);
 
                                 if (diskEnclosures != null)
                                 {
-                                    var n = locSPUTable[spaIID];
-                                    foreach (var disk in diskEnclosures)
+                                    var spaNode = spaNodesByHWID[spaHWID];
+                                    foreach (var enclosure in diskEnclosures)
                                     {
-                                        var diskInfo = string.Format("Disk Enclosure {0} (ID {1}) - {2}, {3}", disk.Position, disk.ID, disk.RoleText, disk.StateText);
+                                        var enclosureInfo = string.Format("Disk Enclosure {0} (ID {1}) - {2}, {3}", enclosure.Position, enclosure.ID, enclosure.RoleText, enclosure.StateText);
 
-                                        var n2 = new TreeNode(diskInfo);
-                                        n2.Tag = new NodeTag(NodeKind.DiskEnclosure);
-                                        n2.ImageIndex = 0;
-                                        n2.SelectedImageIndex = n2.ImageIndex;
-                                        n.Nodes.Add(n2);
+                                        var enclosureNode = new TreeNode(enclosureInfo);
+                                        enclosureNode.Tag = new NodeTag(NodeKind.DiskEnclosure);
+                                        enclosureNode.ImageIndex = 0;
+                                        enclosureNode.SelectedImageIndex = enclosureNode.ImageIndex;
+                                        spaNode.Nodes.Add(enclosureNode);
 
                                         // Disks, fans and power supplies are all requested by
                                         // enclosure ID, so each hangs under its own enclosure
                                         // node.
-                                        var d = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.Disk, disk.ID);
-                                        foreach (var i in d)
+                                        var disks = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.Disk, enclosure.ID);
+                                        foreach (var disk in disks)
                                         {
-                                            var itemInfo = string.Format("Disk {0} (ID {1}) - {2}, {3}", i.Position, i.ID, i.RoleText, i.StateText);
+                                            var itemInfo = string.Format("Disk {0} (ID {1}) - {2}, {3}", disk.Position, disk.ID, disk.RoleText, disk.StateText);
 
-                                            var n3 = new TreeNode(itemInfo);
-                                            n3.Tag = new NodeTag(NodeKind.DiskEnclosureDisk);
-                                            n3.ImageIndex = 0;
-                                            n3.SelectedImageIndex = n3.ImageIndex;
-                                            n2.Nodes.Add(n3);
+                                            var diskNode = new TreeNode(itemInfo);
+                                            diskNode.Tag = new NodeTag(NodeKind.DiskEnclosureDisk);
+                                            diskNode.ImageIndex = 0;
+                                            diskNode.SelectedImageIndex = diskNode.ImageIndex;
+                                            enclosureNode.Nodes.Add(diskNode);
 
-                                            var n4 = new TreeNode(string.Format("Serial #: {0}", i.SerialNumber));
-                                            n4.Tag = new NodeTag(NodeKind.DiskEnclosureDiskDetailInfo);
-                                            n4.ImageIndex = 10;
-                                            n4.SelectedImageIndex = n4.ImageIndex;
-                                            n3.Nodes.Add(n4);
+                                            var detailNode = new TreeNode(string.Format("Serial #: {0}", disk.SerialNumber));
+                                            detailNode.Tag = new NodeTag(NodeKind.DiskEnclosureDiskDetailInfo);
+                                            detailNode.ImageIndex = 10;
+                                            detailNode.SelectedImageIndex = detailNode.ImageIndex;
+                                            diskNode.Nodes.Add(detailNode);
 
-                                            n4 = new TreeNode(string.Format("Model: {0}", i.DiskModel));
-                                            n4.Tag = new NodeTag(NodeKind.DiskEnclosureDiskDetailInfo);
-                                            n4.ImageIndex = 10;
-                                            n4.SelectedImageIndex = n4.ImageIndex;
-                                            n3.Nodes.Add(n4);
+                                            detailNode = new TreeNode(string.Format("Model: {0}", disk.DiskModel));
+                                            detailNode.Tag = new NodeTag(NodeKind.DiskEnclosureDiskDetailInfo);
+                                            detailNode.ImageIndex = 10;
+                                            detailNode.SelectedImageIndex = detailNode.ImageIndex;
+                                            diskNode.Nodes.Add(detailNode);
                                         }
 
-                                        var fans = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.Fan, disk.ID);
-                                        foreach (var i in fans)
+                                        var fans = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.Fan, enclosure.ID);
+                                        foreach (var fan in fans)
                                         {
-                                            var itemInfo = string.Format("Fan {0} (ID {1}) - {2}, {3}", i.Position, i.ID, i.RoleText, i.StateText);
+                                            var itemInfo = string.Format("Fan {0} (ID {1}) - {2}, {3}", fan.Position, fan.ID, fan.RoleText, fan.StateText);
 
-                                            var n3 = new TreeNode(itemInfo);
-                                            n3.Tag = new NodeTag(NodeKind.DiskEnclosureFan);
-                                            n3.ImageIndex = 10;
-                                            n3.SelectedImageIndex = n3.ImageIndex;
-                                            n2.Nodes.Add(n3);
+                                            var fanNode = new TreeNode(itemInfo);
+                                            fanNode.Tag = new NodeTag(NodeKind.DiskEnclosureFan);
+                                            fanNode.ImageIndex = 10;
+                                            fanNode.SelectedImageIndex = fanNode.ImageIndex;
+                                            enclosureNode.Nodes.Add(fanNode);
                                         }
 
-                                        var powerSupplies = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.PowerSupply, disk.ID);
-                                        foreach (var i in powerSupplies)
+                                        var powerSupplies = hwInfo.GetComponents(Netezza.HWComponents.HardwareType.PowerSupply, enclosure.ID);
+                                        foreach (var powerSupply in powerSupplies)
                                         {
-                                            var itemInfo = string.Format("Power Supply {0} (ID {1}) - {2}, {3}", i.Position, i.ID, i.RoleText, i.StateText);
+                                            var itemInfo = string.Format("Power Supply {0} (ID {1}) - {2}, {3}", powerSupply.Position, powerSupply.ID, powerSupply.RoleText, powerSupply.StateText);
 
-                                            var n3 = new TreeNode(itemInfo);
-                                            n3.Tag = new NodeTag(NodeKind.DiskEnclosurePower);
-                                            n3.ImageIndex = 10;
-                                            n3.SelectedImageIndex = n3.ImageIndex;
-                                            n2.Nodes.Add(n3);
+                                            var powerSupplyNode = new TreeNode(itemInfo);
+                                            powerSupplyNode.Tag = new NodeTag(NodeKind.DiskEnclosurePower);
+                                            powerSupplyNode.ImageIndex = 10;
+                                            powerSupplyNode.SelectedImageIndex = powerSupplyNode.ImageIndex;
+                                            enclosureNode.Nodes.Add(powerSupplyNode);
                                         }
                                     }
                                 }
