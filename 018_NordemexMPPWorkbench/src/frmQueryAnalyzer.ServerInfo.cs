@@ -22,14 +22,14 @@ namespace Nordemex.MPP.Workbench
 			{
 				using (ISchemaHelper schemaHelper = Utilities.CreateSchemaHelper(this.ConnectionString))
 				{
-					const string q =
+					const string systemInfoQuery =
 @"
 select SYSTEM_STATE as ""System State"", SYSTEM_STATE_VERSION as ""System State Version"", 
        SYSTEM_SOFTWARE_VERSION as ""System Software Version"", 
        SYSTEM_STATE_VALUE as ""System State Value"", SYSTEM_VERSION_FULL as ""Full Version"", 
        SYSTEM_CAT_VERSION as ""System Catalog Version""
   from _V_SYSTEM_INFO";
-					using (IDataReader reader = schemaHelper.DataProvider.ExecuteReader(q, CommandType.Text, null))
+					using (IDataReader reader = schemaHelper.DataProvider.ExecuteReader(systemInfoQuery, CommandType.Text, null))
 					{
 						// wasDone is true only when _V_SYSTEM_INFO returned a row, and each later
 						// section runs only then, so an empty result leaves the existing tree
@@ -82,7 +82,7 @@ select SYSTEM_STATE as ""System State"", SYSTEM_STATE_VERSION as ""System State 
 					// Event Rules
 					if (wasDone)
 					{
-						const string q2 = @"
+						const string eventRulesQuery = @"
 select EVR_NAME, EVR_ENABLED, EVR_EVTYPE, EVR_EVARGS, EVR_NTTYPE, EVR_NTDEST, EVR_NTCCDEST
 	from _V_EVRULE 
  order by EVR_NAME";
@@ -92,59 +92,59 @@ select EVR_NAME, EVR_ENABLED, EVR_EVTYPE, EVR_EVARGS, EVR_NTTYPE, EVR_NTDEST, EV
 						EventRules.SelectedImageIndex = ServerNode.SelectedImageIndex;
 						ServerNode.Nodes.Add(EventRules);
 
-						using (IDataReader reader = schemaHelper.DataProvider.ExecuteReader(q2, CommandType.Text, null))
+						using (IDataReader reader = schemaHelper.DataProvider.ExecuteReader(eventRulesQuery, CommandType.Text, null))
 						{
 							while (reader.Read())
 							{
-								var node2 = new TreeNode(reader.GetString(0));
+								var eventNode = new TreeNode(reader.GetString(0));
 								// Name
-								node2.Tag = new NodeTag(NodeKind.Event);
-								node2.ImageIndex = ServerNode.ImageIndex;
-								node2.SelectedImageIndex = ServerNode.SelectedImageIndex;
-								EventRules.Nodes.Add(node2);
+								eventNode.Tag = new NodeTag(NodeKind.Event);
+								eventNode.ImageIndex = ServerNode.ImageIndex;
+								eventNode.SelectedImageIndex = ServerNode.SelectedImageIndex;
+								EventRules.Nodes.Add(eventNode);
 
 								// A null in EVR_ENABLED is shown as "NO".
-								var node3 = new TreeNode(string.Format("Enabled: {0}", reader.GetBool(1, false) ? "YES" : "NO"));
+								var infoNode = new TreeNode(string.Format("Enabled: {0}", reader.GetBool(1, false) ? "YES" : "NO"));
 								// Enabled
-								node3.Tag = new NodeTag(NodeKind.EventInfo);
-								node3.ImageIndex = 10;
-								node3.SelectedImageIndex = 10;
-								node2.Nodes.Add(node3);
+								infoNode.Tag = new NodeTag(NodeKind.EventInfo);
+								infoNode.ImageIndex = 10;
+								infoNode.SelectedImageIndex = 10;
+								eventNode.Nodes.Add(infoNode);
 
-								node3 = new TreeNode(string.Format("Type: {0}", reader.GetValueFromReader(2, string.Empty)));
+								infoNode = new TreeNode(string.Format("Type: {0}", reader.GetValueFromReader(2, string.Empty)));
 								// Event Type
-								node3.Tag = new NodeTag(NodeKind.EventInfo);
-								node3.ImageIndex = 10;
-								node3.SelectedImageIndex = 10;
-								node2.Nodes.Add(node3);
+								infoNode.Tag = new NodeTag(NodeKind.EventInfo);
+								infoNode.ImageIndex = 10;
+								infoNode.SelectedImageIndex = 10;
+								eventNode.Nodes.Add(infoNode);
 
-								node3 = new TreeNode(string.Format("Arguments: {0}", reader.GetValueFromReader(3, string.Empty)));
+								infoNode = new TreeNode(string.Format("Arguments: {0}", reader.GetValueFromReader(3, string.Empty)));
 								// Event Arguments
-								node3.Tag = new NodeTag(NodeKind.EventInfo);
-								node3.ImageIndex = 10;
-								node3.SelectedImageIndex = 10;
-								node2.Nodes.Add(node3);
+								infoNode.Tag = new NodeTag(NodeKind.EventInfo);
+								infoNode.ImageIndex = 10;
+								infoNode.SelectedImageIndex = 10;
+								eventNode.Nodes.Add(infoNode);
 
-								node3 = new TreeNode(string.Format("Notification Type: {0}", reader.GetValueFromReader(4, string.Empty)));
+								infoNode = new TreeNode(string.Format("Notification Type: {0}", reader.GetValueFromReader(4, string.Empty)));
 								// Notification Type
-								node3.Tag = new NodeTag(NodeKind.EventInfo);
-								node3.ImageIndex = 10;
-								node3.SelectedImageIndex = 10;
-								node2.Nodes.Add(node3);
+								infoNode.Tag = new NodeTag(NodeKind.EventInfo);
+								infoNode.ImageIndex = 10;
+								infoNode.SelectedImageIndex = 10;
+								eventNode.Nodes.Add(infoNode);
 
-								node3 = new TreeNode(string.Format("Notification Destination: {0}", reader.GetValueFromReader(5, string.Empty)));
+								infoNode = new TreeNode(string.Format("Notification Destination: {0}", reader.GetValueFromReader(5, string.Empty)));
 								// Notification Destination
-								node3.Tag = new NodeTag(NodeKind.EventInfo);
-								node3.ImageIndex = 10;
-								node3.SelectedImageIndex = 10;
-								node2.Nodes.Add(node3);
+								infoNode.Tag = new NodeTag(NodeKind.EventInfo);
+								infoNode.ImageIndex = 10;
+								infoNode.SelectedImageIndex = 10;
+								eventNode.Nodes.Add(infoNode);
 
-								node3 = new TreeNode(string.Format("Notification CC: {0}", reader.GetValueFromReader(6, string.Empty)));
+								infoNode = new TreeNode(string.Format("Notification CC: {0}", reader.GetValueFromReader(6, string.Empty)));
 								// Notification CC
-								node3.Tag = new NodeTag(NodeKind.EventInfo);
-								node3.ImageIndex = 10;
-								node3.SelectedImageIndex = 10;
-								node2.Nodes.Add(node3);
+								infoNode.Tag = new NodeTag(NodeKind.EventInfo);
+								infoNode.ImageIndex = 10;
+								infoNode.SelectedImageIndex = 10;
+								eventNode.Nodes.Add(infoNode);
 							}
 						}
 					}
@@ -313,7 +313,7 @@ SELECT c.address, sum(
 							{
 								try
 								{
-									string q2 = string.Format(@"
+									string segmentsQuery = string.Format(@"
 SELECT
        /* ---------- CONTENT --------------------------- */
        p.content                                      as ""Content ID"", -- 0
@@ -365,7 +365,7 @@ SELECT
  where p.role = 'p' -- segment instances with role primary on the left in result set
  order by p.content, p.preferred_role DESC", diskColumns, diskJoin);
 
-									using (IDataReader reader = dataProvider.ExecuteReader(q2, CommandType.Text))
+									using (IDataReader reader = dataProvider.ExecuteReader(segmentsQuery, CommandType.Text))
 									{
 										// The folders are created inside the attempt, after the
 										// query has run; if the reader fails on pass 0 before this
