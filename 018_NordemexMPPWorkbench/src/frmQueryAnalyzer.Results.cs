@@ -579,10 +579,10 @@ namespace Nordemex.MPP.Workbench
                                 queries.Insert(0, preExecSql);  // prepend the pre-exec sql
                                 querySections = queries.ToArray();
                             }
-                            foreach (var query1 in querySections)
+                            foreach (var section in querySections)
                             {
                                 bool catchErrorsDuringFetch = false;
-                                query = query1.TrimEnd();
+                                query = section.TrimEnd();
 
                                 // Sections that are blank after trimming run nothing, but the
                                 // progress counter below still advances for them.
@@ -739,10 +739,10 @@ namespace Nordemex.MPP.Workbench
                                                             parms[info] = table.Columns[c];
                                                         else
                                                         {
-                                                            var exception1 = new AppException(
+                                                            var exception = new AppException(
                                                                 "Parameter `{0}` is an internal Workbench parameter that cannot be modified by the user query",
                                                                 info.Name);
-                                                            AsyncAddOutput(prm, OutputResult.GetNotice(exception1,
+                                                            AsyncAddOutput(prm, OutputResult.GetNotice(exception,
                                                                     query, connectionString), false);
                                                         }
                                                     }

@@ -144,17 +144,17 @@ namespace Nordemex.MPP.Workbench
             if (!ignoreQuerySetIndexChanges)
             {
                 // The index changed, need to change the index of the queries in the query window
-                QuerySetEntry q1 = GetQueryTagForTab(e.Page1);
-                QuerySetEntry q2 = GetQueryTagForTab(e.Page2);
+                QuerySetEntry entry1 = GetQueryTagForTab(e.Page1);
+                QuerySetEntry entry2 = GetQueryTagForTab(e.Page2);
 
-                if (q1 != null && q2 != null)
+                if (entry1 != null && entry2 != null)
                 {
                     // Same guard in the other direction, so the tree's exchange does not move the
                     // tabs a second time.
                     ignoreQuerySetIndexChanges = true;
                     try
                     {
-                        ctlQuerySetTree1.Queries.ExchangeEntries(q1, q2);
+                        ctlQuerySetTree1.Queries.ExchangeEntries(entry1, entry2);
                     }
                     finally
                     {

@@ -351,13 +351,13 @@ namespace Nordemex.MPP.Workbench
 
                     // The page being closed was made the selected page above, so the active editor
                     // is the editor of that page.
-                    Control edit2 = ActiveQueryEdit;
-                    if (edit2 != null)
+                    Control activeEdit = ActiveQueryEdit;
+                    if (activeEdit != null)
                     {
                         // The editor is detached from its parent before disposal so the page no
                         // longer holds a disposed control.
-                        edit2.Parent = null;
-                        edit2.Dispose();
+                        activeEdit.Parent = null;
+                        activeEdit.Dispose();
                     }
                     if (tag != null)
                     {

@@ -19,10 +19,10 @@ public partial class frmQueryAnalyzer : Form {
 
 				// Recursion stops at objects without inherited children. A cycle in InheritedBy
 				// would recurse without bound.
-				List<DBObjectInfo> inheritedBy1 = inheritedObject.HasInheritedChildren ? inheritedObject.InheritedBy : null;
-				if (inheritedBy1 != null)
+				List<DBObjectInfo> inheritedChildren = inheritedObject.HasInheritedChildren ? inheritedObject.InheritedBy : null;
+				if (inheritedChildren != null)
 				{
-					this.PopulateInheritedBy(node, inheritedBy1);
+					this.PopulateInheritedBy(node, inheritedChildren);
 				}
 			}
 		}
