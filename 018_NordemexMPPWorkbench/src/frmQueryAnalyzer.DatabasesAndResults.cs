@@ -543,7 +543,7 @@ namespace Nordemex.MPP.Workbench
                 }
             }
             catch
-            { //added this because of intermittent bug #12519
+            { //added this because of an intermittent bug
             }
         }
 
