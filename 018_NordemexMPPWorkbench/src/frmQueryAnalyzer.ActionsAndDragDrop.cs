@@ -292,7 +292,7 @@ namespace Nordemex.MPP.Workbench
             {
                 // One handler serves both directions. Only the "next" menu item moves forward, and
                 // any other sender moves backward.
-                bool up = sender == (object)mnuQueryNextQueryTab;
+                bool up = sender == mnuQueryNextQueryTab;
                 if (up)
                 {
                     if (tabQueries.SelectedIndex == tabQueries.TabCount - 2)
@@ -321,7 +321,7 @@ namespace Nordemex.MPP.Workbench
 
         private void mnuObjectUDXNew_Click(object sender, EventArgs e)
         {
-            if (!this.Version.IsTwinFin && sender == (object)mnuObjectUDFNewUDTF)
+            if (!this.Version.IsTwinFin && sender == mnuObjectUDFNewUDTF)
             {
                 MessageBox.Show(this.MdiParent, "The database system you are connected to does not support User Defined Table Valued functions.", "Insufficient DBMS Version", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -334,9 +334,9 @@ namespace Nordemex.MPP.Workbench
             {
                 // Any sender that is not one of the three named items is treated as the aggregate
                 // wizard.
-                DatabaseUtils.UDXType udxType = sender == (object)mnuObjectUDFNew ? DatabaseUtils.UDXType.Scalar :
-                    (sender == (object)mnuObjectUDFNewUDTF ? DatabaseUtils.UDXType.Table :
-                    (sender == (object)mnuObjectWindowFunctionNew ? DatabaseUtils.UDXType.Window : DatabaseUtils.UDXType.Aggregate));
+                DatabaseUtils.UDXType udxType = sender == mnuObjectUDFNew ? DatabaseUtils.UDXType.Scalar :
+                    (sender == mnuObjectUDFNewUDTF ? DatabaseUtils.UDXType.Table :
+                    (sender == mnuObjectWindowFunctionNew ? DatabaseUtils.UDXType.Window : DatabaseUtils.UDXType.Aggregate));
 
                 string tabName = string.Empty, q = string.Empty;
                 Form qf = null;

@@ -639,7 +639,7 @@ namespace Nordemex.MPP.Workbench
           // ReSharper disable once UseUsingStatement
           using (ISchemaHelper sh = Utilities.CreateSchemaHelper(connStr))
           {
-            Form frm = sh.CreateTableStorageForm(connStr, (long)tableNodeTag.id, this.Version, IsLowerCaseServer, IsCaseSensitiveServer, new ctlTreeChart.ChartTableInfoDelegate(ChartTableInfoDelegate), dbNodeTag.Name);
+            Form frm = sh.CreateTableStorageForm(connStr, tableNodeTag.id, this.Version, IsLowerCaseServer, IsCaseSensitiveServer, new ctlTreeChart.ChartTableInfoDelegate(ChartTableInfoDelegate), dbNodeTag.Name);
             // A null form means the provider has no storage view, and the command then does
             // nothing.
             if (frm != null)
