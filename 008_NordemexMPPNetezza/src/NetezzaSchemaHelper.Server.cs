@@ -26,114 +26,114 @@ namespace Nordemex.MPP.Netezza
             DiffContainer diffItem = diffContainer as DiffContainer;
 
             this.CreateAlterDBScript(diffItem, firstToSecond, result, isLowerCaseSystem,  isCaseSensitiveSystem);
-            DBObjectInfo tableInfo = null;
-            List<ColumnInfo> columns = null;
-            List<PKColumnInfo> pkColumns = null;
-            List<FKInfo> fks = null;
-            List<UKColumnsInfo> uks = null;
-            List<IndexInfo> indexes = null;
-            List<CheckConstraintInfo> checks = null;
-            List<TriggerInfo> triggers = null;
+            DBObjectInfo srcTable = null;
+            List<ColumnInfo> srcColumns = null;
+            List<PKColumnInfo> srcPKeys = null;
+            List<FKInfo> srcFKeys = null;
+            List<UKColumnsInfo> srcUKeys = null;
+            List<IndexInfo> srcIndexes = null;
+            List<CheckConstraintInfo> srcChecks = null;
+            List<TriggerInfo> srcTriggers = null;
 
-            DBObjectInfo tableInfo1 = null;
-            List<ColumnInfo> columns1 = null;
-            List<PKColumnInfo> pkColumns1 = null;
-            List<FKInfo> fks1 = null;
-            List<UKColumnsInfo> uks1 = null;
-            List<IndexInfo> indexes1 = null;
-            List<CheckConstraintInfo> checks1 = null;
-            List<TriggerInfo> triggers1 = null;
+            DBObjectInfo dstTable = null;
+            List<ColumnInfo> dstColumns = null;
+            List<PKColumnInfo> dstPKeys = null;
+            List<FKInfo> dstFKeys = null;
+            List<UKColumnsInfo> dstUKeys = null;
+            List<IndexInfo> dstIndexes = null;
+            List<CheckConstraintInfo> dstChecks = null;
+            List<TriggerInfo> dstTriggers = null;
             for (int i = 0; i < diffItem.TableCount; i++)
             {
-                diffItem.AssignTablesInfo(i, !firstToSecond, out tableInfo, out columns, out pkColumns, out fks, out uks, out indexes, out checks, out triggers, out tableInfo1, out columns1, out pkColumns1,
-                    out fks1, out uks1, out indexes1, out checks1, out triggers1);
-                this.GetAlterTableScript(result, tableInfo, columns, tableInfo1, columns1, showSchema, useQuotedIdentifiers, ignoreData, isLowerCaseSystem,  isCaseSensitiveSystem);
+                diffItem.AssignTablesInfo(i, !firstToSecond, out srcTable, out srcColumns, out srcPKeys, out srcFKeys, out srcUKeys, out srcIndexes, out srcChecks, out srcTriggers, out dstTable, out dstColumns, out dstPKeys,
+                    out dstFKeys, out dstUKeys, out dstIndexes, out dstChecks, out dstTriggers);
+                this.GetAlterTableScript(result, srcTable, srcColumns, dstTable, dstColumns, showSchema, useQuotedIdentifiers, ignoreData, isLowerCaseSystem,  isCaseSensitiveSystem);
             }
             for (int i = 0; i < diffItem.TableCount; i++)
             {
-                diffItem.AssignTablesInfo(i, !firstToSecond, out tableInfo, out columns, out pkColumns, out fks, out uks, out indexes, out checks, out triggers, out tableInfo1, out columns1, out pkColumns1,
-                    out fks1, out uks1, out indexes1, out checks1, out triggers1);
-                // No constraint script is written for an entry with no tableInfo on this side.
-                if (tableInfo != null)
-                    this.GetAlterTableConstraintsScript(result, tableInfo, pkColumns, fks, uks, pkColumns1, fks1, uks1, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
+                diffItem.AssignTablesInfo(i, !firstToSecond, out srcTable, out srcColumns, out srcPKeys, out srcFKeys, out srcUKeys, out srcIndexes, out srcChecks, out srcTriggers, out dstTable, out dstColumns, out dstPKeys,
+                    out dstFKeys, out dstUKeys, out dstIndexes, out dstChecks, out dstTriggers);
+                // No constraint script is written for an entry with no srcTable on this side.
+                if (srcTable != null)
+                    this.GetAlterTableConstraintsScript(result, srcTable, srcPKeys, srcFKeys, srcUKeys, dstPKeys, dstFKeys, dstUKeys, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
             }
             #endregion
             #region Alter Views
-            DBObjectInfo tableInfo2 = null;
-            ViewInfo viewInfo = null;
-            List<IndexInfo> viewIndexes = null;
-            List<TriggerInfo> viewTriggers = null;
+            DBObjectInfo srcView = null;
+            ViewInfo srcViewDefinition = null;
+            List<IndexInfo> srcViewIndexes = null;
+            List<TriggerInfo> srcViewTriggers = null;
 
-            DBObjectInfo tableInfo3 = null;
-            ViewInfo viewInfo1 = null;
-            List<IndexInfo> viewIndexes1 = null;
-            List<TriggerInfo> viewTriggers1 = null;
+            DBObjectInfo dstView = null;
+            ViewInfo dstViewDefinition = null;
+            List<IndexInfo> dstViewIndexes = null;
+            List<TriggerInfo> dstViewTriggers = null;
             for (int i = 0; i < diffItem.ViewCount; i++)
             {
-                diffItem.AssignViewsInfo(i, !firstToSecond, out tableInfo2, out viewInfo, out viewIndexes, out viewTriggers, out tableInfo3, out viewInfo1, out viewIndexes1, out viewTriggers1);
-                this.GetAlterViewScript(result, tableInfo2, viewInfo, tableInfo3, viewInfo1, false, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
+                diffItem.AssignViewsInfo(i, !firstToSecond, out srcView, out srcViewDefinition, out srcViewIndexes, out srcViewTriggers, out dstView, out dstViewDefinition, out dstViewIndexes, out dstViewTriggers);
+                this.GetAlterViewScript(result, srcView, srcViewDefinition, dstView, dstViewDefinition, false, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
             }
             #endregion
             #region Alter Materialized Views
-            DBObjectInfo tableInfo4 = null;
-            ViewInfo viewInfo2 = null;
-            DBObjectInfo tableInfo5 = null;
-            ViewInfo viewInfo3 = null;
+            DBObjectInfo srcMatView = null;
+            ViewInfo srcMatViewDefinition = null;
+            DBObjectInfo dstMatView = null;
+            ViewInfo dstMatViewDefinition = null;
             for (int i = 0; i < diffItem.MaterializedViewCount; i++)
             {
-                diffItem.AssignMaterializedViewsInfo(i, !firstToSecond, out tableInfo4, out viewInfo2, out tableInfo5, out viewInfo3);
+                diffItem.AssignMaterializedViewsInfo(i, !firstToSecond, out srcMatView, out srcMatViewDefinition, out dstMatView, out dstMatViewDefinition);
                 // The same view routine handles materialized views; the true flag marks them.
-                this.GetAlterViewScript(result, tableInfo4, viewInfo2, tableInfo5, viewInfo3, true, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
+                this.GetAlterViewScript(result, srcMatView, srcMatViewDefinition, dstMatView, dstMatViewDefinition, true, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
             }
             #endregion
             #region Alter External Tables
-            DBObjectInfo tableInfo6 = null;
-            List<ColumnInfo> columns2 = null;
-            ExtTableInfo extTableInfo = null;
+            DBObjectInfo srcExtTable = null;
+            List<ColumnInfo> srcExtColumns = null;
+            ExtTableInfo srcExtInfo = null;
 
-            DBObjectInfo tableInfo7 = null;
-            List<ColumnInfo> columns3 = null;
-            ExtTableInfo extTableInfo1 = null;
+            DBObjectInfo dstExtTable = null;
+            List<ColumnInfo> dstExtColumns = null;
+            ExtTableInfo dstExtInfo = null;
             for (int i = 0; i < diffItem.ExtTableCount; i++)
             {
-                diffItem.AssignExternalTablesInfo(i, !firstToSecond, out tableInfo6, out columns2, out extTableInfo, out tableInfo7, out columns3, out extTableInfo1);
-                this.GetAlterExtTableScript(result, tableInfo6, columns2, extTableInfo, tableInfo7, columns3, extTableInfo1, showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
+                diffItem.AssignExternalTablesInfo(i, !firstToSecond, out srcExtTable, out srcExtColumns, out srcExtInfo, out dstExtTable, out dstExtColumns, out dstExtInfo);
+                this.GetAlterExtTableScript(result, srcExtTable, srcExtColumns, srcExtInfo, dstExtTable, dstExtColumns, dstExtInfo, showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
             }
             #endregion
             #region Alter Sequences
-            SequenceInfo seqInfo = null;
-            SequenceInfo seqInfo1 = null;
+            SequenceInfo srcSequence = null;
+            SequenceInfo dstSequence = null;
             for (int i = 0; i < diffItem.SequenceCount; i++)
             {
-                diffItem.AssignSequencesInfo(i, !firstToSecond, out seqInfo, out seqInfo1);
-                this.GetAlterSequenceScript(result, seqInfo, seqInfo1, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
+                diffItem.AssignSequencesInfo(i, !firstToSecond, out srcSequence, out dstSequence);
+                this.GetAlterSequenceScript(result, srcSequence, dstSequence, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
             }
             #endregion
             #region Alter StoreProcedures
-            ProcedureInfo spInfo = null;
-            ProcedureInfo spInfo1 = null;
+            ProcedureInfo srcProcedure = null;
+            ProcedureInfo dstProcedure = null;
             for (int i = 0; i < diffItem.SPCount; i++)
             {
-                diffItem.AssignStoredProceduresInfo(i, !firstToSecond, out spInfo, out spInfo1);
-                this.GetAlterSPScript(result, spInfo, spInfo1, showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
+                diffItem.AssignStoredProceduresInfo(i, !firstToSecond, out srcProcedure, out dstProcedure);
+                this.GetAlterSPScript(result, srcProcedure, dstProcedure, showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
             }
             #endregion
             #region Alter Synonyms
-            SynonymInfo synInfo = null;
-            SynonymInfo synInfo1 = null;
+            SynonymInfo srcSynonym = null;
+            SynonymInfo dstSynonym = null;
             for (int i = 0; i < diffItem.SynonymCount; i++)
             {
-                diffItem.AssignSynonymsInfo(i, !firstToSecond, out synInfo, out synInfo1);
-                this.GetAlterSynonymScript(result, synInfo, synInfo1, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
+                diffItem.AssignSynonymsInfo(i, !firstToSecond, out srcSynonym, out dstSynonym);
+                this.GetAlterSynonymScript(result, srcSynonym, dstSynonym, showSchema, useQuotedIdentifiers, isLowerCaseSystem,  isCaseSensitiveSystem);
             }
             #endregion
             #region Alter User defined type
-            DictionaryInfo dictionaryInfo = null;
-            DictionaryInfo dictionaryInfo1 = null;
+            DictionaryInfo srcDictionary = null;
+            DictionaryInfo dstDictionary = null;
             for (int i = 0; i < diffItem.DictionaryCount; i++)
             {
-                diffItem.AssignDictionariesInfo(i, !firstToSecond, out dictionaryInfo, out dictionaryInfo1);
-                this.GetAlterDictionariesScript(result, dictionaryInfo, dictionaryInfo1, showSchema, useQuotedIdentifiers,  isLowerCaseSystem, isCaseSensitiveSystem);
+                diffItem.AssignDictionariesInfo(i, !firstToSecond, out srcDictionary, out dstDictionary);
+                this.GetAlterDictionariesScript(result, srcDictionary, dstDictionary, showSchema, useQuotedIdentifiers,  isLowerCaseSystem, isCaseSensitiveSystem);
             }
             #endregion
             return result.ToString();
