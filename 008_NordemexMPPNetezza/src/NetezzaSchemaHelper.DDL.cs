@@ -705,8 +705,8 @@ namespace Nordemex.MPP.Netezza
             {
                 // The slice count comes from a different catalog view depending on the appliance
                 // family in the version info.
-                string sql2 = version.IsTwinFin ? @"select count(*) from _V_HWCOMP where HW_TYPE = 6 and HW_ROLE = 1" : "select count(*) from _V_SPU where SP_ROLE = 1";
-                long numOfSlices = Convert.ToInt64(DataProvider.ExecuteScalar(sql2, CommandType.Text, null));
+                string sliceCountSql = version.IsTwinFin ? @"select count(*) from _V_HWCOMP where HW_TYPE = 6 and HW_ROLE = 1" : "select count(*) from _V_SPU where SP_ROLE = 1";
+                long numOfSlices = Convert.ToInt64(DataProvider.ExecuteScalar(sliceCountSql, CommandType.Text, null));
 				// Every slice from 1 to the hardware count starts with zero counts, so slices that
 				// hold no rows of the table still show up in the result. Later rows from the query
 				// overwrite these entries by slice id.
