@@ -420,10 +420,10 @@ namespace Nordemex.MPP.ParAccel
  GROUP BY a.id, a.slice
  ORDER BY a.slice", tableID);
 
-			string sql2 = @"select max(slice) from pg_catalog.stv_blocklist";
+			string maxSliceSql = @"select max(slice) from pg_catalog.stv_blocklist";
 			// Every slice from 0 to maxSlice is filled with zero counts first, so slices holding
 			// no block of this table still appear. A maxSlice of 3 gives keys 0 through 3.
-			long maxSlice = Convert.ToInt64(DataProvider.ExecuteScalar(sql2, CommandType.Text));
+			long maxSlice = Convert.ToInt64(DataProvider.ExecuteScalar(maxSliceSql, CommandType.Text));
 			for (long i = 0; i <= maxSlice; i++) {
 				dict[i] = new DataSliceCountEntity(0, 0);
 			}
