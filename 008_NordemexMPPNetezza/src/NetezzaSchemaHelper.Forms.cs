@@ -134,7 +134,7 @@ namespace Nordemex.MPP.Netezza
             StringBuilder sbColumns = new StringBuilder();
             for (int i = 0; i < columns.Count; i++)
             {
-                sbColumns.Append(columns[(long)i + 1]);
+                sbColumns.Append(columns[i + 1]);
                 if (i < columns.Count - 1)
                 {
                     sbColumns.Append(", ");
@@ -162,7 +162,7 @@ HAVING Cnt > 1
                 sbColumns = new StringBuilder();
                 for (int i = 0; i < columns.Count; i++)
                 {
-                    sbColumns.AppendFormat("o.{0} = t.{0}", columns[(long)i + 1]);
+                    sbColumns.AppendFormat("o.{0} = t.{0}", columns[i + 1]);
                     if (i < columns.Count - 1)
                     {
                         sbColumns.AppendLine().Append("      AND ");

@@ -388,7 +388,7 @@ Click Cancel for aborting the procedure.";
                     // The cast through uint reads the signed low word as unsigned, so a negative
                     // RELTUPLES becomes a value up to 4294967295. For example, RELREFS = 1 and
                     // RELTUPLES = 5 give 4294967296 + 5 = 4294967301 rows.
-                    rows = rows + (decimal)(uint)tuples;
+                    rows = rows + (uint)tuples;
                     // The indexer is used instead of Add, so a RELNAME that appears twice keeps
                     // the last row read and does not throw.
                     result[name] = rows;

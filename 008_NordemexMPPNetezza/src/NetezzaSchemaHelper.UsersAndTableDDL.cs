@@ -316,7 +316,7 @@ select OBJID as UserID,
 			// KeyNotFoundException.
 			for (int i = 1; i <= distribOnList.Count; i++)
 			{
-                columnAndTypeNames.Append(SqlUtils.GetQuotedIdentifier(distribOnList[(long)i], useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
+                columnAndTypeNames.Append(SqlUtils.GetQuotedIdentifier(distribOnList[i], useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
 				if (i < distribOnList.Count)
 				{
 					columnAndTypeNames.Append(", ");
@@ -351,7 +351,7 @@ select OBJID as UserID,
 			// Indexes {1, 2} on columns x and y give "ORGANIZE ON (x, y)".
 			for (int i = 1; i <= organizeOnList.Count; i++)
 			{
-                columnAndTypeNames.Append(SqlUtils.GetQuotedIdentifier(organizeOnList[(long)i], useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
+                columnAndTypeNames.Append(SqlUtils.GetQuotedIdentifier(organizeOnList[i], useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem));
 				if (i < organizeOnList.Count)
 				{
 					columnAndTypeNames.Append(", ");
