@@ -405,7 +405,7 @@ select top 1 *
 						if (!string.IsNullOrEmpty(compression))
 							additionalDisposables["FSCompression"] = compression;
 						int oldProgress = 0;
-						remoteEntry = s3.UploadEntry(remotePath, bucketName, stream, 0L, (FileSystemBase.TransferProgressHandler)((sender, e1) =>
+						remoteEntry = s3.UploadEntry(remotePath, bucketName, stream, 0L, (sender, args) =>
 						{
 							if (jobProgress != null)
 							{
@@ -413,15 +413,15 @@ select top 1 *
 								// the COPY starts at 50. A report of 80 percent gives 40. Progress
 								// is only forwarded when the integer value changes, to avoid
 								// flooding the job UI.
-								int p = Convert.ToInt32(Math.Min(e1.ProgressPercentage, 100)) / 2;
+								int p = Convert.ToInt32(Math.Min(args.ProgressPercentage, 100)) / 2;
 								if (p != oldProgress)
 								{
 									oldProgress = p;
-									string txt = string.Format("Uploading data to {0}...", e1.RemotePath);
+									string txt = string.Format("Uploading data to {0}...", args.RemotePath);
 									jobProgress(this, new Jobs.JobProgressEventArgs(txt, p));
 								}
 							}
-						}), (FSOperation)null, out result, additionalDisposables, (FileSystemBase.ExistingFileActionHandler)((sender, e1) => { e1.Action = existingAction; }), streamName, streamName, 0L, DateTime.MaxValue);
+						}, null, out result, additionalDisposables, (sender, args) => { args.Action = existingAction; }, streamName, streamName, 0L, DateTime.MaxValue);
 					}
 				}
 
@@ -532,18 +532,18 @@ select top 1 *
 									p.ExecuteNonQuery(cmd, System.Data.CommandType.Text);
 									Log.trace("Done");
 								}
-								catch (Exception e1)
+								catch (Exception copyError)
 								{
-									Log.error(e1);
+									Log.error(copyError);
 									// The check uses > 0 rather than >= 0, so a message that
 									// starts with the table name is not treated as a load error.
 									// Error details are only collected when the server points at
 									// stl_load_errors.
-									if (e1.Message.IndexOf("stl_load_errors", StringComparison.InvariantCultureIgnoreCase) > 0)
+									if (copyError.Message.IndexOf("stl_load_errors", StringComparison.InvariantCultureIgnoreCase) > 0)
 										ExtractImportErrorDetails(uploadFileName, e.AdditionalLogFiles, p);
-									// Using throw e1 resets the stack trace to this line. The
+									// Using throw copyError resets the stack trace to this line. The
 									// outer catch still rolls back and rethrows.
-									throw e1;
+									throw copyError;
 								}
 
 								Log.trace("Committing the transaction");
@@ -563,9 +563,9 @@ select top 1 *
 										Log.trace("Rolling the transaction back");
 										p.ExecuteNonQuery("ROLLBACK", System.Data.CommandType.Text);
 									}
-									catch (Exception exc1)
+									catch (Exception rollbackError)
 									{
-										Log.error(exc1);
+										Log.error(rollbackError);
 									}
 								if (!(exc is System.Threading.ThreadAbortException))
 									throw;
