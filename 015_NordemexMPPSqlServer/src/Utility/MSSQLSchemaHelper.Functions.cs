@@ -44,7 +44,6 @@ namespace Nordemex.MPP.SqlServer.Utility
             // We cannot query sys.objects as sys.sql_modules doesn't include objects with text more than 4000 characters long
             // Need to fall back on deprecated types
             // For system objects we need to apply a filter on uid in (3,4) as in previous versions of SQL Server. There are no records in these views that are aren't required.
-            // quick fix for issue 95669
             string query =
 @"
 select o.id as [ID],						-- 0
@@ -87,7 +86,7 @@ select o.id as [ID],						-- 0
                     string globberedName = string.Empty;
 
 
-                    // Issue#93926: In SQL 2005 information_schema.columns for TEXT types reports a value of null and the Body was null instead of ''
+                    // In SQL 2005 information_schema.columns for TEXT types reports a value of null and the Body was null instead of ''
                     // This caused the DatabaseUtil.Copy function to throw exception when trying to reference the non-existent field
                     string body = includeBody ? DatabaseUtils.GetValueFromReader(reader, 4, string.Empty).ToString() : string.Empty;
                     long colID = DatabaseUtils.GetInt(reader, 5, 0);

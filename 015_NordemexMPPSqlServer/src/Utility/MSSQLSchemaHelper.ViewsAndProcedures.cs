@@ -262,7 +262,7 @@ select sc.id,       -- 0
         /// </summary>
         public Dictionary<long, ViewInfo> GetMaterializedViewDefinitions(long objectID, long databaseID, ref Dictionary<long, ViewInfo> greater64k)
         {
-            // #1666: No such thing on Mssql
+            // No such thing on Mssql
             return new Dictionary<long, ViewInfo>();
         }
 
@@ -272,7 +272,7 @@ select sc.id,       -- 0
         public ViewInfo GetMaterializedViewDefinition(long objectID, long databaseID, out bool isGreater64k)
         {
             isGreater64k = false;
-            // #1666: No such thing on Mssql
+            // No such thing on Mssql
             return null;
         }
 
@@ -305,7 +305,7 @@ select sc.id,       -- 0
         /// </summary>
         public Dictionary<long, ViewInfo> GetManagementViewDefinitions(long objectID, long databaseID, ref Dictionary<long, ViewInfo> greater64k)
         {
-            // #1666: No such thing on Mssql
+            // No such thing on Mssql
             return new Dictionary<long, ViewInfo>();
         }
 
@@ -315,7 +315,7 @@ select sc.id,       -- 0
         public ViewInfo GetManagementViewDefinition(long objectID, long databaseID, out bool isGreater64k)
         {
             isGreater64k = false;
-            // #1666: No such thing on Mssql
+            // No such thing on Mssql
             return null;
         }        
 
