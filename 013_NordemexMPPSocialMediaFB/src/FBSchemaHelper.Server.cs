@@ -255,24 +255,24 @@ namespace Nordemex.MPP.SocialMedia.FB
 			if (text.StartsWith("select * ", StringComparison.InvariantCultureIgnoreCase))
 			{
 				// Finds the space that ends the word after "select * ". The normalized text is
-				// assumed to use single spaces, so for "select * from user where uid = me()" num
-				// lands on the space before "user", num2 on the space after it, and the trimmed
+				// assumed to use single spaces, so for "select * from user where uid = me()" pos
+				// lands on the space before "user", nameEnd on the space after it, and the trimmed
 				// key is "user".
-				int num = text.IndexOf(' ', "select * ".Length);
-				// num must leave at least one character after it, or the next search for the table
+				int pos = text.IndexOf(' ', "select * ".Length);
+				// pos must leave at least one character after it, or the next search for the table
 				// name's end would start past the end of the string.
-				if (num > 0 && num < text.Length - 1)
+				if (pos > 0 && pos < text.Length - 1)
 				{
-					int num2 = text.IndexOf(' ', num + 1);
+					int nameEnd = text.IndexOf(' ', pos + 1);
 					// A table name followed directly by the end of the statement has no trailing
-					// space, so num2 is -1 and no expansion happens.
-					if (num2 > num)
+					// space, so nameEnd is -1 and no expansion happens.
+					if (nameEnd > pos)
 					{
-						string key = text.Substring(num, num2 - num).Trim();
-						List<ColumnInfo> source;
+						string key = text.Substring(pos, nameEnd - pos).Trim();
+						List<ColumnInfo> tableColumns;
 						// The key matches only names already present in allTableColumns; an
 						// unknown table leaves the query unchanged, with its "*".
-						if (FBSchemaHelper.allTableColumns.TryGetValue(key, out source))
+						if (FBSchemaHelper.allTableColumns.TryGetValue(key, out tableColumns))
 						{
 							// The replacement works on the original text with only comments
 							// removed, so the user's own spacing and case are kept. The normalized
@@ -280,13 +280,13 @@ namespace Nordemex.MPP.SocialMedia.FB
 							text = SqlUtils.RemoveComments(sql, true);
 							// The first "*" after comment removal is the one in "select *",
 							// because the statement was already confirmed to begin that way.
-							num = text.IndexOf('*');
-							IEnumerable<string> source2 = 
-								from c in source
+							pos = text.IndexOf('*');
+							IEnumerable<string> columnNames = 
+								from c in tableColumns
 								select c.name;
 							// Each column goes on its own line, indented to line up under the
 							// first one.
-							sql = text.Substring(0, num) + string.Join(",\r\n       ", source2.ToArray<string>()) + text.Substring(num + 1);
+							sql = text.Substring(0, pos) + string.Join(",\r\n       ", columnNames.ToArray<string>()) + text.Substring(pos + 1);
 						}
 					}
 				}
