@@ -267,19 +267,19 @@ SELECT i.Name,				-- 0
                     // They are collected separately and attached after all rows are read.
                     if (isOrdered)
                     {
-                        List<IndexOrderByColumns> list2 = null;
-                        if (!orderByColumns.TryGetValue(parentID, out list2))
+                        List<IndexOrderByColumns> orderByList = null;
+                        if (!orderByColumns.TryGetValue(parentID, out orderByList))
                         {
-                            list2 = new List<IndexOrderByColumns>();
-                            orderByColumns[parentID] = list2;
+                            orderByList = new List<IndexOrderByColumns>();
+                            orderByColumns[parentID] = orderByList;
                         }
 
-                        IndexOrderByColumns col = list2.FirstOrDefault(c => c.indexID == indexNum);
+                        IndexOrderByColumns col = orderByList.FirstOrDefault(c => c.indexID == indexNum);
                         if (col == null)
                         {
                             col = new IndexOrderByColumns();
 							col.indexID = indexNum;
-							list2.Add(col);
+							orderByList.Add(col);
                         }
                         col.columnNames.Add(columnName);
                     }
@@ -336,18 +336,18 @@ SELECT i.IndexType,		-- 0
  {0}
  ORDER BY i.TableId, i.IndexNumber, i.FieldPosition", GetDbFilter(databaseID, "i"), GetObjectFilter(objectID, "tableid", "i", true), LongToBytesString(databaseID, 4));
 
-                    using (IDataReader reader2 = DataProvider.ExecuteReader(sql, CommandType.Text))
+                    using (IDataReader hashIndexReader = DataProvider.ExecuteReader(sql, CommandType.Text))
                     {
                         var hashByColumns = new Dictionary<long, List<string>>();
-                        while (reader2.Read())
+                        while (hashIndexReader.Read())
                         {
-                            string indexType = DatabaseUtils.GetString(reader2, 0, String.Empty);
-                            long tableID = DatabaseUtils.GetLongFromBytes(reader2, 1, -1);
-                            short indexID = DatabaseUtils.GetShort(reader2, 2, -1);
-                            string columnName = DatabaseUtils.GetString(reader2, 3, String.Empty);
-                            short fieldPos = DatabaseUtils.GetShort(reader2, 4, -1);
-                            long originalTableID = DatabaseUtils.GetLongFromBytes(reader2, 5, -1);
-                            short originalIndexNumber = DatabaseUtils.GetShort(reader2, 6, -1);
+                            string indexType = DatabaseUtils.GetString(hashIndexReader, 0, String.Empty);
+                            long tableID = DatabaseUtils.GetLongFromBytes(hashIndexReader, 1, -1);
+                            short indexID = DatabaseUtils.GetShort(hashIndexReader, 2, -1);
+                            string columnName = DatabaseUtils.GetString(hashIndexReader, 3, String.Empty);
+                            short fieldPos = DatabaseUtils.GetShort(hashIndexReader, 4, -1);
+                            long originalTableID = DatabaseUtils.GetLongFromBytes(hashIndexReader, 5, -1);
+                            short originalIndexNumber = DatabaseUtils.GetShort(hashIndexReader, 6, -1);
                             // Rebuilds the same composite ID used in the first pass so this row
                             // can be matched to the IndexInfo already created.
                             long originalTableIndexID = (long) originalIndexNumber << 48;
@@ -370,13 +370,13 @@ SELECT i.IndexType,		-- 0
                                         break;
                                     case "1":
                                         {
-                                            List<string> list2 = null;
-                                            if (!hashByColumns.TryGetValue(ji.ConstraintID, out list2))
+                                            List<string> hashColumns = null;
+                                            if (!hashByColumns.TryGetValue(ji.ConstraintID, out hashColumns))
                                             {
-                                                list2 = new List<string>();
-                                                hashByColumns[ji.ConstraintID] = list2;
+                                                hashColumns = new List<string>();
+                                                hashByColumns[ji.ConstraintID] = hashColumns;
                                             }
-                                            list2.Add(columnName);
+                                            hashColumns.Add(columnName);
                                         }
                                         break;
                                 }
@@ -387,15 +387,15 @@ SELECT i.IndexType,		-- 0
                         {
                             foreach (IndexInfo ii in objMap[key])
                             {
-                                List<string> list2 = null;
-                                if (hashByColumns.TryGetValue(ii.ConstraintID, out list2))
+                                List<string> hashColumns = null;
+                                if (hashByColumns.TryGetValue(ii.ConstraintID, out hashColumns))
                                 {
                                     // Walk backwards so RemoveAt does not shift indexes that have
                                     // not been visited yet. Only columns listed as field 1 of the
                                     // hash or join index are kept; the others are dropped.
                                     for (int i = ii.Columns.Count - 1; i >= 0; i--)
                                     {
-                                        if (list2.IndexOf(ii.Columns[i].ColumnName) == -1)
+                                        if (hashColumns.IndexOf(ii.Columns[i].ColumnName) == -1)
                                             ii.Columns.RemoveAt(i);
                                     }
                                 }
