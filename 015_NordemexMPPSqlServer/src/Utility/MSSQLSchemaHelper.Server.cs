@@ -355,22 +355,22 @@ HAVING COUNT(1) > 1
 
             // Rounding the raw values only matters for non-integral types, because integral values
             // are already whole.
-            bool round2 = (round && !DataTypesHelper.IsIntegralType(column.Type));
+            bool roundValues = (round && !DataTypesHelper.IsIntegralType(column.Type));
             var colName = SqlUtils.GetQuotedIdentifier(column.Name, false, IsLowerCaseServer(), IsCaseSensitiveServer());
 
             if (intervalCount > 0)
             {
                 // When round is set, the bin value itself is rounded as well. This happens even
-                // for integral columns, where round2 is false.
+                // for integral columns, where roundValues is false.
                 var bin = string.Format("{0}xbin_val{1}", round ? "round(" : string.Empty, round ? ", 0)" : string.Empty);
                 columns.Add(bin);
                 orderBy.Add(bin + " desc");
 
                 var val = string.Format("{0}{1}{2}",
-                    round2 ? "round(" : string.Empty,
+                    roundValues ? "round(" : string.Empty,
 
                     colName,
-                    round2 ? ", 0)" : string.Empty
+                    roundValues ? ", 0)" : string.Empty
                     );
                 // Bin width is the column range split into intervalCount + 1 parts. For example,
                 // min 0, max 100 and intervalCount 4 give xbin_size 20, and a value of 37 maps to
@@ -403,13 +403,13 @@ order by {0}",
             }
             else
             {
-                var column2 = string.Format("{0}{1}{2}",
-                    round2 ? "round(" : string.Empty,
+                var valueColumn = string.Format("{0}{1}{2}",
+                    roundValues ? "round(" : string.Empty,
                     SqlUtils.GetQuotedIdentifier(column.Name, false, IsLowerCaseServer(), IsCaseSensitiveServer()),
-                    round2 ? ", 0)" : string.Empty
+                    roundValues ? ", 0)" : string.Empty
                     );
-                columns.Add(column2);
-                orderBy.Add(column2 + " desc");
+                columns.Add(valueColumn);
+                orderBy.Add(valueColumn + " desc");
                 // In per-value mode, column 2 is the literal 0, so avgInterval falls back to the
                 // computed spread after the loop.
                 newMinMax = string.Format(
@@ -429,7 +429,7 @@ select {2}, count(1), 0, count(distinct {2}), min({2}), max({2}), avg({2})
             try
             {
                 int loaded = 0;
-                double max1 = max;
+                double rowValue = max;
                 double avgInterval = 0;
                 ds.Frequencies.BeginLoadData();
                 FrequencyDistributionDataSet.FrequenciesRow currentFrequenciesRow = null;
@@ -449,16 +449,16 @@ select {2}, count(1), 0, count(distinct {2}), min({2}), max({2}), avg({2})
                     currentFrequenciesRow.Average = DatabaseUtils.GetDouble(reader, 6, 0);
                     if (!reader.IsDBNull(0))
                     {
-                        max1 = Convert.ToDouble(reader.GetValue(0));
-                        currentFrequenciesRow.Value = max1;
+                        rowValue = Convert.ToDouble(reader.GetValue(0));
+                        currentFrequenciesRow.Value = rowValue;
                         // max is taken only from the first non-null row. Every later non-null row
                         // overwrites min.
                         if (loaded == 0)
                         {
-                            max = max1;
+                            max = rowValue;
                             loaded++;
                         }
-                        min = max1;
+                        min = rowValue;
                         // Bin width is the same on every row, so the first non-null row's value is
                         // kept.
                         if (avgInterval == 0)
@@ -486,7 +486,7 @@ select {2}, count(1), 0, count(distinct {2}), min({2}), max({2}), avg({2})
                     // their double.MaxValue and double.MinValue sentinels.
                     if (avgInterval == 0)
                         avgInterval = (max - min) / ds.Frequencies.Count;
-                    ds.ProcessNullRow(nullHandling, nullValue, round2,
+                    ds.ProcessNullRow(nullHandling, nullValue, roundValues,
                                       avgInterval, nonNullCount, ref count,
                                       ref min, ref max);
                 }
