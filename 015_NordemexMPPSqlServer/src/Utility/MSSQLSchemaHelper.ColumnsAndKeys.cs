@@ -519,7 +519,7 @@ select o.parent_object_id as TableID,-- 0
           string upd = DatabaseUtils.GetValueFromReader(reader, 7, string.Empty).ToString();
           string del = DatabaseUtils.GetValueFromReader(reader, 8, string.Empty).ToString();
           string desc = DatabaseUtils.GetValueFromReader(reader, 9, string.Empty).ToString();
-          string body1 = includeBody ? DatabaseUtils.GetValueFromReader(reader, 10, string.Empty).ToString() : string.Empty;
+          string bodyPart = includeBody ? DatabaseUtils.GetValueFromReader(reader, 10, string.Empty).ToString() : string.Empty;
 
           if (tableID != prevID)
           {
@@ -541,7 +541,7 @@ select o.parent_object_id as TableID,-- 0
               events.Add(del);
 
             info = new TriggerInfo(trigID, owner, schema, name, desc, isInstOf ? "INSTEAD OF" : "AFTER", isReplication, 
-              body1, events, false, true, string.Empty);
+              bodyPart, events, false, true, string.Empty);
             trigs.Add(info);
             prevTriggerID = trigID;
           }
@@ -550,7 +550,7 @@ select o.parent_object_id as TableID,-- 0
             // Rows for the same trigger are consecutive and ordered by colid, so each extra row
             // carries the next piece of the trigger text, which is appended. Without the body join
             // there is one row per trigger and this branch is not reached for it.
-            info.Body += body1;
+            info.Body += bodyPart;
           }
         }
       }
