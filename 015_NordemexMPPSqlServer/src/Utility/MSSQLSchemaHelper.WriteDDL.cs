@@ -154,7 +154,6 @@ namespace Nordemex.MPP.SqlServer.Utility
       List<CheckConstraintInfo> chks;
       string tableDDL;
       string errorFormat;
-      List<ColumnInfo> cols2;
       List<FKInfo> fk;
       List<TriggerInfo> trgs;
 
@@ -191,8 +190,8 @@ namespace Nordemex.MPP.SqlServer.Utility
         //output FK for tables
         foreach (DBObjectInfo table in tables)
         {
-          cols2 = columns.ContainsKey(table.ID) ? columns[table.ID] : null;
-          if (cols2 != null)
+          cols = columns.ContainsKey(table.ID) ? columns[table.ID] : null;
+          if (cols != null)
           {
             fk = fKeys.ContainsKey(table.ID) ? fKeys[table.ID] : null;
             // One builder is shared by all passes, so it is cleared before each object. Without
