@@ -204,7 +204,7 @@ namespace Nordemex.MPP.PostgreSQL
                     for (int i = 0; i < tablePKs.Count; i++)
                         sb.AppendFormat("{0}{1} ", tablePKs[i].ColumnName, i < tablePKs.Count - 1 ? "," : string.Empty);
                 }
-                sb.AppendFormat(" limit {0}", 5000);
+                sb.AppendFormat(" limit {0}", DatabaseUtils.DictionaryLimit);
 
                 string sql = sb.ToString();
                 DataSet ds = new DataSet();

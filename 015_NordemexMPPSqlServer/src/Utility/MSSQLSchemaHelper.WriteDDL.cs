@@ -340,7 +340,7 @@ namespace Nordemex.MPP.SqlServer.Utility
         StringBuilder sb = new StringBuilder();
         // Only the first 5000 rows of each lookup table are loaded. The name is always formatted
         // with schema and quoting, regardless of user settings.
-        sb.AppendFormat("select top {1} * from {0} ", dict.FormatName(true, true, isLowerCaseSystem, isCaseSensitiveSystem), 5000);
+        sb.AppendFormat("select top {1} * from {0} ", dict.FormatName(true, true, isLowerCaseSystem, isCaseSensitiveSystem), DatabaseUtils.DictionaryLimit);
         // Ordering by the primary key makes the 5000-row cut deterministic. Without a key, the
         // rows returned are in server order.
         if (pkcols != null && pkcols.Count > 0)
