@@ -1,5 +1,5 @@
 // Typed DataSet ColumnsDataSet: the columns being edited (ctlEditColumns) and the DataTypes list of the type combo.
-// Compact form of Visual Studio's typed-DataSet code (same generator as DBSchemaDataSet.4.Designer.cs).
+// Compact form of Visual Studio's typed-DataSet code (same generator as DBSchemaDataSet.Tables.Designer.cs).
 #pragma warning disable 1591
 
 namespace Nordemex.MPP.Data {

@@ -1,5 +1,5 @@
 // Typed DataSet FrequencyDistributionDataSet: the frequency distribution of one column (one row per value or interval) and its totals, for the distribution charts.
-// Compact form of Visual Studio's typed-DataSet code (same generator as DBSchemaDataSet.4.Designer.cs).
+// Compact form of Visual Studio's typed-DataSet code (same generator as DBSchemaDataSet.Tables.Designer.cs).
 #pragma warning disable 1591
 
 namespace Nordemex.MPP.Data {
