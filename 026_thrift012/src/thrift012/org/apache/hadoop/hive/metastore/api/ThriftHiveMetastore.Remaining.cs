@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Thrift;
 using Thrift.Protocol;
 
-// The ThriftHiveMetastore members the generated files above lack (argument/result structs, client calls, handlers),
+// The ThriftHiveMetastore members the other, generated pieces lack (argument/result structs, client calls, handlers),
 // written in the style of the generated code around them.
 namespace thrift012.org.apache.hadoop.hive.metastore.api
 {
@@ -10962,7 +10962,7 @@ namespace thrift012.org.apache.hadoop.hive.metastore.api
 
     }
 
-    // The rest of set_ugi_args (its Write and Isset are in ThriftHiveMetastore.8.cs) and of list_roles_result (.7.cs).
+    // The rest of set_ugi_args (its Write and Isset are in ThriftHiveMetastore.TokenStructs.cs) and of list_roles_result (ThriftHiveMetastore.RoleStructs.cs).
     [Serializable]
     public partial class set_ugi_args : TBase
     {
