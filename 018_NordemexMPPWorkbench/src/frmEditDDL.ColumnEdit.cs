@@ -146,7 +146,7 @@ namespace Nordemex.MPP.Workbench {
                         // Index notes are written only when the target's supported feature set
                         // lacks this bit; otherwise the indexes are presumably scripted as real
                         // DDL. Check constraints below follow the same rule with their own bit.
-                        if ((target.Indexes != null) && (target.Indexes.Count > 0) && (((long) this.supportedFeatures & 0x40L) != 0x40L)) {
+                        if ((target.Indexes != null) && (target.Indexes.Count > 0) && ((this.supportedFeatures & ServerFeatures.Index) != ServerFeatures.Index)) {
                             if (!flag) {
                                 StringUtils.TrimEnd(e.SB).AppendLine().AppendLine("/*");
                                 flag = true;
@@ -168,7 +168,7 @@ namespace Nordemex.MPP.Workbench {
                                 e.SB.AppendFormat("-- Index #{0} --\r\n\tName:\t{1}\r\n\tUnique:\t{2}\r\n\tColumns:\t{3}{4}", new object[] { i, info.Name, info.IsUnique, builder.ToString(), info.IsClustered ? (Environment.NewLine + "Clustered: True") : string.Empty }).AppendLine().AppendLine();
                             }
                         }
-                        if ((target.Checks != null) && (target.Checks.Count > 0) && (((long) this.supportedFeatures & 0x800L) != 0x800L)) {
+                        if ((target.Checks != null) && (target.Checks.Count > 0) && ((this.supportedFeatures & ServerFeatures.CheckConstraint) != ServerFeatures.CheckConstraint)) {
                             if (!flag) {
                                 StringUtils.TrimEnd(e.SB).AppendLine().AppendLine("/*");
                                 flag = true;
