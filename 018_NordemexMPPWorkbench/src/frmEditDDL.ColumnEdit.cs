@@ -84,10 +84,10 @@ namespace Nordemex.MPP.Workbench {
         /// means there is no such ancestor.
         /// </summary>
         private TreeNode GetParentNode(TreeNode node, NodeKind kind) {
-            for (TreeNode node2 = node; node2 != null; node2 = node2.Parent) {
-                NodeKind kind2 = this.GetNodeKind(node2);
-                if (kind2 == kind) {
-                    return node2;
+            for (TreeNode current = node; current != null; current = current.Parent) {
+                NodeKind currentKind = this.GetNodeKind(current);
+                if (currentKind == kind) {
+                    return current;
                 }
             }
             return null;
@@ -132,14 +132,14 @@ namespace Nordemex.MPP.Workbench {
                 if (this.foreignEntities.TryGetValue(TargetObjectType.Table, out tables) && (tables != null)) {
                     ScriptableEntityTable target = (ScriptableEntityTable) tables.FindById(e.ObjectID);
                     if (target != null) {
-                        // flag records whether the comment block has been opened. Whichever
+                        // commentOpened records whether the comment block has been opened. Whichever
                         // section comes first opens it; later sections only add a blank separator
                         // line. The block is closed once at the end, and only if it was opened.
-                        bool flag = false;
+                        bool commentOpened = false;
                         if (!string.IsNullOrEmpty(target.PartitionExpression)) {
-                            if (!flag) {
+                            if (!commentOpened) {
                                 StringUtils.TrimEnd(e.SB).AppendLine().AppendLine("/*");
-                                flag = true;
+                                commentOpened = true;
                             }
                             e.SB.AppendFormat("Table `{1}` was partitioned in the source system by using the following expression:\r\n{0}", target.PartitionExpression.Replace("*/", "*_/"), SqlUtils.GetQualifiedName(this.ShowSchema ? target.Schema : string.Empty, target.Name, this.UseQuotedIdentifiers, this.ds.IsLowerCaseSystem, this.ds.IsCaseSensitiveSystem)).AppendLine();
                         }
@@ -147,42 +147,42 @@ namespace Nordemex.MPP.Workbench {
                         // lacks this bit; otherwise the indexes are presumably scripted as real
                         // DDL. Check constraints below follow the same rule with their own bit.
                         if ((target.Indexes != null) && (target.Indexes.Count > 0) && ((this.supportedFeatures & ServerFeatures.Index) != ServerFeatures.Index)) {
-                            if (!flag) {
+                            if (!commentOpened) {
                                 StringUtils.TrimEnd(e.SB).AppendLine().AppendLine("/*");
-                                flag = true;
+                                commentOpened = true;
                             }
                             else {
                                 e.SB.AppendLine();
                             }
                             e.SB.AppendFormat("Table `{0}` had indexes in the source system. Their descriptions follow.", SqlUtils.GetQualifiedName(this.ShowSchema ? target.Schema : string.Empty, target.Name, this.UseQuotedIdentifiers, this.ds.IsLowerCaseSystem, this.ds.IsCaseSensitiveSystem)).AppendLine();
                             for (int i = 0; i < target.Indexes.Count; i++) {
-                                ScriptableIndexInfo info = target.Indexes[i];
+                                ScriptableIndexInfo indexInfo = target.Indexes[i];
                                 StringBuilder builder = new StringBuilder();
-                                foreach (ScriptableColumn column in info.Columns) {
+                                foreach (ScriptableColumn column in indexInfo.Columns) {
                                     if (builder.Length > 0) {
                                         builder.Append(", ");
                                     }
                                     builder.Append(SqlUtils.GetQuotedIdentifier(column.Name, this.UseQuotedIdentifiers, this.ds.IsLowerCaseSystem, this.ds.IsCaseSensitiveSystem));
                                 }
                                 // Index numbers start at 0, as do check numbers below.
-                                e.SB.AppendFormat("-- Index #{0} --\r\n\tName:\t{1}\r\n\tUnique:\t{2}\r\n\tColumns:\t{3}{4}", new object[] { i, info.Name, info.IsUnique, builder.ToString(), info.IsClustered ? (Environment.NewLine + "Clustered: True") : string.Empty }).AppendLine().AppendLine();
+                                e.SB.AppendFormat("-- Index #{0} --\r\n\tName:\t{1}\r\n\tUnique:\t{2}\r\n\tColumns:\t{3}{4}", new object[] { i, indexInfo.Name, indexInfo.IsUnique, builder.ToString(), indexInfo.IsClustered ? (Environment.NewLine + "Clustered: True") : string.Empty }).AppendLine().AppendLine();
                             }
                         }
                         if ((target.Checks != null) && (target.Checks.Count > 0) && ((this.supportedFeatures & ServerFeatures.CheckConstraint) != ServerFeatures.CheckConstraint)) {
-                            if (!flag) {
+                            if (!commentOpened) {
                                 StringUtils.TrimEnd(e.SB).AppendLine().AppendLine("/*");
-                                flag = true;
+                                commentOpened = true;
                             }
                             else {
                                 e.SB.AppendLine();
                             }
                             e.SB.AppendFormat("Table `{0}` had check constraints in the source system. Their descriptions follow.", SqlUtils.GetQualifiedName(this.ShowSchema ? target.Schema : string.Empty, target.Name, this.UseQuotedIdentifiers, this.ds.IsLowerCaseSystem, this.ds.IsCaseSensitiveSystem)).AppendLine();
                             for (int j = 0; j < target.Checks.Count; j++) {
-                                ScriptableCheckInfo info2 = target.Checks[j];
-                                e.SB.AppendFormat("-- Check Consstraint #{0} --\r\n\tName:\t{1}\r\n\tColumn:\t{2}\r\n\tDefinition:\t{3}", new object[] { j, info2.Name, info2.ColumnName, info2.Definition }).AppendLine().AppendLine();
+                                ScriptableCheckInfo checkInfo = target.Checks[j];
+                                e.SB.AppendFormat("-- Check Consstraint #{0} --\r\n\tName:\t{1}\r\n\tColumn:\t{2}\r\n\tDefinition:\t{3}", new object[] { j, checkInfo.Name, checkInfo.ColumnName, checkInfo.Definition }).AppendLine().AppendLine();
                             }
                         }
-                        if (flag) {
+                        if (commentOpened) {
                             StringUtils.TrimEnd(e.SB).AppendLine().AppendLine("*/").AppendLine();
                         }
                     }
@@ -200,9 +200,9 @@ namespace Nordemex.MPP.Workbench {
             // assigned when the text really changed.
             if (((row != null) && (parentNode != null)) && ((row.Table != null) && row.Table.Columns.Contains("Description"))) {
                 string toolTipText = parentNode.ToolTipText;
-                string str2 = row.IsNull("Description") ? string.Empty : ((string) row["Description"]);
-                if (string.Compare(toolTipText, str2) != 0) {
-                    parentNode.ToolTipText = str2;
+                string description = row.IsNull("Description") ? string.Empty : ((string) row["Description"]);
+                if (string.Compare(toolTipText, description) != 0) {
+                    parentNode.ToolTipText = description;
                 }
             }
             this.CheckControls();
@@ -219,24 +219,24 @@ namespace Nordemex.MPP.Workbench {
             DataRow objectRow = this.GetObjectRow(this.trvObjects.SelectedNode);
             if (objectRow != null) {
                 if (objectRow is DBSchemaDataSet.TablesRow) {
-                    DBSchemaDataSet.TablesRow row = objectRow as DBSchemaDataSet.TablesRow;
+                    DBSchemaDataSet.TablesRow table = objectRow as DBSchemaDataSet.TablesRow;
                     set = ColumnsDataSet.CreateWithDataTypes(this.providerType);
                     set.Columns.Columns.Add("OriginalRow", typeof(object));
                     int sequence = 1;
-                    string filterExpression = "ParentID=" + row.ID.ToString();
+                    string filterExpression = "ParentID=" + table.ID.ToString();
                     string sort = "AttNumber";
-                    foreach (DataRow row3 in ((DBSchemaDataSet) objectRow.Table.DataSet).TableColumns.Select(filterExpression, sort, DataViewRowState.CurrentRows)) {
-                        DBSchemaDataSet.TableColumnsRow row4 = (DBSchemaDataSet.TableColumnsRow) row3;
-                        int num3 = -1;
-                        int num4 = -1;
-                        string str3 = string.Empty;
-                        DataTypesHelper.ExtractPrecionsAndScale(row4.Type, out num3, out num4, out str3);
-                        DataTypesHelper.DataTypeInfo dataType = DataTypesHelper.GetDataType(str3, this.providerType);
+                    foreach (DataRow columnRow in ((DBSchemaDataSet) objectRow.Table.DataSet).TableColumns.Select(filterExpression, sort, DataViewRowState.CurrentRows)) {
+                        DBSchemaDataSet.TableColumnsRow column = (DBSchemaDataSet.TableColumnsRow) columnRow;
+                        int precision = -1;
+                        int scale = -1;
+                        string bareTypeName = string.Empty;
+                        DataTypesHelper.ExtractPrecionsAndScale(column.Type, out precision, out scale, out bareTypeName);
+                        DataTypesHelper.DataTypeInfo dataType = DataTypesHelper.GetDataType(bareTypeName, this.providerType);
                         // A type that is not recognised falls back to index 0 in the type list.
                         int index = (dataType == null) ? 0 : dataType.Index;
                         // A null IsNotNull is shown as nullable. A column counts as a key member
                         // only when PKIndex is positive.
-                        object[] values = new object[] { sequence++, row4.Name, index, num3, num4, row4.IsIsNotNullNull() || !row4.IsNotNull, !row4.IsPKIndexNull() && (row4.PKIndex > 0), row4.DefaultValue, row4.Description, row4 };
+                        object[] values = new object[] { sequence++, column.Name, index, precision, scale, column.IsIsNotNullNull() || !column.IsNotNull, !column.IsPKIndexNull() && (column.PKIndex > 0), column.DefaultValue, column.Description, column };
                         set.Columns.Rows.Add(values);
                     }
                     // AcceptChanges sets the baseline, so that later GetChanges calls report only
@@ -244,24 +244,24 @@ namespace Nordemex.MPP.Workbench {
                     set.AcceptChanges();
                 }
                 else if (objectRow is DBSchemaDataSet.ExtTablesRow) {
-                    DBSchemaDataSet.ExtTablesRow row5 = objectRow as DBSchemaDataSet.ExtTablesRow;
+                    DBSchemaDataSet.ExtTablesRow extTable = objectRow as DBSchemaDataSet.ExtTablesRow;
                     set = ColumnsDataSet.CreateWithDataTypes(this.providerType);
                     set.Columns.Columns.Add("OriginalRow", typeof(object));
-                    int num5 = 1;
-                    string str4 = "ParentID=" + row5.ID.ToString();
-                    string str5 = "AttNumber";
-                    foreach (DataRow row6 in ((DBSchemaDataSet) objectRow.Table.DataSet).ExtTableColumns.Select(str4, str5, DataViewRowState.CurrentRows)) {
-                        DBSchemaDataSet.ExtTableColumnsRow row7 = (DBSchemaDataSet.ExtTableColumnsRow) row6;
-                        int num6 = -1;
-                        int num7 = -1;
-                        string str6 = string.Empty;
-                        DataTypesHelper.ExtractPrecionsAndScale(row7.Type, out num6, out num7, out str6);
-                        DataTypesHelper.DataTypeInfo info4 = DataTypesHelper.GetDataType(str6, this.providerType);
-                        int num8 = (info4 == null) ? 0 : info4.Index;
+                    int sequence = 1;
+                    string filterExpression = "ParentID=" + extTable.ID.ToString();
+                    string sort = "AttNumber";
+                    foreach (DataRow columnRow in ((DBSchemaDataSet) objectRow.Table.DataSet).ExtTableColumns.Select(filterExpression, sort, DataViewRowState.CurrentRows)) {
+                        DBSchemaDataSet.ExtTableColumnsRow column = (DBSchemaDataSet.ExtTableColumnsRow) columnRow;
+                        int precision = -1;
+                        int scale = -1;
+                        string bareTypeName = string.Empty;
+                        DataTypesHelper.ExtractPrecionsAndScale(column.Type, out precision, out scale, out bareTypeName);
+                        DataTypesHelper.DataTypeInfo dataType = DataTypesHelper.GetDataType(bareTypeName, this.providerType);
+                        int index = (dataType == null) ? 0 : dataType.Index;
                         // External table columns are never shown as key columns, and their comment
                         // is left empty.
-                        object[] objArray2 = new object[] { num5++, row7.Name, num8, num6, num7, row7.IsIsNotNullNull() || !row7.IsNotNull, false, row7.DefaultValue, string.Empty, row7 };
-                        set.Columns.Rows.Add(objArray2);
+                        object[] values = new object[] { sequence++, column.Name, index, precision, scale, column.IsIsNotNullNull() || !column.IsNotNull, false, column.DefaultValue, string.Empty, column };
+                        set.Columns.Rows.Add(values);
                     }
                     set.AcceptChanges();
                 }
@@ -277,49 +277,49 @@ namespace Nordemex.MPP.Workbench {
         /// for tables.
         /// </summary>
         private void ApplyColumnsChanges(ColumnsDataSet columns) {
-            int num = 0;
+            int rowChanges = 0;
             TreeNode node = this.trvObjects.SelectedNode;
-            DBSchemaDataSet.TablesRow dataRow = (DBSchemaDataSet.TablesRow) this.GetObjectRow(node);
-            DBSchemaDataSet dataSet = (DBSchemaDataSet) dataRow.Table.DataSet;
-            DBSchemaDataSet.UniqueConstraintsRow[] uniqueConstraintsRows = dataRow.GetUniqueConstraintsRows();
+            DBSchemaDataSet.TablesRow table = (DBSchemaDataSet.TablesRow) this.GetObjectRow(node);
+            DBSchemaDataSet dataSet = (DBSchemaDataSet) table.Table.DataSet;
+            DBSchemaDataSet.UniqueConstraintsRow[] uniqueConstraintsRows = table.GetUniqueConstraintsRows();
             ColumnsDataSet.ColumnsDataTable changes = (ColumnsDataSet.ColumnsDataTable) columns.Columns.GetChanges(DataRowState.Deleted);
             if ((changes != null) && (changes.Count > 0)) {
-                num += changes.Count;
-                foreach (DataRow row2 in changes.Rows) {
+                rowChanges += changes.Count;
+                foreach (DataRow gridRow in changes.Rows) {
                     // A deleted row has no Current version, so the link back to the schema row
                     // must be read from the Original version.
-                    DBSchemaDataSet.TableColumnsRow row3 = (DBSchemaDataSet.TableColumnsRow) row2["OriginalRow", DataRowVersion.Original];
-                    string name = row3.Name;
-                    dataSet.TableColumns.RemoveTableColumnsRow(row3);
+                    DBSchemaDataSet.TableColumnsRow column = (DBSchemaDataSet.TableColumnsRow) gridRow["OriginalRow", DataRowVersion.Original];
+                    string name = column.Name;
+                    dataSet.TableColumns.RemoveTableColumnsRow(column);
                     // Names are embedded in a DataTable.Select filter between single quotes, so
                     // any quote in a table or column name has to be doubled to keep the filter
                     // well formed.
-                    string fkPkTable = SqlUtils.DoubleStringQuotes(dataRow.Name);
+                    string fkPkTable = SqlUtils.DoubleStringQuotes(table.Name);
                     string fkPkField = SqlUtils.DoubleStringQuotes(name);
                     // Foreign keys in other tables that point at the removed column are deleted,
                     // and each owning table's tree node is rebuilt so it stops listing the dropped
                     // key.
-                    foreach (DBSchemaDataSet.FKsRow row4 in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("PkTable='{0}' and PkField='{1}'", fkPkTable, fkPkField), string.Empty, DataViewRowState.CurrentRows)) {
-                        long iD = row4.ParentID;
+                    foreach (DBSchemaDataSet.FKsRow fk in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("PkTable='{0}' and PkField='{1}'", fkPkTable, fkPkField), string.Empty, DataViewRowState.CurrentRows)) {
+                        long referencingTableID = fk.ParentID;
                         // The tree node is looked up before the key row is deleted, using the
                         // ParentID captured first; after Delete the row's current values can no
                         // longer be read.
-                        TreeNode node2 = this.FindTableNode(iD);
-                        row4.Delete();
-                        DBSchemaDataSet.TablesRow row = dataSet._Tables.FindByID(iD);
-                        this.RefreshTableNodes(row, node2);
+                        TreeNode referencingNode = this.FindTableNode(referencingTableID);
+                        fk.Delete();
+                        DBSchemaDataSet.TablesRow referencingTable = dataSet._Tables.FindByID(referencingTableID);
+                        this.RefreshTableNodes(referencingTable, referencingNode);
                     }
                     // This also drops this table's own foreign keys whose local column was the one
                     // removed.
-                    foreach (DBSchemaDataSet.FKsRow row5 in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("ParentID={0} and Field='{1}'", dataRow.ID, fkPkField), string.Empty, DataViewRowState.CurrentRows)) {
-                        row5.Delete();
+                    foreach (DBSchemaDataSet.FKsRow ownFk in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("ParentID={0} and Field='{1}'", table.ID, fkPkField), string.Empty, DataViewRowState.CurrentRows)) {
+                        ownFk.Delete();
                     }
                     // Both loops run backwards so that deleting entries leaves the indexes still
                     // to be visited unchanged. A unique constraint whose last column has gone is
                     // deleted with it, which prevents an empty constraint from being scripted.
                     for (int i = uniqueConstraintsRows.Length - 1; i >= 0; i--) {
-                        DBSchemaDataSet.UniqueConstraintsRow row6 = uniqueConstraintsRows[i];
-                        DBSchemaDataSet.UniqueConstraintColumnsRow[] uniqueConstraintColumnsRows = row6.GetUniqueConstraintColumnsRows();
+                        DBSchemaDataSet.UniqueConstraintsRow ukRow = uniqueConstraintsRows[i];
+                        DBSchemaDataSet.UniqueConstraintColumnsRow[] uniqueConstraintColumnsRows = ukRow.GetUniqueConstraintColumnsRows();
                         // The count of remaining columns is tracked by hand because the array
                         // holds the rows as they were before this pass.
                         int length = uniqueConstraintColumnsRows.Length;
@@ -330,89 +330,89 @@ namespace Nordemex.MPP.Workbench {
                             }
                         }
                         if (length == 0) {
-                            row6.Delete();
+                            ukRow.Delete();
                         }
                     }
                 }
             }
             changes = (ColumnsDataSet.ColumnsDataTable) columns.Columns.GetChanges(DataRowState.Modified);
             if ((changes != null) && (changes.Count > 0)) {
-                num += changes.Count;
-                foreach (ColumnsDataSet.ColumnsRow row7 in changes.Rows) {
+                rowChanges += changes.Count;
+                foreach (ColumnsDataSet.ColumnsRow gridRow in changes.Rows) {
                     // A null precision or scale is passed as -1, the same marker
                     // GenerateColumnsDataset gives to values it could not extract.
-                    string dataTypeString = DataTypesHelper.FormatDataType(row7.DataTypeID, row7.IsPrecisionNull() ? -1 : row7.Precision, row7.IsScaleNull() ? -1 : row7.Scale, false, this.providerType);
+                    string dataTypeString = DataTypesHelper.FormatDataType(gridRow.DataTypeID, gridRow.IsPrecisionNull() ? -1 : gridRow.Precision, gridRow.IsScaleNull() ? -1 : gridRow.Scale, false, this.providerType);
                     // A null IsNullable counts as nullable, and a null IsPK counts as not part of
                     // the key; these match the defaults used when the grid was filled.
-                    bool flag = row7.IsIsNullableNull() || row7.IsNullable;
-                    bool flag2 = !row7.IsIsPKNull() && row7.IsPK;
-                    DBSchemaDataSet.TableColumnsRow originalRow = (DBSchemaDataSet.TableColumnsRow) row7["OriginalRow", DataRowVersion.Original];
+                    bool nullable = gridRow.IsIsNullableNull() || gridRow.IsNullable;
+                    bool isPK = !gridRow.IsIsPKNull() && gridRow.IsPK;
+                    DBSchemaDataSet.TableColumnsRow originalRow = (DBSchemaDataSet.TableColumnsRow) gridRow["OriginalRow", DataRowVersion.Original];
                     // The old name must be captured before it is overwritten, because every
                     // reference fixed below is found by the old name.
-                    string str2 = originalRow.Name;
-                    originalRow.Name = row7.Name;
-                    originalRow.AttNumber = row7.Sequence;
+                    string oldName = originalRow.Name;
+                    originalRow.Name = gridRow.Name;
+                    originalRow.AttNumber = gridRow.Sequence;
                     originalRow.Type = dataTypeString;
-                    originalRow.IsNotNull = !flag;
-                    originalRow.DefaultValue = row7.IsDefaultValueNull() ? string.Empty : row7.DefaultValue;
-                    originalRow.Description = row7.IsCommentNull() ? string.Empty : row7.Comment;
+                    originalRow.IsNotNull = !nullable;
+                    originalRow.DefaultValue = gridRow.IsDefaultValueNull() ? string.Empty : gridRow.DefaultValue;
+                    originalRow.Description = gridRow.IsCommentNull() ? string.Empty : gridRow.Comment;
                     // PKIndex is only switched between "in key" (1) and "not in key" (-1) here.
                     // The real ordinal within the key is reassigned in the renumbering pass at the
                     // end.
                     bool pKPresent = originalRow.PKIndex > -1;
-                    if (pKPresent != flag2) {
-                        originalRow.PKIndex = flag2 ? 1 : -1;
+                    if (pKPresent != isPK) {
+                        originalRow.PKIndex = isPK ? 1 : -1;
                     }
                     // References are updated only when the name actually changed. A case-only
                     // rename still counts as a change, because string.Compare here is
                     // case-sensitive.
-                    if (string.Compare(str2, row7.Name) != 0) {
-                        string premodifiedTableName = SqlUtils.DoubleStringQuotes(dataRow.Name);
-                        string premodifiedColumnName = SqlUtils.DoubleStringQuotes(str2);
+                    if (string.Compare(oldName, gridRow.Name) != 0) {
+                        string premodifiedTableName = SqlUtils.DoubleStringQuotes(table.Name);
+                        string premodifiedColumnName = SqlUtils.DoubleStringQuotes(oldName);
                         // Foreign keys elsewhere that name this column as their referenced field
                         // are updated in place, and each referencing table's node is refreshed.
-                        foreach (DBSchemaDataSet.FKsRow row8 in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("PkTable='{0}' and PkField='{1}'", premodifiedTableName, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
-                            row8.PkField = row7.Name;
-                            long obj3 = row8.ParentID;
-                            TreeNode node3 = this.FindTableNode(obj3);
-                            DBSchemaDataSet.TablesRow row9 = dataSet._Tables.FindByID(obj3);
-                            this.RefreshTableNodes(row9, node3);
+                        foreach (DBSchemaDataSet.FKsRow fk in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("PkTable='{0}' and PkField='{1}'", premodifiedTableName, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
+                            fk.PkField = gridRow.Name;
+                            long referencingTableID = fk.ParentID;
+                            TreeNode referencingNode = this.FindTableNode(referencingTableID);
+                            DBSchemaDataSet.TablesRow referencingTable = dataSet._Tables.FindByID(referencingTableID);
+                            this.RefreshTableNodes(referencingTable, referencingNode);
                         }
                         // The extra key-column rows in FKMore are matched through their parent FK
                         // row via the Parent.PkTable relation syntax, so that multi-column keys
                         // are renamed as well as their first column.
-                        foreach (DataRow row10 in ((DBSchemaDataSet) dataRow.Table.DataSet).FKMore.Select(string.Format("Parent.PkTable='{0}' and PkField='{1}'", premodifiedTableName, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
-                            DBSchemaDataSet.FKMoreRow row11 = (DBSchemaDataSet.FKMoreRow) row10;
-                            row11.PkField = row7.Name;
-                            long obj4 = row11.FKsRow.ParentID;
-                            TreeNode node4 = this.FindTableNode(obj4);
-                            DBSchemaDataSet.TablesRow row12 = dataSet._Tables.FindByID(obj4);
-                            this.RefreshTableNodes(row12, node4);
+                        foreach (DataRow moreRow in ((DBSchemaDataSet) table.Table.DataSet).FKMore.Select(string.Format("Parent.PkTable='{0}' and PkField='{1}'", premodifiedTableName, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
+                            DBSchemaDataSet.FKMoreRow fkMore = (DBSchemaDataSet.FKMoreRow) moreRow;
+                            fkMore.PkField = gridRow.Name;
+                            long referencingTableID = fkMore.FKsRow.ParentID;
+                            TreeNode referencingNode = this.FindTableNode(referencingTableID);
+                            DBSchemaDataSet.TablesRow referencingTable = dataSet._Tables.FindByID(referencingTableID);
+                            this.RefreshTableNodes(referencingTable, referencingNode);
                         }
                         // This table's own foreign keys, and their FKMore column rows, are renamed
                         // on the local side.
-                        foreach (DBSchemaDataSet.FKsRow row13 in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("ParentID={0} and Field='{1}'", dataRow.ID, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
-                            row13.Field = row7.Name;
+                        foreach (DBSchemaDataSet.FKsRow ownFk in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("ParentID={0} and Field='{1}'", table.ID, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
+                            ownFk.Field = gridRow.Name;
                         }
-                        foreach (DataRow row14 in ((DBSchemaDataSet) dataRow.Table.DataSet).FKMore.Select(string.Format("Parent.ParentID={0} and FkField='{1}'", dataRow.ID, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
-                            DBSchemaDataSet.FKMoreRow row15 = (DBSchemaDataSet.FKMoreRow) row14;
-                            row15.FkField = row7.Name;
+                        foreach (DataRow moreRow in ((DBSchemaDataSet) table.Table.DataSet).FKMore.Select(string.Format("Parent.ParentID={0} and FkField='{1}'", table.ID, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
+                            DBSchemaDataSet.FKMoreRow fkMore = (DBSchemaDataSet.FKMoreRow) moreRow;
+                            fkMore.FkField = gridRow.Name;
                         }
                         // Unique constraint column entries are matched by name, so they are
                         // renamed too; otherwise they would point at a column that no longer
                         // exists.
-                        foreach (DBSchemaDataSet.UniqueConstraintsRow row16 in uniqueConstraintsRows) {
-                            foreach (DBSchemaDataSet.UniqueConstraintColumnsRow row17 in row16.GetUniqueConstraintColumnsRows()) {
-                                if (string.Compare(row17.Name, str2) == 0) {
-                                    row17.Name = row7.Name;
+                        foreach (DBSchemaDataSet.UniqueConstraintsRow ukRow in uniqueConstraintsRows) {
+                            foreach (DBSchemaDataSet.UniqueConstraintColumnsRow ukColumn in ukRow.GetUniqueConstraintColumnsRows()) {
+                                if (string.Compare(ukColumn.Name, oldName) == 0) {
+                                    ukColumn.Name = gridRow.Name;
                                 }
                             }
                         }
                         // and so are the table's index columns
-                        foreach (DBSchemaDataSet.IndexesRow ixRow in dataRow.GetIndexesRows()) {
+                        foreach (DBSchemaDataSet.IndexesRow ixRow in table.GetIndexesRows()) {
                             foreach (DBSchemaDataSet.IndexColumnsRow ixColumn in ixRow.GetIndexColumnsRows()) {
-                                if (string.Compare(ixColumn.Name, str2) == 0) {
-                                    ixColumn.Name = row7.Name;
+                                if (string.Compare(ixColumn.Name, oldName) == 0) {
+                                    ixColumn.Name = gridRow.Name;
                                 }
                             }
                         }
@@ -421,14 +421,14 @@ namespace Nordemex.MPP.Workbench {
             }
             changes = (ColumnsDataSet.ColumnsDataTable) columns.Columns.GetChanges(DataRowState.Added);
             if ((changes != null) && (changes.Count > 0)) {
-                num += changes.Count;
-                foreach (ColumnsDataSet.ColumnsRow row18 in changes.Rows) {
-                    string str6 = DataTypesHelper.FormatDataType(row18.DataTypeID, row18.IsPrecisionNull() ? -1 : row18.Precision, row18.IsScaleNull() ? -1 : row18.Scale, false, this.providerType);
-                    bool flag3 = row18.IsIsNullableNull() || row18.IsNullable;
-                    bool flag4 = !row18.IsIsPKNull() && row18.IsPK;
+                rowChanges += changes.Count;
+                foreach (ColumnsDataSet.ColumnsRow gridRow in changes.Rows) {
+                    string dataTypeString = DataTypesHelper.FormatDataType(gridRow.DataTypeID, gridRow.IsPrecisionNull() ? -1 : gridRow.Precision, gridRow.IsScaleNull() ? -1 : gridRow.Scale, false, this.providerType);
+                    bool nullable = gridRow.IsIsNullableNull() || gridRow.IsNullable;
+                    bool isPK = !gridRow.IsIsPKNull() && gridRow.IsPK;
                     // New columns start with PKIndex 1 or -1 only. The trailing -1 and empty
                     // values are placeholders for attributes the grid does not edit.
-                    dataSet.TableColumns.AddTableColumnsRow(dataRow, row18.Sequence, row18.Name, str6, !flag3, row18.IsDefaultValueNull() ? string.Empty : row18.DefaultValue, row18.IsCommentNull() ? string.Empty : row18.Comment, -1, flag4 ? 1 : -1, -1, false, -1L, -1L, string.Empty);
+                    dataSet.TableColumns.AddTableColumnsRow(table, gridRow.Sequence, gridRow.Name, dataTypeString, !nullable, gridRow.IsDefaultValueNull() ? string.Empty : gridRow.DefaultValue, gridRow.IsCommentNull() ? string.Empty : gridRow.Comment, -1, isPK ? 1 : -1, -1, false, -1L, -1L, string.Empty);
                 }
             }
             // Renumbering runs only when something actually changed. Columns are walked in their
@@ -436,27 +436,27 @@ namespace Nordemex.MPP.Workbench {
             // consecutive PKIndex values in that same order. For example, columns with AttNumber
             // 2, 5, 9 whose first and last are key columns end up as AttNumber 1, 2, 3 with
             // PKIndex 1 and 2.
-            if (num > 0) {
-                int num7 = 1;
+            if (rowChanges > 0) {
+                int pkIndex = 1;
                 int sequence = 1;
-                string filterExpression = "ParentID=" + dataRow.ID.ToString();
+                string filterExpression = "ParentID=" + table.ID.ToString();
                 string sort = "AttNumber";
-                foreach (DataRow row20 in dataSet.TableColumns.Select(filterExpression, sort, DataViewRowState.CurrentRows)) {
-                    DBSchemaDataSet.TableColumnsRow row21 = (DBSchemaDataSet.TableColumnsRow) row20;
-                    row21.AttNumber = sequence++;
-                    if (row21.PKIndex > -1) {
-                        row21.PKIndex = num7++;
+                foreach (DataRow columnRow in dataSet.TableColumns.Select(filterExpression, sort, DataViewRowState.CurrentRows)) {
+                    DBSchemaDataSet.TableColumnsRow column = (DBSchemaDataSet.TableColumnsRow) columnRow;
+                    column.AttNumber = sequence++;
+                    if (column.PKIndex > -1) {
+                        column.PKIndex = pkIndex++;
                     }
                 }
-                // num7 is greater than 1 exactly when at least one key column remains. A table
+                // pkIndex is greater than 1 exactly when at least one key column remains. A table
                 // that has just gained a key but has no key name gets a default one, e.g.
                 // "PK_Orders".
-                if ((num7 > 1) && string.IsNullOrEmpty(dataRow.PkName)) {
-                    dataRow.PkName = string.Format("PK_{0}", dataRow.Name);
+                if ((pkIndex > 1) && string.IsNullOrEmpty(table.PkName)) {
+                    table.PkName = string.Format("PK_{0}", table.Name);
                 }
                 TreeNode parentNode = this.GetParentNode(node, NodeKind.Table);
-                this.RefreshTableNodes(dataRow, parentNode);
-                this.RefreshDDL(parentNode, dataRow);
+                this.RefreshTableNodes(table, parentNode);
+                this.RefreshDDL(parentNode, table);
                 // The modification time is recorded only after the table's nodes and script have
                 // been refreshed.
                 this.lastModifiedTime = DateTime.Now;
