@@ -381,7 +381,7 @@ namespace Nordemex.MPP.Workbench {
                         // The extra key-column rows in FKMore are matched through their parent FK
                         // row via the Parent.PkTable relation syntax, so that multi-column keys
                         // are renamed as well as their first column.
-                        foreach (DataRow moreRow in ((DBSchemaDataSet) table.Table.DataSet).FKMore.Select(string.Format("Parent.PkTable='{0}' and PkField='{1}'", premodifiedTableName, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
+                        foreach (DataRow moreRow in dataSet.FKMore.Select(string.Format("Parent.PkTable='{0}' and PkField='{1}'", premodifiedTableName, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
                             DBSchemaDataSet.FKMoreRow fkMore = (DBSchemaDataSet.FKMoreRow) moreRow;
                             fkMore.PkField = gridRow.Name;
                             long referencingTableID = fkMore.FKsRow.ParentID;
@@ -394,7 +394,7 @@ namespace Nordemex.MPP.Workbench {
                         foreach (DBSchemaDataSet.FKsRow ownFk in (DBSchemaDataSet.FKsRow[]) dataSet.FKs.Select(string.Format("ParentID={0} and Field='{1}'", table.ID, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
                             ownFk.Field = gridRow.Name;
                         }
-                        foreach (DataRow moreRow in ((DBSchemaDataSet) table.Table.DataSet).FKMore.Select(string.Format("Parent.ParentID={0} and FkField='{1}'", table.ID, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
+                        foreach (DataRow moreRow in dataSet.FKMore.Select(string.Format("Parent.ParentID={0} and FkField='{1}'", table.ID, premodifiedColumnName), string.Empty, DataViewRowState.CurrentRows)) {
                             DBSchemaDataSet.FKMoreRow fkMore = (DBSchemaDataSet.FKMoreRow) moreRow;
                             fkMore.FkField = gridRow.Name;
                         }
