@@ -578,7 +578,7 @@ namespace Nordemex.MPP.Workbench
 				rowChanges += dt.Count;
 				foreach (DataRow drow in dt.Rows)
 				{
-                    // F1060952 - deleted rows are in state "Detached" not "Deleted"
+                    // deleted rows are in state "Detached" not "Deleted"
                     // It is hack, because we cannot access row "Deleted" even for original rows
                     DBSchemaDataSet.ExtTableColumnsRow trow = (DBSchemaDataSet.ExtTableColumnsRow)drow["OriginalRow", DataRowVersion.Original];
 					set.ExtTableColumns.RemoveExtTableColumnsRow(trow);
