@@ -55,9 +55,9 @@ namespace Nordemex.MPP.Workbench
             if (parent2 != null)
                 list2 = isTable ? ((DBSchemaDataSet)parent2.Table.DataSet).Triggers.Select("ParentID=" + parent2["ID"], "Name") : ((DBSchemaDataSet)parent2.Table.DataSet).ViewTriggers.Select("ParentID=" + parent2["ID"], "Name");
 
-            TreeNode node1_1 = null;
-            TreeNode node1_2 = null;
-            AddTreeNodes(node1, node2, "Triggers", "Triggers", null, null, out node1_1, out node1_2);
+            TreeNode triggerFrame1 = null;
+            TreeNode triggerFrame2 = null;
+            AddTreeNodes(node1, node2, "Triggers", "Triggers", null, null, out triggerFrame1, out triggerFrame2);
 
             // Double enumerator for comparing lists
             foreach (DoubleDataEnumerator.DataRows name in new DoubleDataEnumerable(list1, list2))
@@ -67,7 +67,7 @@ namespace Nordemex.MPP.Workbench
 
                 TreeNode trigger1 = null;
                 TreeNode trigger2 = null;
-                AddTreeNodes(node1_1, node1_2,
+                AddTreeNodes(triggerFrame1, triggerFrame2,
                     row1 == null ? Missing : name.Name1, row2 == null ? Missing : name.Name2, row1, row2,
                     out trigger1, out trigger2);
 
@@ -186,7 +186,7 @@ namespace Nordemex.MPP.Workbench
             // The Triggers group node is always added, even when both lists are empty. It is
             // highlighted only when some trigger or description differs.
             if (triggersDiffer)
-                SetupNodesAppearance(node1_1, node1_2, true);
+                SetupNodesAppearance(triggerFrame1, triggerFrame2, true);
         }
         #endregion FillTriggers
 
@@ -217,11 +217,11 @@ namespace Nordemex.MPP.Workbench
             // Only bother to fill subtree if there are some settings from at least one list
             if (inherits1.Count > 0 || inherits2.Count > 0)
             {
-                TreeNode node1_1 = null;
-                TreeNode node1_2 = null;
-                AddTreeNodes(node1, node2, "Inherited From", "Inherited From", null, null, out node1_1, out node1_2);
-                TreeNode node3 = null;
-                TreeNode node4 = null;
+                TreeNode inheritFrame1 = null;
+                TreeNode inheritFrame2 = null;
+                AddTreeNodes(node1, node2, "Inherited From", "Inherited From", null, null, out inheritFrame1, out inheritFrame2);
+                TreeNode inheritNode1 = null;
+                TreeNode inheritNode2 = null;
 
                 // We'll just loop through bigger list and check for right side items from smaller list
                 for (int i = 0; i < Math.Max(inherits1.Count, inherits2.Count); i++)
@@ -236,20 +236,20 @@ namespace Nordemex.MPP.Workbench
                     item2 = ds2.SplitTableInheritanceItem(item2, ShowSchema);
 
                     // Add empty tree nodes without values so we can check both parents for inherited tables
-                    AddTreeNodes(node1_1, node1_2,
+                    AddTreeNodes(inheritFrame1, inheritFrame2,
                         string.IsNullOrEmpty(item1) ? None : item1,
                         string.IsNullOrEmpty(item2) ? None : item2,
-                        null, null, out node3, out node4);
+                        null, null, out inheritNode1, out inheritNode2);
 
                     // Any differences in options?
                     if (string.IsNullOrEmpty(item1))
                     {
-                        SetupNodesAppearance(node3, node4, false);
+                        SetupNodesAppearance(inheritNode1, inheritNode2, false);
                         inheritanceDiffer = true;
                     }
                     else if (string.IsNullOrEmpty(item2))
                     {
-                        SetupNodesAppearance(node3, node4, false);
+                        SetupNodesAppearance(inheritNode1, inheritNode2, false);
                         inheritanceDiffer = true;
                     }
                     else
@@ -258,13 +258,13 @@ namespace Nordemex.MPP.Workbench
                         diff = string.Compare(item1, item2, true) != 0;
                         inheritanceDiffer = inheritanceDiffer || diff;
                         if (diff)
-                            SetupNodesAppearance(node3, node4, true);
+                            SetupNodesAppearance(inheritNode1, inheritNode2, true);
                     }
                 }
 
                 // Any differences in options?
                 if (inheritanceDiffer)
-                    SetupNodesAppearance(node1_1, node1_2, true);
+                    SetupNodesAppearance(inheritFrame1, inheritFrame2, true);
             }
         }
         #endregion FillInheritance
@@ -305,11 +305,11 @@ namespace Nordemex.MPP.Workbench
             // Only bother to fill subtree if there are some settings from at least one list
             if (options1.Count > 0 || options2.Count > 0)
             {
-                TreeNode node1_1 = null;
-                TreeNode node1_2 = null;
-                AddTreeNodes(node1, node2, "Storage Options", "Storage Options", null, null, out node1_1, out node1_2);
-                TreeNode node3 = null;
-                TreeNode node4 = null;
+                TreeNode storageFrame1 = null;
+                TreeNode storageFrame2 = null;
+                AddTreeNodes(node1, node2, "Storage Options", "Storage Options", null, null, out storageFrame1, out storageFrame2);
+                TreeNode storageNode1 = null;
+                TreeNode storageNode2 = null;
 
                 // We'll just loop through bigger list and check for right side items from smaller list
                 for (int i = 0; i < Math.Max(options1.Count, options2.Count); i++)
@@ -324,20 +324,20 @@ namespace Nordemex.MPP.Workbench
                     string item2 = key2.Length > 0 ? string.Format("{0}: {1}", key2, options2[key2]) : string.Empty;
 
                     // Add empty tree nodes without values so we can check both parents for storage params
-                    AddTreeNodes(node1_1, node1_2,
+                    AddTreeNodes(storageFrame1, storageFrame2,
                         string.IsNullOrEmpty(item1) ? None : item1,
                         string.IsNullOrEmpty(item2) ? None : item2,
-                        null, null, out node3, out node4);
+                        null, null, out storageNode1, out storageNode2);
 
                     // Any differences in options?
                     if (string.IsNullOrEmpty(item1))
                     {
-                        SetupNodesAppearance(node3, node4, false);
+                        SetupNodesAppearance(storageNode1, storageNode2, false);
                         storageDiffer = true;
                     }
                     else if (string.IsNullOrEmpty(item2))
                     {
-                        SetupNodesAppearance(node3, node4, false);
+                        SetupNodesAppearance(storageNode1, storageNode2, false);
                         storageDiffer = true;
                     }
                     else
@@ -346,13 +346,13 @@ namespace Nordemex.MPP.Workbench
                         diff = string.Compare(item1, item2, true) != 0;
                         storageDiffer = storageDiffer || diff;
                         if (diff)
-                            SetupNodesAppearance(node3, node4, true);
+                            SetupNodesAppearance(storageNode1, storageNode2, true);
                     }
                 }
 
                 // Any differences in options?
                 if (storageDiffer)
-                    SetupNodesAppearance(node1_1, node1_2, true);
+                    SetupNodesAppearance(storageFrame1, storageFrame2, true);
             }
         }
         #endregion FillStorageParams
@@ -389,27 +389,27 @@ namespace Nordemex.MPP.Workbench
 
             if (!string.IsNullOrEmpty(ts1) || !string.IsNullOrEmpty(ts2))
             {
-                TreeNode node1_1 = null;
-                TreeNode node1_2 = null;
-                AddTreeNodes(node1, node2, "Tablespace", "Tablespace", null, null, out node1_1, out node1_2);
-                TreeNode node3 = null;
-                TreeNode node4 = null;
+                TreeNode tablespaceFrame1 = null;
+                TreeNode tablespaceFrame2 = null;
+                AddTreeNodes(node1, node2, "Tablespace", "Tablespace", null, null, out tablespaceFrame1, out tablespaceFrame2);
+                TreeNode tablespaceNode1 = null;
+                TreeNode tablespaceNode2 = null;
 
-                AddTreeNodes(node1_1, node1_2,
+                AddTreeNodes(tablespaceFrame1, tablespaceFrame2,
                     string.IsNullOrEmpty(ts1) ? None : ts1,
                     string.IsNullOrEmpty(ts2) ? None : ts2,
-                    null, null, out node3, out node4);
+                    null, null, out tablespaceNode1, out tablespaceNode2);
 
                 // An empty name on one side means that side has no explicit tablespace. It is
                 // shown with the None label and marked as missing.
                 if (string.IsNullOrEmpty(ts1))
                 {
-                    SetupNodesAppearance(node3, node4, false);
+                    SetupNodesAppearance(tablespaceNode1, tablespaceNode2, false);
                     tsDiffer = true;
                 }
                 else if (string.IsNullOrEmpty(ts2))
                 {
-                    SetupNodesAppearance(node3, node4, false);
+                    SetupNodesAppearance(tablespaceNode1, tablespaceNode2, false);
                     tsDiffer = true;
                 }
                 else
@@ -419,11 +419,11 @@ namespace Nordemex.MPP.Workbench
                     diff = string.Compare(ts1, ts2, true) != 0;
                     tsDiffer = tsDiffer || diff;
                     if (diff)
-                        SetupNodesAppearance(node3, node4, true);
+                        SetupNodesAppearance(tablespaceNode1, tablespaceNode2, true);
                 }
 
                 if (tsDiffer)
-                    SetupNodesAppearance(node1_1, node1_2, true);
+                    SetupNodesAppearance(tablespaceFrame1, tablespaceFrame2, true);
             }
         }
         #endregion FillTableSpace
@@ -454,14 +454,14 @@ namespace Nordemex.MPP.Workbench
             // unpartitioned tables get no empty group.
             if (partitions1.Length > 0 || partitions2.Length > 0)
             {
-                TreeNode node1_1 = null;
-                TreeNode node1_2 = null;
-                AddTreeNodes(node1, node2, "Partitions", "Partitions", null, null, out node1_1, out node1_2);
+                TreeNode partitionFrame1 = null;
+                TreeNode partitionFrame2 = null;
+                AddTreeNodes(node1, node2, "Partitions", "Partitions", null, null, out partitionFrame1, out partitionFrame2);
 
-                FillPartitionDetails(parent1, parent2, partitions1, partitions2, node1_1, node1_2, ref partitionsDiffer);
+                FillPartitionDetails(parent1, parent2, partitions1, partitions2, partitionFrame1, partitionFrame2, ref partitionsDiffer);
 
                 if (partitionsDiffer)
-                    SetupNodesAppearance(node1_1, node1_2, true);
+                    SetupNodesAppearance(partitionFrame1, partitionFrame2, true);
             }
         }
 
@@ -522,12 +522,12 @@ namespace Nordemex.MPP.Workbench
                     bool def1 = rule1 != null && !rule1.IsIsDefaultNull() && rule1.IsDefault;
                     bool def2 = rule2 != null && !rule2.IsIsDefaultNull() && rule2.IsDefault;
 
-                    TreeNode rule3 = null;
-                    TreeNode rule4 = null;
+                    TreeNode ruleNode1 = null;
+                    TreeNode ruleNode2 = null;
                     AddTreeNodes(left, right,
                         rule1 == null ? None : string.Format("{0}{1}", rule1.PartitionName.Length == 0 ? "<unnamed>" : rule1.PartitionName, def1 ? " (default)" : string.Empty),
                         rule2 == null ? None : string.Format("{0}{1}", rule2.PartitionName.Length == 0 ? "<unnamed>" : rule2.PartitionName, def2 ? " (default)" : string.Empty),
-                        null, null, out rule3, out rule4
+                        null, null, out ruleNode1, out ruleNode2
                     );
 
                     // Values
@@ -577,7 +577,7 @@ namespace Nordemex.MPP.Workbench
                         AddAttributeNodes(
                             rule1 == null ? None : vals1,
                             rule2 == null ? None : vals2,
-                            rule1, rule2, rule3, rule4, "Rule", true, ref rulesDiffer);
+                            rule1, rule2, ruleNode1, ruleNode2, "Rule", true, ref rulesDiffer);
                     }
 
                     // Compare tablespaces
@@ -589,7 +589,7 @@ namespace Nordemex.MPP.Workbench
                         AddAttributeNodes(
                             rule1 == null ? None : ts1,
                             rule2 == null ? None : ts2,
-                            rule1, rule2, rule3, rule4, "Tablespace", true, ref rulesDiffer);
+                            rule1, rule2, ruleNode1, ruleNode2, "Tablespace", true, ref rulesDiffer);
                     }
 
                     string params1 = rule1 == null ? string.Empty : rule1.StorageOptions;
@@ -600,7 +600,7 @@ namespace Nordemex.MPP.Workbench
                     if (string.Compare(params1, params2, true) != 0)
                     {
                         bool diff = false;
-                        FillStorageParams(rule3, rule4,
+                        FillStorageParams(ruleNode1, ruleNode2,
                             ((string)params1).StringToDictionary(),
                             ((string)params2).StringToDictionary(),
                             out diff);
@@ -611,7 +611,7 @@ namespace Nordemex.MPP.Workbench
                     // is absent. The missing nodes themselves are created by AddTreeNodes with the
                     // None label.
                     if (rulesDiffer)
-                        SetupNodesAppearance(rule3, rule4, true);
+                        SetupNodesAppearance(ruleNode1, ruleNode2, true);
 
                     // Any differences in partition rules?
                     ptNodesDiffer |= rulesDiffer;
