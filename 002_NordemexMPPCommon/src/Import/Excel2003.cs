@@ -224,8 +224,8 @@ namespace Nordemex.MPP.Common.Import
 									// gives 3, and with the point and two digits after it the type is
 									// NUMERIC(6,2).
 									int maxRight = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => Convert.ToDouble(s[i]).ToString().IndexOf('.')).Max();
-									int maxInt = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => { string v = Convert.ToDouble(s[i]).ToString(); int p = v.IndexOf('.'); return p < 0 ? v.Length : p; }).Max();
-									int maxFraction = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => { string v = Convert.ToDouble(s[i]).ToString(); int p = v.IndexOf('.'); return p < 0 ? 0 : v.Length - p - 1; }).Max();
+									int maxInt = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => IntegralDigits(s[i])).Max();
+									int maxFraction = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => FractionDigits(s[i])).Max();
 									double maxVal = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => Math.Abs(Convert.ToDouble(s[i]))).Max();
 
 									if (maxRight <= 0)

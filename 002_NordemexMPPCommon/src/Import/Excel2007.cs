@@ -199,8 +199,8 @@ namespace Nordemex.MPP.Common.Import
                                     // the values' default string form, each over all rows, and the
                                     // width counts the point. For 123.45: point at index 3, giving
                                     // NUMERIC(6,2).
-                                    int integralSize = sheet.SelectedRange.Where(s => s != null).Select(s => { string v = Convert.ToDouble(s.Value).ToString(); int p = v.IndexOf('.'); return p < 0 ? v.Length : p; }).Max();
-                                    int fractionSize = sheet.SelectedRange.Where(s => s != null).Select(s => { string v = Convert.ToDouble(s.Value).ToString(); int p = v.IndexOf('.'); return p < 0 ? 0 : v.Length - p - 1; }).Max();
+                                    int integralSize = sheet.SelectedRange.Where(s => s != null).Select(s => IntegralDigits(s.Value)).Max();
+                                    int fractionSize = sheet.SelectedRange.Where(s => s != null).Select(s => FractionDigits(s.Value)).Max();
                                     int decimalSize = sheet.SelectedRange.Where(s => s != null).Select(s => Convert.ToDouble(s.Value).ToString().IndexOf('.')).Max();
                                     double dbl1 = sheet.SelectedRange.Where(s => s != null).Select(s => Math.Abs(Convert.ToDouble(s.Value))).Max();
 

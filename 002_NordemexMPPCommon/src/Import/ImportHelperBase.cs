@@ -410,6 +410,26 @@ namespace Nordemex.MPP.Common.Import
 			}
 		}
 
+		/// <summary>
+		/// Digits before the point in the number's default string form; 3 for 123.45.
+		/// </summary>
+		protected static int IntegralDigits(object value)
+		{
+			string text = Convert.ToDouble(value).ToString();
+			int point = text.IndexOf('.');
+			return point < 0 ? text.Length : point;
+		}
+
+		/// <summary>
+		/// Digits after the point in the number's default string form; 2 for 123.45.
+		/// </summary>
+		protected static int FractionDigits(object value)
+		{
+			string text = Convert.ToDouble(value).ToString();
+			int point = text.IndexOf('.');
+			return point < 0 ? 0 : text.Length - point - 1;
+		}
+
 		public static bool IsRowAllNulls(List<ColumnInfo> columns, List<object> values)
 		{
 			bool isNull = true;
