@@ -829,8 +829,12 @@ namespace Nordemex.MPP.Greenplum
                     copy.Start();
                     Stream copyStream = copy.CopyStream;
                     byte[] data = copy.Read;
-                    data = Encoding.Convert(serverEncoding, fileEncoding, data);
-                    outStream.Write(data, 0, data.Length);
+                    // Read gives null when the result has no rows.
+                    if (data != null)
+                    {
+                        data = Encoding.Convert(serverEncoding, fileEncoding, data);
+                        outStream.Write(data, 0, data.Length);
+                    }
                     int size;
                     // Read into a buffer of its own: one read returns at most one row, so a row is never
                     // cut inside a character (the converted data has another length than the read data).
