@@ -806,7 +806,8 @@ namespace Nordemex.MPP.Greenplum
             NpgsqlCommand command, Stream outStream)
         {
             // The first chunk comes from Read and the rest from CopyStream. Each chunk is
-            // converted from the server encoding to the file encoding before it is written.
+            // converted from the server encoding to the file encoding before it is written, through
+            // one decoder, so a character cut between two chunks is kept whole.
             NpgsqlCopyOut copy = new NpgsqlCopyOut(command, connection);
             activeCommand = copy;
             try
@@ -828,20 +829,22 @@ namespace Nordemex.MPP.Greenplum
                     }
                     copy.Start();
                     Stream copyStream = copy.CopyStream;
+                    Decoder decoder = serverEncoding.GetDecoder();
+                    char[] chars = new char[serverEncoding.GetMaxCharCount(65536)];
                     byte[] data = copy.Read;
                     // Read gives null when the result has no rows.
                     if (data != null)
                     {
-                        data = Encoding.Convert(serverEncoding, fileEncoding, data);
+                        data = fileEncoding.GetBytes(chars, 0, decoder.GetChars(data, 0, data.Length, chars, 0));
                         outStream.Write(data, 0, data.Length);
                     }
                     int size;
-                    // Read into a buffer of its own: one read returns at most one row, so a row is never
-                    // cut inside a character (the converted data has another length than the read data).
+                    // Read into a buffer of its own (the converted data has another length than the read
+                    // data). A read may end inside a row, and so inside a character.
                     byte[] buffer = new byte[65536];
                     while ((size = copyStream.Read(buffer, 0, buffer.Length)) > 0)
                     {
-                        data = Encoding.Convert(serverEncoding, fileEncoding, buffer, 0, size);
+                        data = fileEncoding.GetBytes(chars, 0, decoder.GetChars(buffer, 0, size, chars, 0));
                         outStream.Write(data, 0, data.Length);
                     }
                     copy.End();
