@@ -334,7 +334,7 @@ namespace Nordemex.MPP.ParAccel
 			if (!String.IsNullOrEmpty(status))
 			{
 				whereCondition.Append(whereCondition.Length == 0 ? " where" : " and");
-				whereCondition.AppendFormat(" {0} q.aborted", status.Length > 0 ? String.Empty : "not").AppendLine();
+				whereCondition.AppendFormat(" {0} q.aborted", status == Boolean.TrueString ? String.Empty : "not").AppendLine();
 			}
 
 			// The inner query picks the highest query number per session process, so each session
