@@ -781,12 +781,12 @@ namespace Nordemex.MPP.Greenplum
                 }
                 catch (Exception e)
                 {
-                    // Ending the copy returns the connection from copy mode before the original
-                    // error is rethrown. A failure while ending is only logged, so the caller
-                    // still sees the first error.
+                    // Cancelling the copy returns the connection from copy mode, keeping none of
+                    // the rows sent so far, before the original error is rethrown. A failure while
+                    // cancelling is only logged, so the caller still sees the first error.
                     try
                     {
-                        copy.End();
+                        copy.Cancel(e.Message);
                     }
                     catch (Exception e2)
                     {
