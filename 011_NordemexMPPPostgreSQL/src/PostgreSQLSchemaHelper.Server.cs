@@ -37,7 +37,7 @@ namespace Nordemex.MPP.PostgreSQL
             // A table that can't be altered in place is rebuilt and its old copy dropped, which
             // PostgreSQL refuses while views or other tables' foreign keys depend on it: those are
             // dropped first and made again after the tables, and the rebuilt table gets all its
-            // keys, checks and indexes anew.
+            // keys, checks, indexes and triggers anew.
             List<DBObjectInfo> rebuilt = new List<DBObjectInfo>();
             DBSchemaDataSet srcSchema = null, dstSchema = null;
             for (int index = 0; index < diff.TableCount; index++)
@@ -93,12 +93,12 @@ namespace Nordemex.MPP.PostgreSQL
                 // skipped here.
                 if (srcTable != null)
                 {
-                    // A rebuilt table has none of its keys, checks and indexes left, and no table has
-                    // its foreign keys to a rebuilt one.
+                    // A rebuilt table has none of its keys, checks, indexes and triggers left, and no
+                    // table has its foreign keys to a rebuilt one.
                     bool isRebuilt = rebuilt.Exists(t => SameTable(t, srcTable.Schema, srcTable.Name));
                     GetAlterTableConstraintsScript(sb, srcTable, srcPKeys, ReferencingKeys(srcFKeys, rebuilt, false), srcUKeys, srcIndexes, srcTriggers, srcChecks,
                                                    isRebuilt ? null : dstPKeys, isRebuilt ? null : ReferencingKeys(dstFKeys, rebuilt, false),
-                                                   isRebuilt ? null : dstUKeys, isRebuilt ? null : dstIndexes, dstTriggers, isRebuilt ? null : dstChecks,
+                                                   isRebuilt ? null : dstUKeys, isRebuilt ? null : dstIndexes, isRebuilt ? null : dstTriggers, isRebuilt ? null : dstChecks,
                                                    showSchema, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
                 }
             }
@@ -302,7 +302,7 @@ namespace Nordemex.MPP.PostgreSQL
                 }
             }
 
-            // indexes and checks are matched by name too; one whose DDL differs is dropped and made again
+            // indexes, checks and triggers are matched by name too; one whose DDL differs is dropped and made again
             AlterByName(sb, srcIndexes, dstIndexes, i => i.Name, i =>
             {
                 var ddl = new StringBuilder();
@@ -315,6 +315,9 @@ namespace Nordemex.MPP.PostgreSQL
                 GetCheckConstraintDDL(ddl, srcTable, c, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem);
                 return ddl.ToString();
             }, c => string.Format("ALTER TABLE {0} DROP CONSTRAINT {1};", srcTable.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem), c.Name));
+            // a trigger's body is the server's whole CREATE TRIGGER statement, without its semicolon
+            AlterByName(sb, srcTriggers, dstTriggers, t => t.Name, t => t.Body + ";" + Environment.NewLine,
+                t => string.Format("DROP TRIGGER {0} ON {1};", t.Name, srcTable.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem)));
         }
 
         static void AlterByName<T>(StringBuilder sb, List<T> srcItems, List<T> dstItems, Func<T, string> name, Func<T, string> ddl, Func<T, string> drop) where T : class
