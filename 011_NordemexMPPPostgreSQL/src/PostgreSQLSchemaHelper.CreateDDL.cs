@@ -514,7 +514,7 @@ namespace Nordemex.MPP.PostgreSQL
             
             StringBuilder sbScript = new StringBuilder();
             // The copy is created with columns only. Keys, indexes, checks and triggers are passed
-            // as null, so the bulk insert runs without constraint checks and the keys are added
+            // as null, so the bulk insert runs without constraint checks and they are all added
             // later against the final name.
             sbScript.Append(GetTableDDL(table_copy, columns, null,null,null,null,null,null,ShowSchema, UseQuotedIdentifiers,false, IsLowerCaseServer, IsCaseSensitiveServer)).AppendLine();
             // SELECT * relies on the copy having exactly the same columns in the same order as the
@@ -554,11 +554,16 @@ namespace Nordemex.MPP.PostgreSQL
             // rows still exist under the move name.
             sbScript.AppendFormat("DROP TABLE {0};", table_move.FormatName(ShowSchema, UseQuotedIdentifiers, IsLowerCaseServer, IsCaseSensitiveServer)).AppendLine();
                 
-            // Keys are created after the swap, so their names and references bind to the final
-            // table name rather than the temporary one.
+            // Keys, indexes, checks and triggers are created after the swap, so their names and
+            // references bind to the final table name rather than the temporary one.
             GetPrimaryKeyDDL(sbScript, tableInfo, pk, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);    
             GetForeignKeysDDL(sbScript, tableInfo, fk, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);
             GetUniqueKeysDDL(sbScript, tableInfo, uk, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);
+            GetIndexesDDL(sbScript, tableInfo, indexes, ShowSchema, UseQuotedIdentifiers, false, IsLowerCaseServer, IsCaseSensitiveServer, false);
+            GetCheckConstraintsDDL(sbScript, tableInfo, checks, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);
+            // a trigger's body is the server's whole CREATE TRIGGER statement, without its semicolon
+            foreach (TriggerInfo trigger in triggers ?? new List<TriggerInfo>())
+                sbScript.Append(trigger.Body).AppendLine(";");
         
             // Comments on the table and its columns are scripted against the final name, because
             // the copy was created without them.
