@@ -53,7 +53,8 @@ namespace Nordemex.MPP.Greenplum
             cbxDelimiter.SelectedIndex = 2;
             cbxNullValue.SelectedIndex = 1;
             cbxQuote.SelectedIndex = 0;
-            cbxEscape.SelectedIndex = 0;
+            // The escape shown at first is the server's default; the list offers the backslash.
+            cbxEscape.Text = DefaultEscape;
             cbxRejectLimit.SelectedIndex = 0;
             chkFillMissingFields.Visible = isImport;
             lblRejectLimit.Visible = isImport;
@@ -334,7 +335,8 @@ namespace Nordemex.MPP.Greenplum
         private string DefaultQuote { get { return @""""; } }
 
         private string Escape { get { return cbxEscape.Text; } }
-        private string DefaultEscape { get { return @"\"; } }
+        // ESCAPE is written for CSV only, where the server's default escape is the quote character.
+        private string DefaultEscape { get { return Quote; } }
 
         private string SQL
         {
