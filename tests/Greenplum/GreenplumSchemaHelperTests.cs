@@ -224,11 +224,11 @@ namespace Nordemex.MPP.Tests.Greenplum
 		}
 
 		// Runs the import/export dialog as its OK button does and waits for the job's end.
-		static JobFinishedEventArgs RunCopy(Form form, string file)
+		static JobFinishedEventArgs RunCopy(Form form, string file, bool headers = true)
 		{
 			Field<TextBox>(form, "edtFile").Text = file;
 			Field<ComboBox>(form, "cbxFormat").SelectedIndex = 1;
-			Field<CheckBox>(form, "chkHasHeaders").Checked = true;
+			Field<CheckBox>(form, "chkHasHeaders").Checked = headers;
 			JobFinishedEventArgs result = null;
 			var done = new ManualResetEvent(false);
 			((IJob)form).JobFinished += (s, e) => { result = e; done.Set(); };
@@ -281,6 +281,82 @@ namespace Nordemex.MPP.Tests.Greenplum
 				}
 				finally { File.Delete(inFile); File.Delete(outFile); }
 			}, "CREATE TABLE {0}.people (id int PRIMARY KEY, name varchar(50) NOT NULL, city text)");
+		}
+
+		[Fact]
+		public void CopyExport_OfNoRowsAndOfLongMultibyteRows()
+		{
+			WithSchema("h3_gp_export", (h, v) =>
+			{
+				var db = h.GetDatabases("gpstandin").Single();
+				var table = Table(h, v, "h3_gp_export", "notes");
+				var columns = h.GetColumns(table.ID, v)[table.ID];
+				string outFile = Path.GetTempFileName();
+				try
+				{
+					using (var form = h.GetDataExportForm(CS, db, table, true, false, columns))
+						Assert.Null(RunCopy(form, outFile, false).Error);
+					Assert.Equal(string.Empty, File.ReadAllText(outFile));
+					Exec("INSERT INTO h3_gp_export.notes SELECT g, 'x' || repeat('€', 3000) FROM generate_series(1, 20) g");
+					using (var form = h.GetDataExportForm(CS, db, table, true, false, columns))
+					{
+						Field<TextBox>(form, "edtOrderBy").Text = "id";
+						Assert.Null(RunCopy(form, outFile, false).Error);
+					}
+					Assert.Equal(string.Concat(Enumerable.Range(1, 20).Select(i => i + ",x" + new string('€', 3000) + "\n")), File.ReadAllText(outFile));
+				}
+				finally { File.Delete(outFile); }
+			}, "CREATE TABLE {0}.notes (id int, body text)");
+		}
+
+		[Fact]
+		public void CopyImport_CsvWithBackslashEscapes_AndNothingKeptOnAReadError()
+		{
+			WithSchema("h3_gp_import", (h, v) =>
+			{
+				var db = h.GetDatabases("gpstandin").Single();
+				var table = Table(h, v, "h3_gp_import", "people");
+				var columns = h.GetColumns(table.ID, v)[table.ID];
+				string inFile = Path.GetTempFileName();
+				File.WriteAllText(inFile, "id,name\r\n1,\"Say \\\"hi\\\"\"\r\n");
+				try
+				{
+					using (var form = h.GetDataImportForm(CS, db, table, true, false, columns))
+					{
+						Field<ComboBox>(form, "cbxEscape").Text = "\\";
+						Assert.Null(RunCopy(form, inFile).Error);
+					}
+					Assert.Equal("Say \"hi\"", Scalar("select name from h3_gp_import.people"));
+					Exec("TRUNCATE h3_gp_import.people");
+					// The file fails to read after its first rows, as a dropped network share does.
+					using (var form = h.GetDataImportForm(CS, db, table, true, false, columns))
+					using (var cn = new NpgsqlConnection(CS))
+					{
+						cn.Open();
+						var sql = (string)form.GetType().GetProperty("SQL", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+						var file = new FailingStream(System.Text.Encoding.UTF8.GetBytes("1\tAnn\n2\tBob\n"));
+						var args = new object[] { System.Text.Encoding.UTF8, System.Text.Encoding.UTF8, cn, new NpgsqlCommand(sql, cn), file, 0 };
+						var x = Assert.Throws<TargetInvocationException>(() => Call(form, "DoImport", args));
+						Assert.IsType<IOException>(x.InnerException);
+					}
+					Assert.Equal(0L, Scalar("select count(*) from h3_gp_import.people"));
+				}
+				finally { File.Delete(inFile); }
+			}, "CREATE TABLE {0}.people (id int, name text)");
+		}
+
+		// Hands out its bytes on the first read and fails on the next.
+		class FailingStream : MemoryStream
+		{
+			bool read;
+			public FailingStream(byte[] data) : base(data) { }
+			public override int Read(byte[] buffer, int offset, int count)
+			{
+				if (read)
+					throw new IOException("The network path is no longer available.");
+				read = true;
+				return base.Read(buffer, offset, count);
+			}
 		}
 	}
 }

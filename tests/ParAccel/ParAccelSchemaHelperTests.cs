@@ -154,6 +154,28 @@ namespace Nordemex.MPP.Tests.ParAccel
 		}
 
 		[Fact]
+		public void Sessions_FilteredByTheStatusPicked()
+		{
+			using (var ok = new NpgsqlConnection(CS))
+			using (var failed = new NpgsqlConnection(CS))
+			using (var h = Helper())
+			{
+				ok.Open();
+				failed.Open();
+				RunLogged(ok, "select count(*) from sales");
+				RunLogged(failed, "select 1 / (count(*) - count(*)) from sales");
+				string idCol, dbCol, userCol, hostCol, statusCol, sqlCol, planCol;
+				foreach (bool aborted in new[] { false, true })
+				{
+					var ds = h.GetSessions("pastandin", "nmtest", null, aborted.ToString(), out idCol, out dbCol, out userCol, out hostCol, out statusCol, out sqlCol, out planCol);
+					var ids = ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[idCol])).ToList();
+					Assert.Equal(!aborted, ids.Contains(ok.ProcessID));
+					Assert.Equal(aborted, ids.Contains(failed.ProcessID));
+				}
+			}
+		}
+
+		[Fact]
 		public void DiskUsage_PerNodeAndDisk()
 		{
 			using (var h = Helper())
