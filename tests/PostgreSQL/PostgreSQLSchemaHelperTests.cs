@@ -307,5 +307,57 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				}
 			}, CS + ";Search Path=nmt_pg_cmp,public,pgcompat");
 		}
+
+		static readonly string[] StampTrigger = {
+			"CREATE FUNCTION {0}.stamp() RETURNS trigger LANGUAGE plpgsql AS 'begin new.name := upper(new.name); return new; end'",
+			"CREATE TRIGGER items_stamp BEFORE INSERT ON {0}.items FOR EACH ROW EXECUTE FUNCTION {0}.stamp()" };
+
+		static string Scalar(string sql)
+		{
+			using (var cn = new NpgsqlConnection(CS))
+			{
+				cn.Open();
+				return Convert.ToString(new NpgsqlCommand(sql, cn).ExecuteScalar());
+			}
+		}
+
+		[Fact]
+		public void RepopulateTable_KeepsIndexesChecksAndTriggers()
+		{
+			WithSchema("nmt_pg_h2rep", Setup("nmt_pg_h2rep", new[] {
+				"CREATE TABLE {0}.items (id int PRIMARY KEY, name text, qty int CONSTRAINT items_qty_ck CHECK (qty >= 0))",
+				"CREATE INDEX items_name_ix ON {0}.items (name)",
+				"INSERT INTO {0}.items VALUES (1, 'pen', 3)" }.Concat(StampTrigger).ToArray()), (h, v) =>
+			{
+				var t = Table(h, v, "nmt_pg_h2rep", "items");
+				Exec(h.GetRepopulateTableScript(t, h.GetColumns(t.ID, v)[t.ID], h.GetPrimaryKeyColumns(t.ID, -1, v)[t.ID], null, null,
+					h.GetIndexes(t.ID, -1, v)[t.ID], h.GetCheckConstraints(t.ID, -1, v)[t.ID], h.GetTriggers(t.ID, -1, true, v)[t.ID],
+					null, true, false, true, false));
+				Assert.Equal("items_name_ix", Scalar("select indexname from pg_indexes where schemaname = 'nmt_pg_h2rep' and indexname <> 'items_pkey'"));
+				Assert.ThrowsAny<Exception>(() => Exec("INSERT INTO nmt_pg_h2rep.items VALUES (2, 'ink', -1)"));
+				Exec("INSERT INTO nmt_pg_h2rep.items VALUES (2, 'ink', 1)");
+				Assert.Equal("pen INK", Scalar("select string_agg(name, ' ' order by id) from nmt_pg_h2rep.items"));
+			});
+		}
+
+		[Fact]
+		public void AlterScript_MakesTriggersAgain()
+		{
+			WithSchema("nmt_pg_h2trg", Setup("nmt_pg_h2trg", new[] {
+				"CREATE TABLE {0}.items (id int PRIMARY KEY, name text, price numeric(8,2))" }.Concat(StampTrigger).ToArray()), (h, v) =>
+			{
+				DBSchemaDataSet before = Snapshot(h, v, "nmt_pg_h2trg");
+				// a table rebuilt for a dropped column, then one whose trigger was dropped
+				foreach (string change in new[] { "ALTER TABLE nmt_pg_h2trg.items DROP COLUMN price", "DROP TRIGGER items_stamp ON nmt_pg_h2trg.items" })
+				{
+					Exec(change);
+					DBSchemaDataSet after = Snapshot(h, v, "nmt_pg_h2trg");
+					var diff = new DiffContainer(before, after);
+					diff.AddDiff(before._Tables[0], after._Tables[0]);
+					Exec(h.CreateAlterScript(diff, true, true, false, false, true, false));
+					Assert.Equal("items_stamp", Scalar("select tgname from pg_trigger where tgrelid = 'nmt_pg_h2trg.items'::regclass"));
+				}
+			});
+		}
 	}
 }
