@@ -374,9 +374,10 @@ namespace Nordemex.MPP.Common
 				if (e is MaxRowLimitReachedException)
 					throw;//forwarding the exception to exit from the try.
 
-				// Once a schema has been filled and tables exist, errors are swallowed and
-				// whatever was loaded is returned.
-				if (filledWithEmptyTable || dataSet.Tables.Count == 0)
+				// Once a schema has been filled and tables exist, only a constraint of that schema
+				// failing on the loaded rows (a NOT NULL column read through an outer join, a key
+				// repeated by a join) is swallowed, and the rows, all loaded, are returned.
+				if (filledWithEmptyTable || dataSet.Tables.Count == 0 || !(e is ConstraintException))
 				{
 					WriteLog(e);
 

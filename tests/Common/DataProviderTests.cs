@@ -76,6 +76,13 @@ namespace Nordemex.MPP.Tests.Common
         }
 
         [Fact]
+        public void ErrorWhileFetchingRowsIsRaised()
+        {
+            using (var dp = Utilities.CreateDataProvider(TestSettings.PgCs, null))
+                Assert.ThrowsAny<Exception>(() => dp.FillDataset("select 1 / (3 - n) as x from generate_series(1, 5) n", CommandType.Text, new DataSet(), 0));
+        }
+
+        [Fact]
         public void ServerErrorsGoToHandlersAndNoticesToListeners()
         {
             using (var dp = Utilities.CreateDataProvider(TestSettings.PgCs, null))
