@@ -114,6 +114,28 @@ namespace Nordemex.MPP.Tests.Common
         }
 
         [Fact]
+        public void NumericScaleIsFoundUnderACommaDecimalCulture()
+        {
+            var xlsx = Path.Combine(dir, "c.xlsx");
+            using (var p = new ExcelPackage(new FileInfo(xlsx)))
+            {
+                p.Workbook.Worksheets.Add("Data").Cells["A1"].LoadFromArrays(new[] { new object[] { "n" }, new object[] { 123.5 }, new object[] { 1.25 } });
+                p.Save();
+            }
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (var doc = ImportHelperBase.OpenDocument(xlsx, FileKind.Excel))
+                    Assert.Equal("NUMERIC(6,2)", doc.GetColumnsData(doc.PageNames.Keys.First(), DatabaseUtils.DataProviderType.PostgreSQLNative, 1, 1, 3, 1, true, false)[0].Type);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void DelimiterAndColumnTypesAreGuessed()
         {
             using (var doc = ImportHelperBase.OpenDocument(Write("p.csv", "Id|ID|day|at|mixed|nothing\n1|70000|2020-01-31|2020-01-31 10:00|1|\n-200|3|2020-02-01|2020-02-01 11:30|abcd|\n"), FileKind.CSV))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.IO;
 using System.Data.OleDb;
 using System.Data;
@@ -223,7 +224,7 @@ namespace Nordemex.MPP.Common.Import
 									// Measures the digits before the point. For example, "123.45"
 									// gives 3, and with the point and two digits after it the type is
 									// NUMERIC(6,2).
-									int maxRight = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => Convert.ToDouble(s[i]).ToString().IndexOf('.')).Max();
+									int maxRight = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => Convert.ToDouble(s[i]).ToString(CultureInfo.InvariantCulture).IndexOf('.')).Max();
 									int maxInt = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => IntegralDigits(s[i])).Max();
 									int maxFraction = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => FractionDigits(s[i])).Max();
 									double maxVal = rows.Where(s => !Convert.IsDBNull(s[i])).Select(s => Math.Abs(Convert.ToDouble(s[i]))).Max();

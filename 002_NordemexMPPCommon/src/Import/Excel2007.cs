@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using OfficeOpenXml;
@@ -196,12 +197,12 @@ namespace Nordemex.MPP.Common.Import
                                 {
                                     isvarchar = true;
                                     // The widest integer part and the widest fraction are taken from
-                                    // the values' default string form, each over all rows, and the
+                                    // the values' invariant string form, each over all rows, and the
                                     // width counts the point. For 123.45: point at index 3, giving
                                     // NUMERIC(6,2).
                                     int integralSize = sheet.SelectedRange.Where(s => s != null).Select(s => IntegralDigits(s.Value)).Max();
                                     int fractionSize = sheet.SelectedRange.Where(s => s != null).Select(s => FractionDigits(s.Value)).Max();
-                                    int decimalSize = sheet.SelectedRange.Where(s => s != null).Select(s => Convert.ToDouble(s.Value).ToString().IndexOf('.')).Max();
+                                    int decimalSize = sheet.SelectedRange.Where(s => s != null).Select(s => Convert.ToDouble(s.Value).ToString(CultureInfo.InvariantCulture).IndexOf('.')).Max();
                                     double dbl1 = sheet.SelectedRange.Where(s => s != null).Select(s => Math.Abs(Convert.ToDouble(s.Value))).Max();
 
                                     if (decimalSize <= 0)

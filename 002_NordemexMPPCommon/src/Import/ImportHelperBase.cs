@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using static Nordemex.MPP.Common.SchemaEntities;
@@ -411,21 +412,21 @@ namespace Nordemex.MPP.Common.Import
 		}
 
 		/// <summary>
-		/// Digits before the point in the number's default string form; 3 for 123.45.
+		/// Digits before the point in the number's invariant string form; 3 for 123.45.
 		/// </summary>
 		protected static int IntegralDigits(object value)
 		{
-			string text = Convert.ToDouble(value).ToString();
+			string text = Convert.ToDouble(value).ToString(CultureInfo.InvariantCulture);
 			int point = text.IndexOf('.');
 			return point < 0 ? text.Length : point;
 		}
 
 		/// <summary>
-		/// Digits after the point in the number's default string form; 2 for 123.45.
+		/// Digits after the point in the number's invariant string form; 2 for 123.45.
 		/// </summary>
 		protected static int FractionDigits(object value)
 		{
-			string text = Convert.ToDouble(value).ToString();
+			string text = Convert.ToDouble(value).ToString(CultureInfo.InvariantCulture);
 			int point = text.IndexOf('.');
 			return point < 0 ? 0 : text.Length - point - 1;
 		}
