@@ -512,8 +512,8 @@ namespace Nordemex.MPP.Data
 
 						if (dbInfo != null && dbInfo.ID == databaseID)
 						{
-							// View IDs use NodeKind.Table with their own counter starting at 0.
-							Int64 objID = CalculateObjectID(databaseID, NodeKind.Table, index++);
+							// View IDs use NodeKind.View with their own counter starting at 0.
+							Int64 objID = CalculateObjectID(databaseID, NodeKind.View, index++);
 							DBObjectInfo dbObjInfo = new DBObjectInfo(objID, String.Empty, info.Schema, info.Name, info.Description);
 							list.Add(dbObjInfo);
 						}

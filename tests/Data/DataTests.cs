@@ -48,6 +48,31 @@ namespace Nordemex.MPP.Tests.Data
         }
 
         [Fact]
+        public void OdbcBrowserGivesViewsIDsOfTheirOwn()
+        {
+            OdbcMetaData.OdbcMetaDataResource.Install();
+            Run(OdbcCs, "CREATE SCHEMA IF NOT EXISTS nmtest", "DROP VIEW IF EXISTS nmtest.h4_dept_v", "DROP TABLE IF EXISTS nmtest.h4_dept",
+                "CREATE TABLE nmtest.h4_dept (id INT)", "CREATE VIEW nmtest.h4_dept_v AS SELECT id FROM nmtest.h4_dept");
+            try
+            {
+                using (var helper = new OleDbODBCSchemaHelper { CommandTimeout = 30, ConnectionString = OdbcCs })
+                {
+                    var dbs = new Dictionary<long, decimal>();
+                    DatabaseInfo db = helper.GetDatabases(null, false, ref dbs).Single();
+                    ObjectCacheManager.GetObjectCache(OdbcCs).AddDatabase(db, false);
+                    var tableIDs = helper.GetTables(db.ID, null, null, false, null).Select(t => t.ID);
+                    List<DBObjectInfo> views = helper.GetViews(db.ID, null, null, false, null);
+                    Assert.Contains(views, v => v.Name == "h4_dept_v");
+                    Assert.Empty(views.Select(v => v.ID).Intersect(tableIDs));
+                }
+            }
+            finally
+            {
+                Run(OdbcCs, "DROP VIEW IF EXISTS nmtest.h4_dept_v", "DROP TABLE IF EXISTS nmtest.h4_dept");
+            }
+        }
+
+        [Fact]
         public void OdbcMetaDataGivesTablesTheirColumnsWhereTheDriverNamesNoSchema()
         {
             OdbcMetaData.OdbcMetaDataResource.Install();
