@@ -112,7 +112,7 @@ namespace Nordemex.MPP.UI
         private void SetTable()
         {
             this.gvMain.DataSource = CreateTransposedTable(); ;
-            this.edtGoTo.Value = 1;
+            this.edtGoTo.Value = this.edtGoTo.Minimum;
             this.edtGoTo.Minimum = 1;
             this.edtGoTo.Maximum = this.TotalRows;
             GotoRow(0);

@@ -327,6 +327,17 @@ namespace Nordemex.MPP.Tests.UI
             card.Dispose();
         }
 
+        [Fact]
+        public void CardViewTakesATableAfterAnEmptyOne()
+        {
+            Main();
+            var card = new ctlGridCardNavigator(Sales().Clone()) { Parent = main, Dock = DockStyle.Fill };
+            card.OriginalTable = Sales();
+            Assert.Equal("north", ((DataTable)card.Grid.DataSource).Rows[0][1].ToString());
+            Assert.Equal(1m, Find<NumericUpDown>(card, "edtGoTo").Value);
+            card.Dispose();
+        }
+
         class TestJob : IJob
         {
             public ManualResetEvent Aborted = new ManualResetEvent(false);
