@@ -269,10 +269,12 @@ namespace Nordemex.MPP.PostgreSQL
                     ).AppendLine().AppendLine();
             }
 
+            // The statements below name the sequence in the source schema, which it has after
+            // any SET SCHEMA above.
             if (srcSequence.IncrementBy != dstSequence.IncrementBy)
             {
                 sb.AppendFormat("ALTER SEQUENCE {0} INCREMENT BY {1};",
-                    dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
+                    srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
                     srcSequence.IncrementBy
                     ).AppendLine().AppendLine();
             }
@@ -282,31 +284,31 @@ namespace Nordemex.MPP.PostgreSQL
                 // An empty prefix gives CYCLE and "NO " gives NO CYCLE, matching the source
                 // setting.
                 sb.AppendFormat("ALTER SEQUENCE {0} {1}CYCLE;",
-                    dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
+                    srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
                     srcSequence.Cycle ? string.Empty : "NO "
                     ).AppendLine().AppendLine();
             }
 
             // When the source maximum equals the largest value its data type allows, NO MAXVALUE
             // is emitted instead of the number. For example, a bigint sequence at the type maximum
-            // gets "NO MAXVALUE", while one with a maximum of 1000 gets "MAXVALUE1000".
+            // gets "NO MAXVALUE", while one with a maximum of 1000 gets "MAXVALUE 1000".
             long dataTypeMax;
             if (srcSequence.MaxValue != dstSequence.MaxValue)
             {
                 dataTypeMax = DataTypesHelper.GetMaxValueForDataType(srcSequence.DataTypeName);
-                sb.AppendFormat("ALTER SEQUENCE {0} {1}MAXVALUE{2};",
-                    dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
+                sb.AppendFormat("ALTER SEQUENCE {0} {1}MAXVALUE {2};",
+                    srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
                     dataTypeMax != srcSequence.MaxValue ? string.Empty : "NO ",
                     dataTypeMax == srcSequence.MaxValue ? string.Empty : srcSequence.MaxValue.ToString()
                     ).AppendLine().AppendLine();
             }
 
             // A source minimum of exactly 1 is emitted as NO MINVALUE. Any other value is emitted
-            // as the number itself, appended directly after MINVALUE.
+            // as MINVALUE followed by the number.
             if (srcSequence.MinValue != dstSequence.MinValue)
             {
-                sb.AppendFormat("ALTER SEQUENCE {0} {1}MINVALUE{2};",
-                    dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
+                sb.AppendFormat("ALTER SEQUENCE {0} {1}MINVALUE {2};",
+                    srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
                     srcSequence.MinValue != 1 ? string.Empty : "NO ",
                     srcSequence.MinValue == 1 ? string.Empty : srcSequence.MinValue.ToString()
                     ).AppendLine().AppendLine();
@@ -315,7 +317,7 @@ namespace Nordemex.MPP.PostgreSQL
             if (srcSequence.CacheCount != dstSequence.CacheCount)
             {
                 sb.AppendFormat("ALTER SEQUENCE {0} CACHE {1};",
-                    dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
+                    srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
                     srcSequence.CacheCount
                     ).AppendLine().AppendLine();
             }
@@ -339,8 +341,8 @@ namespace Nordemex.MPP.PostgreSQL
                 // An empty owning table means the source sequence belongs to no column, so OWNED
                 // BY NONE is emitted and the link is removed.
                 sb.AppendFormat("ALTER SEQUENCE {0} OWNED BY {1};",
-                        dstSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
-                        srcTable.Length == 0 ? "NONE" : SqlUtils.GetQualifiedName(srcTable, srcColumn, true, isLowerCaseSystem, isCaseSensitiveSystem)
+                        srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem),
+                        srcTable.Length == 0 ? "NONE" : SqlUtils.GetQualifiedName(srcSchema, srcTable, true, isLowerCaseSystem, isCaseSensitiveSystem) + "." + SqlUtils.GetQuotedIdentifier(srcColumn, true, isLowerCaseSystem, isCaseSensitiveSystem)
                         ).AppendLine().AppendLine();
             }
 
@@ -349,7 +351,7 @@ namespace Nordemex.MPP.PostgreSQL
             if (string.Compare(srcSequence.Description, dstSequence.Description, false) != 0)
             {
                 sb.AppendFormat("COMMENT ON SEQUENCE {0} IS ",
-                    srcSequence.GetName(false, isLowerCaseSystem, isCaseSensitiveSystem)
+                    srcSequence.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem)
                     );
 
                 // A null or empty source description clears the comment by setting it to NULL,

@@ -359,5 +359,36 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				}
 			});
 		}
+
+		static SequenceInfo Sequence(ISchemaHelper h, VersionInfo v, string schema)
+		{
+			var seqs = h.GetSequences(-1, v).Where(q => q.Schema == schema).ToList();
+			Assert.True(h.GetSequenceDetails(seqs, v));
+			return seqs.Single();
+		}
+
+		[Fact]
+		public void AlterSequenceScript_MovesSchemaAndSetsBoundsAndComment()
+		{
+			// Neither schema is on the search path, and the target sequence sits in the other schema with default settings.
+			WithSchema("h1_seq_a", Setup("h1_seq_a",
+				"CREATE TABLE {0}.orders (id int)",
+				"CREATE SEQUENCE {0}.order_no INCREMENT 5 MINVALUE 0 MAXVALUE 1000 CACHE 3 OWNED BY {0}.orders.id",
+				"COMMENT ON SEQUENCE {0}.order_no IS 'Order numbers'"), (h, v) =>
+			{
+				SequenceInfo src = Sequence(h, v, "h1_seq_a");
+				Exec("DROP SEQUENCE h1_seq_a.order_no", "CREATE SCHEMA h1_seq_b", "CREATE SEQUENCE h1_seq_b.order_no");
+				try
+				{
+					var sb = new StringBuilder();
+					h.GetAlterSequenceScript(sb, src, Sequence(h, v, "h1_seq_b"), true, false, h.IsLowerCaseServer(), h.IsCaseSensitiveServer());
+					Exec(sb.ToString());
+					SequenceInfo moved = Sequence(h, v, "h1_seq_a");
+					Assert.Equal("5|0|1000|3|orders.id|Order numbers", string.Join("|", moved.IncrementBy, moved.MinValue, moved.MaxValue, moved.CacheCount,
+						moved.DependsOnTable + "." + moved.DependsOnColumn, moved.Description));
+				}
+				finally { Exec("DROP SCHEMA h1_seq_b CASCADE"); }
+			});
+		}
 	}
 }
