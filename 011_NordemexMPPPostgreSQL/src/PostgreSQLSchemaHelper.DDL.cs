@@ -215,14 +215,14 @@ namespace Nordemex.MPP.PostgreSQL {
         /// <summary>
         /// Writes the PARTITION BY block and recurses for subpartition levels. Nothing is written
         /// when there is no partition, no rules, or the server lacks partitioning support. The kind
-        /// of the first real rule decides LIST, HASH or RANGE for the whole level; any type other
-        /// than List or Hash is treated as RANGE.
+        /// of the first real rule (or of the default rule when it is the only one) decides LIST,
+        /// HASH or RANGE for the whole level; any type other than List or Hash is treated as RANGE.
         /// </summary>
         protected void GetTablePartitionsDDL(StringBuilder sb, TablePartition partition, bool isLowerCaseSystem, bool isCaseSensitiveSystem)
         {
             if (partition != null && partition.Rules.Count > 0 && ServerFeatureEvaluator.Supports(Features, ServerFeatures.SupportsPartitioning))
             {
-                PartitionRule rule = partition.FirstRealPartition;
+                PartitionRule rule = partition.FirstRealPartition ?? partition.DefaultPartition;
                 var isSub = rule.Level > 0;
                 if (isSub)
                     sb.AppendLine();
@@ -249,6 +249,7 @@ namespace Nordemex.MPP.PostgreSQL {
                     .AppendLine();
                 // Hash partitions get no per-partition entries here, so the parenthesised list may
                 // hold only the default partition, or nothing at all.
+                int entriesStart = sb.Length;
                 switch (rule.Type)
                 {
                     case PartitionType.Range:
@@ -264,8 +265,9 @@ namespace Nordemex.MPP.PostgreSQL {
                 if (def != null)
                 {
                     // The comma separates the default partition from the entries written above. It
-                    // is written even when the range or list produced no entries.
-                    sb.Append(",").AppendLine();
+                    // is left out when the range or list produced no entries.
+                    if (sb.Length > entriesStart)
+                        sb.Append(",").AppendLine();
                     sb.AppendFormat(
                         "{1}\tDEFAULT {2}PARTITION {0}",
                         SqlUtils.GetQuotedIdentifier(def.PartitionName, false, isLowerCaseSystem, isCaseSensitiveSystem),

@@ -390,5 +390,28 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				finally { Exec("DROP SCHEMA h1_seq_b CASCADE"); }
 			});
 		}
+
+		[Fact]
+		public void PartitionDdl_DefaultPartitionAloneOrAfterHash()
+		{
+			// The partition clause is written for Greenplum, so the helper is the one a Greenplum connection gets.
+			TestSettings.Init();
+			Utilities.RegisterSchemaHelper(DatabaseUtils.DataProviderType.GreenplumNative, typeof(Nordemex.MPP.Greenplum.GreenplumSchemaHelper));
+			using (var h = Utilities.CreateSchemaHelper(TestSettings.GpCs))
+			{
+				var columns = new List<ColumnInfo> { new ColumnInfo("d", "date", false, null, null, -1, 1) };
+				var byRange = new PartitionInfo(1, "h1", "h1", "sales", string.Empty, PartitionType.Range);
+				byRange.AddRange(1, 2, -1, new List<string> { "d" }, null, null, null, true, false, "other", true, false, null, null, null, 0, 0);
+				var byHash = new PartitionInfo(1, "h1", "h1", "sales", string.Empty, PartitionType.Hash);
+				byHash.AddHash(1, 2, -1, new List<string> { "d" }, "p1", false, false, null, null, null, 0, 0);
+				byHash.AddHash(1, 3, -1, new List<string> { "d" }, "other", true, false, null, null, null, 0, 0);
+				foreach (var partitions in new[] { byRange, byHash })
+				{
+					var table = new DBObjectInfo(-1, "h1", "h1", "sales", string.Empty) { Partitions = partitions };
+					string ddl = h.GetTableDDL(table, columns, null, null, null, null, null, null, true, false, false, true, false);
+					Assert.Contains(string.Format("({0}\tDEFAULT PARTITION other{0})", Environment.NewLine), ddl);
+				}
+			}
+		}
 	}
 }
