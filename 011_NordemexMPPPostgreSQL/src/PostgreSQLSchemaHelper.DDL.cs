@@ -487,11 +487,11 @@ namespace Nordemex.MPP.PostgreSQL {
                 .AppendLine();
 
             // COMMENT ON FUNCTION needs the argument list to pick the right overload. The name is
-            // written without the owner here.
+            // written as in the CREATE statement above.
             if (scriptComments && !string.IsNullOrEmpty(udf.Description))
                 sb.AppendLine().AppendFormat(
                     "COMMENT ON FUNCTION {0}{2} IS '{1}';",
-                    udf.GetName(useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
+                    udf.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
                     SqlUtils.DoubleStringQuotes(udf.Description),
                     udf.Arguments)
                     .AppendLine();
@@ -503,7 +503,7 @@ namespace Nordemex.MPP.PostgreSQL {
         {
             // The argument list is required to drop one overload. IF EXISTS lets the script run
             // when the function is already gone.
-            return string.Format("DROP FUNCTION IF EXISTS {0}{1};", udf.GetName(useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), udf.Arguments);
+            return string.Format("DROP FUNCTION IF EXISTS {0}{1};", udf.GetQualifiedName(useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), udf.Arguments);
         }
         /// <summary>
         /// Builds CREATE AGGREGATE with only the options that are set, each on its own line,
@@ -539,11 +539,11 @@ namespace Nordemex.MPP.PostgreSQL {
             if (scriptComments && !string.IsNullOrEmpty(uda.Description))
                 sb.AppendLine().AppendFormat(
                     "COMMENT ON AGGREGATE {0}{2} IS '{1}';",
-                    uda.GetName(useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
+                    uda.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem),
                     SqlUtils.DoubleStringQuotes(uda.Description),
                     uda.Arguments)
                     .AppendLine();
-            OnScriptCreated(NodeKind.Aggregates, uda.ID, ScriptGenerationStage.Creation, sb);
+            OnScriptCreated(NodeKind.Aggregates, uda.ID, ScriptGenerationStage.Completion, sb);
 
             return sb.AppendLine().ToString();
         }
@@ -551,7 +551,7 @@ namespace Nordemex.MPP.PostgreSQL {
         {
             // Arguments select the aggregate overload. IF EXISTS keeps the drop from failing when
             // it is absent.
-            return string.Format("DROP AGGREGATE IF EXISTS {0}{1};", uda.GetName(useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), uda.Arguments);
+            return string.Format("DROP AGGREGATE IF EXISTS {0}{1};", uda.GetQualifiedName(useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), uda.Arguments);
         }
         /// <summary>
         /// Window functions are scripted exactly like ordinary functions.

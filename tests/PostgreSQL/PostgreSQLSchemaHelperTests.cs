@@ -391,6 +391,45 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 			});
 		}
 
+		static object Scalar(string sql)
+		{
+			using (var cn = new NpgsqlConnection(CS))
+			{
+				cn.Open();
+				return new NpgsqlCommand(sql, cn).ExecuteScalar();
+			}
+		}
+
+		[Fact]
+		public void FunctionAndAggregateDdl_CommentAndDropOffSearchPath()
+		{
+			WithSchema("h1_agg", Setup("h1_agg",
+				"CREATE FUNCTION {0}.twice(x int) RETURNS int LANGUAGE sql AS 'select 2 * x'",
+				"COMMENT ON FUNCTION {0}.twice(int) IS 'Doubles'",
+				"CREATE AGGREGATE {0}.total(int) (SFUNC = int4pl, STYPE = int, INITCOND = '0')",
+				"COMMENT ON AGGREGATE {0}.total(int) IS 'Sum'"), (h, v) =>
+			{
+				var stages = new List<ScriptGenerationStage>();
+				h.ScriptCreated += (sender, e) => stages.Add(e.Stage);
+				var uda = h.GetAggregatesDefinitions(true, v).Single(a => a.Schema == "h1_agg");
+				uda.Description = "Sum of all";
+				string udaDdl = h.GetUDADDL(uda, true, false, true, true, false);
+				Assert.Equal(new[] { ScriptGenerationStage.Creation, ScriptGenerationStage.Completion }, stages.ToArray());
+				// The schema is off the search path: the comment and the drop must still find the aggregate.
+				Exec(udaDdl.Substring(udaDdl.IndexOf("COMMENT ON AGGREGATE")));
+				Assert.Equal("Sum of all", Scalar("select obj_description('h1_agg.total(int)'::regprocedure)"));
+				Exec(h.GetDropUDADDL(uda, false, true, false));
+				Assert.Equal(true, Scalar("select to_regprocedure('h1_agg.total(int)') is null"));
+
+				var udf = h.GetUDFsDefinitions(true, v).Single(f => f.Schema == "h1_agg");
+				udf.Description = "Twice x";
+				Exec(h.GetUDFDDL(udf, true, false, true, true, false));
+				Assert.Equal("Twice x", Scalar("select obj_description('h1_agg.twice(int)'::regprocedure)"));
+				Exec(h.GetDropUDFDDL(udf, false, true, false));
+				Assert.Equal(true, Scalar("select to_regprocedure('h1_agg.twice(int)') is null"));
+			});
+		}
+
 		[Fact]
 		public void PartitionDdl_DefaultPartitionAloneOrAfterHash()
 		{
