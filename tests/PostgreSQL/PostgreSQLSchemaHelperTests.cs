@@ -391,15 +391,6 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 			});
 		}
 
-		static object Scalar(string sql)
-		{
-			using (var cn = new NpgsqlConnection(CS))
-			{
-				cn.Open();
-				return new NpgsqlCommand(sql, cn).ExecuteScalar();
-			}
-		}
-
 		[Fact]
 		public void FunctionAndAggregateDdl_CommentAndDropOffSearchPath()
 		{
@@ -419,14 +410,14 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				Exec(udaDdl.Substring(udaDdl.IndexOf("COMMENT ON AGGREGATE")));
 				Assert.Equal("Sum of all", Scalar("select obj_description('h1_agg.total(int)'::regprocedure)"));
 				Exec(h.GetDropUDADDL(uda, false, true, false));
-				Assert.Equal(true, Scalar("select to_regprocedure('h1_agg.total(int)') is null"));
+				Assert.Equal("True", Scalar("select to_regprocedure('h1_agg.total(int)') is null"));
 
 				var udf = h.GetUDFsDefinitions(true, v).Single(f => f.Schema == "h1_agg");
 				udf.Description = "Twice x";
 				Exec(h.GetUDFDDL(udf, true, false, true, true, false));
 				Assert.Equal("Twice x", Scalar("select obj_description('h1_agg.twice(int)'::regprocedure)"));
 				Exec(h.GetDropUDFDDL(udf, false, true, false));
-				Assert.Equal(true, Scalar("select to_regprocedure('h1_agg.twice(int)') is null"));
+				Assert.Equal("True", Scalar("select to_regprocedure('h1_agg.twice(int)') is null"));
 			});
 		}
 
