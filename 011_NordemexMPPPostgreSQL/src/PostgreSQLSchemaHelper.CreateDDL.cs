@@ -559,11 +559,9 @@ namespace Nordemex.MPP.PostgreSQL
             GetPrimaryKeyDDL(sbScript, tableInfo, pk, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);    
             GetForeignKeysDDL(sbScript, tableInfo, fk, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);
             GetUniqueKeysDDL(sbScript, tableInfo, uk, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);
-            GetIndexesDDL(sbScript, tableInfo, indexes, ShowSchema, UseQuotedIdentifiers, false, IsLowerCaseServer, IsCaseSensitiveServer, false);
+            GetIndexesDDL(sbScript, tableInfo, indexes, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer, false);
             GetCheckConstraintsDDL(sbScript, tableInfo, checks, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer);
-            // a trigger's body is the server's whole CREATE TRIGGER statement, without its semicolon
-            foreach (TriggerInfo trigger in triggers ?? new List<TriggerInfo>())
-                sbScript.Append(trigger.Body).AppendLine(";");
+            GetTriggersDDL(sbScript, tableInfo, triggers, ShowSchema, UseQuotedIdentifiers, true, IsLowerCaseServer, IsCaseSensitiveServer, false);
         
             // Comments on the table and its columns are scripted against the final name, because
             // the copy was created without them.

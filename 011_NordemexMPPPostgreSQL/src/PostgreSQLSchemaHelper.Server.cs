@@ -315,8 +315,12 @@ namespace Nordemex.MPP.PostgreSQL
                 GetCheckConstraintDDL(ddl, srcTable, c, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem);
                 return ddl.ToString();
             }, c => string.Format("ALTER TABLE {0} DROP CONSTRAINT {1};", srcTable.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem), c.Name));
-            // a trigger's body is the server's whole CREATE TRIGGER statement, without its semicolon
-            AlterByName(sb, srcTriggers, dstTriggers, t => t.Name, t => t.Body + ";" + Environment.NewLine,
+            AlterByName(sb, srcTriggers, dstTriggers, t => t.Name, t =>
+            {
+                var ddl = new StringBuilder();
+                GetTriggerDDL(ddl, srcTable, t, showSchema, useQuotedIdentifiers, true, isLowerCaseSystem, isCaseSensitiveSystem, false);
+                return ddl.ToString();
+            },
                 t => string.Format("DROP TRIGGER {0} ON {1};", t.Name, srcTable.GetQualifiedName(false, isLowerCaseSystem, isCaseSensitiveSystem)));
         }
 

@@ -304,16 +304,17 @@ namespace Nordemex.MPP.PostgreSQL
 			bool scriptOwner, bool useQuotedIdentifiers, bool scriptComments,
 			bool isLowerCaseSystem, bool isCaseSensitiveSystem, bool isView)
 		{
-			// The trigger body is written exactly as stored. Owner and view flags are not used
-			// when building it.
-			sb.Append(trigger.Body).AppendLine();
+			// The trigger body is written exactly as stored, the server's CREATE TRIGGER without its
+			// semicolon. Owner and view flags are not used when building it.
+			sb.Append(trigger.Body).AppendLine(";");
 			// Trigger's description
 			if (scriptComments && !string.IsNullOrEmpty(trigger.Description))
 			{
 				// Single quotes in the description are doubled so the text stays inside the SQL
 				// string literal.
-				sb.AppendFormat("COMMENT ON TRIGGER {0} IS '{1}';", SqlUtils.GetQuotedIdentifier(trigger.Name,
-					useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(trigger.Description)).AppendLine();
+				sb.AppendFormat("COMMENT ON TRIGGER {0} ON {2} IS '{1}';", SqlUtils.GetQuotedIdentifier(trigger.Name,
+					useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), SqlUtils.DoubleStringQuotes(trigger.Description),
+					table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem)).AppendLine();
 			}
 		}
 
@@ -400,8 +401,9 @@ namespace Nordemex.MPP.PostgreSQL
 			// Index's description
 			if (scriptComments && !String.IsNullOrEmpty(index.Description))
 			{
-				// The index comment target is built as the table name followed by the index name.
-				string indexFullName = string.Format("{0}.{1}", table.FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem), index.Name);
+				// An index lives in its table's schema, so the comment target is the index name in
+				// that schema.
+				string indexFullName = new OwnedNamedObject(table.Owner, table.Schema, index.Name).FormatName(scriptOwner, useQuotedIdentifiers, isLowerCaseSystem, isCaseSensitiveSystem);
 				sb.AppendFormat("COMMENT ON INDEX {0} IS '{1}';", indexFullName, SqlUtils.DoubleStringQuotes(index.Description)).AppendLine();
 			}
 		}
