@@ -132,6 +132,26 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 		}
 
 		[Fact]
+		public void Ddl_OfTableWithTwoTriggersAndCommentedIndexRuns()
+		{
+			WithSchema("nmt_pg_trg", Setup("nmt_pg_trg",
+				"CREATE TABLE {0}.t (id int, name text)",
+				"CREATE INDEX t_name_ix ON {0}.t (name)",
+				"COMMENT ON INDEX {0}.t_name_ix IS 'By name'",
+				"CREATE TRIGGER t_a BEFORE UPDATE ON {0}.t FOR EACH ROW EXECUTE FUNCTION suppress_redundant_updates_trigger()",
+				"CREATE TRIGGER t_b BEFORE UPDATE ON {0}.t FOR EACH ROW EXECUTE FUNCTION suppress_redundant_updates_trigger()",
+				"COMMENT ON TRIGGER t_a ON {0}.t IS 'Skips no-op updates'"), (h, v) =>
+			{
+				var t = Table(h, v, "nmt_pg_trg", "t");
+				string ddl = h.GetTableDDL(t, h.GetColumns(t.ID, v)[t.ID], null, null, null, h.GetIndexes(t.ID, -1, v)[t.ID],
+					null, h.GetTriggers(t.ID, -1, true, v)[t.ID], true, false, true, true, false);
+				Exec("DROP TABLE nmt_pg_trg.t", ddl);
+				Assert.Equal("By name", Scalar("select obj_description('nmt_pg_trg.t_name_ix'::regclass)"));
+				Assert.Equal("Skips no-op updates", Scalar("select obj_description(oid, 'pg_trigger') from pg_trigger where tgname = 't_a'"));
+			});
+		}
+
+		[Fact]
 		public void Keys_OfTableWithDroppedFirstColumnAndTwoUniqueKeys()
 		{
 			WithSchema("nmt_pg_keys", Setup("nmt_pg_keys",
