@@ -378,14 +378,15 @@ where ", includeBody ? "p.prosrc" : "NULL::text")
         long objectID, bool includeBody, VersionInfo version)
     {
       // With objectID 0 or below no where clause is added and every aggregate is read. The
-      // preliminary function is always selected as an empty string.
+      // preliminary function is always selected as an empty string. The functions are read as
+      // text, their names, which the driver gives for no regproc column.
       return string.Format(
 @"
 select p.oid,
-       a.aggtransfn as sfunc,
+       a.aggtransfn::text as sfunc,
        format_type(t.oid, NULL::integer) as stype,
        '' as prefunc,
-       a.aggfinalfn as finalfunc,
+       a.aggfinalfn::text as finalfunc,
        a.agginitval as initcond,
        o.oprname as sortop
   from pg_catalog.pg_aggregate a
@@ -544,7 +545,7 @@ select o.oprname,      -- 0
        format_type(tl.oid, NULL::integer) as OpLeft,     -- 3
        format_type(tr.oid, NULL::integer) as OpRight,    -- 4
        format_type(tres.oid, NULL::integer) as OpResult, -- 5
-       o.oprcode,      -- 6
+       o.oprcode::text, -- 6 (the function's name)
        o.oprkind,      -- 7
        c.description,  -- 8
        case o.oprkind when 'b' then 2 else 1 end::integer as NumArgs, -- 9
