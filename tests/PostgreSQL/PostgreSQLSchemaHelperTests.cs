@@ -426,11 +426,11 @@ namespace Nordemex.MPP.Tests.PostgreSQL
 				uda.Description = "Sum of all";
 				string udaDdl = h.GetUDADDL(uda, true, false, true, true, false);
 				Assert.Equal(new[] { ScriptGenerationStage.Creation, ScriptGenerationStage.Completion }, stages.ToArray());
-				// The schema is off the search path: the comment and the drop must still find the aggregate.
-				Exec(udaDdl.Substring(udaDdl.IndexOf("COMMENT ON AGGREGATE")));
-				Assert.Equal("Sum of all", Scalar("select obj_description('h1_agg.total(int)'::regprocedure)"));
+				// The schema is off the search path: the drop, the create and the comment must still find the aggregate.
 				Exec(h.GetDropUDADDL(uda, false, true, false));
 				Assert.Equal("True", Scalar("select to_regprocedure('h1_agg.total(int)') is null"));
+				Exec(udaDdl);
+				Assert.Equal("Sum of all", Scalar("select obj_description('h1_agg.total(int)'::regprocedure)"));
 
 				var udf = h.GetUDFsDefinitions(true, v).Single(f => f.Schema == "h1_agg");
 				udf.Description = "Twice x";
