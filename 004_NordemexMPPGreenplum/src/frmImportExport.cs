@@ -555,7 +555,17 @@ namespace Nordemex.MPP.Greenplum
                 try
                 {
                     DateTime startTime = DateTime.Now;
-                    using (NpgsqlConnection conn = new NpgsqlConnection(p.connectionString))
+                    // The analyzer's connection string is the ODBC driver's, whose keys Npgsql does not
+                    // take: the copy connects to the same server, database and login under Npgsql's keys.
+                    NpgsqlConnectionStringBuilder npgsqlConnection = new NpgsqlConnectionStringBuilder
+                    {
+                        Host = connectionStringHost,
+                        Port = DatabaseUtils.GetConnectionStringPortDef(p.connectionString, true),
+                        Database = connectionStringDBName,
+                        Username = DatabaseUtils.GetConnectionStringUserID(p.connectionString),
+                        Password = DatabaseUtils.DecodeConnectionStringValue(DatabaseUtils.GetConnectionStringPassword(p.connectionString))
+                    };
+                    using (NpgsqlConnection conn = new NpgsqlConnection(npgsqlConnection.ConnectionString))
                     {
                         conn.Open();
                         using (NpgsqlCommand cmd = new NpgsqlCommand(p.sql, conn))
