@@ -321,7 +321,16 @@ namespace Nordemex.MPP.Tests.Greenplum
 				File.WriteAllText(inFile, "id,name\r\n1,\"Say \\\"hi\\\"\"\r\n");
 				try
 				{
-					using (var form = h.GetDataImportForm(CS, db, table, true, false, columns))
+					// The analyzer hands on the connection dialog's Greenplum ODBC connection string.
+					string odbc;
+					Nordemex.MPP.Workbench.Engines.Register();
+					using (var frm = new Nordemex.MPP.Workbench.frmEditConnection(Tools.Workbench))
+					{
+						frm.Engine = DatabaseUtils.DataProviderType.GreenplumODBC;
+						frm.Server = "127.0.0.1"; frm.Port = 5433; frm.User = frm.Password = "nmtest"; frm.Database = "gpstandin";
+						odbc = frm.ConnectionString;
+					}
+					using (var form = h.GetDataImportForm(odbc, db, table, true, false, columns))
 					{
 						Field<ComboBox>(form, "cbxEscape").Text = "\\";
 						Assert.Null(RunCopy(form, inFile).Error);
