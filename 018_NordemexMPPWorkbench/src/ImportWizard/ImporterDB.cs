@@ -623,6 +623,13 @@ namespace Nordemex.MPP.Workbench.ImportWizard
                                 {
                                     ViewInfo vi = null;
                                     dbsds.AssignViewInfo(ID, out info, out vi, out indexes, out triggers);
+                                    // The schema holds no columns for a view, so they are taken
+                                    // from the reader, typed by their .NET types.
+                                    columns = new List<ColumnInfo>();
+                                    for (int i = 0; i < reader.FieldCount; i++)
+                                    {
+                                        columns.Add(new ColumnInfo(reader.GetName(i), DataTypesHelper.SysToDataType(reader.GetFieldType(i), schemaHelper.DataProvider.ProviderType, null), false, String.Empty, String.Empty, -1, i + 1));
+                                    }
                                 }
                                 else
                                 {
