@@ -42,5 +42,43 @@ namespace Nordemex.MPP.Tests.WbTools
             }
             GC.KeepAlive(toolStrip);
         }
+
+        [Fact]
+        public void AWrongRememberedLoginIsAskedForAgainOnTheNextRefresh()
+        {
+            string server = Env("SSH_TEST_HOST", "127.0.0.1") + ":" + Env("SSH_TEST_PORT", "2222"), user = Env("SSH_TEST_USER", "nmssh");
+            ConnectionsConfig.Cfg.SSHConnections[server] = new SSHConnectionInfo(user, "wrong", true);
+            var toolStrip = new ToolStrip { Name = "toolStripApplicationMain" };
+            int asked = 0;
+            using (var timer = new Timer { Interval = 200 })
+            using (var frm = new frmSystemMonitor("Host=" + server + ";Username=nmtest;Password=nmtest;Database=nmtest", null))
+            {
+                // The login dialog, answered with the right password
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var login in Application.OpenForms.OfType<frmSSHLogin>().Where(f => f.Visible).ToList())
+                    {
+                        asked++;
+                        login.Controls.OfType<TextBox>().Single(t => t.UseSystemPasswordChar).Text = Env("SSH_TEST_PASSWORD", "nmssh");
+                        login.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                var status = (ToolStripStatusLabel)ToolsSetup.Get(frm, "lblStatus");
+                var output = (RichTextBox)ToolsSetup.Get(frm, "edtOutput");
+                frm.Show();
+                var watch = Stopwatch.StartNew();
+                while (!status.Text.StartsWith("ERROR") && watch.ElapsedMilliseconds < 20000)
+                    Application.DoEvents();
+                Assert.Equal(0, asked);
+                ((ToolStripButton)ToolsSetup.Get(frm, "btnRefresh")).PerformClick();
+                while (output.Text.Length == 0 && watch.ElapsedMilliseconds < 40000)
+                    Application.DoEvents();
+                Assert.Equal(1, asked);
+                Assert.Contains("Mounted on", output.Text);
+                frm.Close();
+            }
+            GC.KeepAlive(toolStrip);
+        }
     }
 }

@@ -296,9 +296,6 @@ namespace Nordemex.MPP.Workbench.Monitoring
                             bool gotCredentials = false;
                             if( sshConnection == null )
                             {
-                                // A fresh connection always starts as the first credentials call,
-                                // so a remembered login is used without showing the dialog.
-                                this.isFirstCallForCreds = true;
                                 // GetCredentials may show a modal dialog, so it must run on the UI
                                 // thread, and the result comes back through Invoke.
                                 gotCredentials = (bool)this.Invoke( new GetCredentialsDelegate( GetCredentials ) );
