@@ -241,11 +241,11 @@ select n.ip,
 								totalAllocated += computeNodesSliceUsed[nodeID];
 							}
 	                    }
-					}
 
-					// Reached also when the slice query returns no rows, so a server with no
-					// slices still counts as loaded.
-					result = true;
+						// Reached also when the slice query returns no rows, so a server with no
+						// slices still counts as loaded.
+						result = true;
+					}
 				}
               }
 				catch (Exception ex)
