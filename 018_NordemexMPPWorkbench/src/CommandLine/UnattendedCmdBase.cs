@@ -352,11 +352,11 @@ namespace Nordemex.MPP.Workbench.CommandLine
 								// Attachments are keyed by full path, so stdout and stderr naming
 								// one file give a single entry, and the later name, Error.txt,
 								// wins.
-								if (AttachStdOutToEmail)
+								if (AttachStdOutToEmail && !string.IsNullOrEmpty(stdOutFileName))
 								{
 									emailAttachments[Path.GetFullPath(stdOutFileName)] = "Output.txt";
 								}
-								if (AttachStdErrToEmail)
+								if (AttachStdErrToEmail && !string.IsNullOrEmpty(stdErrFileName))
 								{
 									emailAttachments[Path.GetFullPath(stdErrFileName)] = "Error.txt";
 								}
