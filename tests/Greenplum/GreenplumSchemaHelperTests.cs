@@ -135,6 +135,18 @@ namespace Nordemex.MPP.Tests.Greenplum
 			}, Sales);
 		}
 
+		/// <summary>The connection string the connection dialog makes for its Greenplum ODBC engine on the stand-in.</summary>
+		static string DialogOdbcConnectionString()
+		{
+			Nordemex.MPP.Workbench.Engines.Register();
+			using (var frm = new Nordemex.MPP.Workbench.frmEditConnection(Tools.Workbench))
+			{
+				frm.Engine = DatabaseUtils.DataProviderType.GreenplumODBC;
+				frm.Server = "127.0.0.1"; frm.Port = 5433; frm.User = frm.Password = "nmtest"; frm.Database = "gpstandin";
+				return frm.ConnectionString;
+			}
+		}
+
 		/// <summary>The connection dialog's Greenplum ODBC engine ("PostgreSQL Unicode", the ODBC driver stand-in on a Greenplum
 		/// server): a table's columns with their distribution, and its DDL.</summary>
 		[Fact]
@@ -142,18 +154,12 @@ namespace Nordemex.MPP.Tests.Greenplum
 		{
 			WithSchema("nmt_gp_odbc", (native, nv) =>
 			{
-				Nordemex.MPP.Workbench.Engines.Register();
-				using (var frm = new Nordemex.MPP.Workbench.frmEditConnection(Tools.Workbench))
+				using (var h = Utilities.CreateSchemaHelper(DialogOdbcConnectionString()))
 				{
-					frm.Engine = DatabaseUtils.DataProviderType.GreenplumODBC;
-					frm.Server = "127.0.0.1"; frm.Port = 5433; frm.User = frm.Password = "nmtest"; frm.Database = "gpstandin";
-					using (var h = Utilities.CreateSchemaHelper(frm.ConnectionString))
-					{
-						var v = h.ServerVersion;
-						var events = Table(h, v, "nmt_gp_odbc", "events");
-						Assert.Equal(new[] { "ts:-1", "kind:1", "n:2" }, h.GetColumns(events.ID, v)[events.ID].Select(c => c.Name + ":" + c.DistribOnIndex).ToArray());
-						Assert.Contains("DISTRIBUTED BY (kind, n)", Ddl(h, v, events));
-					}
+					var v = h.ServerVersion;
+					var events = Table(h, v, "nmt_gp_odbc", "events");
+					Assert.Equal(new[] { "ts:-1", "kind:1", "n:2" }, h.GetColumns(events.ID, v)[events.ID].Select(c => c.Name + ":" + c.DistribOnIndex).ToArray());
+					Assert.Contains("DISTRIBUTED BY (kind, n)", Ddl(h, v, events));
 				}
 			}, Sales);
 		}
@@ -322,15 +328,7 @@ namespace Nordemex.MPP.Tests.Greenplum
 				try
 				{
 					// The analyzer hands on the connection dialog's Greenplum ODBC connection string.
-					string odbc;
-					Nordemex.MPP.Workbench.Engines.Register();
-					using (var frm = new Nordemex.MPP.Workbench.frmEditConnection(Tools.Workbench))
-					{
-						frm.Engine = DatabaseUtils.DataProviderType.GreenplumODBC;
-						frm.Server = "127.0.0.1"; frm.Port = 5433; frm.User = frm.Password = "nmtest"; frm.Database = "gpstandin";
-						odbc = frm.ConnectionString;
-					}
-					using (var form = h.GetDataImportForm(odbc, db, table, true, false, columns))
+					using (var form = h.GetDataImportForm(DialogOdbcConnectionString(), db, table, true, false, columns))
 					{
 						Field<ComboBox>(form, "cbxEscape").Text = "\\";
 						Assert.Null(RunCopy(form, inFile).Error);
